@@ -1,0 +1,7 @@
+namespace Workforce.AuctionHouse.REST.DTO
+{
+    public class AuctionResponseDTO
+    {
+        public int AuctionId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace RENDALOR.Database.Comparator.Core {
+/// <summary>
+/// Action taken on referenced rows when a key is deleted or updated.
+/// </summary>
+public enum DbConstraintRule {
+NoAction,
+Cascade,
+SetNull,
+SetDefault
+}
+}

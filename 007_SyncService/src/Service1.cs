@@ -1,0 +1,102 @@
+using System;
+using System.ComponentModel;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.ServiceModel.Web;
+using System.ServiceProcess;
+using Sync.Library;
+
+namespace SyncService
+{
+    public class Service1 : ServiceBase
+    {
+        private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(Service1));
+
+        private System.ComponentModel.IContainer components;
+
+        WebServiceHost host;
+        public Service1()
+        {
+            try
+            {
+                InitializeComponent();
+                // create uri for a restful service
+                Uri baseAddress = new Uri("http://0.0.0.0:9001");
+
+                // create the serviceHost
+                host = new WebServiceHost(typeof(Sync.Library.SyncService));
+
+                WSHttpBinding wb = new WSHttpBinding();
+                wb.MaxReceivedMessageSize = Int32.MaxValue;
+                wb.MaxBufferPoolSize = Int32.MaxValue;
+                wb.Security.Mode = SecurityMode.None;
+                wb.ReliableSession.Enabled = true;
+                wb.OpenTimeout = TimeSpan.FromMinutes(60);
+                wb.ReceiveTimeout = TimeSpan.FromMinutes(60);
+                wb.SendTimeout = TimeSpan.FromMinutes(60);
+                //Disable max size check for buffers as the sync is a set of itterated calls
+                wb.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
+                wb.ReaderQuotas.MaxBytesPerRead = Int32.MaxValue;
+                wb.ReaderQuotas.MaxNameTableCharCount = Int32.MaxValue;
+                wb.ReaderQuotas.MaxStringContentLength = Int32.MaxValue;
+
+                host.Faulted += new EventHandler(host_Faulted);
+
+                host.AddServiceEndpoint(typeof(ISyncContract), wb, baseAddress);
+
+            }
+            catch (Exception ex)
+            {
+                log.Fatal(ex.Message, ex);
+                throw;
+            }
+        }
+
+        void host_Faulted(object sender, EventArgs e)
+        {
+            log.Warn("FAULTED");
+
+        }
+
+        protected override void OnStart(string[] args)
+        {
+            try
+            {
+                host.Open();
+            }
+            catch (Exception ex)
+            {
+                log.Fatal(ex.Message, ex);
+                throw;
+            }
+        }
+
+        protected override void OnStop()
+        {
+            try
+            {
+                host.Close();
+            }
+            catch (Exception ex)
+            {
+                log.Fatal(ex.Message, ex);
+                throw;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.ServiceName = "Service1";
+        }
+    }
+}
