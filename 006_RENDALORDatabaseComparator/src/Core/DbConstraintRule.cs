@@ -6,6 +6,8 @@ public enum DbConstraintRule {
 NoAction,
 Cascade,
 SetNull,
-SetDefault
+SetDefault,
+// Name 020's schema uses for NO ACTION.
+None = NoAction
 }
 }

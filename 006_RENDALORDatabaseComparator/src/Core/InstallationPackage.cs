@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace RENDALOR.Database.Comparator.Core
 {
@@ -29,7 +30,42 @@ namespace RENDALOR.Database.Comparator.Core
             ConnectionString = connectionString;
             // An empty DatabaseName means no name has been set; callers set it after construction.
             DatabaseName = string.Empty;
+            Connection = new ConnectionInfo();
+            Connection.Parse(connectionString);
         }
+
+        /// <summary>
+        /// The connection string's keywords (server, login) that the installer writes into the UDL files.
+        /// </summary>
+        public ConnectionInfo Connection { get; private set; }
+
+        /// <summary>
+        /// True when the connection string asks for Windows authentication.
+        /// </summary>
+        public bool IsIntegratedSecurity
+        {
+            get
+            {
+                ConnectionInfo.IntegratedSecurityArgument i = Connection.IntegratedSecurity != ConnectionInfo.IntegratedSecurityArgument.None ? Connection.IntegratedSecurity : Connection.Trusted_Connection;
+                return i == ConnectionInfo.IntegratedSecurityArgument.True || i == ConnectionInfo.IntegratedSecurityArgument.Yes || i == ConnectionInfo.IntegratedSecurityArgument.SSPI;
+            }
+        }
+
+        private string m_udl;
+        /// <summary>
+        /// The UDL file the installer writes for the target database (master.udl goes beside it);
+        /// unless set, DatabaseName.udl in the temporary folder.
+        /// </summary>
+        public string UDL
+        {
+            get { return m_udl ?? Path.Combine(Path.GetTempPath(), DatabaseName + ".udl"); }
+            set { m_udl = value; }
+        }
+
+        /// <summary>
+        /// ODBC data source name to register for the database; none when empty.
+        /// </summary>
+        public string ODBC { get; set; }
 
         private string m_connectionString;
         /// <summary>

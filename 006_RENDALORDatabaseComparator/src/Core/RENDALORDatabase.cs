@@ -19,10 +19,10 @@ namespace RENDALOR.Database.Comparator.Core
         /// encoding.
         /// </summary>
         [DllImport("odbccp32.dll", EntryPoint = "SqlConfigDataSource", CharSet = CharSet.Ansi, CallingConvention=CallingConvention.StdCall)]
-        private static extern bool SqlConfigDataSource(IntPtr hwndParent, ushort request,
+        internal static extern bool SqlConfigDataSource(IntPtr hwndParent, ushort request,
            string lpszDriver, string lpszAttributes);
 
-        private static readonly ushort ODBC_ADD_DSN = 1;
+        internal static readonly ushort ODBC_ADD_DSN = 1;
 
         /// <summary>
         /// Wraps a name in brackets so that it can be used safely as a sql identifier.
@@ -76,6 +76,19 @@ namespace RENDALOR.Database.Comparator.Core
                 }
             }
             return databaseExists;
+        }
+
+        /// <summary>
+        /// Test database server for the presence of a certain database, over an open connection.
+        /// </summary>
+        public static bool DatabaseExists(string dbName, SqlConnection connection)
+        {
+            using (SqlCommand command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT COUNT(*) FROM sys.databases WHERE NAME = @dbName";
+                command.Parameters.AddWithValue("@dbName", dbName);
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
         }
 
         /// <summary>

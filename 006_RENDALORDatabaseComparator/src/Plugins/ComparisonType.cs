@@ -10,6 +10,11 @@ Less,
 Equal,
 NotEqual,
 Greater,
-GreaterEqual
+GreaterEqual,
+// Names 020's evaluators use.
+LessThanOrEqual = LessEqual,
+LessThan = Less,
+GreaterThan = Greater,
+GreaterThanOrEqual = GreaterEqual
 }
 }

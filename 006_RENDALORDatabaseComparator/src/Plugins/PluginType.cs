@@ -5,6 +5,11 @@ namespace RENDALOR.Database.Comparator.Plugins {
 public enum PluginType {
 Table,
 Column,
-Database
+Database,
+// Names the plug-ins in 020 give themselves; all are database-wide plug-ins.
+Sql = Database,
+Default = Database,
+PostPlugin = Database,
+POST_UPGRADE = Database
 }
 }

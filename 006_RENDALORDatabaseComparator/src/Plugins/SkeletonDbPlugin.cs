@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Data.SqlClient;
 using System.Linq;
 
 namespace RENDALOR.Database.Comparator.Plugins {
@@ -104,6 +105,19 @@ namespace RENDALOR.Database.Comparator.Plugins {
             if (string.IsNullOrEmpty(connectionString)) throw new ArgumentNullException("connectionString");
             ConnectionString = connectionString;
         }
+
+        /// <summary>
+        /// Takes the connection string of the installer's open target connection.
+        /// </summary>
+        public virtual void Setup(SqlConnection connection)
+        {
+            Setup(connection.ConnectionString);
+        }
+
+        /// <summary>
+        /// True when the install runs for a sync client.
+        /// </summary>
+        public bool SynchronisationMode { get; set; }
 
         public virtual void Clear() 
         {

@@ -9,6 +9,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using RENDALOR.Database.Comparator.Core;
 using RENDALOR.Database.Comparator.Interfaces;
+using DbColumn = RENDALOR.Database.Comparator.Core.DbColumn;
 
 namespace RENDALOR.Database.Comparator.Engines.MSSQL
 {

@@ -5,12 +5,12 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.IO;
 using System.Text;
-using RENDALOR.Comparator.Interfaces;
-using RENDALOR.Comparator.Plugins;
-using RENDALOR.Comparator.Xml;
+using RENDALOR.Database.Comparator.Interfaces;
+using RENDALOR.Database.Comparator.Plugins;
+using RENDALOR.Database.Comparator.Xml;
 using log4net;
 
-namespace RENDALOR.Comparator.Core
+namespace RENDALOR.Database.Comparator.Core
 {
     /// <summary>
     /// Drives a whole install or upgrade on a BackgroundWorker thread: it writes the UDL files,

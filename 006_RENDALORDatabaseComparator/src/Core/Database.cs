@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.ObjectModel;
 
-namespace RENDALOR.Comparator.Core
+namespace RENDALOR.Database.Comparator.Core
 {
     /// <summary>
     /// Schema description whose tables can be listed so that each table comes after the tables its

@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace RENDALOR.Comparator.Core {
+namespace RENDALOR.Database.Comparator.Core {
 
 	public class ColumnWorkList : System.Collections.ObjectModel.Collection<ModifyColumn> {
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace RENDALOR.Comparator.Core
+namespace RENDALOR.Database.Comparator.Core
 {
     /// <summary>
     /// Base for table constraints. The four events let handlers supply extra SQL around a

@@ -1,5 +1,5 @@
 using log4net;
-namespace RENDALOR.Comparator.Core
+namespace RENDALOR.Database.Comparator.Core
 {
     /// <summary>
     /// A check constraint, whose CheckClause holds the condition text.

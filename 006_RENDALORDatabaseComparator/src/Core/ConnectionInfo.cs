@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Data.SqlClient;
 
-namespace RENDALOR.Comparator.Core
+namespace RENDALOR.Database.Comparator.Core
 {
     /// <summary>
     /// Holds each SQL Server connection string keyword in its own field, including synonyms such as
