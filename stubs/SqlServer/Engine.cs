@@ -1,0 +1,261 @@
+// Stands in for SQL Server: hands each statement to SQLite (Mono.Data.Sqlite), one database file
+// per catalog, with the few rewrites of T-SQL that the project's own SQL needs.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace SqlServer
+{
+    /// <summary>A SQL Server error: sent to the client as an ERROR token, raised there as SqlException.</summary>
+    sealed class SqlError : Exception
+    {
+        public readonly int Number;
+        public SqlError(int number, string message) : base(message) { Number = number; }
+    }
+
+    /// <summary>The outcome of one statement: a result set, a row count, or a change of catalog.</summary>
+    sealed class Result
+    {
+        public string[] Names;
+        public SqlType[] Types;
+        public List<object[]> Rows;
+        public long Count = -1;
+        public int Command;
+        public string Database;
+    }
+
+    /// <summary>One session's SQLite connection to its current catalog.</summary>
+    sealed class Engine : IDisposable
+    {
+        public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
+        const RegexOptions I = RegexOptions.IgnoreCase;
+        readonly string folder;
+        SqliteConnection db;
+
+        static Engine()
+        {
+            SqliteFunction.RegisterFunction(typeof(GetDate));
+            SqliteFunction.RegisterFunction(typeof(GetUtcDate));
+            SqliteFunction.RegisterFunction(typeof(NewId));
+        }
+
+        public Engine(string folder) { this.folder = folder; }
+
+        public string Database { get; private set; }
+
+        /// <summary>The file of a catalog; names match without regard to case, as in SQL Server.</summary>
+        string FileOf(string catalog) =>
+            Directory.GetFiles(folder, "*.sqlite").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), catalog, StringComparison.OrdinalIgnoreCase))
+            ?? Path.Combine(folder, catalog + ".sqlite");
+
+        bool Exists(string catalog) => File.Exists(FileOf(catalog));
+
+        public void Use(string catalog)
+        {
+            if (!Exists(catalog))
+            {
+                if (!catalog.Equals("master", StringComparison.OrdinalIgnoreCase))
+                    throw new SqlError(911, "Database '" + catalog + "' does not exist. Make sure that the name is entered correctly.");
+                Create("master");
+            }
+            db?.Dispose();
+            db = new SqliteConnection("Data Source=" + FileOf(catalog) + ";Version=3;Default Timeout=30");
+            db.Open();
+            Database = Path.GetFileNameWithoutExtension(FileOf(catalog));
+            Run("PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON");
+        }
+
+        void Create(string catalog)
+        {
+            using (var c = new SqliteConnection("Data Source=" + Path.Combine(folder, catalog + ".sqlite") + ";Version=3"))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA user_version=1"; cmd.ExecuteNonQuery(); }
+            }
+        }
+
+        public void Begin() => Run("BEGIN");
+        public void Commit() => Run("COMMIT");
+        public void Rollback() => Run("ROLLBACK");
+
+        void Run(string sql)
+        {
+            var results = new List<Result>();
+            Execute(sql, new Dictionary<string, object>(), results);
+        }
+
+        public void Dispose() => db?.Dispose();
+
+        /// <summary>Runs each statement of a batch in turn, adding its result; stops at the first error.</summary>
+        public void Execute(string batch, Dictionary<string, object> parameters, List<Result> results)
+        {
+            foreach (string statement in Split(batch)) results.Add(Statement(statement, parameters));
+        }
+
+        Result Statement(string sql, Dictionary<string, object> parameters)
+        {
+            Match m;
+            if ((m = Regex.Match(sql, @"^USE\s+\[?([^\]\s;]+)\]?$", I)).Success)
+            {
+                Use(m.Groups[1].Value);
+                return new Result { Database = Database };
+            }
+            if ((m = Regex.Match(sql, @"^CREATE\s+DATABASE\s+\[?([^\]\s;]+)\]?", I)).Success)
+            {
+                if (Exists(m.Groups[1].Value))
+                    throw new SqlError(1801, "Database '" + m.Groups[1].Value + "' already exists. Choose a different database name.");
+                Create(m.Groups[1].Value);
+                return new Result();
+            }
+            if ((m = Regex.Match(sql, @"^(BACKUP|RESTORE)\b", I)).Success)
+                throw new SqlError(50000, "The SQL Server stand-in cannot run " + m.Groups[1].Value.ToUpperInvariant() + ": SQLite has no such statement.");
+            if ((m = Regex.Match(sql, @"^EXEC(?:UTE)?\s+(?:@\w+\s*=\s*)?([\w\.\[\]]+)", I)).Success)
+                throw new SqlError(2812, "Could not find stored procedure '" + m.Groups[1].Value + "'.");
+
+            using (var cmd = db.CreateCommand())
+            {
+                cmd.CommandText = Rewrite(sql);
+                foreach (var p in parameters) cmd.Parameters.Add(new SqliteParameter(p.Key, Bind(p.Value)));
+                try
+                {
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        if (reader.FieldCount == 0)
+                        {
+                            m = Regex.Match(sql, @"^(INSERT|DELETE|UPDATE)\b", I);
+                            return m.Success
+                                ? new Result { Count = reader.RecordsAffected, Command = 0xC3 + Array.IndexOf(new[] { "INSERT", "DELETE", "UPDATE" }, m.Value.ToUpperInvariant()) }
+                                : new Result();
+                        }
+                        var result = new Result { Names = new string[reader.FieldCount], Rows = new List<object[]>(), Command = 0xC1 };
+                        while (reader.Read())
+                        {
+                            var row = new object[reader.FieldCount];
+                            reader.GetValues(row);
+                            result.Rows.Add(row);
+                        }
+                        result.Count = result.Rows.Count;
+                        result.Types = new SqlType[reader.FieldCount];
+                        for (int i = 0; i < reader.FieldCount; i++)
+                        {
+                            result.Names[i] = reader.GetName(i);
+                            object sample = result.Rows.Select(r => r[i]).FirstOrDefault(v => !(v is DBNull));
+                            result.Types[i] = SqlType.FromDeclared(reader.GetDataTypeName(i))
+                                ?? SqlType.FromValue(sample, result.Rows.All(r => !(r[i] is long n) || (n >= int.MinValue && n <= int.MaxValue)));
+                        }
+                        return result;
+                    }
+                }
+                catch (SqliteException e) { throw Error(e); }
+                catch (FormatException e) { throw new SqlError(241, "Conversion failed: " + e.Message); }
+            }
+        }
+
+        /// <summary>SQLite's message, with the SQL Server error number that the same fault has there.</summary>
+        static SqlError Error(SqliteException e)
+        {
+            string message = e.Message.Split('\n').Last().Trim();
+            int number = message.StartsWith("no such table") ? 208
+                : message.StartsWith("no such column") ? 207
+                : message.Contains("UNIQUE constraint failed") ? 2627
+                : message.Contains("FOREIGN KEY constraint failed") ? 547
+                : message.Contains("NOT NULL constraint failed") ? 515
+                : 102;
+            return new SqlError(number, message);
+        }
+
+        /// <summary>Values as the database files keep them: dates and GUIDs as text, bits and integers as integers.</summary>
+        static object Bind(object value)
+        {
+            switch (value)
+            {
+                case null: return DBNull.Value;
+                case bool b: return b ? 1L : 0L;
+                case DateTime t: return t.ToString(DateFormat, CultureInfo.InvariantCulture);
+                case DateTimeOffset o: return o.ToString("yyyy-MM-dd HH:mm:ss.fffffff zzz", CultureInfo.InvariantCulture);
+                case Guid g: return g.ToString().ToUpperInvariant();
+                case decimal d: return (double)d;
+                case byte _: case short _: case int _: return Convert.ToInt64(value);
+                default: return value;
+            }
+        }
+
+        /// <summary>Splits a batch at semicolons outside quotes, brackets and comments.</summary>
+        static IEnumerable<string> Split(string batch)
+        {
+            var current = new StringBuilder();
+            for (int i = 0; i < batch.Length; i++)
+            {
+                char c = batch[i];
+                int end = -1;
+                if (c == '\'' || c == '"' || c == '[')
+                {
+                    char close = c == '[' ? ']' : c;
+                    end = i;
+                    while ((end = batch.IndexOf(close, end + 1)) >= 0 && c != '[' && end + 1 < batch.Length && batch[end + 1] == close) end++;
+                }
+                else if (c == '-' && i + 1 < batch.Length && batch[i + 1] == '-') end = batch.IndexOf('\n', i);
+                else if (c == '/' && i + 1 < batch.Length && batch[i + 1] == '*') end = batch.IndexOf("*/", i + 2) + 1;
+                else if (c == ';')
+                {
+                    if (current.ToString().Trim().Length > 0) yield return current.ToString().Trim();
+                    current.Clear();
+                    continue;
+                }
+                else { current.Append(c); continue; }
+                if (end < 0) end = batch.Length - 1;
+                current.Append(batch, i, end - i + 1);
+                i = end;
+            }
+            if (current.ToString().Trim().Length > 0) yield return current.ToString().Trim();
+        }
+
+        static readonly KeyValuePair<Regex, string>[] Rewrites =
+        {
+            Pair(@"(\[dbo\]|\bdbo)\s*\.\s*(?=[\[\w])", ""),
+            Pair(@"\bISNULL\s*\(", "IFNULL("),
+            Pair(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()"),
+            Pair(@"\(\s*max\s*\)", "(-1)"),
+            Pair(@"\b(?:big|small)?int\s+IDENTITY\s*(\(\s*\d+\s*,\s*\d+\s*\))?(\s+NOT\s+NULL)?(\s+PRIMARY\s+KEY)?(\s+(NON)?CLUSTERED)?", "INTEGER PRIMARY KEY AUTOINCREMENT"),
+            Pair(@"\bWITH\s*\(\s*NOLOCK\s*\)", ""),
+            Pair(@"(?<!\w)N$", ""),
+        };
+
+        static KeyValuePair<Regex, string> Pair(string pattern, string replacement) =>
+            new KeyValuePair<Regex, string>(new Regex(pattern, I), replacement);
+
+        /// <summary>T-SQL to SQLite, outside string literals: dbo. prefixes, ISNULL, SCOPE_IDENTITY, (max),
+        /// IDENTITY, NOLOCK, N'' literals and SELECT TOP n.</summary>
+        static string Rewrite(string sql)
+        {
+            sql = Regex.Replace(sql, @"'(?:[^']|'')*'|[^']+", m => m.Value[0] == '\'' ? m.Value
+                : Rewrites.Aggregate(m.Value, (s, r) => r.Key.Replace(s, r.Value)));
+            Match top = Regex.Match(sql, @"^SELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s", I);
+            if (top.Success) sql = "SELECT " + top.Groups[1].Value + sql.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
+            return sql;
+        }
+
+        [SqliteFunction(Name = "GETDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
+        sealed class GetDate : SqliteFunction
+        {
+            public override object Invoke(object[] args) => DateTime.Now.ToString(DateFormat, CultureInfo.InvariantCulture);
+        }
+
+        [SqliteFunction(Name = "GETUTCDATE", Arguments = 0, FuncType = FunctionType.Scalar)]
+        sealed class GetUtcDate : SqliteFunction
+        {
+            public override object Invoke(object[] args) => DateTime.UtcNow.ToString(DateFormat, CultureInfo.InvariantCulture);
+        }
+
+        [SqliteFunction(Name = "NEWID", Arguments = 0, FuncType = FunctionType.Scalar)]
+        sealed class NewId : SqliteFunction
+        {
+            public override object Invoke(object[] args) => Guid.NewGuid().ToString().ToUpperInvariant();
+        }
+    }
+}
