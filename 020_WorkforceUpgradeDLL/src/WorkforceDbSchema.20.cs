@@ -516,7 +516,7 @@ namespace WorkforceUpgrade.DLL
             item.ForeignColumns.AddColumn("ApplicationID");
             item.UpdateRule = DbConstraintRule.NoAction;
             item.DeleteRule = DbConstraintRule.NoAction;
-            DbIndex item2 = ifEmployees.AddIndex("IX_" + ifEmployees.TableName);
+            DbIndex item2;
             item2 = ifEmployees.AddIndex("IX_" + ifEmployees.TableName + "_EmployeeId");
             item2.IsUnique = false;
             // This non-unique index allows several codes to map to the same EmployeeId.

@@ -369,6 +369,17 @@ namespace RENDALOR.Database.Comparator.Core
             int total = package.Schema.Tables.Count;
             int current = 0;
 
+            // Tables and the importer take the schema's collation as the database collation; a
+            // schema that names none gets the target database's own, which its columns then have.
+            if (string.IsNullOrEmpty(package.Schema.Collation))
+            {
+                using (SqlCommand c = this.m_connection.CreateCommand())
+                {
+                    c.CommandText = "SELECT CONVERT(sysname, DATABASEPROPERTYEX(DB_NAME(), 'Collation'))";
+                    package.Schema.Collation = Convert.ToString(c.ExecuteScalar());
+                }
+            }
+
             try
             {
                 ReadOnlyCollection<DbTable> orderedTables = package.Schema.OrderedTableList;
