@@ -42,7 +42,14 @@ namespace SqlServer
             SqliteFunction.RegisterFunction(typeof(GetDate));
             SqliteFunction.RegisterFunction(typeof(GetUtcDate));
             SqliteFunction.RegisterFunction(typeof(NewId));
+            foreach (Type function in typeof(Functions).GetNestedTypes(System.Reflection.BindingFlags.NonPublic)) SqliteFunction.RegisterFunction(function);
         }
+
+        [ThreadStatic] internal static Engine Current;
+        internal readonly HashSet<string> UserFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        Catalog catalog;
+        long catalogVersion = -1;
+        internal SqliteConnection Connection => db;
 
         public Engine(string folder) { this.folder = folder; }
 
@@ -67,8 +74,29 @@ namespace SqlServer
             db = new SqliteConnection("Data Source=" + FileOf(catalog) + ";Version=3;Default Timeout=30");
             db.Open();
             Database = Path.GetFileNameWithoutExtension(FileOf(catalog));
-            Run("PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON");
+            Run("PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON; ATTACH ':memory:' AS INFORMATION_SCHEMA; ATTACH ':memory:' AS sys");
+            catalog = null;
+            catalogVersion = -1;
+            UserFunctions.Clear();
+            foreach (object[] row in Query("SELECT name, sql FROM sqlite_master WHERE type = 'view'").Rows)
+                if ((TSql.Kept((string)row[1]) ?? "").StartsWith("CREATE FUNCTION", StringComparison.OrdinalIgnoreCase)) UserFunctions.Add((string)row[0]);
         }
+
+        Result Query(string sql) => Statement(sql, new Dictionary<string, object>());
+
+        /// <summary>The catalog, read again whenever the schema (or, for sys.databases, the folder) may have changed.</summary>
+        Catalog CurrentCatalog(bool refill)
+        {
+            long version = Convert.ToInt64(Query("PRAGMA main.schema_version").Rows[0][0]);
+            if (catalog != null && version == catalogVersion && !refill) return catalog;
+            bool create = catalogVersion == -1 && catalog == null;
+            catalog = new Catalog(db, Database);
+            catalog.Fill(db, folder, create);
+            catalogVersion = version;
+            return catalog;
+        }
+
+        internal Catalog Catalog => CurrentCatalog(false);
 
         void Create(string catalog)
         {
@@ -81,12 +109,16 @@ namespace SqlServer
 
         public void Begin() => Run("BEGIN");
         public void Commit() => Run("COMMIT");
-        public void Rollback() => Run("ROLLBACK");
+        public void Rollback()
+        {
+            Run("ROLLBACK");
+            catalogVersion = -2;
+        }
 
+        /// <summary>Runs SQLite statements as they are.</summary>
         void Run(string sql)
         {
-            var results = new List<Result>();
-            Execute(sql, new Dictionary<string, object>(), results);
+            foreach (string statement in Split(sql)) Statement(statement, new Dictionary<string, object>(), true);
         }
 
         public void Dispose() => db?.Dispose();
@@ -94,6 +126,7 @@ namespace SqlServer
         /// <summary>Runs each statement of a batch in turn, adding its result; stops at the first error.</summary>
         public void Execute(string batch, Dictionary<string, object> parameters, List<Result> results)
         {
+            Current = this;
             foreach (string statement in Split(batch)) results.Add(Statement(statement, parameters));
         }
 
@@ -112,14 +145,83 @@ namespace SqlServer
                 Create(m.Groups[1].Value);
                 return new Result();
             }
-            if ((m = Regex.Match(sql, @"^(BACKUP|RESTORE)\b", I)).Success)
+            if ((m = Regex.Match(sql, @"^DROP\s+DATABASE\s+\[?([^\]\s;]+)\]?$", I)).Success)
+            {
+                string file = FileOf(m.Groups[1].Value);
+                if (!File.Exists(file)) throw new SqlError(3701, "Cannot drop the database '" + m.Groups[1].Value + "', because it does not exist or you do not have permission.");
+                if (m.Groups[1].Value.Equals(Database, StringComparison.OrdinalIgnoreCase))
+                    throw new SqlError(3702, "Cannot drop database \"" + Database + "\" because it is currently in use.");
+                foreach (string suffix in new[] { "", "-wal", "-shm" }) File.Delete(file + suffix);
+                return new Result();
+            }
+            if ((m = Regex.Match(sql, @"^(BACKUP|RESTORE|ALTER\s+DATABASE)\b", I)).Success)
                 throw new SqlError(50000, "The SQL Server stand-in cannot run " + m.Groups[1].Value.ToUpperInvariant() + ": SQLite has no such statement.");
-            if ((m = Regex.Match(sql, @"^EXEC(?:UTE)?\s+(?:@\w+\s*=\s*)?([\w\.\[\]]+)", I)).Success)
+            if ((m = Regex.Match(sql, @"^EXEC(?:UTE)?\s+(?:@\w+\s*=\s*)?([\w\.\[\]]+)\s*(.*)$", I | RegexOptions.Singleline)).Success)
+            {
+                string argument = m.Groups[2].Value.Trim();
+                object value = argument.StartsWith("@") && parameters.TryGetValue(argument, out object v) ? v : argument.Trim('\'', 'N');
+                if (TSql.Unquote(m.Groups[1].Value).Equals("sp_helpindex", StringComparison.OrdinalIgnoreCase)) return Catalog.HelpIndex(Convert.ToString(value));
                 throw new SqlError(2812, "Could not find stored procedure '" + m.Groups[1].Value + "'.");
+            }
+            if (Regex.IsMatch(sql, @"^CREATE\s+TABLE\s+[^#]", I))
+            {
+                TTable table = TSql.Table(sql);
+                return Statement(TSql.SqliteTable(table, table.Name), parameters, true);
+            }
+            if (Regex.IsMatch(sql, @"^CREATE\s+(UNIQUE\s+)?((NON)?CLUSTERED\s+)?INDEX\b", I) && TSql.Index(sql) is TConstraint index)
+                return Statement(TSql.SqliteIndex(index, sql), parameters, true);
+            if ((m = Regex.Match(sql, @"^DROP\s+INDEX\s+(?:[\w\[\]]+\s*\.\s*)*([\w\[\]]+)(\s+ON\s+.*)?$", I)).Success)
+                return Statement("DROP INDEX [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
+            if ((m = Regex.Match(sql, @"^ALTER\s+TABLE\s+(?:[\w\[\]]+\s*\.\s*)*([\w\[\]]+)\s+(ENABLE|DISABLE)\s+TRIGGER\s+ALL$", I)).Success)
+                return new Result(); // the stand-in's tables hold no T-SQL triggers
+            if ((m = Regex.Match(sql, @"^ALTER\s+TABLE\s+(?:[\w\[\]]+\s*\.\s*)*([\w\[\]]+)\s", I)).Success)
+                return AlterTable(TSql.Unquote(m.Groups[1].Value), sql);
+            if ((m = Regex.Match(sql, @"^CREATE\s+FUNCTION\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)", I)).Success)
+            {
+                string name = TSql.Unquote(m.Groups[1].Value);
+                if (!typeof(Functions).GetNestedTypes(System.Reflection.BindingFlags.NonPublic).Any(t => t.Name.Equals(name, StringComparison.OrdinalIgnoreCase)))
+                    throw new SqlError(50000, "The SQL Server stand-in cannot run the body of function '" + name + "': SQLite has no T-SQL functions, and the stand-in implements only the project's shipped ones.");
+                Statement("CREATE VIEW [" + name + "] AS SELECT /*T-SQL\n" + sql.Replace("*/", "*\\/") + "*/ NULL AS [function]", parameters, true);
+                UserFunctions.Add(name);
+                return new Result();
+            }
+            if ((m = Regex.Match(sql, @"^DROP\s+FUNCTION\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)$", I)).Success && UserFunctions.Remove(TSql.Unquote(m.Groups[1].Value)))
+                return Statement("DROP VIEW [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
+            if (Regex.IsMatch(sql, @"\b(sys\w*|information_schema|object_id|columnproperty|indexproperty|db_id|db_name|fn_listextendedproperty)\b", I))
+                CurrentCatalog(Regex.IsMatch(sql, @"\bsys\s*\.\s*databases\b", I));
+            return Statement(sql, parameters, false);
+        }
+
+        /// <summary>ALTER TABLE: the table's kept T-SQL gets the statement, and the SQLite table is built again from it.</summary>
+        Result AlterTable(string name, string sql)
+        {
+            var found = Query("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = '" + name.Replace("'", "''") + "'").Rows;
+            if (found.Count == 0) throw new SqlError(4902, "Cannot find the object \"" + name + "\" because it does not exist or you do not have permissions.");
+            string tsql = TSql.Kept((string)found[0][0]) ?? (string)found[0][0];
+            TTable table = TSql.Table(tsql);
+            if (!TSql.Alter(table, sql)) throw new SqlError(50000, "The SQL Server stand-in cannot run this ALTER TABLE statement.");
+            table = TSql.Table(tsql + "\n;\n" + sql);
+            var old = Query("PRAGMA table_info([" + name + "])").Rows.Select(r => (string)r[1]).ToList();
+            string columns = string.Join(", ", table.Columns.Where(c => old.Contains(c.Name, StringComparer.OrdinalIgnoreCase)).Select(c => "[" + c.Name + "]"));
+            var indexes = Query("SELECT sql FROM sqlite_master WHERE type = 'index' AND sql IS NOT NULL AND tbl_name = '" + name.Replace("'", "''") + "'").Rows;
+            Run("PRAGMA foreign_keys=OFF");
+            Run(TSql.SqliteTable(table, name + "__rebuilt"));
+            Run("INSERT INTO [" + name + "__rebuilt] (" + columns + ") SELECT " + columns + " FROM [" + name + "]");
+            Run("DROP TABLE [" + name + "]");
+            Run("ALTER TABLE [" + name + "__rebuilt] RENAME TO [" + name + "]");
+            foreach (object[] index in indexes)
+                if (TSql.Index(TSql.Kept((string)index[0]) ?? "")?.Columns.All(c => table.Column(c) != null) ?? false) Run((string)index[0]);
+            Run("PRAGMA foreign_keys=ON");
+            return new Result();
+        }
+
+        Result Statement(string sql, Dictionary<string, object> parameters, bool rewritten)
+        {
+            Match m;
 
             using (var cmd = db.CreateCommand())
             {
-                cmd.CommandText = Rewrite(sql);
+                cmd.CommandText = rewritten ? sql : Rewrite(sql);
                 foreach (var p in parameters) cmd.Parameters.Add(new SqliteParameter(p.Key, Bind(p.Value)));
                 try
                 {
@@ -217,7 +319,10 @@ namespace SqlServer
 
         static readonly KeyValuePair<Regex, string>[] Rewrites =
         {
+            Pair(@"(\[[^\]]+\]|\b\w+)\s*\.\s*(\[dbo\]|dbo)\s*\.\s*(?=[\[\w])", ""),
             Pair(@"(\[dbo\]|\bdbo)\s*\.\s*(?=[\[\w])", ""),
+            Pair(@"::\s*fn_listextendedproperty\s*\([^)]*\)", "temp.sys_extended_properties"),
+            Pair(@"\(\s*NOLOCK\s*\)", ""),
             Pair(@"\bISNULL\s*\(", "IFNULL("),
             Pair(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()"),
             Pair(@"\(\s*max\s*\)", "(-1)"),
@@ -231,7 +336,7 @@ namespace SqlServer
 
         /// <summary>T-SQL to SQLite, outside string literals: dbo. prefixes, ISNULL, SCOPE_IDENTITY, (max),
         /// IDENTITY, NOLOCK, N'' literals and SELECT TOP n.</summary>
-        static string Rewrite(string sql)
+        internal static string Rewrite(string sql)
         {
             sql = Regex.Replace(sql, @"'(?:[^']|'')*'|[^']+", m => m.Value[0] == '\'' ? m.Value
                 : Rewrites.Aggregate(m.Value, (s, r) => r.Key.Replace(s, r.Value)));
