@@ -37,7 +37,7 @@ namespace SqlServer
             new[] { "temp.sysindexkeys", "id int, indid smallint, colid smallint, keyno smallint" },
             new[] { "temp.sysconstraints", "constid int, id int, colid smallint" },
             new[] { "temp.sysforeignkeys", "constid int, fkeyid int, fkey smallint, rkeyid int, rkey smallint, keyno smallint" },
-            new[] { "temp.sys_extended_properties", "objtype sysname, objname sysname, name sysname, value nvarchar(4000)" },
+            new[] { "temp.sys_extended_properties", "tablename sysname, objtype sysname, objname sysname, name sysname, value nvarchar(4000)" },
             new[] { "INFORMATION_SCHEMA.TABLES", "TABLE_CATALOG sysname, TABLE_SCHEMA sysname, TABLE_NAME sysname, TABLE_TYPE varchar(10)" },
             new[] { "INFORMATION_SCHEMA.COLUMNS", "TABLE_CATALOG sysname, TABLE_SCHEMA sysname, TABLE_NAME sysname, COLUMN_NAME sysname, ORDINAL_POSITION int, COLUMN_DEFAULT nvarchar(4000), IS_NULLABLE varchar(3), DATA_TYPE sysname, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION tinyint, NUMERIC_SCALE int, COLLATION_NAME sysname" },
             new[] { "INFORMATION_SCHEMA.TABLE_CONSTRAINTS", "CONSTRAINT_CATALOG sysname, CONSTRAINT_SCHEMA sysname, CONSTRAINT_NAME sysname, TABLE_CATALOG sysname, TABLE_SCHEMA sysname, TABLE_NAME sysname, CONSTRAINT_TYPE varchar(11)" },
@@ -201,6 +201,7 @@ namespace SqlServer
                     Add("temp.syscolumns", tid, i + 1, c.Name, info[0], length, precision, scale, c.Nullable ? 1 : 0, did, 0, collation);
                     Add("INFORMATION_SCHEMA.COLUMNS", catalog, dbo, t.Name, c.Name, i + 1, c.Default, c.Nullable ? "YES" : "NO", c.Type,
                         chars ? (object)(c.Length == -1 ? -1 : Math.Max(c.Length, 1)) : null, chars ? null : (object)precision, chars ? null : (object)scale, collation);
+                    foreach (var property in c.Properties) Add("temp.sys_extended_properties", t.Name, "COLUMN", c.Name, property.Key, property.Value);
                     if (c.Default == null) continue;
                     if (c.DefaultName == null) continue;
                     Add("temp.sysobjects", c.DefaultName, did, "D", "D", tid, 1);

@@ -71,10 +71,10 @@ namespace SqlServer
                 Create("master");
             }
             db?.Dispose();
-            db = new SqliteConnection("Data Source=" + FileOf(catalog) + ";Version=3;Default Timeout=30");
+            db = new SqliteConnection("Data Source=" + FileOf(catalog) + ";Version=3;Default Timeout=30;Journal Mode=WAL");
             db.Open();
             Database = Path.GetFileNameWithoutExtension(FileOf(catalog));
-            Run("PRAGMA journal_mode=WAL; PRAGMA foreign_keys=ON; ATTACH ':memory:' AS INFORMATION_SCHEMA; ATTACH ':memory:' AS sys");
+            Run("PRAGMA foreign_keys=ON; ATTACH ':memory:' AS INFORMATION_SCHEMA; ATTACH ':memory:' AS sys");
             catalog = null;
             catalogVersion = -1;
             UserFunctions.Clear();
@@ -100,7 +100,7 @@ namespace SqlServer
 
         void Create(string catalog)
         {
-            using (var c = new SqliteConnection("Data Source=" + Path.Combine(folder, catalog + ".sqlite") + ";Version=3"))
+            using (var c = new SqliteConnection("Data Source=" + Path.Combine(folder, catalog + ".sqlite") + ";Version=3;Journal Mode=WAL"))
             {
                 c.Open();
                 using (var cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA user_version=1"; cmd.ExecuteNonQuery(); }
@@ -161,6 +161,7 @@ namespace SqlServer
                 string argument = m.Groups[2].Value.Trim();
                 object value = argument.StartsWith("@") && parameters.TryGetValue(argument, out object v) ? v : argument.Trim('\'', 'N');
                 if (TSql.Unquote(m.Groups[1].Value).Equals("sp_helpindex", StringComparison.OrdinalIgnoreCase)) return Catalog.HelpIndex(Convert.ToString(value));
+                if (TSql.Property(sql) is string[] property) return AlterTable(property[3], sql);
                 throw new SqlError(2812, "Could not find stored procedure '" + m.Groups[1].Value + "'.");
             }
             if (Regex.IsMatch(sql, @"^CREATE\s+TABLE\s+[^#]", I))
@@ -321,7 +322,6 @@ namespace SqlServer
         {
             Pair(@"(\[[^\]]+\]|\b\w+)\s*\.\s*(\[dbo\]|dbo)\s*\.\s*(?=[\[\w])", ""),
             Pair(@"(\[dbo\]|\bdbo)\s*\.\s*(?=[\[\w])", ""),
-            Pair(@"::\s*fn_listextendedproperty\s*\([^)]*\)", "temp.sys_extended_properties"),
             Pair(@"\(\s*NOLOCK\s*\)", ""),
             Pair(@"\bISNULL\s*\(", "IFNULL("),
             Pair(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()"),
@@ -338,8 +338,17 @@ namespace SqlServer
         /// IDENTITY, NOLOCK, N'' literals and SELECT TOP n.</summary>
         internal static string Rewrite(string sql)
         {
+            sql = Regex.Replace(sql, @"::\s*fn_listextendedproperty\s*\(([^)]*)\)", m =>
+                "(SELECT objtype, objname, name, value FROM temp.sys_extended_properties WHERE tablename = " + TSql.Items(m.Groups[1].Value)[4] + ")", I);
             sql = Regex.Replace(sql, @"'(?:[^']|'')*'|[^']+", m => m.Value[0] == '\'' ? m.Value
                 : Rewrites.Aggregate(m.Value, (s, r) => r.Key.Replace(s, r.Value)));
+            Match list = Regex.Match(sql, @"^SELECT\s+(?<list>.*?)\bFROM\b", I | RegexOptions.Singleline);
+            if (list.Success && Regex.IsMatch(list.Groups["list"].Value, @"(^|,)\s*\w+\s*=[^=]"))
+            {
+                // T-SQL's "alias = expression" in the select list.
+                var items = TSql.Items(list.Groups["list"].Value).Select(item => Regex.Replace(item, @"^(\w+)\s*=\s*(?!=)(.+)$", "$2 AS $1", RegexOptions.Singleline));
+                sql = "SELECT " + string.Join(", ", items) + " " + sql.Substring(list.Groups["list"].Index + list.Groups["list"].Length);
+            }
             Match top = Regex.Match(sql, @"^SELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s", I);
             if (top.Success) sql = "SELECT " + top.Groups[1].Value + sql.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
             return sql;

@@ -83,19 +83,16 @@ namespace SqlServer
                 for (byte[] message; (message = Read(out type, out status)) != null;)
                 {
                     var w = new TdsWriter();
-                    if ((status & 0x18) != 0 && type != 0x10) Reset((status & 0x08) != 0);
-                    switch (type)
+                    try
                     {
-                        case 0x12: Prelogin(w); break;
-                        case 0x10: Login(message, w); break;
-                        case 0x01: Batch(message, w); break;
-                        case 0x03: Rpc(message, w); break;
-                        case 0x0E: TransactionRequest(message, w); break;
-                        case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
-                        default:
-                            w.Message(0xAA, 50000, 16, "The SQL Server stand-in does not handle TDS message type " + type + ".");
-                            w.Done(0xFD, 2, 0, 0);
-                            break;
+                        if ((status & 0x18) != 0 && type != 0x10) Reset((status & 0x08) != 0);
+                        Handle(type, message, w);
+                    }
+                    catch (Exception e) when (!(e is IOException))
+                    {
+                        w = new TdsWriter();
+                        w.Message(0xAA, 50000, 16, "The SQL Server stand-in failed: " + e.Message);
+                        w.Done(0xFD, 2, 0, 0);
                     }
                     Send(w.ToArray());
                 }
@@ -106,6 +103,23 @@ namespace SqlServer
             {
                 engine.Dispose();
                 client.Close();
+            }
+        }
+
+        void Handle(int type, byte[] message, TdsWriter w)
+        {
+            switch (type)
+            {
+                case 0x12: Prelogin(w); break;
+                case 0x10: Login(message, w); break;
+                case 0x01: Batch(message, w); break;
+                case 0x03: Rpc(message, w); break;
+                case 0x0E: TransactionRequest(message, w); break;
+                case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
+                default:
+                    w.Message(0xAA, 50000, 16, "The SQL Server stand-in does not handle TDS message type " + type + ".");
+                    w.Done(0xFD, 2, 0, 0);
+                    break;
             }
         }
 

@@ -14,6 +14,7 @@ namespace SqlServer
         public string Name, Type, Collation, DefaultName, Default;
         public int Length, Precision, Scale;
         public bool Nullable = true, Identity;
+        public Dictionary<string, string> Properties = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     }
 
     /// <summary>A constraint (PK, UQ, F, C) or an index (IX).</summary>
@@ -64,9 +65,26 @@ namespace SqlServer
             return table;
         }
 
-        /// <summary>Applies one ALTER TABLE to the model; false when the statement is not one this model follows.</summary>
+        /// <summary>EXEC sp_add/update/dropextendedproperty on a column: verb, name, value, table, column; or null.</summary>
+        public static string[] Property(string sql)
+        {
+            Match m = Regex.Match(sql.Trim(), @"^EXEC(?:UTE)?\s+(?:\w+\.)?sp_(add|update|drop)extendedproperty\s+(.*)$", I);
+            if (!m.Success) return null;
+            var args = Regex.Matches(m.Groups[2].Value, @"N?'((?:[^']|'')*)'|NULL", I).Cast<Match>().Select(a => a.Groups[1].Value.Replace("''", "'")).ToList();
+            if (m.Groups[1].Value.Equals("drop", StringComparison.OrdinalIgnoreCase)) args.Insert(1, null);
+            return args.Count < 8 ? null : new[] { m.Groups[1].Value.ToLowerInvariant(), args[0], args[1], args[5], args[7] };
+        }
+
+        /// <summary>Applies one ALTER TABLE (or column property) to the model; false when the statement is not one this model follows.</summary>
         public static bool Alter(TTable table, string alter)
         {
+            string[] property = Property(alter);
+            if (property != null)
+            {
+                TColumn column = Need(table, property[4]);
+                if (property[0] == "drop") column.Properties.Remove(property[1]); else column.Properties[property[1]] = property[2];
+                return true;
+            }
             Match m = Regex.Match(alter.Trim(), @"^ALTER\s+TABLE\s+" + Name + @"\s+(?:WITH\s+(?:NO)?CHECK\s+)?(?<verb>ADD|DROP\s+CONSTRAINT|DROP\s+COLUMN|ALTER\s+COLUMN)\s+(?<rest>.*)$", I);
             if (!m.Success) return false;
             string verb = Regex.Replace(m.Groups["verb"].Value.ToUpperInvariant(), @"\s+", " "), rest = m.Groups["rest"].Value.Trim();
