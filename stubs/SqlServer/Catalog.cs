@@ -29,7 +29,7 @@ namespace SqlServer
         /// <summary>Catalog tables: SQLite name and SQL Server column declarations.</summary>
         static readonly string[][] Views =
         {
-            new[] { "temp.sysobjects", "id int, name sysname, xtype char(2), type char(2), parent_obj int, uid smallint" },
+            new[] { "temp.sysobjects", "name sysname, id int, xtype char(2), type char(2), parent_obj int, uid smallint" },
             new[] { "temp.syscolumns", "id int, colid smallint, name sysname, xtype tinyint, length smallint, prec smallint, scale int, isnullable int, cdefault int, iscomputed int, collation sysname" },
             new[] { "temp.systypes", "name sysname, xtype tinyint" },
             new[] { "temp.syscomments", "id int, number smallint, text nvarchar(4000)" },
@@ -142,15 +142,15 @@ namespace SqlServer
             return result;
         }
 
-        /// <summary>Creates the catalog tables on the connection (once) and fills them from this model.</summary>
-        public void Fill(SqliteConnection db, string folder, bool create)
+        /// <summary>Creates the catalog tables on the connection where missing and fills them from this model.</summary>
+        public void Fill(SqliteConnection db, string folder)
         {
             var rows = Rows(folder);
             Run(db, "SAVEPOINT catalog");
             foreach (string[] view in Views)
             {
-                if (create) Run(db, "CREATE TABLE " + view[0] + " (" + view[1] + ")");
-                else Run(db, "DELETE FROM " + view[0]);
+                Run(db, "CREATE TABLE IF NOT EXISTS " + view[0] + " (" + System.Text.RegularExpressions.Regex.Replace(view[1], @"(sysname|char\(\d+\)|nvarchar\(\d+\))", "$1 COLLATE NOCASE") + ")");
+                Run(db, "DELETE FROM " + view[0]);
                 int n = view[1].Split(',').Length;
                 using (var cmd = db.CreateCommand())
                 {
@@ -294,6 +294,24 @@ namespace SqlServer
                     cmd.Parameters.Add(new SqliteParameter { Value = args[0] });
                     return cmd.ExecuteScalar();
                 }
+            }
+        }
+
+        [SqliteFunction(Name = "SERVERPROPERTY", Arguments = 1, FuncType = FunctionType.Scalar)]
+        sealed class ServerProperty : SqliteFunction
+        {
+            public override object Invoke(object[] args) => "ProductVersion".Equals(args[0] as string, StringComparison.OrdinalIgnoreCase) ? "15.0.2000.5" : null;
+        }
+
+        /// <summary>PARSENAME(name, part): part 1 is the last dot-separated piece, 4 the first of four.</summary>
+        [SqliteFunction(Name = "PARSENAME", Arguments = 2, FuncType = FunctionType.Scalar)]
+        sealed class ParseName : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                string[] parts = Convert.ToString(args[0]).Split('.');
+                int part = Convert.ToInt32(args[1]);
+                return parts.Length > 4 || part < 1 || part > parts.Length ? null : parts[parts.Length - part];
             }
         }
 

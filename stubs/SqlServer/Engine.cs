@@ -89,9 +89,8 @@ namespace SqlServer
         {
             long version = Convert.ToInt64(Query("PRAGMA main.schema_version").Rows[0][0]);
             if (catalog != null && version == catalogVersion && !refill) return catalog;
-            bool create = catalogVersion == -1 && catalog == null;
             catalog = new Catalog(db, Database);
-            catalog.Fill(db, folder, create);
+            catalog.Fill(db, folder);
             catalogVersion = version;
             return catalog;
         }
@@ -127,7 +126,69 @@ namespace SqlServer
         public void Execute(string batch, Dictionary<string, object> parameters, List<Result> results)
         {
             Current = this;
-            foreach (string statement in Split(batch)) results.Add(Statement(statement, parameters));
+            var values = new Dictionary<string, object>(parameters, StringComparer.OrdinalIgnoreCase);
+            foreach (string statement in Split(batch).SelectMany(Statements))
+            try
+            {
+                Match m = Regex.Match(statement, @"^(?:DECLARE\s+(?<v>@\w+)\s+[\w\(\), ]+?(?:\s*=\s*(?<e>.+))?|SET\s+(?<v>@\w+)\s*=\s*(?<e>.+))$", I | RegexOptions.Singleline);
+                if (m.Success)
+                {
+                    // T-SQL variables: kept for the rest of the batch and passed on as parameters.
+                    values[m.Groups["v"].Value] = m.Groups["e"].Success ? Statement("SELECT " + m.Groups["e"].Value, values).Rows[0][0] : null;
+                    results.Add(new Result());
+                }
+                else if (Regex.IsMatch(statement, @"^SET\s+(NOCOUNT|ANSI_\w+|QUOTED_IDENTIFIER|ARITHABORT|CONCAT_NULL_YIELDS_NULL)\s+(ON|OFF)$", I)) results.Add(new Result());
+                else results.Add(Statement(statement, values));
+            }
+            catch (SqliteException e) { throw Error(e); }
+        }
+
+        /// <summary>T-SQL statements that follow each other without semicolons: a new one starts at
+        /// DECLARE, SET (outside UPDATE), INSERT, UPDATE, DELETE or SELECT (outside INSERT and UNION) at the top level.</summary>
+        static IEnumerable<string> Statements(string text)
+        {
+            if (Regex.IsMatch(text, @"^(CREATE\s+(UNIQUE\s+)?((NON)?CLUSTERED\s+)?INDEX|EXEC)\b", I))
+            {
+                // Index and extended property scripts: one statement a line.
+                foreach (string line in Regex.Split(text, @"\r?\n\s*(?=(?:CREATE|EXEC)\b)", I)) yield return line.Trim();
+                yield break;
+            }
+            if (!Regex.IsMatch(text, @"^(DECLARE|SET|INSERT|UPDATE|DELETE|SELECT)\b", I)) { yield return text; yield break; }
+            int depth = 0, start = 0;
+            string first = null;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (c == '\'' || c == '[' || c == '"') { int end = text.IndexOf(c == '[' ? ']' : c, i + 1); i = end < 0 ? text.Length : end; continue; }
+                if (c == '(') depth++;
+                if (c == ')') depth--;
+                if (depth != 0 || !char.IsLetter(c) || (i > 0 && (char.IsLetterOrDigit(text[i - 1]) || text[i - 1] == '_' || text[i - 1] == '@' || text[i - 1] == '.'))) continue;
+                Match word = Regex.Match(text.Substring(i), @"^(DECLARE|SET|INSERT|UPDATE|DELETE|SELECT)\b", I);
+                if (!word.Success) continue;
+                string keyword = word.Value.ToUpperInvariant();
+                if (first == null) { first = keyword; continue; }
+                bool split = keyword == "SET" ? first != "UPDATE"
+                    : keyword == "SELECT" ? first != "INSERT" && !Regex.IsMatch(text.Substring(0, i), @"\b(UNION|ALL|EXCEPT|INTERSECT)\s*$", I)
+                    : keyword != "DELETE" || first != "INSERT";
+                if (!split) continue;
+                yield return text.Substring(start, i - start).Trim();
+                start = i;
+                first = keyword;
+            }
+            if (text.Substring(start).Trim().Length > 0) yield return text.Substring(start).Trim();
+        }
+
+        /// <summary>The text from an opening parenthesis to its match.</summary>
+        static string Balanced(string s, int open)
+        {
+            int depth = 0;
+            for (int i = open; i < s.Length; i++)
+            {
+                if (s[i] == '\'') { i = s.IndexOf('\'', i + 1); if (i < 0) break; continue; }
+                if (s[i] == '(') depth++;
+                else if (s[i] == ')' && --depth == 0) return s.Substring(open, i - open + 1);
+            }
+            return s.Substring(open);
         }
 
         Result Statement(string sql, Dictionary<string, object> parameters)
@@ -340,6 +401,19 @@ namespace SqlServer
         {
             sql = Regex.Replace(sql, @"::\s*fn_listextendedproperty\s*\(([^)]*)\)", m =>
                 "(SELECT objtype, objname, name, value FROM temp.sys_extended_properties WHERE tablename = " + TSql.Items(m.Groups[1].Value)[4] + ")", I);
+            // String concatenation next to a literal; UPDATE t SET ... FROM t [JOIN x ON c] WHERE w.
+            sql = Regex.Replace(sql, @"('(?:[^']|'')*')\s*\+(?!\+)", "$1 ||");
+            sql = Regex.Replace(sql, @"(?<!\+)\+\s*(N?'(?:[^']|'')*')", "|| $1");
+            sql = Regex.Replace(sql, @"^(UPDATE\s+(\w+)\s+SET\s+.*?)\s+FROM\s+\2\s+(?:INNER\s+)?JOIN\s+(\w+)\s+ON\s+(.*?)\s+WHERE\s+(.*)$", "$1 FROM $3 WHERE ($4) AND ($5)", I | RegexOptions.Singleline);
+            sql = Regex.Replace(sql, @"^(UPDATE\s+(\w+)\s+SET\s+.*?)\s+FROM\s+\2\s+WHERE\b", "$1 WHERE", I | RegexOptions.Singleline);
+            for (Match convert; (convert = Regex.Match(sql, @"\bCONVERT\s*\(", I)).Success;)
+            {
+                // CONVERT(type, expression) is CAST(expression AS type).
+                string call = Balanced(sql, convert.Index + convert.Length - 1);
+                var args = TSql.Items(call.Substring(1, call.Length - 2));
+                if (args.Count != 2) throw new SqlError(50000, "The SQL Server stand-in cannot run CONVERT with a style.");
+                sql = sql.Substring(0, convert.Index) + "CAST(" + args[1] + " AS " + args[0] + ")" + sql.Substring(convert.Index + convert.Length - 1 + call.Length);
+            }
             sql = Regex.Replace(sql, @"'(?:[^']|'')*'|[^']+", m => m.Value[0] == '\'' ? m.Value
                 : Rewrites.Aggregate(m.Value, (s, r) => r.Key.Replace(s, r.Value)));
             Match list = Regex.Match(sql, @"^SELECT\s+(?<list>.*?)\bFROM\b", I | RegexOptions.Singleline);
