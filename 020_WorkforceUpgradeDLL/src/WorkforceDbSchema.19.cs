@@ -118,7 +118,7 @@ namespace WorkforceUpgrade.DLL
             tbl.Columns.AddPKColumn("ConfigId", "UniqueIdentifier");
             tbl.Columns.AddVarCharColumn("ConfigKey", 255, false);
             // ConfigValue is VARCHAR(MAX) and nullable, so a setting can exist with no value.
-            tbl.Columns.AddColumn("ConfigValue", "VARCHAR(MAX)", true);
+            tbl.Columns.AddVarCharColumn("ConfigValue", int.MaxValue, true);
             tbl.Columns.AddVarCharColumn("ConfigName", 50, false);
             // GroupId defaults to the value of [dbo].[EmptyGuid]() when an insert omits it.
             tbl.Columns.AddUniqueIdentifierColumn("GroupId", "[dbo].[EmptyGuid]()", false);

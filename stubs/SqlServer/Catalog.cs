@@ -303,6 +303,13 @@ namespace SqlServer
             public override object Invoke(object[] args) => "ProductVersion".Equals(args[0] as string, StringComparison.OrdinalIgnoreCase) ? "15.0.2000.5" : null;
         }
 
+        /// <summary>DATABASEPROPERTYEX(database, 'Collation'): the collation every catalog has.</summary>
+        [SqliteFunction(Name = "DATABASEPROPERTYEX", Arguments = 2, FuncType = FunctionType.Scalar)]
+        sealed class DatabasePropertyEx : SqliteFunction
+        {
+            public override object Invoke(object[] args) => "Collation".Equals(args[1] as string, StringComparison.OrdinalIgnoreCase) ? "SQL_Latin1_General_CP1_CI_AS" : null;
+        }
+
         /// <summary>PARSENAME(name, part): part 1 is the last dot-separated piece, 4 the first of four.</summary>
         [SqliteFunction(Name = "PARSENAME", Arguments = 2, FuncType = FunctionType.Scalar)]
         sealed class ParseName : SqliteFunction
