@@ -39,6 +39,24 @@ namespace Workforce.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM SecUserGroup")));
         }
 
+        [Fact]
+        public void RunUpgradeBringsAnOlderDatabaseToTheSchema()
+        {
+            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
+            string database = "Workforce" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string target = new SqlConnectionStringBuilder(master) { InitialCatalog = database }.ToString();
+            Upgrade(master, database, new WorkforceDbSchema());
+            // As a database before 7.5.0.11: no CloudLeaveRequestId, still the retired StdDayTypeCodeId.
+            Scalar(target, "ALTER TABLE CalendarEmployee DROP COLUMN CloudLeaveRequestId");
+            Scalar(target, "ALTER TABLE CalendarEmployee ADD StdDayTypeCodeId int NULL");
+
+            Upgrade(master, database, new WorkforceDbSchema());
+
+            string columns = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'CalendarEmployee' AND COLUMN_NAME = ";
+            Assert.Equal(1, Convert.ToInt32(Scalar(target, columns + "'CloudLeaveRequestId'")));
+            Assert.Equal(0, Convert.ToInt32(Scalar(target, columns + "'StdDayTypeCodeId'")));
+        }
+
         private static void Upgrade(string connectionString, string database, WorkforceDbSchema schema)
         {
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
