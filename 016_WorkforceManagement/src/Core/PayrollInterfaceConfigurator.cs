@@ -1,6 +1,6 @@
 using log4net;
 using Microsoft.Practices.Unity;
-using Workforce.LorlaTor.Services.IoC;
+using static Workforce.LorlaTor.Services.IoC;
 using Workforce.LorlaTor.Services.Interfaces;
 using Workforce.LorlaTor.Services.PayrollInterfaces;
 using Workforce.LorlaTor.Services.PayrollInterfaces.Adp;

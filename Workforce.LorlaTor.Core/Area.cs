@@ -1,0 +1,18 @@
+using System;
+
+namespace Workforce.LorlaTor.Core
+{
+    /// <summary>
+    /// A row of the Area table: a group (its own GroupId), a site or an area within a site.
+    /// SuperAreaId and SiteId are Guid.Empty where the column is NULL.
+    /// </summary>
+    public class Area
+    {
+        public Guid Id { get; set; }
+        public string Description { get; set; }
+        public Guid SuperAreaId { get; set; }
+        public Guid SiteId { get; set; }
+        public Guid GroupId { get; set; }
+        public ProvisionType ProvisionType { get; set; }
+    }
+}

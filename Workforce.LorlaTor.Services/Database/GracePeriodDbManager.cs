@@ -1,0 +1,15 @@
+using RENDALOR.Database.Core;
+
+namespace Workforce.LorlaTor.Services.Database
+{
+    /// <summary>
+    /// The grace periods (table GracePeriod) of the areas; handed to AreaDbManager.
+    /// </summary>
+    public class GracePeriodDbManager : BaseDBManager
+    {
+        public GracePeriodDbManager(string connectionString)
+            : base(connectionString)
+        {
+        }
+    }
+}
