@@ -1,4 +1,7 @@
 using System;
+using RENDALOR.Configuration;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Commands;
 using Xunit;
 
@@ -8,6 +11,13 @@ namespace Workforce.Tests
     {
         private class PromptCommand : Command
         {
+            private readonly IConfiguration configuration;
+
+            public PromptCommand(IConfiguration configuration)
+            {
+                this.configuration = configuration;
+            }
+
             public Guid SiteId
             {
                 get { return (Guid)GetParameter("siteId", Guid.Empty); }
@@ -16,21 +26,26 @@ namespace Workforce.Tests
 
             protected override CommandResult DoExecuteWithResult()
             {
-                return SiteId == Guid.Empty ? CommandResult.NewWarningCommandResult() : new CommandResult(new Status(Severity.Success), SiteId);
+                if (SiteId == Guid.Empty) return CommandResult.NewWarningCommandResult();
+                return new CommandResult(new Status(Severity.Success), configuration.GetValue<Guid>(SiteSettingConfigSwitches.GroupId));
             }
         }
 
         [Fact]
-        public void CommandExecutesWithItsParameters()
+        public void CommandBuiltByTheContainerExecutesWithItsParameters()
         {
-            PromptCommand command = new PromptCommand();
+            Guid group = Guid.NewGuid();
+            IConfiguration configuration = new BaseConfiguration();
+            configuration.SetProperty(SiteSettingConfigSwitches.GroupId, group);
+            IoC.Configure.RegisterInstance<IConfiguration>(configuration);
+
+            PromptCommand command = IoC.Resolve<PromptCommand>();
             Assert.Equal(Severity.Warning, command.ExecuteWithResult().Status.Severity);
 
-            Guid site = Guid.NewGuid();
-            command.SiteId = site;
+            command.SiteId = Guid.NewGuid();
             CommandResult result = command.ExecuteWithResult();
             Assert.Equal(Severity.Success, result.Status.Severity);
-            Assert.Equal(site, result.Value);
+            Assert.Equal(group, result.Value);
         }
     }
 }
