@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using Microsoft.Practices.Unity;
+using Unity.Lifetime;
 using Microsoft.Practices.Unity.Configuration;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services;
