@@ -6,6 +6,7 @@ using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Interfaces;
 using Workforce.Reports.Core;
 using RENDALOR.Security;
+using WorkforceManagement.Core;
 
 namespace Workforce.Reports.Filters
 {
