@@ -21,8 +21,8 @@ namespace C1.Win.C1FlexGrid
 		/// <summary>The first scrollable row at the top of the grid.</summary>
 		public int TopRow
 		{
-			get { return Math.Max(Rows.Fixed, vbar.Value); }
-			set { vbar.Value = Math.Max(vbar.Minimum, Math.Min(value, vbar.Maximum)); Invalidate(); }
+			get { EnsureLayout(); return Math.Max(Rows.Fixed, vbar.Value); }
+			set { EnsureLayout(); vbar.Value = Math.Max(vbar.Minimum, Math.Min(value, vbar.Maximum)); Invalidate(); }
 		}
 
 		Rectangle DataArea
@@ -52,6 +52,7 @@ namespace C1.Win.C1FlexGrid
 				if (!hiddenByTree[r] && row.IsNode && row.Node.Collapsed)
 					collapsedLevel = row.Node.Level;
 			}
+			UpdateScrollBars();
 		}
 
 		internal int RowHeight(int r)
@@ -130,7 +131,6 @@ namespace C1.Win.C1FlexGrid
 
 		void UpdateScrollBars()
 		{
-			EnsureLayout();
 			Rectangle client = ClientRectangle;
 			int height = Enumerable.Range(0, Rows.Count).Sum(RowHeight);
 			int width = Enumerable.Range(0, Cols.Count).Sum(c => Cols[c].Visible ? (Cols[c].Width >= 0 ? Cols[c].Width : Cols.DefaultSize) : 0);
@@ -157,8 +157,8 @@ namespace C1.Win.C1FlexGrid
 				if (r < TopRow)
 					TopRow = r;
 				else
-					while (TopRow < r && RowTop(r) + RowHeight(r) > DataArea.Height)
-						TopRow = TopRow + 1;
+					for (int top = TopRow; top < r && RowTop(r) + RowHeight(r) > DataArea.Height; top++)
+						TopRow = top + 1;
 			}
 			if (c >= FixedColCount && c < Cols.Count)
 			{
@@ -170,17 +170,10 @@ namespace C1.Win.C1FlexGrid
 			}
 		}
 
-		protected override void OnHandleCreated(EventArgs e)
-		{
-			base.OnHandleCreated(e);
-			UpdateScrollBars();
-		}
-
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			if (IsHandleCreated)
-				UpdateScrollBars();
+			Changed();
 		}
 
 		/// <summary>The rows drawn: all fixed ones, or the scrollable ones from TopRow down that fit.</summary>

@@ -330,7 +330,7 @@ namespace C1.Win.C1FlexGrid
 				case Keys.End: MoveCursor(0, Cols.Count); break;
 				case Keys.F2: StartEditing(); break;
 				case Keys.Space:
-					if (cursorRow >= 0 && cursorCol >= 0 && GetCellCheck(cursorRow, cursorCol) != CheckEnum.None)
+					if (CanEdit(cursorRow, cursorCol) && GetCellCheck(cursorRow, cursorCol) != CheckEnum.None)
 						StartEditing();
 					break;
 				case Keys.Enter: KeyAction(KeyActionEnter, false); break;
@@ -372,7 +372,7 @@ namespace C1.Win.C1FlexGrid
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
 			base.OnKeyPress(e);
-			if (e.Handled || char.IsControl(e.KeyChar) || cursorRow < 0 || cursorCol < 0)
+			if (e.Handled || char.IsControl(e.KeyChar) || cursorRow < 0 || cursorCol < 0 || cursorCol >= Cols.Count)
 				return;
 			if (CanEdit(cursorRow, cursorCol) && GetCellCheck(cursorRow, cursorCol) == CheckEnum.None)
 			{

@@ -448,11 +448,8 @@ namespace C1.Win.C1FlexGrid
 		internal void Changed()
 		{
 			layoutValid = false;
-			if (redraw && IsHandleCreated)
-			{
-				UpdateScrollBars();
+			if (redraw)
 				Invalidate();
-			}
 		}
 	}
 
