@@ -61,7 +61,7 @@ namespace C1.Win.C1FlexGrid
 			Row row = Rows[r];
 			if (!row.Visible || (r < hiddenByTree.Length && hiddenByTree[r]))
 				return 0;
-			return row.Height >= 0 ? row.Height : Rows.DefaultSize;
+			return Math.Max(Rows.MinSize, row.Height >= 0 ? row.Height : Rows.DefaultSize);
 		}
 
 		internal int ColWidth(int c)

@@ -213,13 +213,8 @@ namespace C1.Win.C1FlexGrid
 				row.Node.Collapsed = !row.Node.Collapsed;
 				return;
 			}
-			if (SelectionMode == SelectionModeEnum.ListBox)
-			{
-				bool mark = (ModifierKeys & Keys.Control) == 0 || !row.selected;
-				if ((ModifierKeys & Keys.Control) == 0)
-					Rows.List.ForEach(x => x.selected = false);
-				row.selected = mark;
-			}
+			if (SelectionMode == SelectionModeEnum.ListBox && (ModifierKeys & Keys.Control) != 0)
+				row.selected = !row.selected;
 			if ((ModifierKeys & Keys.Shift) != 0)
 				Select(cursorRow, cursorCol, r, c);
 			else

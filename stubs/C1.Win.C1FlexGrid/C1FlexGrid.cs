@@ -315,6 +315,12 @@ namespace C1.Win.C1FlexGrid
 			if (e.Cancel)
 				return;
 			cursorRow = r1; cursorCol = c1; selRow = r2; selCol = c2;
+			// In ListBox mode a plain move marks the cursor row alone; Ctrl+click marks rows one by one.
+			if (SelectionMode == SelectionModeEnum.ListBox && (ModifierKeys & Keys.Control) == 0 && r1 >= Rows.Fixed && r1 < Rows.Count)
+			{
+				Rows.List.ForEach(x => x.selected = false);
+				Rows[r1].selected = true;
+			}
 			if (show)
 				ShowCell(r1, c1);
 			Invalidate();

@@ -158,6 +158,7 @@ namespace C1.Win.C1FlexGrid
 	{
 		internal RowCollection(C1FlexGrid grid) : base(grid, grid.Font.Height + 4) { }
 		internal override Row Create() { return new Row(Grid); }
+		/// <summary>The least height of a shown row.</summary>
 		public int MinSize { get; set; }
 	}
 
