@@ -16,10 +16,10 @@ namespace Workforce.AuctionHouse.REST
         public IRestResponse Execute(RestRequest request)
         {
             RestClient client = new RestClient();
-            client.BaseUrl = GetBaseUrl();
+            client.BaseUrl = new System.Uri(GetBaseUrl());
 
             client.ClearHandlers();
-            client.AddHandler("application/json", new RestSharp.Deserializers.JsonDeserializer());
+            client.AddHandler("application/json", new RestSharp.Serialization.Json.JsonDeserializer());
 
             return client.Execute(request);
         }
@@ -27,16 +27,16 @@ namespace Workforce.AuctionHouse.REST
         public T Execute<T>(RestRequest request) where T : new()
         {
             RestClient client = new RestClient();
-            client.BaseUrl = GetBaseUrl();
+            client.BaseUrl = new System.Uri(GetBaseUrl());
 
             client.ClearHandlers();
-            client.AddHandler("application/json", new RestSharp.Deserializers.JsonDeserializer());
+            client.AddHandler("application/json", new RestSharp.Serialization.Json.JsonDeserializer());
 
             IRestResponse response = client.Execute(request);
 
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                var deserializer = new RestSharp.Deserializers.JsonDeserializer();
+                var deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
                 return deserializer.Deserialize<T>( response );
             }
             else if (response.ErrorException != null)

@@ -38,7 +38,7 @@ namespace Workforce.AuctionHouse.REST
             
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                var deserializer = new RestSharp.Deserializers.JsonDeserializer();
+                var deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
                 var headerResult = deserializer.Deserialize<AuctionResponseDTO>( response );
                 auction.Id = headerResult.AuctionId;
             }
@@ -115,7 +115,7 @@ namespace Workforce.AuctionHouse.REST
 
             var response = api.Execute(request);
 
-            var deserializer = new RestSharp.Deserializers.JsonDeserializer();
+            var deserializer = new RestSharp.Serialization.Json.JsonDeserializer();
             var responseDto = deserializer.Deserialize<AuctionWinnerDTO>( response );
 
             var result = new AuctionWinner();

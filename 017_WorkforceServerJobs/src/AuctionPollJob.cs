@@ -392,7 +392,7 @@ namespace WorkforceServer.Jobs
             }
         }
 
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             var map = context.MergedJobDataMap;
 
@@ -433,6 +433,7 @@ namespace WorkforceServer.Jobs
                     }
                 }
             }
+            return System.Threading.Tasks.Task.CompletedTask;
         }
 
         #endregion

@@ -179,7 +179,7 @@ namespace WorkforceServer.Jobs
         /// Recalculates actual costs for every group first, then uploads, so the export reads wage
         /// records produced by this run's recalculation.
         /// </summary>
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             log.Info(string.Format("Uploading Hourly Wage Records Export to Kibana."));
 
@@ -210,6 +210,7 @@ namespace WorkforceServer.Jobs
 
             // Do the REST API data export
             DoExport();
+            return System.Threading.Tasks.Task.CompletedTask;
         }
         #endregion
 
