@@ -14,6 +14,9 @@ namespace WorkforceServer.WCF
 
         public static void Configure()
         {
+            // AutoMapper 8 takes the maps in Initialize; the parameter is named Mapper so that the
+            // Mapper.CreateMap calls below define the maps on it.
+            Mapper.Initialize(Mapper => {
             // Every DateTime mapped to a string member goes through DateTimeCustomConverter, so
             // this map must be created before the maps that rely on it are used.
             Mapper.CreateMap<DateTime, string>().ConvertUsing(new DateTimeCustomConverter());
@@ -150,7 +153,7 @@ namespace WorkforceServer.WCF
                     {
                         foreach (var o in s.Recipients)
                         {
-                            d.AddRecipient(Mapper.Map<EmployeeMessageRecipient>(o));
+                            d.AddRecipient(AutoMapper.Mapper.Map<EmployeeMessageRecipient>(o));
                         }
                     });
 
@@ -167,6 +170,7 @@ namespace WorkforceServer.WCF
             Mapper.CreateMap<SimpleEmployee, SimpleEmployeeDTO>();
             Mapper.CreateMap<EmployeeLeaveAuditLog, EmployeeLeaveAuditLogDTO>();
             Mapper.CreateMap<EmployeeAvailabilityRecord, EmployeeAvailabilityRecordDTO>();
+            });
         }
 
         #endregion

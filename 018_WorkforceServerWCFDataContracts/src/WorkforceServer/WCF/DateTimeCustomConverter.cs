@@ -11,20 +11,20 @@ namespace WorkforceServer.WCF
         /// <summary>
         /// Converts DateTime to string, taking into account empty and null values.
         /// </summary>
-        public string Convert(ResolutionContext context)
+        public string Convert(DateTime source, string destination, ResolutionContext context)
         {
             // Check for null
-            if (context.SourceValue == null)
+            if (source == null)
                 return null;
 
             // Not a DateTime?!?
-            if (!(context.SourceValue is DateTime))
+            if (!(source is DateTime))
                 return String.Empty;
 
             // Unboxing is safe here because the type check above passed. DateTime.MinValue marks
             // an unset date and becomes empty text; any other date, e.g. 5 March 2024 14:07:09,
             // becomes "2024-03-05 14:07:09" in 24-hour time.
-            var dateTimeValue = (DateTime)context.SourceValue;
+            var dateTimeValue = (DateTime)source;
 
             // Compare to empty date
             return dateTimeValue == DateTime.MinValue
