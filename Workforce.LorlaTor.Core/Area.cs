@@ -14,5 +14,6 @@ namespace Workforce.LorlaTor.Core
         public Guid SiteId { get; set; }
         public Guid GroupId { get; set; }
         public ProvisionType ProvisionType { get; set; }
+        public GracePeriod GracePeriod { get; set; }
     }
 }

@@ -53,4 +53,148 @@ namespace Workforce.LorlaTor.Core
             HttpSms = 1
         }
     }
+
+    /// <summary>
+    /// Where a roster stands (Roster.RosterStatusCodeId, stored as its number; 0 is the column's
+    /// default).
+    /// </summary>
+    public enum RosterStatus
+    {
+        None = 0,
+        Created,
+        Ready,
+        Scheduled,
+        Locked,
+        Completed,
+        Deactivated,
+        Template,
+        PlaceHolder,
+        TenderRoster,
+        Demand,
+        Requestable,
+        TimeAndAttendance
+    }
+
+    /// <summary>
+    /// Which target of a roster or site target applies (TargetApplyTypeId, stored as its number).
+    /// The code names no member.
+    /// </summary>
+    public enum TargetType
+    {
+    }
+
+    /// <summary>
+    /// The kind of a public calendar day (CalendarPublic.DayTypeCodeID).
+    /// </summary>
+    public enum PublicDayType
+    {
+        Holiday,
+        BlockedHoliday
+    }
+
+    /// <summary>
+    /// How an employee's payroll is reported (Employee.PayrollReportingId). The code names no
+    /// member.
+    /// </summary>
+    public enum PayrollReporting
+    {
+    }
+
+    /// <summary>
+    /// An employee's employment status (Employee.EmployStatusCodeID); the employee pickers list
+    /// the employees whose status is 2.
+    /// </summary>
+    public enum EmploymentStatus
+    {
+        Active = 2
+    }
+
+    /// <summary>
+    /// What a grace period belongs to (GracePeriod.RefCode, with RefID). The code names no member.
+    /// </summary>
+    public enum GracePeriodReferenceCode
+    {
+    }
+
+    /// <summary>
+    /// The type of an employee message (EmployeeMessages.MessageType). The code names no member.
+    /// </summary>
+    public enum EmployeeMessageType
+    {
+    }
+
+    /// <summary>
+    /// The importance of an employee message (EmployeeMessages.Importance). The code names no
+    /// member.
+    /// </summary>
+    public enum EmployeeMessageImportance
+    {
+    }
+
+    /// <summary>
+    /// Whether an employee message is still a draft or was retracted (EmployeeMessages.SentStatus).
+    /// </summary>
+    public enum EmployeeMessageSentStatus
+    {
+        Draft,
+        Retracted
+    }
+
+    /// <summary>
+    /// How far a recipient has read an employee message (EmployeeMessageRecipients). The code
+    /// names no member.
+    /// </summary>
+    public enum EmployeeMessageReadStatus
+    {
+    }
+
+    /// <summary>
+    /// Where a leave request or a day of leave stands. The management program and the TCP server
+    /// name two of the states differently: Unapproved is Pending (waiting for approval), and
+    /// Rejected and NotApproved are Denied.
+    /// </summary>
+    public enum EmployeeLeaveRequestApprovalStatus
+    {
+        None = 0,
+        Pending,
+        Unapproved = Pending,
+        Approved,
+        Denied,
+        Rejected = Denied,
+        NotApproved = Denied,
+        Cancelled,
+        Deleted
+    }
+
+    /// <summary>
+    /// What a leave audit log entry records (EmployeeLeaveAuditLog.RequestType).
+    /// </summary>
+    public enum LeaveRequestAuditType
+    {
+        Added,
+        Accepted,
+        Rejected,
+        Removed,
+        LeaveAdded,
+        LeaveApproved,
+        LeaveUnapproved,
+        LeaveChanged,
+        LeaveDeleted
+    }
+
+    /// <summary>
+    /// How well an employee suits a shift in the availability list.
+    /// </summary>
+    public enum EmployeeSuitability
+    {
+        Valid,
+        PartiallyAvailable,
+        AlreadyScheduled,
+        OnRDO,
+        ConflictsWithCalendar,
+        UnavailableInArea,
+        EmployeeTypeInvalidInArea,
+        EmployeeTypeIsDifferent,
+        EmployeeTypeIsDifferentWageMatches
+    }
 }

@@ -13,5 +13,6 @@ namespace Workforce.LorlaTor.Core
         public Guid Id { get; set; }
         public string Description { get; set; }
         public byte[] AccessKey { get; set; }
+        public int UpdateNumber { get; set; }
     }
 }

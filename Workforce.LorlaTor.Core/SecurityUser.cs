@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Workforce.LorlaTor.Core
 {
@@ -15,6 +16,13 @@ namespace Workforce.LorlaTor.Core
         public Guid Id { get; set; }
         public string UserName { get; set; }
         public SecurityGroup Group { get; set; }
+        public bool IsActive { get; set; }
+        public bool AreaSecurity { get; set; }
+        public string Email { get; set; }
+        public string Password { get; set; }
+        public List<Area> Departments { get; set; }
+        public string PointOfSaleUser { get; set; }
+        public int UpdateNumber { get; set; }
 
         /// <summary>
         /// A new copy of the system's support user, whose group holds every permission bit.

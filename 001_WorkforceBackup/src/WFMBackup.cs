@@ -109,7 +109,7 @@ namespace WorkforceBackup
 					, "\\wfmbackup"
 					, DateTime.Today.DayOfWeek);
 
-				bkp.Devices.AddDevice(backupFile, DeviceType.File);
+				bkp.Devices.AddDevice(backupFile, Microsoft.SqlServer.Management.Smo.DeviceType.File);
 				bkp.BackupSetName = "Workforce Auto Backup";
 				bkp.BackupSetDescription = "Workforce Auto Backup";
 				bkp.Database = builder.InitialCatalog;

@@ -168,7 +168,7 @@ namespace WorkforceServer.WCF
                 opt => opt.MapFrom(src => src.Site.Id));
 
             Mapper.CreateMap<SimpleEmployee, SimpleEmployeeDTO>();
-            Mapper.CreateMap<EmployeeLeaveAuditLog, EmployeeLeaveAuditLogDTO>();
+            Mapper.CreateMap<EmployeeLeaveAuditLog, EmployeeLeaveAuditLogDTO>().ForMember(o => o.RequestType, opt => opt.MapFrom(src => src.AuditRequestType));
             Mapper.CreateMap<EmployeeAvailabilityRecord, EmployeeAvailabilityRecordDTO>();
             });
         }

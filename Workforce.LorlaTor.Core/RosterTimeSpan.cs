@@ -1,0 +1,25 @@
+using System;
+
+namespace Workforce.LorlaTor.Core
+{
+    /// <summary>
+    /// A span of time of a shift: the clock times or a break.
+    /// </summary>
+    public class RosterTimeSpan
+    {
+        public RosterTimeSpan()
+        {
+        }
+
+        public RosterTimeSpan(DateTime start, DateTime end)
+        {
+            Start = start;
+            End = end;
+        }
+
+        public string Description { get; set; }
+        public DateTime Start { get; set; }
+        public DateTime End { get; set; }
+        public bool IsPaid { get; set; }
+    }
+}
