@@ -2,15 +2,13 @@ namespace Workforce.LorlaTor.Core
 {
     /// <summary>
     /// How a group takes part in sync (Area.ProvisionType: 0=None, 1=Server, 2=Group). A group
-    /// that a sync server provisions for a site is stored as Client, and the site's sync client
-    /// looks for it as Period: both names stand for the one stored value.
+    /// that a sync server provisions for a site is stored as Client.
     /// </summary>
     public enum ProvisionType
     {
         None = 0,
         Server = 1,
-        Client = 2,
-        Period = Client
+        Client = 2
     }
 
     /// <summary>

@@ -56,7 +56,7 @@ namespace SyncClient
             var areaList = sitesDb.RetrieveGroupList();
             // The count check below uses the whole list, so a site with two groups exits even if
             // only one is a Period group.
-            var areaInfo = areaList.FirstOrDefault(o => o.ProvisionType == ProvisionType.Period);
+            var areaInfo = areaList.FirstOrDefault(o => o.ProvisionType == ProvisionType.Client);
 
             // We are on a sync server!
             if (areaList.Count > 1)

@@ -128,7 +128,7 @@ namespace Workforce.Tests
             Assert.Equal(new[] { "North", "South" }, groups.Select(o => o.Description));
             Area north = groups[0];
             Assert.Equal(group.Id, north.Id);
-            Assert.Equal(ProvisionType.Period, north.ProvisionType);
+            Assert.Equal(ProvisionType.Client, north.ProvisionType);
             north.ProvisionType = ProvisionType.Server;
             manager.Update(north.Id, north);
             Assert.Equal(ProvisionType.Server, manager.RetrieveGroupList()[0].ProvisionType);
