@@ -21,5 +21,18 @@ namespace Workforce.LorlaTor.Core
         public DateTime Start { get; set; }
         public DateTime End { get; set; }
         public bool IsPaid { get; set; }
+
+        public TimeSpan Duration
+        {
+            get { return End - Start; }
+        }
+
+        /// <summary>
+        /// A span is set when it ends after it starts.
+        /// </summary>
+        public bool IsValid
+        {
+            get { return End > Start; }
+        }
     }
 }
