@@ -14,6 +14,9 @@ namespace WorkforceServer.WCF
 
         public static void Configure()
         {
+            // AutoMapper 8 takes the maps in Initialize; the parameter is named Mapper so that the
+            // Mapper.CreateMap calls below define the maps on it.
+            Mapper.Initialize(Mapper => {
             // Every DateTime mapped to a string member goes through DateTimeCustomConverter, so
             // this map must be created before the maps that rely on it are used.
             Mapper.CreateMap<DateTime, string>().ConvertUsing(new DateTimeCustomConverter());
@@ -150,7 +153,7 @@ namespace WorkforceServer.WCF
                     {
                         foreach (var o in s.Recipients)
                         {
-                            d.AddRecipient(Mapper.Map<EmployeeMessageRecipient>(o));
+                            d.AddRecipient(AutoMapper.Mapper.Map<EmployeeMessageRecipient>(o));
                         }
                     });
 
@@ -165,8 +168,9 @@ namespace WorkforceServer.WCF
                 opt => opt.MapFrom(src => src.Site.Id));
 
             Mapper.CreateMap<SimpleEmployee, SimpleEmployeeDTO>();
-            Mapper.CreateMap<EmployeeLeaveAuditLog, EmployeeLeaveAuditLogDTO>();
+            Mapper.CreateMap<EmployeeLeaveAuditLog, EmployeeLeaveAuditLogDTO>().ForMember(o => o.RequestType, opt => opt.MapFrom(src => src.AuditRequestType));
             Mapper.CreateMap<EmployeeAvailabilityRecord, EmployeeAvailabilityRecordDTO>();
+            });
         }
 
         #endregion
