@@ -6,6 +6,7 @@ using Microsoft.Synchronization.Data.SqlServer;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
+using System.Transactions;
 
 namespace Sync.Library
 {
@@ -39,7 +40,11 @@ namespace Sync.Library
             binding.ReliableSession.Enabled = true;
 
             ChannelFactory<ISyncContract> factory = new ChannelFactory<ISyncContract>(binding, new EndpointAddress(url));
-            proxy = factory.CreateChannel();        
+            // Mono's factory for this binding leaves a transaction of its own as the thread's ambient
+            // one; the caller's later database work must not enlist in it, so the caller's is put back.
+            Transaction ambient = Transaction.Current;
+            proxy = factory.CreateChannel();
+            Transaction.Current = ambient;
         }
 
         public override SyncIdFormatGroup IdFormats

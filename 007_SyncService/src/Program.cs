@@ -41,11 +41,17 @@ namespace SyncService
         }
 
         /// <summary>
-        /// The main entry point for the application.
+        /// The main entry point for the application. With --console the service runs in the
+        /// foreground instead of under the service manager (mono-service).
         /// </summary>
-        static void Main()
+        static void Main(string[] args)
         {
             InitialiseLogging();
+            if (Array.IndexOf(args, "--console") >= 0)
+            {
+                new Service1().RunInForeground();
+                return;
+            }
             ServiceBase[] ServicesToRun;
             ServicesToRun = new ServiceBase[] 
 			{ 

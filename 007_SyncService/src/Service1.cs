@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.ServiceProcess;
+using System.Threading;
 using Sync.Library;
 
 namespace SyncService
@@ -14,17 +16,18 @@ namespace SyncService
 
         private System.ComponentModel.IContainer components;
 
-        WebServiceHost host;
+        // A plain ServiceHost: under Mono a WebServiceHost with this WSHttpBinding endpoint fails at Open.
+        ServiceHost host;
         public Service1()
         {
             try
             {
                 InitializeComponent();
-                // create uri for a restful service
-                Uri baseAddress = new Uri("http://0.0.0.0:9001");
+                // the address to listen on comes from the program's settings (appSettings "SyncAddress")
+                Uri baseAddress = new Uri(ConfigurationManager.AppSettings["SyncAddress"]);
 
                 // create the serviceHost
-                host = new WebServiceHost(typeof(Sync.Library.SyncService));
+                host = new ServiceHost(typeof(Sync.Library.SyncService));
 
                 WSHttpBinding wb = new WSHttpBinding();
                 wb.MaxReceivedMessageSize = Int32.MaxValue;
@@ -82,6 +85,19 @@ namespace SyncService
                 log.Fatal(ex.Message, ex);
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Runs the service in the foreground (no service manager) until Ctrl+C.
+        /// </summary>
+        internal void RunInForeground()
+        {
+            var stop = new ManualResetEvent(false);
+            Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
+            OnStart(null);
+            Console.WriteLine("Sync service listening on {0}; Ctrl+C stops it.", host.Description.Endpoints[0].Address.Uri);
+            stop.WaitOne();
+            OnStop();
         }
 
         protected override void Dispose(bool disposing)
