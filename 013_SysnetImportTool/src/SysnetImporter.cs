@@ -281,7 +281,8 @@ namespace SysnetImportTool
                 log.Info("Initalising Unity Framework");
                 // unity.config is looked up next to the executable rather than in the working
                 // directory, so scheduled runs from another folder still find it.
-                var directory = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+                // (the application base: under Mono the process module is the mono runtime, not the tool)
+                var directory = AppDomain.CurrentDomain.BaseDirectory;
                 ExeConfigurationFileMap map = new ExeConfigurationFileMap();
                 map.ExeConfigFilename = Path.Combine(directory, "unity.config");
                 Configuration configuration =
