@@ -16,6 +16,7 @@ namespace Sync.Library
     /// one service instance.
     /// </summary>
     [ServiceContract(SessionMode = SessionMode.Allowed)]
+    [ServiceKnownType(typeof(DbSyncContext))]
     public interface ISyncContract
     {
         [OperationContract]
