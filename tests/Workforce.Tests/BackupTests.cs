@@ -19,6 +19,7 @@ namespace Workforce.Tests
             Assert.Contains("WARN - Failed to connect to server 127.0.0.1", output);
             Assert.Contains("Application Terminating", output);
             Assert.True(Directory.Exists(Path.Combine(folder, "wfmbackup" + DateTime.Today.DayOfWeek)));
+            Directory.Delete(folder, true);
         }
     }
 }

@@ -65,6 +65,8 @@ namespace Workforce.Tests
                 finally
                 {
                     service.Kill();
+                    service.WaitForExit();
+                    System.IO.Directory.Delete(service.StartInfo.WorkingDirectory, true);
                 }
             }
             Assert.Equal(WorkforceDbSchema.TemplateVersion, Convert.ToInt32(Scalar(site, "SELECT SyncVersion FROM SyncInfo WHERE GroupId='" + group + "'")));
