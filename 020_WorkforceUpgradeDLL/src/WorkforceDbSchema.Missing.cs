@@ -47,7 +47,7 @@ namespace WorkforceUpgrade.DLL
             tbl.TableName = tableName;
             tbl.Columns.AddPKColumn("ConfigId", "UniqueIdentifier", "NewId()");
             tbl.Columns.AddVarCharColumn("ConfigKey", 255, false);
-            tbl.Columns.AddColumn("ConfigValue", "VARCHAR(MAX)", true);
+            tbl.Columns.AddVarCharColumn("ConfigValue", int.MaxValue, true);
             this.Tables.Add(tbl);
         }
 
@@ -421,7 +421,7 @@ namespace WorkforceUpgrade.DLL
             tbl.Columns.AddIntColumn("OperationalMinutes", 0, false);
             tbl.Columns.AddSmallDateTimeColumn("AreaStartOfDay", true);
             tbl.Columns.AddMoneyColumn("RevenueAmount", 0m, false);
-            tbl.Columns.AddColumn("Notes", "VARCHAR(MAX)", true);
+            tbl.Columns.AddVarCharColumn("Notes", int.MaxValue, true);
 
             DbIndex idx = tbl.AddIndex("IX_" + tbl.TableName + "_AreaId_WeekendingDate");
             idx.IsUnique = false;
