@@ -22,7 +22,7 @@ namespace Workforce.Tests
             // The columns named in the plug-ins' SQL, 017's auction job, 003's sync client and the login.
             var used = new Dictionary<string, string>
             {
-                { "SecUser", "Id:uniqueidentifier SecUserGroupId:uniqueidentifier UserName:nvarchar Password:nvarchar AreaSecurity:bit DoesManagePayroll:bit" },
+                { "SecUser", "Id:uniqueidentifier SecUserGroupId:uniqueidentifier UserName:nvarchar Password:nvarchar AreaSecurity:bit DoesManagePayroll:bit IsActive:bit" },
                 { "SecUserGroup", "Id:uniqueidentifier Description:nvarchar AccessKey:binary" },
                 { "Roster", "Id:uniqueidentifier AreaId:uniqueidentifier WeekendingDate:smalldatetime SWWeek:tinyint UserLock:bit RosterStatusCodeId:int" },
                 { "RosterDetail", "Id:uniqueidentifier RosterId:uniqueidentifier EmployeeId:uniqueidentifier AuctionId:int SchedEmployeeTypeId:uniqueidentifier " +
