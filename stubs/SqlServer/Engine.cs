@@ -412,7 +412,9 @@ namespace SqlServer
                 string call = Balanced(sql, convert.Index + convert.Length - 1);
                 var args = TSql.Items(call.Substring(1, call.Length - 2));
                 if (args.Count != 2) throw new SqlError(50000, "The SQL Server stand-in cannot run CONVERT with a style.");
-                sql = sql.Substring(0, convert.Index) + "CAST(" + args[1] + " AS " + args[0] + ")" + sql.Substring(convert.Index + convert.Length - 1 + call.Length);
+                // SQLite casts to a type it does not know (sysname) as a number: character types become TEXT.
+                string type = Regex.IsMatch(args[0], @"char|text|sysname", I) ? "TEXT" : args[0];
+                sql = sql.Substring(0, convert.Index) + "CAST(" + args[1] + " AS " + type + ")" + sql.Substring(convert.Index + convert.Length - 1 + call.Length);
             }
             sql = Regex.Replace(sql, @"'(?:[^']|'')*'|[^']+", m => m.Value[0] == '\'' ? m.Value
                 : Rewrites.Aggregate(m.Value, (s, r) => r.Key.Replace(s, r.Value)));
