@@ -1,0 +1,64 @@
+using System;
+using System.Data.SqlClient;
+using System.Security.Cryptography;
+using System.Text;
+using RENDALOR.Security;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
+
+namespace WorkforceManagement
+{
+    /// <summary>
+    /// Logs a user on against the SecUser and SecUserGroup tables. Passwords are stored as the
+    /// upgrade's MD5 plug-in leaves them: the MD5 of salt + password in upper-case hex.
+    /// </summary>
+    public class Login
+    {
+        private const string Salt = "SALT_PLACEHOLDER";
+        private readonly string m_connectionString;
+
+        public Login(string connectionString)
+        {
+            m_connectionString = connectionString;
+        }
+
+        /// <summary>
+        /// The user whose name and password match, else null. On a match the user is registered in
+        /// IoC and the SecurityManager's token holds the user's group access key.
+        /// </summary>
+        public SecurityUser LogOn(string userName, string password)
+        {
+            SecurityUser user = null;
+            using (SqlConnection cn = new SqlConnection(m_connectionString))
+            using (SqlCommand cm = cn.CreateCommand())
+            {
+                cm.CommandText = "SELECT SecUser.Id, SecUser.UserName, SecUser.Password, SecUserGroup.Id, SecUserGroup.Description, SecUserGroup.AccessKey " +
+                                 "FROM SecUser INNER JOIN SecUserGroup ON SecUserGroup.Id = SecUser.SecUserGroupId WHERE SecUser.UserName = @UserName";
+                cm.Parameters.AddWithValue("@UserName", userName);
+                cn.Open();
+                using (SqlDataReader dr = cm.ExecuteReader())
+                {
+                    if (!dr.Read() || !string.Equals(dr.GetString(2), Hash(password), StringComparison.OrdinalIgnoreCase))
+                        return null;
+                    user = new SecurityUser
+                    {
+                        Id = dr.GetGuid(0),
+                        UserName = dr.GetString(1),
+                        Group = new SecurityGroup { Id = dr.GetGuid(3), Description = dr.GetString(4), AccessKey = dr.IsDBNull(5) ? new byte[128] : (byte[])dr.GetValue(5) }
+                    };
+                }
+            }
+            IoC.Configure.RegisterInstance<SecurityUser>(user);
+            IoC.Resolve<SecurityManager>().SetUserToken(new UserToken(user.Group.AccessKey) { Id = user.Id });
+            return user;
+        }
+
+        private static string Hash(string password)
+        {
+            byte[] hash = MD5.Create().ComputeHash(Encoding.ASCII.GetBytes(Salt + password));
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in hash) sb.Append(b.ToString("X2"));
+            return sb.ToString();
+        }
+    }
+}
