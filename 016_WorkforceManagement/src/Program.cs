@@ -12,6 +12,7 @@ using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Database;
 
 namespace WorkforceManagement
 {

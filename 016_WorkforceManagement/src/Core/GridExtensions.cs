@@ -1,6 +1,5 @@
 using System;
 using C1.Win.C1FlexGrid;
-using Workforce.LorlaTor.Core;
 
 namespace WorkforceManagement.Core
 {
@@ -30,12 +29,13 @@ namespace WorkforceManagement.Core
         }
 
         /// <summary>
-        /// The cell's time of day (e.g. "09:30 PM") as the integer time the roster code stores; an empty cell is 0.
+        /// The cell's time of day (e.g. "09:30 PM") as minutes from midnight, the integer time of
+        /// the roster and penalty tables; an empty cell is 0.
         /// </summary>
         public static int RowAsIntTime(this C1FlexGrid grid, int row, int col)
         {
             object value = grid[row, col];
-            return value == null || value.ToString().Trim().Length == 0 ? 0 : DateUtilities.DecodeTime(Convert.ToDateTime(value));
+            return value == null || value.ToString().Trim().Length == 0 ? 0 : (int)Convert.ToDateTime(value).TimeOfDay.TotalMinutes;
         }
     }
 }

@@ -8,14 +8,13 @@ namespace WorkforceManagement.Views
 {
     /// <summary>
     /// The week-ending date that the main form and the views work on: back a week, a date picker, on a week.
-    /// Current always holds a week ending for StartDayOfWeek; the roster cycle it falls in is shown as a tool tip.
+    /// Current always holds a week ending for StartDayOfWeek; the roster cycle is kept for the views that read it.
     /// </summary>
     public class DateController : UserControl
     {
         private readonly Button btnPrevious = new Button();
         private readonly DateTimePicker picker = new DateTimePicker();
         private readonly Button btnNext = new Button();
-        private readonly ToolTip toolTip = new ToolTip();
         private DateTime m_current = DateTime.MinValue;
 
         /// <summary>Raised before Current changes; setting Cancel keeps the old date.</summary>
@@ -71,8 +70,6 @@ namespace WorkforceManagement.Views
                 }
                 m_current = weekending;
                 picker.Value = weekending;
-                toolTip.SetToolTip(picker, String.Format("{0} roster cycle, started {1:dd/MM/yyyy}", RosterCycle,
-                    DateUtilities.RosterCycleStartDate(weekending, RosterCycleStartDate, RosterCycle)));
                 if (OnDateChanged != null) OnDateChanged(this, weekending);
             }
         }
