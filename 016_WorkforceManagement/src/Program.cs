@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using log4net;
 using log4net.Config;
-using Microsoft.Practices.Unity;
 using Microsoft.Practices.Unity.Configuration;
 using RENDALOR.Configuration;
 using RENDALOR.Database.Core;
