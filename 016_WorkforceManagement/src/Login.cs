@@ -23,7 +23,7 @@ namespace WorkforceManagement
         }
 
         /// <summary>
-        /// The user whose name and password match, else null. On a match the user is registered in
+        /// The active user whose name and password match, else null. On a match the user is registered in
         /// IoC and the SecurityManager's token holds the user's group access key.
         /// </summary>
         public SecurityUser LogOn(string userName, string password)
@@ -33,7 +33,7 @@ namespace WorkforceManagement
             using (SqlCommand cm = cn.CreateCommand())
             {
                 cm.CommandText = "SELECT SecUser.Id, SecUser.UserName, SecUser.Password, SecUserGroup.Id, SecUserGroup.Description, SecUserGroup.AccessKey " +
-                                 "FROM SecUser INNER JOIN SecUserGroup ON SecUserGroup.Id = SecUser.SecUserGroupId WHERE SecUser.UserName = @UserName";
+                                 "FROM SecUser INNER JOIN SecUserGroup ON SecUserGroup.Id = SecUser.SecUserGroupId WHERE SecUser.UserName = @UserName AND SecUser.IsActive = 1";
                 cm.Parameters.AddWithValue("@UserName", userName);
                 cn.Open();
                 using (SqlDataReader dr = cm.ExecuteReader())

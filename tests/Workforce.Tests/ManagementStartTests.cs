@@ -30,10 +30,11 @@ namespace Workforce.Tests
             {
                 connection.Open();
                 Execute(connection, "CREATE TABLE SecUserGroup (Id UNIQUEIDENTIFIER PRIMARY KEY, Description NVARCHAR(50) NOT NULL, AccessKey VARBINARY(128) NULL)");
-                Execute(connection, "CREATE TABLE SecUser (Id UNIQUEIDENTIFIER PRIMARY KEY, SecUserGroupId UNIQUEIDENTIFIER NOT NULL, UserName NVARCHAR(50) NOT NULL, Password NVARCHAR(50) NOT NULL)");
+                Execute(connection, "CREATE TABLE SecUser (Id UNIQUEIDENTIFIER PRIMARY KEY, SecUserGroupId UNIQUEIDENTIFIER NOT NULL, UserName NVARCHAR(50) NOT NULL, Password NVARCHAR(50) NULL, IsActive BIT NOT NULL DEFAULT 1)");
                 Guid group = Guid.NewGuid();
                 Execute(connection, "INSERT INTO SecUserGroup (Id, Description, AccessKey) VALUES (@p0, 'Planners', @p1)", group, accessKey);
                 Execute(connection, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password) VALUES (@p0, @p1, 'planner', @p2)", Guid.NewGuid(), group, hash);
+                Execute(connection, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password, IsActive) VALUES (@p0, @p1, 'left', @p2, 0)", Guid.NewGuid(), group, hash);
             }
             BaseDBManager.GlobalConnectionString = connectionString;
             Program.ConfigureContainer();
@@ -50,9 +51,10 @@ namespace Workforce.Tests
         }
 
         [Fact]
-        public void LogOnRefusesAWrongPasswordAndRegistersTheRightUser()
+        public void LogOnRefusesAWrongPasswordOrAnInactiveUserAndRegistersTheRightUser()
         {
             Assert.Null(LogOnAsPlanner("wrong"));
+            Assert.Null(new Login(BaseDBManager.GlobalConnectionString).LogOn("left", "secret"));
             SecurityUser user = new Login(BaseDBManager.GlobalConnectionString).LogOn("planner", "secret");
             Assert.Equal("planner", user.UserName);
             Assert.Same(user, IoC.Resolve<SecurityUser>());
