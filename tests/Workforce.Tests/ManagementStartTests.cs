@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Security.Cryptography;
@@ -12,50 +13,60 @@ using Workforce.LorlaTor.Services;
 using Workforce.Tests.Helpers;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
+using WorkforceManagement.Views;
 using WorkforceManagement.Views.RevenueForecastEditor;
+using WorkforceUpgrade.DLL;
 using Xunit;
 
 namespace Workforce.Tests
 {
     public class ManagementStartTests
     {
-        // Bit 211 is the revenue forecast screen's View right; the group holds no other.
-        private static SecurityUser LogOnAsPlanner(string password)
+        private static readonly Lazy<string> database = new Lazy<string>(InstallWithUsers);
+
+        // A database installed by 020, with a group holding only bit 211 (the revenue forecast
+        // screen's View right), an active user "planner" and an inactive user "left".
+        private static string InstallWithUsers()
         {
-            string connectionString = SqlStandIn.ConnectionString("ManagementStart" + Guid.NewGuid().ToString("N"));
+            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
+            string name = "Management" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DoWorkEventArgs e = new DoWorkEventArgs(null);
+            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
+            string connectionString = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
             byte[] accessKey = new byte[128];
             accessKey[211 / 8] |= 1 << (211 % 8);
             string hash = string.Concat(MD5.Create().ComputeHash(Encoding.ASCII.GetBytes("SALT_PLACEHOLDER" + "secret")).Select(b => b.ToString("X2")));
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            {
-                connection.Open();
-                Execute(connection, "CREATE TABLE SecUserGroup (Id UNIQUEIDENTIFIER PRIMARY KEY, Description NVARCHAR(50) NOT NULL, AccessKey VARBINARY(128) NULL)");
-                Execute(connection, "CREATE TABLE SecUser (Id UNIQUEIDENTIFIER PRIMARY KEY, SecUserGroupId UNIQUEIDENTIFIER NOT NULL, UserName NVARCHAR(50) NOT NULL, Password NVARCHAR(50) NULL, IsActive BIT NOT NULL DEFAULT 1)");
-                Guid group = Guid.NewGuid();
-                Execute(connection, "INSERT INTO SecUserGroup (Id, Description, AccessKey) VALUES (@p0, 'Planners', @p1)", group, accessKey);
-                Execute(connection, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password) VALUES (@p0, @p1, 'planner', @p2)", Guid.NewGuid(), group, hash);
-                Execute(connection, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password, IsActive) VALUES (@p0, @p1, 'left', @p2, 0)", Guid.NewGuid(), group, hash);
-            }
-            BaseDBManager.GlobalConnectionString = connectionString;
-            Program.ConfigureContainer();
-            return new Login(connectionString).LogOn("planner", password);
+            Guid group = Guid.NewGuid();
+            Execute(connectionString, "INSERT INTO SecUserGroup (Id, Description, AccessKey) VALUES (@p0, 'Planners', @p1)", group, accessKey);
+            Execute(connectionString, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password) VALUES (@p0, @p1, 'planner', @p2)", Guid.NewGuid(), group, hash);
+            Execute(connectionString, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password, IsActive) VALUES (@p0, @p1, 'left', @p2, 0)", Guid.NewGuid(), group, hash);
+            return connectionString;
         }
 
-        private static void Execute(SqlConnection connection, string sql, params object[] values)
+        private static void Execute(string connectionString, string sql, params object[] values)
         {
+            using (SqlConnection connection = new SqlConnection(connectionString))
             using (SqlCommand command = new SqlCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
                 command.ExecuteNonQuery();
             }
+        }
+
+        private static SecurityUser LogOn(string userName, string password)
+        {
+            BaseDBManager.GlobalConnectionString = database.Value;
+            Program.ConfigureContainer();
+            return new Login(database.Value).LogOn(userName, password);
         }
 
         [Fact]
         public void LogOnRefusesAWrongPasswordOrAnInactiveUserAndRegistersTheRightUser()
         {
-            Assert.Null(LogOnAsPlanner("wrong"));
-            Assert.Null(new Login(BaseDBManager.GlobalConnectionString).LogOn("left", "secret"));
-            SecurityUser user = new Login(BaseDBManager.GlobalConnectionString).LogOn("planner", "secret");
+            Assert.Null(LogOn("planner", "wrong"));
+            Assert.Null(LogOn("left", "secret"));
+            SecurityUser user = LogOn("planner", "secret");
             Assert.Equal("planner", user.UserName);
             Assert.Same(user, IoC.Resolve<SecurityUser>());
             SecurityManager security = IoC.Resolve<SecurityManager>();
@@ -67,10 +78,9 @@ namespace Workforce.Tests
         [Fact]
         public void MainFormMenuCreatesTheBuiltCommandsThroughTheContainer()
         {
-            SecurityUser user = LogOnAsPlanner("secret");
-            BaseConfiguration settings = new BaseConfiguration();
-            settings.AddProperty(SiteSettingConfigSwitches.StartDayOfWeek, DayOfWeek.Monday);
-            settings.AddProperty(SiteSettingConfigSwitches.RosterCycleStartDate, new DateTime(2024, 1, 7));
+            SecurityUser user = LogOn("planner", "secret");
+            IConfiguration settings = Program.RegisterSiteSettings();
+            Assert.Same(settings, IoC.Resolve<IConfiguration>());
             using (MainForm form = new MainForm(user, IoC.Resolve<SecurityManager>(), settings))
             {
                 ToolStripMenuItem[] items = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).ToArray();
@@ -80,7 +90,8 @@ namespace Workforce.Tests
             }
             MenuCommand revenue = MenuCommand.All.Single(c => c.Caption == "Revenue Forecast");
             Assert.IsType<RevenueEditorForecastCommand>(revenue.Create());
-            Assert.Equal(DayOfWeek.Sunday, IoC.Resolve<WorkforceManagement.Views.DateController>().Current.DayOfWeek);
+            Assert.Equal(DateUtilities.Weekending(DateTime.Today, settings.GetValue<DayOfWeek>(SiteSettingConfigSwitches.StartDayOfWeek)),
+                IoC.Resolve<DateController>().Current);
         }
     }
 }
