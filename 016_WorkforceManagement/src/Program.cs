@@ -28,7 +28,7 @@ namespace WorkforceManagement
             XmlConfigurator.Configure();
             Application.EnableVisualStyles();
             BaseDBManager.GlobalConnectionString = WorkforceConnectionStringRepository.GetConnectionString();
-            ConfigureContainer();
+            ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unity.config"));
 
             SecurityUser user;
             using (LoginForm login = new LoginForm(new Login(BaseDBManager.GlobalConnectionString)))
@@ -41,12 +41,12 @@ namespace WorkforceManagement
         }
 
         /// <summary>
-        /// The registrations in unity.config (container "WorkforceDLL"), read from beside the program.
+        /// The registrations of the container "WorkforceDLL" in the file (unity.config beside the program).
         /// </summary>
-        public static void ConfigureContainer()
+        public static void ConfigureContainer(string file)
         {
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unity.config");
+            map.ExeConfigFilename = file;
             Configuration configuration = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
             ((UnityConfigurationSection)configuration.GetSection("unity")).Configure(IoC.Configure.Instance(), "WorkforceDLL");
         }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -57,7 +58,7 @@ namespace Workforce.Tests
         private static SecurityUser LogOn(string userName, string password)
         {
             BaseDBManager.GlobalConnectionString = database.Value;
-            Program.ConfigureContainer();
+            Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
             return new Login(database.Value).LogOn(userName, password);
         }
 
