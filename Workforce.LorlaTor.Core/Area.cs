@@ -10,6 +10,8 @@ namespace Workforce.LorlaTor.Core
     {
         public Guid Id { get; set; }
         public string Description { get; set; }
+        public bool IsActive { get; set; }
+        public AreaType AreaType { get; set; }
         public Guid SuperAreaId { get; set; }
         public Guid SiteId { get; set; }
         public Guid GroupId { get; set; }

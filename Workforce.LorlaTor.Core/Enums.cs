@@ -35,7 +35,51 @@ namespace Workforce.LorlaTor.Core
     /// </summary>
     public enum CostType
     {
-        ActualRevenue
+        ActualRevenue,
+        Schedule,
+        Scheduled = Schedule,
+        Actual,
+        Actuals = Actual
+    }
+
+    /// <summary>
+    /// Where an area stands in a group's tree: a site (its own SiteId), a department (under the
+    /// site) or an area (under a department). Groups are the areas that are their own GroupId.
+    /// </summary>
+    public enum AreaType
+    {
+        Area,
+        Department,
+        Site
+    }
+
+    /// <summary>
+    /// The user-kept code lists of table Code: a list's codes name its master row (a Code row
+    /// without a master, whose Description is the member's name) through CodesMasterID.
+    /// </summary>
+    public enum NonStaticCode
+    {
+        AdjustmentReasons
+    }
+
+    /// <summary>
+    /// Which day types a list holds, by DayType.TypeIndicator: 0 attendance, 1 absence, 2 day in
+    /// lieu, 3 neither attendance nor absence.
+    /// </summary>
+    public enum DayTypeListType
+    {
+        ExcludingAttendanceAndNeitherAttendanceNorAbsence,
+        AbsenceOrDayInLieu
+    }
+
+    /// <summary>
+    /// Where a group's pay week stands (WeeklyStatus.WeeklyStatusCode, stored as its number; 0,
+    /// the column's default, is a week not yet finalised).
+    /// </summary>
+    public enum WeeklyStatusCode
+    {
+        Finalised = 1,
+        FinalisedAndProcessed = 2
     }
 
     /// <summary>

@@ -17,6 +17,17 @@ namespace Workforce.LorlaTor.Core
             End = end;
         }
 
+        /// <summary>
+        /// The span between two times of day (HHmm) on the date; an end not after the start falls on
+        /// the next day.
+        /// </summary>
+        public RosterTimeSpan(int start, int end, DateTime date)
+        {
+            Start = DateUtilities.EncodeTime(date, start);
+            End = DateUtilities.EncodeTime(date, end);
+            if (End <= Start) End = End.AddDays(1);
+        }
+
         public string Description { get; set; }
         public DateTime Start { get; set; }
         public DateTime End { get; set; }
@@ -25,6 +36,14 @@ namespace Workforce.LorlaTor.Core
         public TimeSpan Duration
         {
             get { return End - Start; }
+        }
+
+        /// <summary>
+        /// True when the two spans share some time (touching ends do not count).
+        /// </summary>
+        public bool Intersects(RosterTimeSpan other)
+        {
+            return Start < other.End && other.Start < End;
         }
 
         /// <summary>

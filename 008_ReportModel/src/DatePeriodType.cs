@@ -9,6 +9,23 @@ namespace ReportModel {
         Day = 1,
         Weekending = 2,
         Range = 3,
-        Template = 4
+        Template = 4,
+        // Names the reports (014) give the same periods.
+        Date = Day,
+        SingleDate = Day,
+        Week = Weekending,
+        WeekEnding = Weekending,
+        Weekly = Weekending,
+        DateRange = Range,
+        Custom = Range,
+        CustomRange = Range,
+        // Periods the reports offer besides.
+        Today,
+        Tomorrow,
+        ThisWeek,
+        WeekToDate,
+        Period,
+        Periods,
+        RosterCycle
     }
 }

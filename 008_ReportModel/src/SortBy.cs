@@ -1,15 +1,15 @@
 using System;
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
 
 namespace ReportModel {
-    public enum SortOrder { Ascending, Descending }
+    public enum SortOrder { Ascending, Descending, DataEntryOrder }
     /// <summary>
     /// SortOrder applies to all fields together and starts as Ascending.
     /// </summary>
     public class SortBy {
-        private Collection<SortField> sortFields = new Collection<SortField>(); 
+        private List<SortField> sortFields = new List<SortField>(); 
         private SortOrder sortOrder = SortOrder.Ascending;
-        public Collection<SortField> SortFields {
+        public List<SortField> SortFields {
             get {
                 return sortFields;
             }

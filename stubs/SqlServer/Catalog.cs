@@ -55,6 +55,7 @@ namespace SqlServer
         public readonly List<TTable> Tables = new List<TTable>();
         public readonly List<TConstraint> Indexes = new List<TConstraint>();
         public readonly Dictionary<string, string> Functions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public readonly List<string> Procedures = new List<string>();
         readonly Dictionary<string, int> ids = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         readonly string catalog;
 
@@ -71,6 +72,7 @@ namespace SqlServer
                         if (type == "table") Tables.Add(TSql.Table(tsql));
                         else if (type == "index" && TSql.Index(tsql) is TConstraint ix) Indexes.Add(ix);
                         else if (type == "view" && tsql.StartsWith("CREATE FUNCTION", StringComparison.OrdinalIgnoreCase)) Functions[name] = tsql;
+                        else if (type == "view" && tsql.StartsWith("CREATE PROC", StringComparison.OrdinalIgnoreCase)) Procedures.Add(name);
                     }
             }
             foreach (TTable t in Tables)
@@ -79,7 +81,7 @@ namespace SqlServer
                 foreach (TColumn c in t.Columns.Where(c => c.DefaultName != null)) Id(c.DefaultName);
                 foreach (TConstraint k in t.Constraints) Id(k.Name);
             }
-            foreach (string f in Functions.Keys) Id(f);
+            foreach (string f in Functions.Keys.Concat(Procedures)) Id(f);
         }
 
         int Id(string name)
@@ -181,6 +183,7 @@ namespace SqlServer
             string[] files = Directory.GetFiles(folder, "*.sqlite").Select(Path.GetFileNameWithoutExtension).OrderBy(f => f).ToArray();
             for (int i = 0; i < files.Length; i++) Add("sys.databases", files[i], i + 1, 150);
             foreach (var f in Functions) { Add("temp.sysobjects", f.Key, Id(f.Key), "FN", "FN", 0, 1); Add("sys.objects", f.Key, Id(f.Key), "FN"); }
+            foreach (string p in Procedures) { Add("temp.sysobjects", p, Id(p), "P", "P", 0, 1); Add("sys.objects", p, Id(p), "P"); }
             foreach (TTable t in Tables)
             {
                 int tid = Id(t.Name);

@@ -42,6 +42,8 @@ namespace SqlServer
             SqliteFunction.RegisterFunction(typeof(GetDate));
             SqliteFunction.RegisterFunction(typeof(GetUtcDate));
             SqliteFunction.RegisterFunction(typeof(NewId));
+            SqliteFunction.RegisterFunction(typeof(DateDiff));
+            SqliteFunction.RegisterFunction(typeof(DateName));
             foreach (Type function in typeof(Functions).GetNestedTypes(System.Reflection.BindingFlags.NonPublic)) SqliteFunction.RegisterFunction(function);
         }
 
@@ -223,6 +225,7 @@ namespace SqlServer
                 object value = argument.StartsWith("@") && parameters.TryGetValue(argument, out object v) ? v : argument.Trim('\'', 'N');
                 if (TSql.Unquote(m.Groups[1].Value).Equals("sp_helpindex", StringComparison.OrdinalIgnoreCase)) return Catalog.HelpIndex(Convert.ToString(value));
                 if (TSql.Property(sql) is string[] property) return AlterTable(property[3], sql);
+                if (Procedure(TSql.Unquote(m.Groups[1].Value)) is string procedure) return Call(procedure, TSql.Items(argument), parameters);
                 throw new SqlError(2812, "Could not find stored procedure '" + m.Groups[1].Value + "'.");
             }
             if (Regex.IsMatch(sql, @"^CREATE\s+TABLE\s+[^#]", I))
@@ -247,11 +250,41 @@ namespace SqlServer
                 UserFunctions.Add(name);
                 return new Result();
             }
+            if ((m = Regex.Match(sql, @"^CREATE\s+PROC(?:EDURE)?\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)", I)).Success)
+                return Statement("CREATE VIEW [" + TSql.Unquote(m.Groups[1].Value) + "] AS SELECT /*T-SQL\n" + sql.Replace("*/", "*\\/") + "*/ NULL AS [procedure]", parameters, true);
+            if ((m = Regex.Match(sql, @"^DROP\s+PROC(?:EDURE)?\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)$", I)).Success && Procedure(TSql.Unquote(m.Groups[1].Value)) != null)
+                return Statement("DROP VIEW [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
             if ((m = Regex.Match(sql, @"^DROP\s+FUNCTION\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)$", I)).Success && UserFunctions.Remove(TSql.Unquote(m.Groups[1].Value)))
                 return Statement("DROP VIEW [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
             if (Regex.IsMatch(sql, @"\b(sys\w*|information_schema|object_id|columnproperty|indexproperty|db_id|db_name|fn_listextendedproperty)\b", I))
                 CurrentCatalog(Regex.IsMatch(sql, @"\bsys\s*\.\s*databases\b", I));
             return Statement(sql, parameters, false);
+        }
+
+        /// <summary>The T-SQL of a stored procedure that CREATE PROCEDURE kept (in a view's comment), or null.</summary>
+        string Procedure(string name)
+        {
+            var found = Query("SELECT sql FROM sqlite_master WHERE type = 'view' AND name = '" + name.Replace("'", "''") + "' COLLATE NOCASE").Rows;
+            string tsql = found.Count == 0 ? null : TSql.Kept((string)found[0][0]);
+            return tsql != null && Regex.IsMatch(tsql, @"^CREATE\s+PROC", I) ? tsql : null;
+        }
+
+        /// <summary>Runs a procedure whose body is one statement: the arguments (the caller's @variables, NULL,
+        /// quoted strings or numbers) are bound by position to its parameters; missing ones are NULL.</summary>
+        Result Call(string procedure, List<string> arguments, Dictionary<string, object> values)
+        {
+            Match m = Regex.Match(procedure, @"^CREATE\s+PROC(?:EDURE)?\s+\S+\s*\(?(?<parameters>.*?)\)?\s+AS\s+(?<body>.*)$", I | RegexOptions.Singleline);
+            var bound = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            var names = Regex.Matches(m.Groups["parameters"].Value, @"@\w+").Cast<Match>().Select(p => p.Value).ToList();
+            for (int i = 0; i < names.Count; i++)
+            {
+                string a = i < arguments.Count ? arguments[i] : "NULL";
+                bound[names[i]] = a.StartsWith("@") ? values[a]
+                    : a.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? null
+                    : Regex.IsMatch(a, "^N?'") ? a.Substring(a.IndexOf('\'') + 1, a.Length - a.IndexOf('\'') - 2).Replace("''", "'")
+                    : (object)decimal.Parse(a, CultureInfo.InvariantCulture);
+            }
+            return Statement(m.Groups["body"].Value.Trim(), bound);
         }
 
         /// <summary>ALTER TABLE: the table's kept T-SQL gets the statement, and the SQLite table is built again from it.</summary>
@@ -385,6 +418,7 @@ namespace SqlServer
             Pair(@"(\[dbo\]|\bdbo)\s*\.\s*(?=[\[\w])", ""),
             Pair(@"\(\s*NOLOCK\s*\)", ""),
             Pair(@"\bISNULL\s*\(", "IFNULL("),
+            Pair(@"\b(DATEDIFF|DATENAME)\s*\(\s*(\w+)\s*,", "$1('$2',"),
             Pair(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()"),
             Pair(@"\(\s*max\s*\)", "(-1)"),
             Pair(@"\b(?:big|small)?int\s+IDENTITY\s*(\(\s*\d+\s*,\s*\d+\s*\))?(\s+NOT\s+NULL)?(\s+PRIMARY\s+KEY)?(\s+(NON)?CLUSTERED)?", "INTEGER PRIMARY KEY AUTOINCREMENT"),
@@ -438,6 +472,30 @@ namespace SqlServer
         sealed class GetUtcDate : SqliteFunction
         {
             public override object Invoke(object[] args) => DateTime.UtcNow.ToString(DateFormat, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>DATEDIFF(part, start, end): the second, minute, hour or day boundaries crossed.</summary>
+        [SqliteFunction(Name = "DATEDIFF", Arguments = 3, FuncType = FunctionType.Scalar)]
+        sealed class DateDiff : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (args[1] is DBNull || args[2] is DBNull) return null;
+                string part = ((string)args[0]).ToLowerInvariant();
+                long unit = part.StartsWith("s") ? TimeSpan.TicksPerSecond : part.StartsWith("mi") || part == "n" ? TimeSpan.TicksPerMinute
+                    : part.StartsWith("h") ? TimeSpan.TicksPerHour : part.StartsWith("d") ? TimeSpan.TicksPerDay : throw new SqlError(155, "'" + part + "' is not a recognized datediff option.");
+                return Ticks(args[2]) / unit - Ticks(args[1]) / unit;
+            }
+
+            static long Ticks(object value) => DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture).Ticks;
+        }
+
+        /// <summary>DATENAME(weekday | month, date): the English name.</summary>
+        [SqliteFunction(Name = "DATENAME", Arguments = 2, FuncType = FunctionType.Scalar)]
+        sealed class DateName : SqliteFunction
+        {
+            public override object Invoke(object[] args) => args[1] is DBNull ? null
+                : DateTime.Parse(Convert.ToString(args[1], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture).ToString(((string)args[0]).StartsWith("w", StringComparison.OrdinalIgnoreCase) ? "dddd" : "MMMM", CultureInfo.InvariantCulture);
         }
 
         [SqliteFunction(Name = "NEWID", Arguments = 0, FuncType = FunctionType.Scalar)]

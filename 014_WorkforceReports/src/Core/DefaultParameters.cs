@@ -60,5 +60,6 @@ namespace Workforce.Reports.Core
         public static string ExecutedFilter = "ExecutedFilter";
         public static string IncludeLeave = "IncludeLeave";
         public static string IncludeAvailability = "IncludeAvailability";
+        public readonly static string SiteLevelSummariesView = "SiteLevelSummariesView";
     }
 }

@@ -31,8 +31,8 @@ namespace Workforce.Reports.RosterCostSummary
             this.AddPeriodType(ReportModel.DatePeriodType.WeekToDate);
 
             // Department and area filters are both offered, department first.
-            this.AddFilter(Filters.DefaultFilters.DepartmentFilter);
-            this.AddFilter(Filters.DefaultFilters.AreaFilter);
+            this.AddFilter(Workforce.Reports.Filters.DefaultFilters.DepartmentFilter);
+            this.AddFilter(Workforce.Reports.Filters.DefaultFilters.AreaFilter);
         }
     }
 }

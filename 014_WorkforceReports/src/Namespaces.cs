@@ -1,0 +1,12 @@
+// Namespaces that the reports import and take nothing from. An empty namespace is seen only inside
+// the compilation that declares it, so they are declared here.
+namespace Workforce.Reports.DataSets { }
+namespace Workforce.Reports.Builders { }
+namespace Workforce.Reports.Core.Interfaces { }
+namespace Workforce.Reports.Core.Exceptions { }
+namespace Workforce.LorlaTor.Controls { }
+namespace Workforce.LorlaTor.Core.Lookups { }
+namespace Workforce.ConfigurationManagement { }
+namespace Workforce.Business.BusinessObject { }
+namespace Workforce.BLL { }
+namespace Workforce.Services.Core { }

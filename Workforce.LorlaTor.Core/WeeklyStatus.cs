@@ -1,0 +1,14 @@
+using System;
+
+namespace Workforce.LorlaTor.Core
+{
+    /// <summary>
+    /// Where a group's pay week stands (table WeeklyStatus).
+    /// </summary>
+    public class WeeklyStatus
+    {
+        public DateTime Weekending { get; set; }
+        public Guid GroupId { get; set; }
+        public WeeklyStatusCode WeeklyStatusCode { get; set; }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using RENDALOR.Database.Core;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services.Interfaces;
+
+namespace Workforce.LorlaTor.Services.Database
+{
+    /// <summary>
+    /// The rosters (table Roster) with their areas; SWWeek is a template's standard working week.
+    /// </summary>
+    public class RosterDbManager : BaseDBManager, IRosterManager
+    {
+        public Roster Retrieve(Guid id)
+        {
+            return Read("r.Id=@Id", "@Id", id).FirstOrDefault();
+        }
+
+        public Collection<Roster> RetrieveList(Guid groupId, RosterStatus status)
+        {
+            return new Collection<Roster>(Read("a.GroupId=@GroupId AND r.RosterStatusCodeId=@Status", "@GroupId", groupId, "@Status", (int)status));
+        }
+
+        private List<Roster> Read(string where, params object[] parameters)
+        {
+            return DbQuery.Read(this,
+                "SELECT r.*, a.Description AS AreaDescription, a.SiteId, a.GroupId FROM Roster r JOIN Area a ON a.ID=r.AreaId WHERE " + where + " ORDER BY r.WeekendingDate, r.Description",
+                r => new Roster
+                {
+                    Id = r.Get<Guid>("Id"),
+                    Description = r.Get<string>("Description"),
+                    Weekending = r.Get<DateTime>("WeekendingDate"),
+                    BasedUponRosterId = r.Get<Guid>("BasedUponRosterId"),
+                    Area = new Area { Id = r.Get<Guid>("AreaId"), Description = r.Get<string>("AreaDescription"), SiteId = r.Get<Guid>("SiteId"), GroupId = r.Get<Guid>("GroupId") },
+                    ShiftId = r.Get<int>("ShiftId"),
+                    RosterStatus = r.Get<RosterStatus>("RosterStatusCodeId"),
+                    IsActive = r.Get<bool>("IsActive"),
+                    StandardWorkingWeek = r.Get<int>("SWWeek"),
+                    IsUserLocked = r.Get<bool>("UserLock"),
+                    TargetWageCostPercent = r.Get<decimal>("TargetWageCostPercent"),
+                    TargetWageAmount = r.Get<decimal>("TargetWageAmount"),
+                    OperationalMinutes = r.Get<int>("OperationalMinutes"),
+                    AreaStartOfDay = r.Get<DateTime>("AreaStartOfDay"),
+                    RevenueAmount = r.Get<decimal>("RevenueAmount"),
+                    Notes = r.Get<string>("Notes")
+                }, parameters);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.ObjectModel;
+using Workforce.LorlaTor.Core;
+
+namespace Workforce.LorlaTor.Services.Interfaces
+{
+    /// <summary>
+    /// The rosters (table Roster) with their areas.
+    /// </summary>
+    public interface IRosterManager
+    {
+        Roster Retrieve(Guid id);
+
+        Collection<Roster> RetrieveList(Guid groupId, RosterStatus status);
+    }
+}

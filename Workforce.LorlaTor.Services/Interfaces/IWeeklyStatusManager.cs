@@ -1,0 +1,16 @@
+using System;
+using Workforce.LorlaTor.Core;
+
+namespace Workforce.LorlaTor.Services.Interfaces
+{
+    /// <summary>
+    /// Where each group's pay weeks stand (table WeeklyStatus).
+    /// </summary>
+    public interface IWeeklyStatusManager
+    {
+        /// <summary>
+        /// The group's status of the week, or null when none is recorded.
+        /// </summary>
+        WeeklyStatus Retrieve(DateTime weekending, Guid groupId);
+    }
+}
