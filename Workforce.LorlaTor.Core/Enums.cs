@@ -35,11 +35,11 @@ namespace Workforce.LorlaTor.Core
     /// </summary>
     public enum CostType
     {
-        ActualRevenue,
         Schedule,
         Scheduled = Schedule,
         Actual,
-        Actuals = Actual
+        Actuals = Actual,
+        ActualRevenue = Actual
     }
 
     /// <summary>

@@ -13,6 +13,16 @@ using Workforce.Reports.Filters;
 using Workforce.Reports.Reports.RosterCostVariance;
 using Workforce.Tests.Helpers;
 using WorkforceUpgrade.DLL;
+using RENDALOR.Configuration;
+using RENDALOR.Security;
+using System.Drawing;
+using System.Windows.Forms;
+using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Interfaces;
+using Workforce.Reports.Reports.DeviceTimeAuditLog;
+using Workforce.Reports.Reports.RosterCostStatus;
+using Workforce.Reports.RosterPlanner;
+using WorkforceManagement.Core;
 using Xunit;
 
 namespace Workforce.Tests
@@ -30,13 +40,31 @@ namespace Workforce.Tests
             var e = new DoWorkEventArgs(null);
             new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), "Reports");
             Assert.Equal(true, e.Result);
-            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = "Reports" }.ToString();
+            string cs = BaseDBManager.GlobalConnectionString = new SqlConnectionStringBuilder(master) { InitialCatalog = "Reports" }.ToString();
             Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group), (@Site, @Group, 'Site', @Site, @Group), " +
                 "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group)");
             Execute(cs, "INSERT INTO Code (ID, Description) VALUES (@Group, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group)");
             Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, DefaultAreaId, TaxId, WorkingHoursId, CalendarId) " +
                 "VALUES (@Ann, @Group, @Group, 'Ann', 'Lee', '1 Main St', @Group, 2, @Bar, @Group, @Group, (SELECT Id FROM Calendar))");
+            Execute(cs, "INSERT INTO SiteTarget (Id, AreaId, TargetWageCostPercentage, OperationalMinutes, AreaStartOfDay) VALUES (NEWID(), @Site, 25, 1080, '1900-01-01 06:00')");
+            var configuration = new BaseConfiguration();
+            foreach (var setting in new object[] { SiteSettingConfigSwitches.GroupId, Group, SiteSettingConfigSwitches.StartDayOfWeek, DayOfWeek.Monday, SiteSettingConfigSwitches.OnCostPercentage, 10m, SiteSettingConfigSwitches.RosterCycleStartDate, new DateTime(2024, 1, 7),
+                SiteSettingConfigSwitches.WorkingColour, Color.Green.ToArgb(), SiteSettingConfigSwitches.BreakColour, Color.Yellow.ToArgb(), SiteSettingConfigSwitches.PaidBreakColour, Color.Blue.ToArgb() }
+                .Select((v, i) => new { v, i }).GroupBy(o => o.i / 2, o => o.v))
+                configuration.SetProperty((string)setting.First(), setting.Last());
+            IoC.Configure.RegisterInstance<IConfiguration>(configuration);
+            var security = new SecurityManager(new WorkforcePermissionDictionary());
+            security.SetUserToken(new UserToken(SecurityUser.SupportUser.Group.AccessKey));
+            IoC.Configure.RegisterInstance(security);
+            IoC.Configure.RegisterInstance<IAreaManager>(new AreaDbManager(SecurityUser.SupportUser, new GracePeriodDbManager(cs), new SiteTargetDbReader(cs), cs));
             return cs;
+        }
+
+        /// <summary>A dialog that closes as soon as it is shown.</summary>
+        private static T Closing<T>(T view) where T : Form
+        {
+            view.Shown += (sender, e) => view.Close();
+            return view;
         }
 
         private static void Execute(string cs, string sql, params object[] values)
@@ -55,7 +83,6 @@ namespace Workforce.Tests
         [Fact]
         public void RosterCostVarianceReportReadsTheWeeksShiftsThroughItsProcedure()
         {
-            BaseDBManager.GlobalConnectionString = database.Value;
             Guid roster = Guid.NewGuid();
             DateTime weekending = new DateTime(2024, 3, 10);
             Execute(database.Value, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@Roster, @Bar, @Weekending)", "@Roster", roster, "@Weekending", weekending);
@@ -81,8 +108,6 @@ namespace Workforce.Tests
         {
             string cs = database.Value;
             Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId, IsActive) VALUES (NEWID(), @Kitchen, 'Closed', @Site, @Group, 0)");
-            Workforce.LorlaTor.Services.IoC.Configure.RegisterInstance<Workforce.LorlaTor.Services.Interfaces.IAreaManager>(
-                new AreaDbManager(SecurityUser.SupportUser, new GracePeriodDbManager(cs), new SiteTargetDbReader(cs), cs));
             var parameters = new ReportParameters();
             parameters.SetParameter(DefaultParameters.SiteId, Site);
 
@@ -90,6 +115,62 @@ namespace Workforce.Tests
 
             Assert.Equal(new[] { "Bar" }, areas.Select(o => o.Description));
             Assert.Equal(Bar, areas.Single().Id);
+        }
+
+        [Fact]
+        public void DeviceTimeAuditListsTheEmployeesChangesInTheRange()
+        {
+            Execute(database.Value, "INSERT INTO AuditTAAdjustments (Id, AuditDateTime, AreaId, EmployeeId, InitialStartTime, InitialEndTime, AdjStartTime, AdjEndTime) " +
+                "VALUES (NEWID(), '2024-04-02 09:05', @Bar, @Ann, '2024-04-02 09:00', '2024-04-02 17:00', '2024-04-02 09:05', '2024-04-02 17:00'), (NEWID(), '2024-04-05 09:00', @Bar, @Ann, NULL, NULL, NULL, NULL)");
+            Report report = new DeviceTimeAuditLogModel();
+            report.ReportParameters.SetParameter(DefaultParameters.RangeBegin, new DateTime(2024, 4, 1));
+            report.ReportParameters.SetParameter(DefaultParameters.RangeEnd, new DateTime(2024, 4, 2));
+            report.ReportParameters.SetParameter(DefaultParameters.EmployeeFilter, Ann.ToString());
+            var view = Closing(new DeviceTimeAuditView());
+
+            new DeviceTimeAuditLogPresenter(view, new TimeAttendanceAuditDbManager()).Execute(report);
+
+            ListViewItem item = view.Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "Ann Lee", "Bar" }, new[] { item.SubItems[1].Text, item.SubItems[2].Text });
+        }
+
+        [Fact]
+        public void RosterCostStatusShowsTheDaysWageCostShareOfRevenue()
+        {
+            DateTime friday = new DateTime(2024, 5, 10);
+            Execute(database.Value, "INSERT INTO RevenueStream (Id, SiteId) VALUES (@Stream, @Site); INSERT INTO Revenue (RevStreamID, DateTime, ActualsInd, Amount) VALUES (@Stream, @Friday, 1, 1000); " +
+                "INSERT INTO AreaHourlyWages (WeekendingDate, GroupId, AreaId, DateHour, ActualsIndicator, TotalWages, EmployeeId) VALUES (@Weekending, @Group, @Bar, '2024-05-10 10:00', 1, 200, @Ann)",
+                "@Stream", Guid.NewGuid(), "@Friday", friday, "@Weekending", friday.AddDays(2));
+            Report report = new RosterCostStatusReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.SiteId, Site);
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, new DateTime(2024, 5, 12));
+            report.ReportParameters.SetParameter(DefaultParameters.Explanation, "Status");
+            var view = Closing(new RosterCostStatusView());
+
+            new RosterCostStatusPresenter(view, IoC.Resolve<IConfiguration>(), IoC.Resolve<IAreaManager>(), new AreaHourlyWagesDbManager(), new SiteTargetDbReader(database.Value)).Execute(report);
+
+            DataGridViewRow row = view.Grid.Rows.Cast<DataGridViewRow>().Single(o => (string)o.Cells[0].Value == "Wage Cost % (actual)");
+            Assert.Equal("22.00%", row.Cells[5].Value);
+        }
+
+        [Fact]
+        public void RosterPlannerDrawsTheWeeksShiftsOverTheTradingHours()
+        {
+            Guid roster = Guid.NewGuid();
+            Execute(database.Value, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@Roster, @Bar, '2024-06-16'); " +
+                "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, SchedStartTime, SchedEndTime, SchedBreakStart1, SchedBreakEnd1) " +
+                "VALUES (NEWID(), @Roster, @Ann, '2024-06-14', '2024-06-14 09:00', '2024-06-14 17:00', '2024-06-14 12:00', '2024-06-14 12:30')", "@Roster", roster);
+            Report report = new RosterPlannerReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.SiteId, Site);
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, new DateTime(2024, 6, 16));
+            var view = Closing(new RosterPlannerView());
+
+            new RosterPlannerPresenter(view, IoC.Resolve<IConfiguration>(), new SiteTargetDbReader(database.Value), new RosterDetailDbManager(), new AreaHourlyWagesDbManager(),
+                IoC.Resolve<IAreaManager>(), new RosterDbManager(), new HourlyRevenueDbManager(), new EmployeeTypeDbManager(), SecurityUser.SupportUser).Execute(report);
+
+            DataGridViewRow shift = view.Grid.Rows.Cast<DataGridViewRow>().Single(o => (string)o.Cells[0].Value == "Ann Lee");
+            // Columns from 06:00: 08:00 is free, 09:00 worked, 12:00 the break.
+            Assert.Equal(new[] { 0, Color.Green.ToArgb(), Color.Yellow.ToArgb() }, new[] { 3, 4, 7 }.Select(i => shift.Cells[i].Style.BackColor.ToArgb()));
         }
     }
 }

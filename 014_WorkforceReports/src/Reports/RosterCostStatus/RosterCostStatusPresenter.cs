@@ -130,7 +130,7 @@ namespace Workforce.Reports.Reports.RosterCostStatus
                 // and false for the second.
                 decimal actual = m_areaManager.RevenueForDay(area.SiteId, area.Id, date, true);
                 decimal estimate = m_areaManager.RevenueForDay(area.SiteId, area.Id, date, false);
-                revenue.AddRevenue(actual, estimate, (DayOfWeek)dayOfWeek);
+                revenue.AddRevenue(estimate, actual, (DayOfWeek)dayOfWeek);
             }
             m_view.AddContainer(revenue);
             return revenue;
