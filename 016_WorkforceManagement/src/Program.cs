@@ -52,7 +52,7 @@ namespace WorkforceManagement
         }
 
         /// <summary>
-        /// Loads the site settings of the database's group and registers them as the IConfiguration.
+        /// Loads the site settings of the database's group and registers them as the IConfiguration, and their SyncMode.
         /// </summary>
         public static IConfiguration RegisterSiteSettings()
         {
@@ -61,6 +61,7 @@ namespace WorkforceManagement
             WorkforceDatabaseConfiguration configuration = new WorkforceDatabaseConfiguration(BaseDBManager.GlobalConnectionString, group == null ? Guid.Empty : group.Id);
             configuration.Load();
             IoC.Configure.RegisterInstance<IConfiguration>(configuration);
+            IoC.Configure.RegisterInstance<SyncMode>(configuration.GetValue<SyncMode>(SiteSettingConfigSwitches.SyncMode));
             return configuration;
         }
     }

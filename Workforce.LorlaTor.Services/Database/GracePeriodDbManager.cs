@@ -7,6 +7,11 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class GracePeriodDbManager : BaseDBManager
     {
+        /// <summary>On the program's connection (BaseDBManager.GlobalConnectionString).</summary>
+        public GracePeriodDbManager()
+        {
+        }
+
         public GracePeriodDbManager(string connectionString)
             : base(connectionString)
         {

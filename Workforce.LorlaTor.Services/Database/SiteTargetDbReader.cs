@@ -11,6 +11,11 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class SiteTargetDbReader : BaseDBManager, ISiteTargetReader
     {
+        /// <summary>On the program's connection (BaseDBManager.GlobalConnectionString).</summary>
+        public SiteTargetDbReader()
+        {
+        }
+
         public SiteTargetDbReader(string connectionString)
             : base(connectionString)
         {

@@ -10,6 +10,11 @@ namespace Workforce.LorlaTor.Services.Interfaces
     public interface IEmployeeManager
     {
         /// <summary>
+        /// The employee with the id, or null.
+        /// </summary>
+        Employee Retrieve(Guid id);
+
+        /// <summary>
         /// The group's employees that the user may see, by last and first name: all of them, or
         /// only the active ones unless includeInactive.
         /// </summary>

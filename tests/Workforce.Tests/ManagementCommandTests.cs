@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RENDALOR.Database.Core;
+using RENDALOR.Security;
+using RENDALOR.Select;
+using log4net;
+using log4net.Repository.Hierarchy;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Commands;
+using Workforce.Tests.Helpers;
+using Workforce.Views.Presenters;
+using WorkforceManagement;
+using WorkforceManagement.Menus;
+using WorkforceManagement.Views.DatabaseUpgrade;
+using WorkforceUpgrade.DLL;
+using Xunit;
+
+namespace Workforce.Tests
+{
+    /// <summary>
+    /// Menu commands run as the program joins them, their screens driven from a timer while they
+    /// are shown modally, as a user would.
+    /// </summary>
+    public class ManagementCommandTests
+    {
+        [Fact]
+        public void SelectFormSearchesTheTableAndReturnsTheTickedRecord()
+        {
+            string cs = SqlStandIn.ConnectionString("Select" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Execute(cs, "CREATE TABLE Fruit (Id int NOT NULL, Name nvarchar(50) NOT NULL)");
+            Execute(cs, "INSERT INTO Fruit (Id, Name) VALUES (1, 'Apple'), (2, 'Banana'), (3, 'Mango')");
+            Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
+            RENDALORSelect model = new RENDALORSelect { Connection = new SqlConnection(cs), PrimaryTable = "Fruit", AllowMultiSelect = true };
+            model.Fields.Add(new SQLFilterField { Description = "Name", DbTable = "Fruit", DbField = "Name", FixedLength = 20 });
+            model.Fields.Add(new SQLFilterField { Name = "FruitId", DbTable = "Fruit", DbField = "Id", Visible = false, IsDefaultField = true, FieldType = DbType.Int32 });
+            RENDALORSelectPresenter presenter = IoC.Resolve<RENDALORSelectPresenter>();
+            presenter.AttachModel(model);
+            string[] found = null;
+
+            Steps(() => Click<HALSelectView>("btnSearch", f => Find<TextBox>(f, "txtSearch").Text = "an"),
+                () =>
+                {
+                    ListView list = Find<ListView>(Open<HALSelectView>(), "lvRecords");
+                    found = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    list.Items[1].Checked = true;
+                    return Click<HALSelectView>("btnOK");
+                });
+
+            Assert.True(presenter.Display());
+            Assert.Equal(new[] { "Banana", "Mango" }, found);
+            Assert.Equal(3, model.SelectedRecords.Single().FieldByName("FruitId").Value);
+        }
+
+        [Fact]
+        public void EmployeePickerShowsTheSearchErrorAndReturnsAWarningOnCancel()
+        {
+            // The picker's SQL names dbo.ReportEmployeeList, which no shipped script creates.
+            Install();
+            bool errorShown = false;
+            Steps(() => Click<HALSelectView>("btnSearch"), () => errorShown = Answer("OK"), () => Click<HALSelectView>("btnCancel"));
+
+            CommandResult result = MenuCommand.All.Single(c => c.Caption == "Select Employee...").Create().ExecuteWithResult();
+
+            Assert.True(errorShown);
+            Assert.Equal(Severity.Warning, result.Status.Severity);
+        }
+
+        [Fact]
+        public void DatabaseUpgradeCommandBringsTheDatabaseToTheSchema()
+        {
+            string cs = Install();
+            // As a database before 7.5.0.11.
+            Execute(cs, "ALTER TABLE CalendarEmployee DROP COLUMN CloudLeaveRequestId");
+            string log = null;
+            ((Hierarchy)LogManager.GetRepository()).Configured = true;
+            Steps(() => Click<DatabaseUpgradeView>("btnStart"), () => Answer("No"),
+                () =>
+                {
+                    DatabaseUpgradeView view = Open<DatabaseUpgradeView>();
+                    if (!Find<Button>(view, "btnStart").Enabled) return false;
+                    log = Find<RichTextBox>(view, "rtbLogMessages").Text;
+                    view.Close();
+                    return true;
+                });
+
+            MenuCommand.All.Single(c => c.Caption == "Database Upgrade").Create().Execute();
+
+            Assert.Contains("Database upgrade completed", log);
+            Assert.Equal(1, Convert.ToInt32(Scalar(cs, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'CalendarEmployee' AND COLUMN_NAME = 'CloudLeaveRequestId'")));
+        }
+
+        [Fact]
+        public void DatabaseUpgradeShowsTheErrorAndEnablesStartAgainWhenTheServerIsUnreachable()
+        {
+            Install();
+            DatabaseUpgradePresenter presenter = IoC.Resolve<DatabaseUpgradePresenter>();
+            BaseDBManager.GlobalConnectionString = "Data Source=127.0.0.1,1;Initial Catalog=Workforce;User ID=sa;Password=any;Connect Timeout=2";
+            bool errorShown = false;
+            Steps(() => { presenter.Start(); return true; }, () => errorShown = Answer("OK"),
+                () => Find<Button>(Open<DatabaseUpgradeView>(), "btnStart").Enabled && Close<DatabaseUpgradeView>());
+
+            presenter.UpdateExistingDatabase(null, new WorkforceDbSchema(), WorkforceDbSchema.TemplateVersion);
+
+            Assert.True(errorShown);
+        }
+
+        // A database installed by 020 with its group, the program's connection, container and site settings.
+        private static string Install()
+        {
+            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
+            string name = "Commands" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DoWorkEventArgs e = new DoWorkEventArgs(null);
+            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
+            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            Execute(cs, "INSERT INTO Area (ID, Description, GroupId) VALUES ('" + Guid.NewGuid() + "', 'Group', '00000000-0000-0000-0000-000000000000')");
+            Execute(cs, "UPDATE Area SET GroupId = ID");
+            BaseDBManager.GlobalConnectionString = cs;
+            Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
+            IoC.Configure.RegisterInstance<SecurityUser>(SecurityUser.SupportUser);
+            IoC.Resolve<SecurityManager>().SetUserToken(new UserToken(new byte[128]) { Id = SecurityUser.SupportUser.Id });
+            Program.RegisterSiteSettings();
+            return cs;
+        }
+
+        /// <summary>Runs each step on the UI thread, every 50 ms, until it returns true; then the next.</summary>
+        private static void Steps(params Func<bool>[] steps)
+        {
+            Queue<Func<bool>> queue = new Queue<Func<bool>>(steps);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                if (queue.Count == 0) timer.Dispose();
+                else if (queue.Peek()()) queue.Dequeue();
+            };
+            timer.Start();
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().FirstOrDefault();
+        }
+
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Clicks the open form's button after the timer's tick, so that a dialog it opens doesn't stop the steps.</summary>
+        private static bool Click<T>(string button, Action<T> before = null) where T : Form
+        {
+            T form = Open<T>();
+            if (form == null || !form.Visible) return false;
+            before?.Invoke(form);
+            form.BeginInvoke((MethodInvoker)delegate { Find<Button>(form, button).PerformClick(); });
+            return true;
+        }
+
+        private static bool Close<T>() where T : Form
+        {
+            Open<T>().Close();
+            return true;
+        }
+
+        /// <summary>Clicks the button of an open message box.</summary>
+        private static bool Answer(string button)
+        {
+            Button answer = Application.OpenForms.Cast<Form>().Where(f => !(f is HALSelectView) && !(f is DatabaseUpgradeView))
+                .SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text == button);
+            if (answer == null) return false;
+            answer.PerformClick();
+            return true;
+        }
+
+        private static void Execute(string connectionString, string sql)
+        {
+            Scalar(connectionString, sql);
+        }
+
+        private static object Scalar(string connectionString, string sql)
+        {
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+    }
+}
