@@ -4,7 +4,8 @@ namespace Workforce.LorlaTor.Core
 {
     /// <summary>
     /// A row of the Area table: a group (its own GroupId), a site or an area within a site.
-    /// SuperAreaId and SiteId are Guid.Empty where the column is NULL.
+    /// SuperAreaId and SiteId are Guid.Empty where the column is NULL. AreaStartOfDay and
+    /// AreaEndOfDay are the trading day of its site target (start and start plus operational minutes).
     /// </summary>
     public class Area
     {
@@ -15,5 +16,7 @@ namespace Workforce.LorlaTor.Core
         public Guid GroupId { get; set; }
         public ProvisionType ProvisionType { get; set; }
         public GracePeriod GracePeriod { get; set; }
+        public DateTime AreaStartOfDay { get; set; }
+        public DateTime AreaEndOfDay { get; set; }
     }
 }

@@ -25,5 +25,13 @@ namespace Workforce.LorlaTor.Core
         {
             return weekending.AddDays(-(((int)weekending.DayOfWeek - (int)dayOfWeek + 7) % 7));
         }
+
+        /// <summary>
+        /// The time of day of <paramref name="time"/> as HHmm (09:30 is 930).
+        /// </summary>
+        public static int DecodeTime(DateTime time)
+        {
+            return time.Hour * 100 + time.Minute;
+        }
     }
 }

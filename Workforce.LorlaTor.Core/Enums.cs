@@ -195,4 +195,25 @@ namespace Workforce.LorlaTor.Core
         EmployeeTypeIsDifferent,
         EmployeeTypeIsDifferentWageMatches
     }
+
+    /// <summary>
+    /// The payroll state of a week (WeeklyStatus.WeeklyStatusCode); a week in one of these
+    /// states is locked against calendar changes.
+    /// </summary>
+    public enum WeeklyStatusCode
+    {
+        None = 0,
+        PayrollProcessing,
+        WeekReadyToBePayrolled,
+        PayrollComplete
+    }
+
+    /// <summary>
+    /// What an employee classification default applies to (EmployeeClassificationDefault.ReferenceTypeId).
+    /// </summary>
+    public enum EmployeeClassificationDefaultReferenceType
+    {
+        ScheduledDutyCode = 0,
+        Area = 1
+    }
 }

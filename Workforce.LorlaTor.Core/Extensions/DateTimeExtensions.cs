@@ -11,5 +11,13 @@ namespace Workforce.LorlaTor.Core.Extensions
         {
             return DateUtilities.Weekending(date, startDayOfWeek);
         }
+
+        /// <summary>
+        /// The time of day as HHmm; see DateUtilities.DecodeTime.
+        /// </summary>
+        public static int ToInteger(this DateTime date)
+        {
+            return DateUtilities.DecodeTime(date);
+        }
     }
 }

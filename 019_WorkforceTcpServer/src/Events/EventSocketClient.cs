@@ -872,9 +872,9 @@ namespace WorkforceTcpServer.Events
                 {
                     return null;
                 }
-                // The calendar row is dated by the detail's start time, which is why the lookup in
-                // UpdateLeave matches on that same date.
-                calendarEmployee.CalendarDate = (DateTime)leaveRequestDetail["startTime"];
+                // The calendar row is dated by the day of the detail's start time, the date that the
+                // lookup in UpdateLeave and the audit types match on.
+                calendarEmployee.CalendarDate = ((DateTime)leaveRequestDetail["startTime"]).Date;
                 calendarEmployee.ProcessedInWeekending = calendarEmployee.CalendarDate.Weekending(startDayOfWeek);
                 //500.CF.6 - Always populate a leave record, but only make it NA if approved
                 Leave leave = new Leave();

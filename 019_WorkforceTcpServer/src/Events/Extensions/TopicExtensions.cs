@@ -19,7 +19,7 @@ namespace WorkforceTcpServer.Events.Extensions
 
     public static class TopicExtensions
     {
-        public static TopicType GetTopicType(string topicName)
+        public static TopicType GetTopicType(this string topicName)
         {
             // Checks run in this order and use case-sensitive substring matching, so a topic
             // containing several keywords resolves to the first match, and a null topic throws.
@@ -49,7 +49,7 @@ namespace WorkforceTcpServer.Events.Extensions
         /// Upsert events carry their data inline; every other operation fetches it from the event's
         /// API endpoint through the callback.
         /// </summary>
-        public static async Task<JsonData> GetJsonData(WebSocketEventMessageEventArgs eventArgs)
+        public static async Task<JsonData> GetJsonData(this WebSocketEventMessageEventArgs eventArgs)
         {
             JsonData jsonData = null;
 
