@@ -18,13 +18,13 @@ namespace Workforce.LorlaTor.Core
         }
 
         /// <summary>
-        /// The times (HHmm) on the given date; an end not after the start falls on the next day
-        /// (equal times make a whole day).
+        /// The span between two times of day (HHmm) on the date; an end not after the start falls on
+        /// the next day.
         /// </summary>
         public RosterTimeSpan(int start, int end, DateTime date)
         {
-            Start = date.Date.AddHours(start / 100).AddMinutes(start % 100);
-            End = date.Date.AddHours(end / 100).AddMinutes(end % 100);
+            Start = DateUtilities.EncodeTime(date, start);
+            End = DateUtilities.EncodeTime(date, end);
             if (End <= Start) End = End.AddDays(1);
         }
 
@@ -39,11 +39,11 @@ namespace Workforce.LorlaTor.Core
         }
 
         /// <summary>
-        /// A span is set when it ends after it starts.
+        /// True when the two spans share some time (touching ends do not count).
         /// </summary>
-        public bool IsValid
+        public bool Intersects(RosterTimeSpan other)
         {
-            get { return End > Start; }
+            return Start < other.End && other.Start < End;
         }
 
         /// <summary>
@@ -52,6 +52,14 @@ namespace Workforce.LorlaTor.Core
         public bool Between(RosterTimeSpan other)
         {
             return Start >= other.Start && End <= other.End;
+        }
+
+        /// <summary>
+        /// A span is set when it ends after it starts.
+        /// </summary>
+        public bool IsValid
+        {
+            get { return End > Start; }
         }
     }
 }

@@ -22,13 +22,13 @@ namespace Workforce.LorlaTor.Services.Database
 
         public IEnumerable<CalendarEmployee> RetrieveEmployeeCalendarRange(Guid employeeId, Guid cloudLeaveRequestId, DateTime from, DateTime to)
         {
-            return SqlRunner.Read(this, "SELECT " + Columns + " FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CloudLeaveRequestId=@CloudLeaveRequestId AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+            return DbQuery.Read(this, "SELECT " + Columns + " FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CloudLeaveRequestId=@CloudLeaveRequestId AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
                 Read, "@EmployeeId", employeeId, "@CloudLeaveRequestId", cloudLeaveRequestId, "@From", from.Date, "@To", to.Date);
         }
 
         public void CreateLeaveAudit(Guid groupId, EmployeeLeaveAuditLog auditLog)
         {
-            SqlRunner.Execute(this, "INSERT INTO EmployeeLeaveAuditLog (ID, GroupId, EmployeeId, DayTypeId, RequestType, FromDateTime, ToDateTime, RequestedDateTime, Comment, UserId) VALUES (@Id, @GroupId, @EmployeeId, @DayTypeId, @RequestType, @FromDateTime, @ToDateTime, @RequestedDateTime, @Comment, @UserId)",
+            DbQuery.Execute(this, "INSERT INTO EmployeeLeaveAuditLog (ID, GroupId, EmployeeId, DayTypeId, RequestType, FromDateTime, ToDateTime, RequestedDateTime, Comment, UserId) VALUES (@Id, @GroupId, @EmployeeId, @DayTypeId, @RequestType, @FromDateTime, @ToDateTime, @RequestedDateTime, @Comment, @UserId)",
                 "@Id", auditLog.Id == Guid.Empty ? Guid.NewGuid() : auditLog.Id, "@GroupId", groupId, "@EmployeeId", auditLog.Employee.Id,
                 "@DayTypeId", auditLog.DayType == null ? null : (object)auditLog.DayType.Id, "@RequestType", (byte)auditLog.AuditRequestType,
                 "@FromDateTime", auditLog.FromDateTime, "@ToDateTime", auditLog.ToDateTime, "@RequestedDateTime", auditLog.RequestedDateTime,
@@ -54,45 +54,45 @@ namespace Workforce.LorlaTor.Services.Database
                 "@IsCertificateRequired", leave != null && leave.IsCertificateRequired,
                 "@CloudLeaveRequestId", leave == null ? null : DBUtilities.NullIfDefault(leave.CloudLeaveRequestId)
             };
-            if (SqlRunner.Execute(this, "UPDATE CalendarEmployee SET DayTypeID=@DayTypeID, UserComments=@UserComments, NAFullDay=@NAFullDay, NAStartTime=@NAStartTime, NAEndTime=@NAEndTime, NAPaid=@NAPaid, NAPaidAreaId=@NAPaidAreaId, ProcessedInWeekending=@ProcessedInWeekending, Status=@Status, IsRequested=@IsRequested, IsCancelled=@IsCancelled, ApprovedBy=@ApprovedBy, ApprovedDate=@ApprovedDate, LeaveHours=@LeaveHours, IsCertificateRequired=@IsCertificateRequired, CloudLeaveRequestId=@CloudLeaveRequestId WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", parameters) == 0)
+            if (DbQuery.Execute(this, "UPDATE CalendarEmployee SET DayTypeID=@DayTypeID, UserComments=@UserComments, NAFullDay=@NAFullDay, NAStartTime=@NAStartTime, NAEndTime=@NAEndTime, NAPaid=@NAPaid, NAPaidAreaId=@NAPaidAreaId, ProcessedInWeekending=@ProcessedInWeekending, Status=@Status, IsRequested=@IsRequested, IsCancelled=@IsCancelled, ApprovedBy=@ApprovedBy, ApprovedDate=@ApprovedDate, LeaveHours=@LeaveHours, IsCertificateRequired=@IsCertificateRequired, CloudLeaveRequestId=@CloudLeaveRequestId WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", parameters) == 0)
             {
-                SqlRunner.Execute(this, "INSERT INTO CalendarEmployee (" + Columns + ") VALUES (@Id, @CalendarDate, @EmployeeId, @DayTypeID, @UserComments, @NAFullDay, @NAStartTime, @NAEndTime, @NAPaid, @NAPaidAreaId, @ProcessedInWeekending, @Status, @IsRequested, @IsCancelled, @ApprovedBy, @ApprovedDate, @LeaveHours, @IsCertificateRequired, @CloudLeaveRequestId)", parameters);
+                DbQuery.Execute(this, "INSERT INTO CalendarEmployee (" + Columns + ") VALUES (@Id, @CalendarDate, @EmployeeId, @DayTypeID, @UserComments, @NAFullDay, @NAStartTime, @NAEndTime, @NAPaid, @NAPaidAreaId, @ProcessedInWeekending, @Status, @IsRequested, @IsCancelled, @ApprovedBy, @ApprovedDate, @LeaveHours, @IsCertificateRequired, @CloudLeaveRequestId)", parameters);
             }
         }
 
         public void DeleteEmployeeCalendar(DateTime calendarDate, Guid employeeId)
         {
-            SqlRunner.Execute(this, "DELETE FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", "@EmployeeId", employeeId, "@CalendarDate", calendarDate.Date);
+            DbQuery.Execute(this, "DELETE FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", "@EmployeeId", employeeId, "@CalendarDate", calendarDate.Date);
         }
 
-        private static CalendarEmployee Read(SqlDataReader reader)
+        private static CalendarEmployee Read(SqlDataReader r)
         {
             CalendarEmployee calendarEmployee = new CalendarEmployee
             {
-                Id = reader.GetGuid(0),
-                CalendarDate = reader.GetDateTime(1),
-                Employee = new SimpleEmployee(new Employee { Id = reader.GetGuid(2) }),
-                UserComments = reader.IsDBNull(4) ? null : reader.GetString(4),
-                ProcessedInWeekending = reader.GetDateTime(10),
-                Status = (EmployeeLeaveRequestApprovalStatus)Convert.ToInt32(reader.GetValue(11)),
-                IsRequested = reader.GetBoolean(12),
-                IsCancelled = reader.GetBoolean(13),
-                ApprovedBy = new SecurityUser { Id = SqlRunner.GetGuid(reader, 14) },
-                ApprovedDate = reader.IsDBNull(15) ? DateTime.MinValue : reader.GetDateTime(15),
-                LeaveHours = reader.GetDecimal(16)
+                Id = r.Get<Guid>("Id"),
+                CalendarDate = r.Get<DateTime>("CalendarDate"),
+                Employee = new SimpleEmployee(new Employee { Id = r.Get<Guid>("EmployeeId") }),
+                UserComments = r.Get<string>("UserComments"),
+                ProcessedInWeekending = r.Get<DateTime>("ProcessedInWeekending"),
+                Status = r.Get<EmployeeLeaveRequestApprovalStatus>("Status"),
+                IsRequested = r.Get<bool>("IsRequested"),
+                IsCancelled = r.Get<bool>("IsCancelled"),
+                ApprovedBy = new SecurityUser { Id = r.Get<Guid>("ApprovedBy") },
+                ApprovedDate = r.Get<DateTime>("ApprovedDate"),
+                LeaveHours = r.Get<decimal>("LeaveHours")
             };
-            if (!reader.IsDBNull(3))
+            if (r["DayTypeID"] != DBNull.Value)
             {
                 calendarEmployee.NotAvailable = new Leave
                 {
-                    DayType = new DayType { Id = reader.GetInt32(3) },
-                    IsFullDay = !reader.IsDBNull(5) && reader.GetBoolean(5),
-                    StartTime = reader.IsDBNull(6) ? 0 : reader.GetInt32(6),
-                    EndTime = reader.IsDBNull(7) ? 0 : reader.GetInt32(7),
-                    IsPaid = !reader.IsDBNull(8) && reader.GetBoolean(8),
-                    Area = new Area { Id = SqlRunner.GetGuid(reader, 9) },
-                    IsCertificateRequired = reader.GetBoolean(17),
-                    CloudLeaveRequestId = SqlRunner.GetGuid(reader, 18)
+                    DayType = new DayType { Id = r.Get<int>("DayTypeID") },
+                    IsFullDay = r.Get<bool>("NAFullDay"),
+                    StartTime = r.Get<int>("NAStartTime"),
+                    EndTime = r.Get<int>("NAEndTime"),
+                    IsPaid = r.Get<bool>("NAPaid"),
+                    Area = new Area { Id = r.Get<Guid>("NAPaidAreaId") },
+                    IsCertificateRequired = r.Get<bool>("IsCertificateRequired"),
+                    CloudLeaveRequestId = r.Get<Guid>("CloudLeaveRequestId")
                 };
             }
             return calendarEmployee;

@@ -19,12 +19,12 @@ namespace Workforce.LorlaTor.Services.Database
 
         public void Create(Guid employeeId, EmployeeAvailability employeeAvailability)
         {
-            SqlRunner.Execute(this, "DELETE FROM EmployeeAvailability WHERE EmployeeId=@EmployeeId", "@EmployeeId", employeeId);
+            DbQuery.Execute(this, "DELETE FROM EmployeeAvailability WHERE EmployeeId=@EmployeeId", "@EmployeeId", employeeId);
             foreach (DayOfWeek day in Enum.GetValues(typeof(DayOfWeek)))
             {
                 foreach (RosterTimeSpan span in employeeAvailability.UnavailableTimes(day))
                 {
-                    SqlRunner.Execute(this, "INSERT INTO EmployeeAvailability (EmployeeId, DayOfWeekCodeID, StartTime, EndTime) VALUES (@EmployeeId, @DayOfWeekCodeID, @StartTime, @EndTime)",
+                    DbQuery.Execute(this, "INSERT INTO EmployeeAvailability (EmployeeId, DayOfWeekCodeID, StartTime, EndTime) VALUES (@EmployeeId, @DayOfWeekCodeID, @StartTime, @EndTime)",
                         "@EmployeeId", employeeId, "@DayOfWeekCodeID", (byte)day, "@StartTime", span.Start.ToInteger(), "@EndTime", span.End.ToInteger());
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
@@ -7,33 +8,60 @@ using Workforce.LorlaTor.Services.Interfaces;
 namespace Workforce.LorlaTor.Services.Database
 {
     /// <summary>
-    /// Employees (table Employee) with their default area and default classification (the first
-    /// of their EmployeeEmployeeType rows).
+    /// The employees (table Employee). A user with area security sees only the employees whose
+    /// default area is one of the user's departments (SecUserDepartment) or lies under one. An
+    /// employee's default classification is the first of its EmployeeEmployeeType rows.
     /// </summary>
     public class EmployeeDbManager : BaseDBManager, IEmployeeManager
     {
+        public EmployeeDbManager()
+        {
+        }
+
         public EmployeeDbManager(string connectionString)
             : base(connectionString)
         {
         }
 
+        public List<Employee> RetrieveSummaryList(Guid groupId, Guid userId, bool includeInactive)
+        {
+            return DbQuery.Read(this,
+                "SELECT e.ID, e.FirstName, e.LastName, e.GroupId, e.EmployStatusCodeID, e.DefaultAreaId, a.SiteId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId " +
+                "WHERE e.GroupId=@GroupId AND (@All=1 OR e.EmployStatusCodeID=@Active) " +
+                "AND (NOT EXISTS (SELECT * FROM SecUser WHERE Id=@UserId AND AreaSecurity=1) " +
+                "OR e.DefaultAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId) " +
+                "OR a.SuperAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId)) " +
+                "ORDER BY e.LastName, e.FirstName",
+                r => new Employee
+                {
+                    Id = r.Get<Guid>("ID"),
+                    FirstName = r.Get<string>("FirstName"),
+                    LastName = r.Get<string>("LastName"),
+                    GroupId = r.Get<Guid>("GroupId"),
+                    EmployeeStatusCode = r.Get<EmploymentStatus>("EmployStatusCodeID"),
+                    DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), SiteId = r.Get<Guid>("SiteId") }
+                },
+                "@GroupId", groupId, "@All", includeInactive, "@Active", (int)EmploymentStatus.Active, "@UserId", userId);
+        }
+
         public Employee Retrieve(Guid id)
         {
-            return SqlRunner.Read(this, "SELECT e.ID, e.GroupId, e.FirstName, e.LastName, e.SecUserId, e.DefaultAreaId, a.GroupId, a.SiteId FROM Employee e LEFT JOIN Area a ON a.ID = e.DefaultAreaId WHERE e.ID=@Id", reader => new Employee
-            {
-                Id = reader.GetGuid(0),
-                GroupId = SqlRunner.GetGuid(reader, 1),
-                FirstName = reader.GetString(2),
-                LastName = reader.GetString(3),
-                SecurityUser = new SecurityUser { Id = SqlRunner.GetGuid(reader, 4) },
-                DefaultArea = new Area { Id = SqlRunner.GetGuid(reader, 5), GroupId = SqlRunner.GetGuid(reader, 6), SiteId = SqlRunner.GetGuid(reader, 7) }
-            }, "@Id", id).FirstOrDefault();
+            return DbQuery.Read(this, "SELECT e.ID, e.GroupId, e.FirstName, e.LastName, e.SecUserId, e.DefaultAreaId, a.GroupId AS AreaGroupId, a.SiteId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId WHERE e.ID=@Id",
+                r => new Employee
+                {
+                    Id = r.Get<Guid>("ID"),
+                    GroupId = r.Get<Guid>("GroupId"),
+                    FirstName = r.Get<string>("FirstName"),
+                    LastName = r.Get<string>("LastName"),
+                    SecurityUser = new SecurityUser { Id = r.Get<Guid>("SecUserId") },
+                    DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), GroupId = r.Get<Guid>("AreaGroupId"), SiteId = r.Get<Guid>("SiteId") }
+                }, "@Id", id).FirstOrDefault();
         }
 
         public EmployeeTypeClassification RetrieveDefaultClassification(Guid employeeId)
         {
-            return SqlRunner.Read(this, "SELECT TOP 1 EmployeeTypeID, WageRateDetailID FROM EmployeeEmployeeType WHERE EmployeeId=@EmployeeId ORDER BY IsFirst DESC",
-                reader => EmployeeTypeDbManager.Classification(reader, 0), "@EmployeeId", employeeId).FirstOrDefault();
+            return DbQuery.Read(this, "SELECT TOP 1 EmployeeTypeID, WageRateDetailID FROM EmployeeEmployeeType WHERE EmployeeId=@EmployeeId ORDER BY IsFirst DESC",
+                EmployeeTypeDbManager.Classification, "@EmployeeId", employeeId).FirstOrDefault();
         }
     }
 }

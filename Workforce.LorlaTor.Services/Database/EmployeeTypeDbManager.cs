@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Data.SqlClient;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
@@ -8,31 +9,42 @@ using Workforce.LorlaTor.Services.Interfaces;
 namespace Workforce.LorlaTor.Services.Database
 {
     /// <summary>
-    /// Employee types and the classifications (WageRateDetail rows) employees are paid at.
+    /// The employee types (table EmployeeType) and the classifications (WageRateDetail rows)
+    /// employees are paid at.
     /// </summary>
     public class EmployeeTypeDbManager : BaseDBManager, IEmployeeTypeManager
     {
+        public EmployeeTypeDbManager()
+        {
+        }
+
         public EmployeeTypeDbManager(string connectionString)
             : base(connectionString)
         {
         }
 
+        public Collection<EmployeeType> RetrieveList()
+        {
+            return new Collection<EmployeeType>(DbQuery.Read(this, "SELECT ID, Description FROM EmployeeType ORDER BY Description",
+                r => new EmployeeType { Id = r.Get<Guid>("ID"), Description = r.Get<string>("Description") }));
+        }
+
         public IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType)
         {
-            return SqlRunner.Read(this, "SELECT ReferenceId, EmployeeTypeID, WageRateDetailID FROM EmployeeClassificationDefault WHERE EmployeeId=@EmployeeId AND ReferenceTypeId=@ReferenceTypeId",
-                reader => new EmployeeClassificationDefault { Reference = new BaseCode(reader.GetGuid(0), null, false), Classification = Classification(reader, 1) },
+            return DbQuery.Read(this, "SELECT ReferenceId, EmployeeTypeID, WageRateDetailID FROM EmployeeClassificationDefault WHERE EmployeeId=@EmployeeId AND ReferenceTypeId=@ReferenceTypeId",
+                r => new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), null, false), Classification = Classification(r) },
                 "@EmployeeId", employeeId, "@ReferenceTypeId", (short)referenceType);
         }
 
         /// <summary>
-        /// The employee type and classification in the columns from <paramref name="i"/>.
+        /// The employee type and classification of the row's EmployeeTypeID and WageRateDetailID.
         /// </summary>
-        internal static EmployeeTypeClassification Classification(SqlDataReader reader, int i)
+        internal static EmployeeTypeClassification Classification(SqlDataReader r)
         {
             return new EmployeeTypeClassification
             {
-                EmployeeType = new EmployeeType { Id = reader.GetGuid(i) },
-                WageClassification = new WageClassification { Id = reader.GetGuid(i + 1) }
+                EmployeeType = new EmployeeType { Id = r.Get<Guid>("EmployeeTypeID") },
+                WageClassification = new WageClassification { Id = r.Get<Guid>("WageRateDetailID") }
             };
         }
     }

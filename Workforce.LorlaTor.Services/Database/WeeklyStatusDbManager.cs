@@ -7,10 +7,14 @@ using Workforce.LorlaTor.Services.Interfaces;
 namespace Workforce.LorlaTor.Services.Database
 {
     /// <summary>
-    /// The payroll state of the groups' weeks (table WeeklyStatus, by week-ending date and group).
+    /// Where each group's pay weeks stand (table WeeklyStatus).
     /// </summary>
     public class WeeklyStatusDbManager : BaseDBManager, IWeeklyStatusManager
     {
+        public WeeklyStatusDbManager()
+        {
+        }
+
         public WeeklyStatusDbManager(string connectionString)
             : base(connectionString)
         {
@@ -18,12 +22,12 @@ namespace Workforce.LorlaTor.Services.Database
 
         public WeeklyStatus Retrieve(DateTime weekending, Guid groupId)
         {
-            return SqlRunner.Read(this, "SELECT WeekendingDate, GroupId, WeeklyStatusCode FROM WeeklyStatus WHERE WeekendingDate=@WeekendingDate AND GroupId=@GroupId", reader => new WeeklyStatus
+            return DbQuery.Read(this, "SELECT * FROM WeeklyStatus WHERE WeekendingDate=@Weekending AND GroupId=@GroupId", r => new WeeklyStatus
             {
-                WeekendingDate = reader.GetDateTime(0),
-                GroupId = reader.GetGuid(1),
-                WeeklyStatusCode = (WeeklyStatusCode)reader.GetInt32(2)
-            }, "@WeekendingDate", weekending.Date, "@GroupId", groupId).FirstOrDefault();
+                Weekending = r.Get<DateTime>("WeekendingDate"),
+                GroupId = r.Get<Guid>("GroupId"),
+                WeeklyStatusCode = r.Get<WeeklyStatusCode>("WeeklyStatusCode")
+            }, "@Weekending", weekending.Date, "@GroupId", groupId).FirstOrDefault();
         }
     }
 }

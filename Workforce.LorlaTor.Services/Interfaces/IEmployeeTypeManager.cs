@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using Workforce.LorlaTor.Core;
 
 namespace Workforce.LorlaTor.Services.Interfaces
 {
     /// <summary>
-    /// Employee types and the classifications employees are paid at.
+    /// The employee types (table EmployeeType).
     /// </summary>
     public interface IEmployeeTypeManager
     {
+        Collection<EmployeeType> RetrieveList();
+
         /// <summary>
         /// The employee's classification defaults for duties or for areas.
         /// </summary>

@@ -4,12 +4,12 @@ using Workforce.LorlaTor.Core;
 namespace Workforce.LorlaTor.Services.Interfaces
 {
     /// <summary>
-    /// The payroll state of the groups' weeks (table WeeklyStatus).
+    /// Where each group's pay weeks stand (table WeeklyStatus).
     /// </summary>
     public interface IWeeklyStatusManager
     {
         /// <summary>
-        /// The group's state for the week ending on the date, or null when it has none.
+        /// The group's status of the week, or null when none is recorded.
         /// </summary>
         WeeklyStatus Retrieve(DateTime weekending, Guid groupId);
     }
