@@ -74,12 +74,16 @@ namespace Workforce.LorlaTor.Core
 
     /// <summary>
     /// Where a group's pay week stands (WeeklyStatus.WeeklyStatusCode, stored as its number; 0,
-    /// the column's default, is a week not yet finalised).
+    /// the column's default, is a week not yet finalised). The TCP server keeps leave out of a week
+    /// whose payroll is processing, ready or complete.
     /// </summary>
     public enum WeeklyStatusCode
     {
         Finalised = 1,
-        FinalisedAndProcessed = 2
+        FinalisedAndProcessed = 2,
+        PayrollProcessing = 3,
+        WeekReadyToBePayrolled = 4,
+        PayrollComplete = 5
     }
 
     /// <summary>
@@ -238,5 +242,14 @@ namespace Workforce.LorlaTor.Core
         EmployeeTypeInvalidInArea,
         EmployeeTypeIsDifferent,
         EmployeeTypeIsDifferentWageMatches
+    }
+
+    /// <summary>
+    /// What an employee classification default applies to (EmployeeClassificationDefault.ReferenceTypeId).
+    /// </summary>
+    public enum EmployeeClassificationDefaultReferenceType
+    {
+        ScheduledDutyCode = 0,
+        Area = 1
     }
 }

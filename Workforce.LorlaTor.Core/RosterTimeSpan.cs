@@ -47,6 +47,14 @@ namespace Workforce.LorlaTor.Core
         }
 
         /// <summary>
+        /// Whether this span lies wholly within the other.
+        /// </summary>
+        public bool Between(RosterTimeSpan other)
+        {
+            return Start >= other.Start && End <= other.End;
+        }
+
+        /// <summary>
         /// A span is set when it ends after it starts.
         /// </summary>
         public bool IsValid

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Interfaces;
@@ -10,6 +12,27 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class DayTypeDbManager : BaseDBManager, IDayTypeManager
     {
+        public DayTypeDbManager()
+        {
+        }
+
+        public DayTypeDbManager(string connectionString)
+            : base(connectionString)
+        {
+        }
+
+        public DayType Retrieve(int id)
+        {
+            return DbQuery.Read(this, "SELECT ID, Description, IsLeave, IsLeavePaid, Active FROM DayType WHERE ID=@Id", r => new DayType
+            {
+                Id = r.Get<int>("ID"),
+                Description = r.Get<string>("Description"),
+                IsLeave = r.Get<bool>("IsLeave"),
+                IsLeavePaid = r.Get<bool>("IsLeavePaid"),
+                Active = r.Get<bool>("Active")
+            }, "@Id", id).FirstOrDefault();
+        }
+
         public Collection<DayType> RetrieveList(DayTypeListType listType)
         {
             return Read(listType, string.Empty);

@@ -13,6 +13,55 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class RosterDetailDbManager : BaseDBManager, IRosterDetailManager
     {
+        public RosterDetailDbManager()
+        {
+        }
+
+        public RosterDetailDbManager(string connectionString)
+            : base(connectionString)
+        {
+        }
+
+        public RosterDetail RetrieveRosterDetail(Guid id)
+        {
+            return DbQuery.Read(this, "SELECT d.*, r.AreaId FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId WHERE d.Id=@Id", r => new RosterDetail
+            {
+                Id = r.Get<Guid>("Id"),
+                RosterId = r.Get<Guid>("RosterId"),
+                RosterDetailDate = r.Get<DateTime>("RosterDetailDate"),
+                Area = new Area { Id = r.Get<Guid>("AreaId") },
+                Employee = new Employee { Id = r.Get<Guid>("EmployeeId") },
+                ScheduledEmployeeTypeId = r.Get<Guid>("SchedEmployeeTypeId"),
+                ScheduledClassificationCodeId = r.Get<Guid>("SchedClassificationCodeId"),
+                ScheduledDutyCode = new BaseCode(r.Get<Guid>("SchedDutyCodeId"), null, false),
+                ActualEmployeeTypeId = r.Get<Guid>("ActualEmployeeTypeId"),
+                ActualClassificationCodeId = r.Get<Guid>("ActualClassificationCodeId"),
+                ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), null, false),
+                AuctionId = r.Get<int>("AuctionId")
+            }, "@Id", id).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Writes the shift's employee, employee types, classifications and duties.
+        /// </summary>
+        public void Update(Guid id, RosterDetail rosterDetail)
+        {
+            DbQuery.Execute(this, "UPDATE RosterDetail SET EmployeeId=@EmployeeId, SchedEmployeeTypeId=@SchedEmployeeTypeId, SchedClassificationCodeId=@SchedClassificationCodeId, SchedDutyCodeId=@SchedDutyCodeId, ActualEmployeeTypeId=@ActualEmployeeTypeId, ActualClassificationCodeId=@ActualClassificationCodeId, ActualDutyCodeId=@ActualDutyCodeId WHERE Id=@Id",
+                "@Id", id,
+                "@EmployeeId", rosterDetail.Employee == null ? null : DBUtilities.NullIfDefault(rosterDetail.Employee.Id),
+                "@SchedEmployeeTypeId", DBUtilities.NullIfDefault(rosterDetail.ScheduledEmployeeTypeId),
+                "@SchedClassificationCodeId", DBUtilities.NullIfDefault(rosterDetail.ScheduledClassificationCodeId),
+                "@SchedDutyCodeId", rosterDetail.ScheduledDutyCode == null ? null : DBUtilities.NullIfDefault(rosterDetail.ScheduledDutyCode.Id),
+                "@ActualEmployeeTypeId", DBUtilities.NullIfDefault(rosterDetail.ActualEmployeeTypeId),
+                "@ActualClassificationCodeId", DBUtilities.NullIfDefault(rosterDetail.ActualClassificationCodeId),
+                "@ActualDutyCodeId", rosterDetail.ActualDutyCode == null ? null : DBUtilities.NullIfDefault(rosterDetail.ActualDutyCode.Id));
+        }
+
+        public void SetAuctionId(Guid rosterDetailId, int auctionId)
+        {
+            DbQuery.Execute(this, "UPDATE RosterDetail SET AuctionId=@AuctionId WHERE Id=@Id", "@Id", rosterDetailId, "@AuctionId", auctionId);
+        }
+
         public IEnumerable<RosterDetail> RetrieveRosterDetail(IEnumerable<Guid> areaIds, DateTime from, DateTime to)
         {
             List<object> parameters = new List<object> { "@From", from.Date, "@To", to.Date };

@@ -11,6 +11,15 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class SecurityUserDbManager : BaseDBManager, ISecurityUserManager
     {
+        public SecurityUserDbManager()
+        {
+        }
+
+        public SecurityUserDbManager(string connectionString)
+            : base(connectionString)
+        {
+        }
+
         public IEnumerable<SecurityUser> RetrieveList()
         {
             return DbQuery.Read(this,

@@ -11,6 +11,15 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class WeeklyStatusDbManager : BaseDBManager, IWeeklyStatusManager
     {
+        public WeeklyStatusDbManager()
+        {
+        }
+
+        public WeeklyStatusDbManager(string connectionString)
+            : base(connectionString)
+        {
+        }
+
         public WeeklyStatus Retrieve(DateTime weekending, Guid groupId)
         {
             return DbQuery.Read(this, "SELECT * FROM WeeklyStatus WHERE WeekendingDate=@Weekending AND GroupId=@GroupId", r => new WeeklyStatus

@@ -10,6 +10,9 @@ namespace Workforce.LorlaTor.Services.Interfaces
     /// </summary>
     public interface IAreaManager
     {
+        /// <summary>
+        /// The area with its trading day, or null when there is none.
+        /// </summary>
         Area Retrieve(Guid id);
 
         Area RetrieveSite(Guid siteId);

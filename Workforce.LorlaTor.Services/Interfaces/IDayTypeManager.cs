@@ -14,5 +14,10 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// As RetrieveList, the active day types only.
         /// </summary>
         Collection<DayType> RetrieveActiveList(DayTypeListType listType);
+
+        /// <summary>
+        /// The day type, or null when there is none.
+        /// </summary>
+        DayType Retrieve(int id);
     }
 }

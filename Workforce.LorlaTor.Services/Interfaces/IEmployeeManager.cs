@@ -10,14 +10,19 @@ namespace Workforce.LorlaTor.Services.Interfaces
     public interface IEmployeeManager
     {
         /// <summary>
-        /// The employee with the id, or null.
-        /// </summary>
-        Employee Retrieve(Guid id);
-
-        /// <summary>
         /// The group's employees that the user may see, by last and first name: all of them, or
         /// only the active ones unless includeInactive.
         /// </summary>
         List<Employee> RetrieveSummaryList(Guid groupId, Guid userId, bool includeInactive);
+
+        /// <summary>
+        /// The employee, or null when there is none.
+        /// </summary>
+        Employee Retrieve(Guid id);
+
+        /// <summary>
+        /// The employee type and classification the employee is paid at by default.
+        /// </summary>
+        EmployeeTypeClassification RetrieveDefaultClassification(Guid employeeId);
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Workforce.LorlaTor.Core;
 
@@ -9,5 +11,10 @@ namespace Workforce.LorlaTor.Services.Interfaces
     public interface IEmployeeTypeManager
     {
         Collection<EmployeeType> RetrieveList();
+
+        /// <summary>
+        /// The employee's classification defaults for duties or for areas.
+        /// </summary>
+        IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType);
     }
 }

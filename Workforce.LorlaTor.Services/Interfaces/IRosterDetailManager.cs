@@ -18,5 +18,20 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// The shifts from one date to another (both included) of the rosters of the site's areas.
         /// </summary>
         IEnumerable<RosterDetail> RetrieveRosterDetail(Guid siteId, DateTime from, DateTime to);
+
+        /// <summary>
+        /// The shift, or null when there is none.
+        /// </summary>
+        RosterDetail RetrieveRosterDetail(Guid id);
+
+        /// <summary>
+        /// Writes the shift's employee, employee types, classifications and duties.
+        /// </summary>
+        void Update(Guid id, RosterDetail rosterDetail);
+
+        /// <summary>
+        /// Links the shift to the auction that offers it; 0 unlinks it.
+        /// </summary>
+        void SetAuctionId(Guid rosterDetailId, int auctionId);
     }
 }

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using RENDALOR.Database.Core;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services.Interfaces;
+
+namespace Workforce.LorlaTor.Services.Database
+{
+    /// <summary>
+    /// The employees' days (table CalendarEmployee, a row per employee and date; the NA columns
+    /// hold the day's leave) and the leave audit log (table EmployeeLeaveAuditLog).
+    /// </summary>
+    public class CalendarDbManager : BaseDBManager, ICalendarManager
+    {
+        private const string Columns = "Id, CalendarDate, EmployeeId, DayTypeID, UserComments, NAFullDay, NAStartTime, NAEndTime, NAPaid, NAPaidAreaId, ProcessedInWeekending, Status, IsRequested, IsCancelled, ApprovedBy, ApprovedDate, LeaveHours, IsCertificateRequired, CloudLeaveRequestId";
+
+        public CalendarDbManager(string connectionString)
+            : base(connectionString)
+        {
+        }
+
+        public IEnumerable<CalendarEmployee> RetrieveEmployeeCalendarRange(Guid employeeId, Guid cloudLeaveRequestId, DateTime from, DateTime to)
+        {
+            return DbQuery.Read(this, "SELECT " + Columns + " FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CloudLeaveRequestId=@CloudLeaveRequestId AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+                Read, "@EmployeeId", employeeId, "@CloudLeaveRequestId", cloudLeaveRequestId, "@From", from.Date, "@To", to.Date);
+        }
+
+        public void CreateLeaveAudit(Guid groupId, EmployeeLeaveAuditLog auditLog)
+        {
+            DbQuery.Execute(this, "INSERT INTO EmployeeLeaveAuditLog (ID, GroupId, EmployeeId, DayTypeId, RequestType, FromDateTime, ToDateTime, RequestedDateTime, Comment, UserId) VALUES (@Id, @GroupId, @EmployeeId, @DayTypeId, @RequestType, @FromDateTime, @ToDateTime, @RequestedDateTime, @Comment, @UserId)",
+                "@Id", auditLog.Id == Guid.Empty ? Guid.NewGuid() : auditLog.Id, "@GroupId", groupId, "@EmployeeId", auditLog.Employee.Id,
+                "@DayTypeId", auditLog.DayType == null ? null : (object)auditLog.DayType.Id, "@RequestType", (byte)auditLog.AuditRequestType,
+                "@FromDateTime", auditLog.FromDateTime, "@ToDateTime", auditLog.ToDateTime, "@RequestedDateTime", auditLog.RequestedDateTime,
+                "@Comment", auditLog.Comment, "@UserId", auditLog.User == null ? null : DBUtilities.NullIfDefault(auditLog.User.Id));
+        }
+
+        public void UpdateInsertEmployeeCalendar(CalendarEmployee calendarEmployee)
+        {
+            Leave leave = calendarEmployee.NotAvailable;
+            object[] parameters =
+            {
+                "@Id", calendarEmployee.Id == Guid.Empty ? Guid.NewGuid() : calendarEmployee.Id,
+                "@CalendarDate", calendarEmployee.CalendarDate.Date, "@EmployeeId", calendarEmployee.Employee.Id,
+                "@DayTypeID", leave == null || leave.DayType == null ? null : (object)leave.DayType.Id,
+                "@UserComments", calendarEmployee.UserComments,
+                "@NAFullDay", leave == null ? null : (object)leave.IsFullDay, "@NAStartTime", leave == null ? null : (object)leave.StartTime,
+                "@NAEndTime", leave == null ? null : (object)leave.EndTime, "@NAPaid", leave == null ? null : (object)leave.IsPaid,
+                "@NAPaidAreaId", leave == null || leave.Area == null ? null : DBUtilities.NullIfDefault(leave.Area.Id),
+                "@ProcessedInWeekending", calendarEmployee.ProcessedInWeekending.Date, "@Status", (byte)calendarEmployee.Status,
+                "@IsRequested", calendarEmployee.IsRequested, "@IsCancelled", calendarEmployee.IsCancelled,
+                "@ApprovedBy", calendarEmployee.ApprovedBy == null ? null : DBUtilities.NullIfDefault(calendarEmployee.ApprovedBy.Id),
+                "@ApprovedDate", DBUtilities.NullIfDefault(calendarEmployee.ApprovedDate), "@LeaveHours", calendarEmployee.LeaveHours,
+                "@IsCertificateRequired", leave != null && leave.IsCertificateRequired,
+                "@CloudLeaveRequestId", leave == null ? null : DBUtilities.NullIfDefault(leave.CloudLeaveRequestId)
+            };
+            if (DbQuery.Execute(this, "UPDATE CalendarEmployee SET DayTypeID=@DayTypeID, UserComments=@UserComments, NAFullDay=@NAFullDay, NAStartTime=@NAStartTime, NAEndTime=@NAEndTime, NAPaid=@NAPaid, NAPaidAreaId=@NAPaidAreaId, ProcessedInWeekending=@ProcessedInWeekending, Status=@Status, IsRequested=@IsRequested, IsCancelled=@IsCancelled, ApprovedBy=@ApprovedBy, ApprovedDate=@ApprovedDate, LeaveHours=@LeaveHours, IsCertificateRequired=@IsCertificateRequired, CloudLeaveRequestId=@CloudLeaveRequestId WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", parameters) == 0)
+            {
+                DbQuery.Execute(this, "INSERT INTO CalendarEmployee (" + Columns + ") VALUES (@Id, @CalendarDate, @EmployeeId, @DayTypeID, @UserComments, @NAFullDay, @NAStartTime, @NAEndTime, @NAPaid, @NAPaidAreaId, @ProcessedInWeekending, @Status, @IsRequested, @IsCancelled, @ApprovedBy, @ApprovedDate, @LeaveHours, @IsCertificateRequired, @CloudLeaveRequestId)", parameters);
+            }
+        }
+
+        public void DeleteEmployeeCalendar(DateTime calendarDate, Guid employeeId)
+        {
+            DbQuery.Execute(this, "DELETE FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", "@EmployeeId", employeeId, "@CalendarDate", calendarDate.Date);
+        }
+
+        private static CalendarEmployee Read(SqlDataReader r)
+        {
+            CalendarEmployee calendarEmployee = new CalendarEmployee
+            {
+                Id = r.Get<Guid>("Id"),
+                CalendarDate = r.Get<DateTime>("CalendarDate"),
+                Employee = new SimpleEmployee(new Employee { Id = r.Get<Guid>("EmployeeId") }),
+                UserComments = r.Get<string>("UserComments"),
+                ProcessedInWeekending = r.Get<DateTime>("ProcessedInWeekending"),
+                Status = r.Get<EmployeeLeaveRequestApprovalStatus>("Status"),
+                IsRequested = r.Get<bool>("IsRequested"),
+                IsCancelled = r.Get<bool>("IsCancelled"),
+                ApprovedBy = new SecurityUser { Id = r.Get<Guid>("ApprovedBy") },
+                ApprovedDate = r.Get<DateTime>("ApprovedDate"),
+                LeaveHours = r.Get<decimal>("LeaveHours")
+            };
+            if (r["DayTypeID"] != DBNull.Value)
+            {
+                calendarEmployee.NotAvailable = new Leave
+                {
+                    DayType = new DayType { Id = r.Get<int>("DayTypeID") },
+                    IsFullDay = r.Get<bool>("NAFullDay"),
+                    StartTime = r.Get<int>("NAStartTime"),
+                    EndTime = r.Get<int>("NAEndTime"),
+                    IsPaid = r.Get<bool>("NAPaid"),
+                    Area = new Area { Id = r.Get<Guid>("NAPaidAreaId") },
+                    IsCertificateRequired = r.Get<bool>("IsCertificateRequired"),
+                    CloudLeaveRequestId = r.Get<Guid>("CloudLeaveRequestId")
+                };
+            }
+            return calendarEmployee;
+        }
+    }
+}
