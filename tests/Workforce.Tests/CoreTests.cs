@@ -54,28 +54,26 @@ namespace Workforce.Tests
             Assert.Equal(group, result.Value);
         }
 
-        private static string Database(string catalog, params string[] tables)
-        {
-            string connectionString = SqlStandIn.ConnectionString(catalog);
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            {
-                connection.Open();
-                foreach (string table in tables)
-                {
-                    new SqlCommand(table, connection).ExecuteNonQuery();
-                }
-            }
-            return connectionString;
-        }
+        // One Workforce database installed by 020 for the settings, group and sync tests.
+        private static readonly Lazy<string> database = new Lazy<string>(() => SqlStandIn.InstallWorkforce("Core"));
 
-        private const string ConfigTable = "CREATE TABLE Config (ConfigId UNIQUEIDENTIFIER PRIMARY KEY, ConfigKey VARCHAR(255) NOT NULL, ConfigValue VARCHAR(MAX) NULL, ConfigName VARCHAR(50) NOT NULL, GroupId UNIQUEIDENTIFIER NOT NULL)";
+        private static void Execute(string cs, string sql, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection(cs))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
 
         [Fact]
         public void SiteSettingsLoadTypedAndSaveOnlyWhatChanged()
         {
-            string cs = Database("CoreConfig", ConfigTable,
-                "INSERT INTO Config VALUES (NEWID(), 'StartDayOfWeek', '1', 'SITEPARAM', '11111111-1111-1111-1111-111111111111')");
-            Guid group = new Guid("11111111-1111-1111-1111-111111111111");
+            string cs = database.Value;
+            Guid group = Guid.NewGuid();
+            Execute(cs, "INSERT INTO Config (ConfigId, ConfigKey, ConfigValue, ConfigName, GroupId) VALUES (NEWID(), 'StartDayOfWeek', '1', 'SITEPARAM', @p0)", group);
 
             WorkforceDatabaseConfiguration config = new WorkforceDatabaseConfiguration(cs, group);
             config.Load();
@@ -108,8 +106,7 @@ namespace Workforce.Tests
         [Fact]
         public void GroupsAreCreatedListedAndUpdated()
         {
-            string cs = Database("CoreArea",
-                "CREATE TABLE Area (ID UNIQUEIDENTIFIER PRIMARY KEY, SuperAreaId UNIQUEIDENTIFIER NULL, Description NVARCHAR(50) NOT NULL, IsActive BIT NOT NULL DEFAULT 1, SiteId UNIQUEIDENTIFIER NULL, GroupId UNIQUEIDENTIFIER NOT NULL, ProvisionType TINYINT NOT NULL DEFAULT 0)");
+            string cs = database.Value;
             AreaDbManager manager = new AreaDbManager(SecurityUser.SupportUser, new GracePeriodDbManager(cs), new SiteTargetDbReader(cs), cs);
             Area group = new Area { Description = "North", ProvisionType = ProvisionType.Client };
             manager.CreateGroup(group);
@@ -137,10 +134,9 @@ namespace Workforce.Tests
         [Fact]
         public void SyncInfoAndVersionAreRecorded()
         {
-            string cs = Database("CoreSync",
-                "CREATE TABLE SyncInfo (GroupId UNIQUEIDENTIFIER PRIMARY KEY, SyncVersion INT NULL, LastSyncTime DATETIME NULL)",
-                "CREATE TABLE AppVersion (UpdateDate DATETIME PRIMARY KEY, DatabaseVersion CHAR(10) NOT NULL, MinLorlaTorVersion CHAR(10) NOT NULL, MinKioskVersion CHAR(10) NOT NULL)");
-            Assert.Null(new ApplicationVersionDBManager(cs).RetrieveCurrentVersion());
+            string cs = database.Value;
+            // The install records the schema's version.
+            Assert.Equal(new Version(7, 5, 0, 11), new ApplicationVersionDBManager(cs).RetrieveCurrentVersion().DatabaseVersion);
 
             Guid group = Guid.NewGuid();
             DateTime time = new DateTime(2024, 5, 6, 7, 8, 9);
@@ -152,7 +148,7 @@ namespace Workforce.Tests
             {
                 connection.Open();
                 new SqlCommand("INSERT INTO AppVersion VALUES ('2020-01-01', '3.9.0', '3.9.0', '3.9.0')", connection).ExecuteNonQuery();
-                new SqlCommand("INSERT INTO AppVersion VALUES ('2021-01-01', '4.0.1', '4.0.1', '4.0.1')", connection).ExecuteNonQuery();
+                new SqlCommand("INSERT INTO AppVersion VALUES ('2099-01-01', '8.0.1', '8.0.1', '8.0.1')", connection).ExecuteNonQuery();
                 SqlDataReader reader = new SqlCommand("SELECT GroupId, SyncVersion, LastSyncTime FROM SyncInfo", connection).ExecuteReader();
                 Assert.True(reader.Read());
                 Assert.Equal(group, reader.GetGuid(0));
@@ -160,7 +156,7 @@ namespace Workforce.Tests
                 Assert.Equal(time, reader.GetDateTime(2));
                 Assert.False(reader.Read());
             }
-            Assert.Equal(new Version(4, 0, 1), new ApplicationVersionDBManager(cs).RetrieveCurrentVersion().DatabaseVersion);
+            Assert.Equal(new Version(8, 0, 1), new ApplicationVersionDBManager(cs).RetrieveCurrentVersion().DatabaseVersion);
         }
     }
 }

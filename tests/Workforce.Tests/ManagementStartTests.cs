@@ -29,11 +29,7 @@ namespace Workforce.Tests
         // screen's View right), an active user "planner" and an inactive user "left".
         private static string InstallWithUsers()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            string name = "Management" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            DoWorkEventArgs e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
-            string connectionString = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            string connectionString = SqlStandIn.InstallWorkforce("Management" + Guid.NewGuid().ToString("N").Substring(0, 8));
             byte[] accessKey = new byte[128];
             accessKey[211 / 8] |= 1 << (211 % 8);
             string hash = string.Concat(MD5.Create().ComputeHash(Encoding.ASCII.GetBytes("SALT_PLACEHOLDER" + "secret")).Select(b => b.ToString("X2")));

@@ -36,11 +36,7 @@ namespace Workforce.Tests
         /// (Kitchen) and area (Bar), and one employee.</summary>
         private static string Install()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            var e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), "Reports");
-            Assert.Equal(true, e.Result);
-            string cs = BaseDBManager.GlobalConnectionString = new SqlConnectionStringBuilder(master) { InitialCatalog = "Reports" }.ToString();
+            string cs = BaseDBManager.GlobalConnectionString = SqlStandIn.InstallWorkforce("Reports");
             Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group), (@Site, @Group, 'Site', @Site, @Group), " +
                 "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group)");
             Execute(cs, "INSERT INTO Code (ID, Description) VALUES (@Group, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group)");

@@ -13,11 +13,7 @@ namespace Workforce.Tests
         [Fact]
         public void InstalledTablesHoldTheColumnsTheirCallersUse()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            string database = "Schema" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), database);
-            var columns = Columns(new SqlConnectionStringBuilder(master) { InitialCatalog = database }.ToString());
+            var columns = Columns(SqlStandIn.InstallWorkforce("Schema" + Guid.NewGuid().ToString("N").Substring(0, 8)));
 
             // The columns named in the plug-ins' SQL, 017's auction job, 003's sync client and the login.
             var used = new Dictionary<string, string>

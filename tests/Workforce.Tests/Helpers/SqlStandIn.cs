@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Data.SqlClient;
 using System.IO;
+using WorkforceUpgrade.DLL;
 
 namespace Workforce.Tests.Helpers
 {
@@ -25,6 +27,15 @@ namespace Workforce.Tests.Helpers
                 catch (SqlException e) when (e.Number == 1801) { }
             }
             return server + "Initial Catalog=" + catalog;
+        }
+
+        /// <summary>Installs a Workforce database through 020's upgrade and returns its connection string.</summary>
+        public static string InstallWorkforce(string catalog)
+        {
+            string master = ConnectionString("master") + ";Persist Security Info=True";
+            DoWorkEventArgs e = new DoWorkEventArgs(null);
+            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), catalog);
+            return new SqlConnectionStringBuilder(master) { InitialCatalog = catalog }.ToString();
         }
     }
 }
