@@ -15,6 +15,10 @@ namespace Workforce.LorlaTor.Services.Database
     {
         private const string Columns = "Id, CalendarDate, EmployeeId, DayTypeID, UserComments, NAFullDay, NAStartTime, NAEndTime, NAPaid, NAPaidAreaId, ProcessedInWeekending, Status, IsRequested, IsCancelled, ApprovedBy, ApprovedDate, LeaveHours, IsCertificateRequired, CloudLeaveRequestId";
 
+        public CalendarDbManager()
+        {
+        }
+
         public CalendarDbManager(string connectionString)
             : base(connectionString)
         {
@@ -63,6 +67,40 @@ namespace Workforce.LorlaTor.Services.Database
         public void DeleteEmployeeCalendar(DateTime calendarDate, Guid employeeId)
         {
             DbQuery.Execute(this, "DELETE FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", "@EmployeeId", employeeId, "@CalendarDate", calendarDate.Date);
+        }
+
+        public IEnumerable<EmployeeLeaveRequest> RetrieveLeaveRequests(Guid groupId)
+        {
+            return DbQuery.Read(this, "SELECT r.ID, r.GroupId, r.EmployeeId, r.DayTypeId, r.ApprovalStatus, r.FromDateTime, r.ToDateTime, r.StartTime, r.EndTime, r.RequestedDateTime, r.ApprovalDateTime, r.RequestReason, r.DenialReason, r.ApproverId, e.FirstName, e.LastName, e.GroupId AS EmployeeGroupId, e.WorkTypeId, e.DefaultAreaId, d.Description, d.IsLeave, d.IsLeavePaid, u.UserName FROM EmployeeLeaveRequest r INNER JOIN Employee e ON e.ID=r.EmployeeId LEFT JOIN DayType d ON d.ID=r.DayTypeId LEFT JOIN SecUser u ON u.ID=r.ApproverId WHERE r.GroupId=@GroupId ORDER BY r.RequestedDateTime",
+                r => new EmployeeLeaveRequest
+                {
+                    Id = r.Get<Guid>("ID"),
+                    GroupId = r.Get<Guid>("GroupId"),
+                    Employee = new Employee
+                    {
+                        Id = r.Get<Guid>("EmployeeId"), FirstName = r.Get<string>("FirstName"), LastName = r.Get<string>("LastName"), GroupId = r.Get<Guid>("EmployeeGroupId"),
+                        WorkType = new WorkType { Id = r.Get<int>("WorkTypeId") }, DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId") }
+                    },
+                    DayType = new DayType { Id = r.Get<int>("DayTypeId"), Description = r.Get<string>("Description"), IsLeave = r.Get<bool>("IsLeave"), IsLeavePaid = r.Get<bool>("IsLeavePaid") },
+                    ApprovalStatus = r.Get<EmployeeLeaveRequestApprovalStatus>("ApprovalStatus"),
+                    FromDateTime = r.Get<DateTime>("FromDateTime"),
+                    ToDateTime = r.Get<DateTime>("ToDateTime"),
+                    StartTime = r.Get<int>("StartTime"),
+                    EndTime = r.Get<int>("EndTime"),
+                    RequestedDateTime = r.Get<DateTime>("RequestedDateTime"),
+                    ApprovalDateTime = r.Get<DateTime>("ApprovalDateTime"),
+                    RequestReason = r.Get<string>("RequestReason"),
+                    DenialReason = r.Get<string>("DenialReason"),
+                    Approver = new SecurityUser { Id = r.Get<Guid>("ApproverId"), UserName = r.Get<string>("UserName") }
+                }, "@GroupId", groupId);
+        }
+
+        public void UpdateLeaveRequest(EmployeeLeaveRequest request)
+        {
+            DbQuery.Execute(this, "UPDATE EmployeeLeaveRequest SET DayTypeId=@DayTypeId, ApprovalStatus=@ApprovalStatus, ApprovalDateTime=@ApprovalDateTime, DenialReason=@DenialReason, ApproverId=@ApproverId WHERE ID=@Id",
+                "@Id", request.Id, "@DayTypeId", request.DayType == null ? null : (object)request.DayType.Id, "@ApprovalStatus", (byte)request.ApprovalStatus,
+                "@ApprovalDateTime", DBUtilities.NullIfDefault(request.ApprovalDateTime), "@DenialReason", request.DenialReason,
+                "@ApproverId", request.Approver == null ? null : DBUtilities.NullIfDefault(request.Approver.Id));
         }
 
         private static CalendarEmployee Read(SqlDataReader r)

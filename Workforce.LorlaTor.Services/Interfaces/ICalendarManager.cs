@@ -23,5 +23,16 @@ namespace Workforce.LorlaTor.Services.Interfaces
         void UpdateInsertEmployeeCalendar(CalendarEmployee calendarEmployee);
 
         void DeleteEmployeeCalendar(DateTime calendarDate, Guid employeeId);
+
+        /// <summary>
+        /// The group's leave requests (table EmployeeLeaveRequest) with their employee (name, group, work type, default area), day
+        /// type and approver, by requested time.
+        /// </summary>
+        IEnumerable<EmployeeLeaveRequest> RetrieveLeaveRequests(Guid groupId);
+
+        /// <summary>
+        /// Writes the request's day type, status, approval time, denial reason and approver.
+        /// </summary>
+        void UpdateLeaveRequest(EmployeeLeaveRequest request);
     }
 }
