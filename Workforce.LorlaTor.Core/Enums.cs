@@ -39,7 +39,10 @@ namespace Workforce.LorlaTor.Core
         Scheduled = Schedule,
         Actual,
         Actuals = Actual,
-        ActualRevenue = Actual
+        ActualRevenue = Actual,
+        Default = Schedule,
+        Projected = Schedule,
+        Roster = Schedule
     }
 
     /// <summary>

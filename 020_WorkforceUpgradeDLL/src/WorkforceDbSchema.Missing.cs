@@ -234,7 +234,8 @@ namespace WorkforceUpgrade.DLL
         private void PayrollNotes() { KeyOnlyTable("PayrollNotes", "Id", "UniqueIdentifier"); }
 
         /// <summary>
-        /// One pay line (the PayrollActivity members the roster editor shows).
+        /// One pay line (the PayrollActivity members the roster editor shows) of a shift, written
+        /// by the payroll engine.
         /// </summary>
         private void PayrollActivity()
         {
@@ -247,12 +248,17 @@ namespace WorkforceUpgrade.DLL
             tbl.Columns.AddDecimalColumn("PayItemUnits", 0m, false, 18, 4);
             tbl.Columns.AddMoneyColumn("PayItemRate", 0m, false);
             tbl.Columns.AddMoneyColumn("PayItemAmount", 0m, false);
+            tbl.Columns.AddUniqueIdentifierColumn("RosterDetailId", true);
+            tbl.Columns.AddUniqueIdentifierColumn("EmployeeId", true);
+            tbl.Columns.AddUniqueIdentifierColumn("PenaltyId", true);
+            tbl.Columns.AddBitColumn("IsActual", false, false);
             this.Tables.Add(tbl);
         }
 
         /// <summary>
         /// A penalty, allowance or deduction. DaysToApply is a day-of-week bit mask (127 = every
-        /// day); F2 is the amount (Field2), F6 and F9 the weekly overtime loadings in percent.
+        /// day); F2 is the amount (Field2), F6 and F9 the weekly overtime loadings in percent; F1 to
+        /// F5 hold the other values of the penalty type's editor (see PenaltyClassification).
         /// </summary>
         private void Penalty()
         {
@@ -262,7 +268,11 @@ namespace WorkforceUpgrade.DLL
             tbl.Columns.AddUniqueIdentifierColumn("PenaltyTypeId", false);
             tbl.Columns.AddNVarCharColumn("Description", 100, false);
             tbl.Columns.AddTinyIntColumn("DaysToApply", 127, false);
+            tbl.Columns.AddNumericColumn("F1", 0m, false, 12, 4);
             tbl.Columns.AddNumericColumn("F2", 0m, false, 12, 4);
+            tbl.Columns.AddNumericColumn("F3", 0m, false, 12, 4);
+            tbl.Columns.AddNumericColumn("F4", 0m, false, 12, 4);
+            tbl.Columns.AddNumericColumn("F5", 0m, false, 12, 4);
             tbl.Columns.AddNumericColumn("F6", 0m, false, 12, 4);
             tbl.Columns.AddNumericColumn("F9", 0m, false, 12, 4);
             tbl.Columns.AddBitColumn("IsDeduction", false, false);

@@ -12,6 +12,27 @@ namespace Workforce.LorlaTor.Services.Database
     /// </summary>
     public class AreaHourlyWagesDbManager : BaseDBManager, IAreaHourlyWagesManager
     {
+        public AreaHourlyWagesDbManager()
+        {
+        }
+
+        public AreaHourlyWagesDbManager(IAreaManager areaManager, string connectionString)
+            : base(connectionString)
+        {
+        }
+
+        /// <summary>
+        /// Replaces the group's scheduled or actual hourly wages of the week with the given rows.
+        /// </summary>
+        public void Replace(Guid groupId, DateTime weekending, bool actuals, IEnumerable<AreaHourlyWages> rows)
+        {
+            DbQuery.Execute(this, "DELETE FROM AreaHourlyWages WHERE GroupId=@GroupId AND WeekendingDate=@Weekending AND ActualsIndicator=@Actuals",
+                "@GroupId", groupId, "@Weekending", weekending.Date, "@Actuals", actuals);
+            foreach (AreaHourlyWages row in rows)
+                DbQuery.Execute(this, "INSERT INTO AreaHourlyWages (WeekendingDate, GroupId, AreaId, DateHour, ActualsIndicator, TotalWages, EmployeeId) VALUES (@Weekending, @GroupId, @AreaId, @DateHour, @Actuals, @Total, @EmployeeId)",
+                    "@Weekending", weekending.Date, "@GroupId", groupId, "@AreaId", row.AreaId, "@DateHour", row.DateHour, "@Actuals", actuals, "@Total", row.TotalWages, "@EmployeeId", row.EmployeeId);
+        }
+
         public IEnumerable<AreaHourlyWages> RetrieveAreaListForRange(Guid siteId, IEnumerable<Guid> areaIds, DateTime from, DateTime to, bool actuals, Guid groupId, DateTime weekending)
         {
             if (!areaIds.Any()) return Read("AreaId IN (SELECT ID FROM Area WHERE SiteId=@SiteId)", from, to, actuals, groupId, weekending, "@SiteId", siteId);

@@ -23,6 +23,11 @@ namespace Workforce.LorlaTor.Services.Database
         {
         }
 
+        public EmployeeTypeDbManager(string connectionString, WageRateDbManager wageRateManager)
+            : base(connectionString)
+        {
+        }
+
         public Collection<EmployeeType> RetrieveList()
         {
             return new Collection<EmployeeType>(DbQuery.Read(this, "SELECT ID, Description FROM EmployeeType ORDER BY Description",

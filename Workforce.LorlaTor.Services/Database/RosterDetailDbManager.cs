@@ -97,6 +97,8 @@ namespace Workforce.LorlaTor.Services.Database
                     ScheduledClassificationCodeId = r.Get<Guid>("SchedClassificationCodeId"),
                     ActualEmployeeTypeId = r.Get<Guid>("ActualEmployeeTypeId"),
                     ActualClassificationCodeId = r.Get<Guid>("ActualClassificationCodeId"),
+                    ScheduledDutyCode = new BaseCode(r.Get<Guid>("SchedDutyCodeId"), null, false),
+                    ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), null, false),
                     Scheduled = Times(r, "Sched"),
                     Actual = Times(r, "Actual"),
                     UseActual = r.Get<bool>("UseActual"),
