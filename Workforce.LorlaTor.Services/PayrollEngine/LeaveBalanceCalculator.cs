@@ -9,7 +9,8 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
     {
         /// <summary>
         /// The hours accrued from <paramref name="start"/> to <paramref name="end"/> at
-        /// <paramref name="ruleAmount"/> hours a full week; none when the end is not after the start.
+        /// <paramref name="ruleAmount"/> hours a week, pro rata by day; none when the end is not
+        /// after the start.
         /// </summary>
         public static decimal CalculateLeave(DateTime start, DateTime end, decimal ruleAmount)
         {

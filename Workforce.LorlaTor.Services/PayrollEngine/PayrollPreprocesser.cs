@@ -20,7 +20,6 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
         private readonly IEmployeeManager m_employeeManager;
         private readonly PenaltyDbManager m_penaltyManager;
         private readonly WageRateDbManager m_wageRateManager;
-        private readonly WorkforceDatabaseConfiguration m_configuration;
         private readonly Dictionary<Guid, decimal> m_rates = new Dictionary<Guid, decimal>();
         private readonly Dictionary<Guid, List<Penalty>> m_penalties = new Dictionary<Guid, List<Penalty>>();
 
@@ -34,7 +33,6 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
             m_employeeManager = employeeManager;
             m_penaltyManager = penaltyManager;
             m_wageRateManager = wageRateManager;
-            m_configuration = configuration;
         }
 
         /// <summary>
