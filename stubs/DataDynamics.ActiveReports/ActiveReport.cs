@@ -1,7 +1,7 @@
 // Stand-in for DataDynamics ActiveReports' report class (commercial, not served): it holds the
 // sections, page settings, style sheet and data source that a report's designer code and ReportStart
-// set, and lets the host raise the report's events. Running, rendering and exporting a report
-// (Run(), the document, the viewer) are not stood in for.
+// set, and lets the host raise the report's events. Run() (Run.cs) is the plain report loop: rows in,
+// events raised, the printed texts kept per page in Document; nothing is drawn or exported.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,7 +10,7 @@ using DataDynamics.ActiveReports.Document;
 
 namespace DataDynamics.ActiveReports
 {
-    public class ActiveReport : Component, ISupportInitialize
+    public partial class ActiveReport : Component, ISupportInitialize
     {
         public delegate void FetchEventHandler(object sender, FetchEventArgs eArgs);
 
@@ -23,6 +23,8 @@ namespace DataDynamics.ActiveReports
         public event EventHandler ReportStart;
         public event EventHandler PageStart;
         public event EventHandler NoData;
+        public event EventHandler DataInitialize;
+        public event EventHandler ReportEnd;
         public event FetchEventHandler FetchData;
 
         public SectionCollection Sections { get; } = new SectionCollection();
@@ -76,6 +78,21 @@ namespace DataDynamics.ActiveReports
                 return field;
             }
         }
+
+        /// <summary>Every field's value, to put back with Restore.</summary>
+        internal Dictionary<string, object> Snapshot()
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            foreach (Field field in fields.Values)
+                values[field.Name] = field.Value;
+            return values;
+        }
+
+        internal void Restore(Dictionary<string, object> values)
+        {
+            foreach (KeyValuePair<string, object> value in values)
+                this[value.Key].Value = value.Value;
+        }
     }
 
     public class Field
@@ -108,6 +125,25 @@ namespace DataDynamics.ActiveReports
 namespace DataDynamics.ActiveReports.Document
 {
     public enum PageOrientation { Default, Portrait, Landscape }
+
+    /// <summary>A run's output: the printed texts of each page.</summary>
+    public class Document
+    {
+        public PagesCollection Pages { get; } = new PagesCollection();
+    }
+
+    public class PagesCollection : List<Page> { }
+
+    /// <summary>One page: a line a row of printed controls, top to bottom, texts left to right.</summary>
+    public class Page
+    {
+        public List<string> Lines { get; } = new List<string>();
+
+        public override string ToString()
+        {
+            return string.Join(Environment.NewLine, Lines);
+        }
+    }
 }
 
 namespace DataDynamics.ActiveReports.DataSources

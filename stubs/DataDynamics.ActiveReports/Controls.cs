@@ -1,6 +1,7 @@
 // Stand-in for DataDynamics ActiveReports' report controls (commercial, not served): each holds the
 // geometry, text, binding and summary settings that the designer code and the reports' handlers
 // set and read; nothing is drawn.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -60,8 +61,21 @@ namespace DataDynamics.ActiveReports
 
     public class TextBox : ARControl
     {
+        private object value;
+
         public string Text { get; set; }
-        public object Value { get; set; }
+
+        /// <summary>Setting the value sets the text: the value in OutputFormat, or as it is.</summary>
+        public object Value
+        {
+            get { return value; }
+            set
+            {
+                this.value = value;
+                Text = value is IFormattable formattable && !string.IsNullOrEmpty(OutputFormat) ? formattable.ToString(OutputFormat, null) : Convert.ToString(value);
+            }
+        }
+
         public string Style { get; set; }
         public string HyperLink { get; set; }
         public string OutputFormat { get; set; }
