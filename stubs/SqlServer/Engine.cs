@@ -275,14 +275,18 @@ namespace SqlServer
         {
             Match m = Regex.Match(procedure, @"^CREATE\s+PROC(?:EDURE)?\s+\S+\s*\(?(?<parameters>.*?)\)?\s+AS\s+(?<body>.*)$", I | RegexOptions.Singleline);
             var bound = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            var names = Regex.Matches(m.Groups["parameters"].Value, @"@\w+").Cast<Match>().Select(p => p.Value).ToList();
-            for (int i = 0; i < names.Count; i++)
+            var declared = Regex.Matches(m.Groups["parameters"].Value, @"(@\w+)\s+(\w+)").Cast<Match>().ToList();
+            for (int i = 0; i < declared.Count; i++)
             {
-                string a = i < arguments.Count ? arguments[i] : "NULL";
-                bound[names[i]] = a.StartsWith("@") ? values[a]
+                string a = i < arguments.Count ? arguments[i] : "NULL", type = declared[i].Groups[2].Value.ToLowerInvariant();
+                object value = a.StartsWith("@") ? values[a]
                     : a.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? null
                     : Regex.IsMatch(a, "^N?'") ? a.Substring(a.IndexOf('\'') + 1, a.Length - a.IndexOf('\'') - 2).Replace("''", "'")
                     : (object)decimal.Parse(a, CultureInfo.InvariantCulture);
+                // A string literal takes the parameter's declared type, as SQL Server converts it.
+                bound[declared[i].Groups[1].Value] = !(value is string text) ? value
+                    : type.Contains("date") ? DateTime.Parse(text, CultureInfo.InvariantCulture)
+                    : type == "uniqueidentifier" ? Guid.Parse(text) : value;
             }
             return Statement(m.Groups["body"].Value.Trim(), bound);
         }
@@ -338,11 +342,13 @@ namespace SqlServer
                         }
                         result.Count = result.Rows.Count;
                         result.Types = new SqlType[reader.FieldCount];
+                        // CAST(... AS bit) AS name is a bit, as in SQL Server; SQLite has no such type.
+                        var bits = Regex.Matches(sql, @"\bAS\s+bit\s*\)\s+AS\s+\[?(\w+)", I).Cast<Match>().Select(b => b.Groups[1].Value).ToList();
                         for (int i = 0; i < reader.FieldCount; i++)
                         {
                             result.Names[i] = reader.GetName(i);
                             object sample = result.Rows.Select(r => r[i]).FirstOrDefault(v => !(v is DBNull));
-                            result.Types[i] = SqlType.FromDeclared(reader.GetDataTypeName(i))
+                            result.Types[i] = SqlType.FromDeclared(bits.Contains(result.Names[i], StringComparer.OrdinalIgnoreCase) ? "bit" : reader.GetDataTypeName(i))
                                 ?? SqlType.FromValue(sample, result.Rows.All(r => !(r[i] is long n) || (n >= int.MinValue && n <= int.MaxValue)));
                         }
                         return result;
@@ -484,12 +490,15 @@ namespace SqlServer
             {
                 if (args[1] is DBNull || args[2] is DBNull) return null;
                 string part = ((string)args[0]).ToLowerInvariant();
+                DateTime start = Date(args[1]), end = Date(args[2]);
+                if (part == "m" || part == "mm" || part == "month") return (end.Year - start.Year) * 12L + end.Month - start.Month;
+                if (part == "yy" || part == "yyyy" || part == "year") return (long)end.Year - start.Year;
                 long unit = part.StartsWith("s") ? TimeSpan.TicksPerSecond : part.StartsWith("mi") || part == "n" ? TimeSpan.TicksPerMinute
                     : part.StartsWith("h") ? TimeSpan.TicksPerHour : part.StartsWith("d") ? TimeSpan.TicksPerDay : throw new SqlError(155, "'" + part + "' is not a recognized datediff option.");
-                return Ticks(args[2]) / unit - Ticks(args[1]) / unit;
+                return end.Ticks / unit - start.Ticks / unit;
             }
 
-            static long Ticks(object value) => DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture).Ticks;
+            static DateTime Date(object value) => DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         /// <summary>DATENAME(weekday | month, date): the English name.</summary>

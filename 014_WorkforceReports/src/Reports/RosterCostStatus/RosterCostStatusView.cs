@@ -15,7 +15,7 @@ namespace Workforce.Reports.Reports.RosterCostStatus
     public class RosterCostStatusView : Form
     {
         private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false };
-        private readonly ComboBox areas = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox areas = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
         private readonly Label explanation = new Label { Dock = DockStyle.Top, AutoSize = true };
         private RosterCostStatusPresenter presenter;
         private DayOfWeek startDayOfWeek;
