@@ -288,7 +288,8 @@ namespace SqlServer
                     : type.Contains("date") ? DateTime.Parse(text, CultureInfo.InvariantCulture)
                     : type == "uniqueidentifier" ? Guid.Parse(text) : value;
             }
-            return Statement(m.Groups["body"].Value.Trim(), bound);
+            // Whole-line comments go first: a quote in one would open a string for the rewriting.
+            return Statement(Regex.Replace(m.Groups["body"].Value, @"^\s*--.*$", "", RegexOptions.Multiline).Trim(), bound);
         }
 
         /// <summary>ALTER TABLE: the table's kept T-SQL gets the statement, and the SQLite table is built again from it.</summary>

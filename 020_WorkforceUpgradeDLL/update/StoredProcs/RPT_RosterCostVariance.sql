@@ -24,7 +24,7 @@ FROM (SELECT a.Description AS Area, d.RosterDetailDate AS [Date], DATENAME(weekd
 	JOIN Roster r ON r.Id = d.RosterId
 	JOIN Area a ON a.ID = r.AreaId
 	JOIN Employee e ON e.ID = d.EmployeeId
-	WHERE r.WeekendingDate = @Weekending AND a.SiteId = @SiteId
+	WHERE DATEDIFF(day, r.WeekendingDate, @Weekending) = 0 AND a.SiteId = @SiteId
 	AND (@EmployeeFilter IS NULL OR ',' + REPLACE(@EmployeeFilter, ' ', '') + ',' LIKE '%,' + CONVERT(varchar(36), d.EmployeeId) + ',%')
 	AND (@DepartmentFilter IS NULL OR ',' + REPLACE(@DepartmentFilter, ' ', '') + ',' LIKE '%,' + CONVERT(varchar(36), a.SuperAreaId) + ',%')
 	AND (@AreaFilter IS NULL OR ',' + REPLACE(@AreaFilter, ' ', '') + ',' LIKE '%,' + CONVERT(varchar(36), r.AreaId) + ',%')
