@@ -11,13 +11,13 @@ CREATE PROCEDURE dbo.RPT_ActualsTimeSheet
 	@GroupId uniqueidentifier
 AS
 -- The Roster Timesheet by employee report (014): each shift of the group's employees in the week
--- ending, on the date or in the range given, with its area, duty, times (the actual ones where the
--- shift has them), scheduled break minutes, the week ending of its roster and whether it ends
--- "till required"; by employee, then date and start (@SortBy Duty: date and duty). Filters are
+-- ending, on the date or in the range given, with its area, duty, scheduled times and break
+-- minutes (the sheet has blank columns for the actual ones), the week ending of its roster and
+-- whether it ends "till required"; by employee, then date and start (@SortBy Duty: date and duty). Filters are
 -- comma separated lists of ids or NULL for all (staff also '0' for all). A user with area security
 -- sees only the areas under the departments of the user.
 SELECT a.Description AS AreaName, d.RosterDetailDate, c.Description AS Duty,
-	ISNULL(d.ActualStartTime, d.SchedStartTime) AS StartTime, ISNULL(d.ActualEndTime, d.SchedEndTime) AS EndTime,
+	d.SchedStartTime AS StartTime, d.SchedEndTime AS EndTime,
 	ISNULL(DATEDIFF(minute, d.SchedBreakStart1, d.SchedBreakEnd1), 0) + ISNULL(DATEDIFF(minute, d.SchedBreakStart2, d.SchedBreakEnd2), 0) AS SchedBreakMinutes,
 	e.LastName + ', ' + e.FirstName AS FullName, r.WeekendingDate AS weekendingDate, ISNULL(d.UntilRequired, 0) AS TillRequired
 FROM RosterDetail d
