@@ -128,6 +128,7 @@ namespace SqlServer
             }
             TColumn column = Column(item);
             table.Columns.Add(column);
+            if (column.Default != null && column.DefaultName == null) column.DefaultName = "DF__" + table.Name + "__" + column.Name; // SQL Server names each default
             string flat = item;
             for (string before = null; before != flat;) flat = Regex.Replace(before = flat, @"\([^()]*\)|'[^']*'", " ");
             Match inline = Regex.Match(flat, @"(?:CONSTRAINT\s+(?<n>" + Ident + @")\s+)?\b(?<k>PRIMARY\s+KEY|UNIQUE)\b\s*(?<rest>(?:NON)?CLUSTERED)?", I);

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Data.SqlClient;
 using RENDALOR.Database.Comparator.Core;
 using RENDALOR.Database.Comparator.Engines.MSSQL;
@@ -36,7 +37,7 @@ namespace Workforce.Tests
             Upgrade(master, database, new WorkforceDbSchema());
             Assert.Equal(1, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM AppVersion")));
             Assert.Equal(1, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM Calendar")));
-            Assert.Equal(1, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM SecUserGroup")));
+            Assert.Equal(2, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM SecUserGroup"))); // Duty Managers and Support
         }
 
         [Fact]
@@ -46,11 +47,17 @@ namespace Workforce.Tests
             string database = "Workforce" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string target = new SqlConnectionStringBuilder(master) { InitialCatalog = database }.ToString();
             Upgrade(master, database, new WorkforceDbSchema());
-            // As a database before 7.5.0.11: no CloudLeaveRequestId, still the retired StdDayTypeCodeId.
+            // As a database before 7.5.0.11: no CloudLeaveRequestId or IsCertificateRequired (which has a default), still the retired StdDayTypeCodeId.
             Scalar(target, "ALTER TABLE CalendarEmployee DROP COLUMN CloudLeaveRequestId");
+            Scalar(target, "ALTER TABLE CalendarEmployee DROP CONSTRAINT DF_CalendarEmployee_IsCertificateRequired");
+            Scalar(target, "ALTER TABLE CalendarEmployee DROP COLUMN IsCertificateRequired");
             Scalar(target, "ALTER TABLE CalendarEmployee ADD StdDayTypeCodeId int NULL");
 
-            Upgrade(master, database, new WorkforceDbSchema());
+            var schema = new WorkforceDbSchema();
+            Upgrade(master, database, schema);
+            // The column added back with its default needs nothing more.
+            Assert.Empty(new MSSQLComparisonProducer(target).DoComparison(schema.Tables.First(t => t.TableName == "CalendarEmployee"),
+                new MSSQLTableImporter(target).Import("CalendarEmployee", database, schema.Collation), database));
 
             string columns = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'CalendarEmployee' AND COLUMN_NAME = ";
             Assert.Equal(1, Convert.ToInt32(Scalar(target, columns + "'CloudLeaveRequestId'")));
