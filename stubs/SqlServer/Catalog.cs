@@ -45,11 +45,13 @@ namespace SqlServer
             new[] { "INFORMATION_SCHEMA.KEY_COLUMN_USAGE", "CONSTRAINT_CATALOG sysname, CONSTRAINT_SCHEMA sysname, CONSTRAINT_NAME sysname, TABLE_CATALOG sysname, TABLE_SCHEMA sysname, TABLE_NAME sysname, COLUMN_NAME sysname, ORDINAL_POSITION int" },
             new[] { "INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS", "CONSTRAINT_CATALOG sysname, CONSTRAINT_SCHEMA sysname, CONSTRAINT_NAME sysname, UNIQUE_CONSTRAINT_CATALOG sysname, UNIQUE_CONSTRAINT_SCHEMA sysname, UNIQUE_CONSTRAINT_NAME sysname, MATCH_OPTION varchar(7), UPDATE_RULE varchar(11), DELETE_RULE varchar(11)" },
             new[] { "INFORMATION_SCHEMA.CHECK_CONSTRAINTS", "CONSTRAINT_CATALOG sysname, CONSTRAINT_SCHEMA sysname, CONSTRAINT_NAME sysname, CHECK_CLAUSE nvarchar(4000)" },
-            new[] { "sys.databases", "name sysname, database_id int, compatibility_level tinyint" },
+            new[] { "sys.databases", "name sysname, database_id int, compatibility_level tinyint, collation_name sysname, catalog_collation_type int, containment tinyint, state tinyint, recovery_model tinyint" },
             new[] { "sys.tables", "name sysname, object_id int" },
             new[] { "sys.objects", "name sysname, object_id int, type char(2)" },
             new[] { "sys.foreign_key_columns", "constraint_object_id int, constraint_column_id int, parent_object_id int, parent_column_id int, referenced_object_id int, referenced_column_id int" },
             new[] { "sys.types", "name sysname, system_type_id tinyint, user_type_id int" },
+            new[] { "sys.dm_os_host_info", "host_platform nvarchar(256)" },
+            new[] { "sys.dm_exec_sessions", "session_id smallint, authenticating_database_id int" },
         };
 
         public readonly List<TTable> Tables = new List<TTable>();
@@ -180,8 +182,10 @@ namespace SqlServer
             const string dbo = "dbo";
             foreach (var type in Types) Add("temp.systypes", type.Key, type.Value[0]);
             foreach (var type in Types) Add("sys.types", type.Key, type.Value[0], type.Value[0]);
+            Add("sys.dm_os_host_info", "Windows");
+            Add("sys.dm_exec_sessions", SqlServer.Functions.Server["@@SPID"], 1); // logins are the server's (master's), not a contained database's
             string[] files = Directory.GetFiles(folder, "*.sqlite").Select(Path.GetFileNameWithoutExtension).OrderBy(f => f).ToArray();
-            for (int i = 0; i < files.Length; i++) Add("sys.databases", files[i], i + 1, 150);
+            for (int i = 0; i < files.Length; i++) Add("sys.databases", files[i], i + 1, 150, "SQL_Latin1_General_CP1_CI_AS", 0, 0, 0, 3); // online, simple recovery
             foreach (var f in Functions) { Add("temp.sysobjects", f.Key, Id(f.Key), "FN", "FN", 0, 1); Add("sys.objects", f.Key, Id(f.Key), "FN"); }
             foreach (string p in Procedures) { Add("temp.sysobjects", p, Id(p), "P", "P", 0, 1); Add("sys.objects", p, Id(p), "P"); }
             foreach (TTable t in Tables)
@@ -286,7 +290,7 @@ namespace SqlServer
             public override object Invoke(object[] args) => Engine.Database;
         }
 
-        [SqliteFunction(Name = "DB_ID", Arguments = 1, FuncType = FunctionType.Scalar)]
+        [SqliteFunction(Name = "DB_ID", Arguments = -1, FuncType = FunctionType.Scalar)]
         sealed class Db_Id : SqliteFunction
         {
             public override object Invoke(object[] args)
@@ -294,7 +298,7 @@ namespace SqlServer
                 using (var cmd = Engine.Connection.CreateCommand())
                 {
                     cmd.CommandText = "SELECT database_id FROM sys.databases WHERE name = ? COLLATE NOCASE";
-                    cmd.Parameters.Add(new SqliteParameter { Value = args[0] });
+                    cmd.Parameters.Add(new SqliteParameter { Value = args.Length > 0 ? args[0] : Engine.Database });
                     return cmd.ExecuteScalar();
                 }
             }
@@ -303,7 +307,21 @@ namespace SqlServer
         [SqliteFunction(Name = "SERVERPROPERTY", Arguments = 1, FuncType = FunctionType.Scalar)]
         sealed class ServerProperty : SqliteFunction
         {
-            public override object Invoke(object[] args) => "ProductVersion".Equals(args[0] as string, StringComparison.OrdinalIgnoreCase) ? "15.0.2000.5" : null;
+            public override object Invoke(object[] args) => Server.TryGetValue(Convert.ToString(args[0]), out object value) ? value : null;
+        }
+
+        /// <summary>SERVERPROPERTY's answers and the @@ variables (as '@@NAME'): a SQL Server 2019 Developer Edition.</summary>
+        internal static readonly Dictionary<string, object> Server = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["ProductVersion"] = "15.0.2000.5", ["ServerName"] = Environment.MachineName, ["Edition"] = "Developer Edition (64-bit)", ["EngineEdition"] = 3, ["Collation"] = "SQL_Latin1_General_CP1_CI_AS",
+            ["@@MICROSOFTVERSION"] = 15 << 24 | 2000, ["@@SPID"] = 51, ["@@VERSION"] = "Microsoft SQL Server 2019 - 15.0.2000.5 (SQL Server stand-in on SQLite)",
+        };
+
+        /// <summary>CONNECTIONPROPERTY('net_transport'): the stand-in is reached over TCP only.</summary>
+        [SqliteFunction(Name = "CONNECTIONPROPERTY", Arguments = 1, FuncType = FunctionType.Scalar)]
+        sealed class ConnectionProperty : SqliteFunction
+        {
+            public override object Invoke(object[] args) => "net_transport".Equals(args[0] as string, StringComparison.OrdinalIgnoreCase) ? "TCP" : null;
         }
 
         /// <summary>DATABASEPROPERTYEX(database, 'Collation'): the collation every catalog has.</summary>

@@ -129,9 +129,18 @@ namespace SqlServer
         {
             Current = this;
             var values = new Dictionary<string, object>(parameters, StringComparer.OrdinalIgnoreCase);
-            foreach (string statement in Split(batch).SelectMany(Statements))
+            bool condition = false;
+            var list = Split(batch).SelectMany(Statements).ToList();
+            for (int k = 0; k < list.Count; k++)
             try
             {
+                // IF condition, ELSE: the next statement or BEGIN ... END block runs or is passed over.
+                string statement = list[k], bare = Regex.Replace(statement, @"--[^\n]*", "").Trim();
+                Match iff = Regex.Match(bare, @"^IF\s+(.+)$", I | RegexOptions.Singleline);
+                if (iff.Success) condition = Convert.ToInt64(Statement("SELECT CASE WHEN " + iff.Groups[1].Value + " THEN 1 ELSE 0 END", values).Rows[0][0]) == 1;
+                if (iff.Success && !condition || bare.Equals("ELSE", StringComparison.OrdinalIgnoreCase) && condition)
+                    for (int depth = 0; k + 1 < list.Count && (depth += Regex.IsMatch(list[++k], @"^BEGIN\b", I) ? 1 : Regex.IsMatch(list[k], @"^END\b", I) ? -1 : 0) > 0;) { }
+                if (iff.Success || Regex.IsMatch(bare, "^(ELSE|BEGIN|END)$", I)) continue;
                 Match m = Regex.Match(statement, @"^(?:DECLARE\s+(?<v>@\w+)\s+[\w\(\), ]+?(?:\s*=\s*(?<e>.+))?|SET\s+(?<v>@\w+)\s*=\s*(?<e>.+))$", I | RegexOptions.Singleline);
                 if (m.Success)
                 {
@@ -146,7 +155,8 @@ namespace SqlServer
         }
 
         /// <summary>T-SQL statements that follow each other without semicolons: a new one starts at
-        /// DECLARE, SET (outside UPDATE), INSERT, UPDATE, DELETE or SELECT (outside INSERT and UNION) at the top level.</summary>
+        /// DECLARE, SET (outside UPDATE), INSERT, UPDATE, DELETE, SELECT (outside INSERT and UNION), IF, ELSE (outside CASE)
+        /// or EXEC (outside INSERT) at the top level.</summary>
         static IEnumerable<string> Statements(string text)
         {
             if (Regex.IsMatch(text, @"^(CREATE\s+(UNIQUE\s+)?((NON)?CLUSTERED\s+)?INDEX|EXEC)\b", I))
@@ -155,23 +165,26 @@ namespace SqlServer
                 foreach (string line in Regex.Split(text, @"\r?\n\s*(?=(?:CREATE|EXEC)\b)", I)) yield return line.Trim();
                 yield break;
             }
-            if (!Regex.IsMatch(text, @"^(DECLARE|SET|INSERT|UPDATE|DELETE|SELECT)\b", I)) { yield return text; yield break; }
-            int depth = 0, start = 0;
+            if (!Regex.IsMatch(text, @"^(DECLARE|SET|INSERT|UPDATE|DELETE|SELECT|IF|BEGIN|END)\b(?!\s+TRAN)", I)) { yield return text; yield break; }
+            int depth = 0, start = 0, cases = 0;
             string first = null;
             for (int i = 0; i < text.Length; i++)
             {
                 char c = text[i];
                 if (c == '\'' || c == '[' || c == '"') { int end = text.IndexOf(c == '[' ? ']' : c, i + 1); i = end < 0 ? text.Length : end; continue; }
+                if (c == '-' && i + 1 < text.Length && text[i + 1] == '-') { i = text.IndexOf('\n', i) < 0 ? text.Length : text.IndexOf('\n', i); continue; }
                 if (c == '(') depth++;
                 if (c == ')') depth--;
                 if (depth != 0 || !char.IsLetter(c) || (i > 0 && (char.IsLetterOrDigit(text[i - 1]) || text[i - 1] == '_' || text[i - 1] == '@' || text[i - 1] == '.'))) continue;
-                Match word = Regex.Match(text.Substring(i), @"^(DECLARE|SET|INSERT|UPDATE|DELETE|SELECT)\b", I);
+                Match word = Regex.Match(text.Substring(i), @"^(DECLARE|SET|INSERT|UPDATE|DELETE|SELECT|IF|ELSE|EXEC|CASE|BEGIN|END)\b(?!\s+TRAN)", I);
                 if (!word.Success) continue;
                 string keyword = word.Value.ToUpperInvariant();
+                if (keyword == "CASE" || keyword == "END" && cases > 0) { cases += keyword == "CASE" ? 1 : -1; continue; }
+                if (keyword == "ELSE" && cases > 0) continue;
                 if (first == null) { first = keyword; continue; }
                 bool split = keyword == "SET" ? first != "UPDATE"
                     : keyword == "SELECT" ? first != "INSERT" && !Regex.IsMatch(text.Substring(0, i), @"\b(UNION|ALL|EXCEPT|INTERSECT)\s*$", I)
-                    : keyword != "DELETE" || first != "INSERT";
+                    : keyword != "DELETE" && keyword != "EXEC" || first != "INSERT";
                 if (!split) continue;
                 yield return text.Substring(start, i - start).Trim();
                 start = i;
@@ -217,8 +230,28 @@ namespace SqlServer
                 foreach (string suffix in new[] { "", "-wal", "-shm" }) File.Delete(file + suffix);
                 return new Result();
             }
+            if ((m = Regex.Match(sql, @"^BACKUP\s+DATABASE\s+\[?([^\]\s;]+)\]?\s+TO\s+DISK\s*=\s*(?:N?'((?:[^']|'')*)'|(@\w+))", I)).Success)
+            {
+                // The backup is a copy of the catalog's file, at the path as SQL Server reads it (backslashes too).
+                string path = m.Groups[2].Success ? m.Groups[2].Value.Replace("''", "'") : Convert.ToString(parameters[m.Groups[3].Value]);
+                string file = Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar));
+                if (!Exists(m.Groups[1].Value)) throw new SqlError(911, "Database '" + m.Groups[1].Value + "' does not exist. Make sure that the name is entered correctly.");
+                if (!Directory.Exists(Path.GetDirectoryName(file))) throw new SqlError(3201, "Cannot open backup device '" + file + "'. Operating system error 3(The system cannot find the path specified.).");
+                File.Delete(file);
+                using (var source = new SqliteConnection("Data Source=" + FileOf(m.Groups[1].Value) + ";Version=3;Journal Mode=WAL"))
+                using (var copy = source.CreateCommand())
+                {
+                    source.Open();
+                    copy.CommandText = "VACUUM INTO ?";
+                    copy.Parameters.Add(new SqliteParameter { Value = file });
+                    copy.ExecuteNonQuery();
+                }
+                return new Result();
+            }
             if ((m = Regex.Match(sql, @"^(BACKUP|RESTORE|ALTER\s+DATABASE)\b", I)).Success)
                 throw new SqlError(50000, "The SQL Server stand-in cannot run " + m.Groups[1].Value.ToUpperInvariant() + ": SQLite has no such statement.");
+            if ((m = Regex.Match(sql, @"^EXEC(?:UTE)?\s*\(\s*N?'((?:[^']|'')*)'\s*\)$", I | RegexOptions.Singleline)).Success)
+                return Statement(m.Groups[1].Value.Replace("''", "'"), new Dictionary<string, object>()); // EXEC ('statement')
             if ((m = Regex.Match(sql, @"^EXEC(?:UTE)?\s+(?:@\w+\s*=\s*)?([\w\.\[\]]+)\s*(.*)$", I | RegexOptions.Singleline)).Success)
             {
                 string argument = m.Groups[2].Value.Trim();
@@ -416,6 +449,7 @@ namespace SqlServer
         {
             Pair(@"(\[[^\]]+\]|\b\w+)\s*\.\s*(\[dbo\]|dbo)\s*\.\s*(?=[\[\w])", ""),
             Pair(@"(\[dbo\]|\bdbo)\s*\.\s*(?=[\[\w])", ""),
+            Pair(@"(\[\w+\]|\b\w+)\s*\.\s*(?=sys\s*\.)", ""),
             Pair(@"\(\s*NOLOCK\s*\)", ""),
             Pair(@"\bISNULL\s*\(", "IFNULL("),
             Pair(@"\b(DATEDIFF|DATENAME)\s*\(\s*(\w+)\s*,", "$1('$2',"),
@@ -424,6 +458,8 @@ namespace SqlServer
             Pair(@"\b(?:big|small)?int\s+IDENTITY\s*(\(\s*\d+\s*,\s*\d+\s*\))?(\s+NOT\s+NULL)?(\s+PRIMARY\s+KEY)?(\s+(NON)?CLUSTERED)?", "INTEGER PRIMARY KEY AUTOINCREMENT"),
             Pair(@"\bWITH\s*\(\s*NOLOCK\s*\)", ""),
             Pair(@"(?<!\w)N$", ""),
+            Pair(@"\bAS\s+sysname\b", "AS TEXT"),
+            Pair(@"@@(\w+)", "SERVERPROPERTY('@@$1')"),
         };
 
         static KeyValuePair<Regex, string> Pair(string pattern, string replacement) =>
