@@ -250,6 +250,35 @@ namespace Workforce.LorlaTor.Core
     public enum EmployeeClassificationDefaultReferenceType
     {
         ScheduledDutyCode = 0,
-        Area = 1
+        Area = 1,
+        EmployeeArea = Area
+    }
+
+    /// <summary>
+    /// The SMS gateway of a site (setting SmsProvider, stored as its number; App.SmsProviders.HttpSms
+    /// is the Zen global HTTP gateway).
+    /// </summary>
+    public enum SmsProvider
+    {
+        Unknown = 0,
+        HttpSms = App.SmsProviders.HttpSms,
+        Sms_Email_Gateway = 2
+    }
+
+    /// <summary>
+    /// How a roster export was sent (RosterExport.ExportType, stored as its number).
+    /// </summary>
+    public enum RosterExportType
+    {
+        Auto = 0,
+        SmsAuto = 1
+    }
+
+    /// <summary>
+    /// Why a roster was sent (RosterExport.ExportMode, stored as its number).
+    /// </summary>
+    public enum RosterExportMode
+    {
+        UpdateAfterApproval = 0
     }
 }

@@ -59,6 +59,8 @@ namespace Workforce.LorlaTor.Core
         public const string RosterUploadUrl = "RosterUploadUrl";
         public const string RosterUrlDomain = "RosterUrlDomain";
         public const string ShiftMinutesBeforeBreak = "ShiftMinutesBeforeBreak";
+        public const string SmsDomain = "SmsDomain";
+        public const string SmsPassword = "SmsPassword";
         public const string SmsProvider = "SmsProvider";
         public const string SmtpPassword = "SmtpPassword";
         public const string SmtpPort = "SmtpPort";
@@ -83,6 +85,9 @@ namespace Workforce.LorlaTor.Core
         public const string WarningsForecastRevenueNotSupplied = "Warning.ForecastRevenueNotSupplied";
         public const string WarningsIncompleteRoster = "Warning.IncompleteRoster";
         public const string WorkingColour = "WorkingColour";
+        public const string ZenGlobalSerialNumber = "ZenGlobalSerialNumber";
+        public const string ZenGlobalSiteNumber = "ZenGlobalSiteNumber";
+        public const string ZenSmsUrl = "ZenSmsUrl";
         public const string ZenUploadUrl = "ZenUploadUrl";
     }
 }

@@ -490,7 +490,8 @@ namespace WorkforceUpgrade.DLL
         }
 
         /// <summary>
-        /// An export of a roster (RosterExport.ExportType, a RosterExportType).
+        /// A roster sent to an employee (017's RosterExporter; ExportType a RosterExportType, ExportMode
+        /// a RosterExportMode).
         /// </summary>
         private void RosterExport()
         {
@@ -498,6 +499,13 @@ namespace WorkforceUpgrade.DLL
             tbl.TableName = "RosterExport";
             tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
             tbl.Columns.AddTinyIntColumn("ExportType", 0, false);
+            tbl.Columns.AddUniqueIdentifierColumn("EmployeeId", true);
+            tbl.Columns.AddUniqueIdentifierColumn("SiteId", true);
+            tbl.Columns.AddSmallDateTimeColumn("WeekendingDate", true);
+            tbl.Columns.AddDateTimeColumn("ExportDate", true);
+            tbl.Columns.AddTinyIntColumn("ExportMode", 0, false);
+            tbl.Columns.AddNVarCharColumn("Recipient", 255, true);
+            tbl.Columns.AddNVarCharColumn("Content", int.MaxValue, true);
             this.Tables.Add(tbl);
         }
 

@@ -46,13 +46,16 @@ namespace Workforce.LorlaTor.Services.Database
 
         public Employee Retrieve(Guid id)
         {
-            return DbQuery.Read(this, "SELECT e.ID, e.GroupId, e.FirstName, e.LastName, e.SecUserId, e.DefaultAreaId, a.GroupId AS AreaGroupId, a.SiteId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId WHERE e.ID=@Id",
+            return DbQuery.Read(this, "SELECT e.ID, e.GroupId, e.FirstName, e.LastName, e.Email, e.PhoneMobile, e.ReceiveEmail, e.SecUserId, e.DefaultAreaId, a.GroupId AS AreaGroupId, a.SiteId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId WHERE e.ID=@Id",
                 r => new Employee
                 {
                     Id = r.Get<Guid>("ID"),
                     GroupId = r.Get<Guid>("GroupId"),
                     FirstName = r.Get<string>("FirstName"),
                     LastName = r.Get<string>("LastName"),
+                    Email = r.Get<string>("Email"),
+                    MobilePhone = r.Get<string>("PhoneMobile"),
+                    CanReceiveEmail = r.Get<bool>("ReceiveEmail"),
                     SecurityUser = new SecurityUser { Id = r.Get<Guid>("SecUserId") },
                     DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), GroupId = r.Get<Guid>("AreaGroupId"), SiteId = r.Get<Guid>("SiteId") }
                 }, "@Id", id).FirstOrDefault();

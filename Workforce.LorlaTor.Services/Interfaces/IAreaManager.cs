@@ -17,6 +17,11 @@ namespace Workforce.LorlaTor.Services.Interfaces
 
         Area RetrieveSite(Guid siteId);
 
+        /// <summary>
+        /// The groups (the areas whose ID is their GroupId).
+        /// </summary>
+        List<Area> RetrieveGroupList();
+
         Collection<Area> RetrieveSiteList(Guid groupId);
 
         Collection<Area> RetrieveDepartments(Guid siteId);
