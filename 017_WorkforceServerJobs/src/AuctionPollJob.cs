@@ -53,6 +53,31 @@ namespace WorkforceServer.Jobs
         private IRosterExportManager mRosterExportManager;
         private IPayrollActivityManager mPayrollActivityManager;
 
+        private SqlConnection txConnection;
+
+        /// <summary>
+        /// An open connection. Under an ambient transaction the statements share one, closed when
+        /// the transaction ends: Mono's System.Transactions fails at the scope's end when an
+        /// enlisted connection was closed inside it.
+        /// </summary>
+        private SqlConnection OpenConnection()
+        {
+            if (Transaction.Current == null || txConnection == null)
+            {
+                var conn = new SqlConnection(this.cString);
+                conn.Open();
+                if (Transaction.Current == null) return conn;
+                txConnection = conn;
+                Transaction.Current.TransactionCompleted += (sender, e) => { conn.Dispose(); txConnection = null; };
+            }
+            return txConnection;
+        }
+
+        private void CloseConnection(SqlConnection conn)
+        {
+            if (conn != txConnection) conn.Close();
+        }
+
         private List<Int32> GetOutstandingAuctions()
         {
             List<Int32> result = new List<Int32>();
@@ -109,9 +134,8 @@ namespace WorkforceServer.Jobs
 
         private void ClearRosterDetailAuctionStatus(Guid rosterDetailId)
         {
-            using (var conn = new SqlConnection(this.cString))
+            var conn = this.OpenConnection();
             {
-                conn.Open();
 
                 try
                 {
@@ -125,16 +149,15 @@ namespace WorkforceServer.Jobs
                 }
                 finally
                 {
-                    conn.Close();
+                    this.CloseConnection(conn);
                 }
             }
         }
 
         private void DbCloseAuction(AuctionWinner winner)
         {
-            using(var conn = new SqlConnection(this.cString))
+            var conn = this.OpenConnection();
             {
-                conn.Open();
 
                 try
                 {
@@ -148,7 +171,7 @@ namespace WorkforceServer.Jobs
                 }
                 finally
                 {
-                    conn.Close();
+                    this.CloseConnection(conn);
                 }
             }
         }
@@ -160,9 +183,8 @@ namespace WorkforceServer.Jobs
         {
 
             log.Debug("Checking the roster status");
-            using (var conn = new SqlConnection(this.cString))
+            var conn = this.OpenConnection();
             {
-                conn.Open();
 
                 try
                 {
@@ -180,7 +202,7 @@ namespace WorkforceServer.Jobs
                 }
                 finally
                 {
-                    conn.Close();
+                    this.CloseConnection(conn);
                 }
             }
         }
@@ -192,9 +214,8 @@ namespace WorkforceServer.Jobs
         private void SwapShift(Guid rosterDetailId, Guid employeeId, EmployeeTypeClassification classification)
         {
             log.DebugFormat("Using classification EmployeeType={0}, Classification={1}", classification.EmployeeType.Id, classification.WageClassification.Id);
-            using (var conn = new SqlConnection(this.cString))
+            var conn = this.OpenConnection();
             {
-                conn.Open();
 
                 try
                 {
@@ -221,14 +242,13 @@ namespace WorkforceServer.Jobs
                 }
                 finally
                 {
-                    conn.Close();
+                    this.CloseConnection(conn);
                 }
             }
         }
         private void CloseAuction(AuctionWinner winner)
         {
-            // Both updates open their own connection inside the scope, so they enlist in one
-            // ambient transaction. The auction is then never marked completed while the shift
+            // Both updates run on the scope's one connection, in one ambient transaction. The auction is then never marked completed while the shift
             // still points at it, or the other way round.
             using(var txScope = new TransactionScope())
             {

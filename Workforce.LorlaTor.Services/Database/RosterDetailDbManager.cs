@@ -24,12 +24,12 @@ namespace Workforce.LorlaTor.Services.Database
 
         public RosterDetail RetrieveRosterDetail(Guid id)
         {
-            return DbQuery.Read(this, "SELECT d.*, r.AreaId FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId WHERE d.Id=@Id", r => new RosterDetail
+            return DbQuery.Read(this, "SELECT d.*, r.AreaId, a.SiteId, a.GroupId FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId LEFT JOIN Area a ON a.ID=r.AreaId WHERE d.Id=@Id", r => new RosterDetail
             {
                 Id = r.Get<Guid>("Id"),
                 RosterId = r.Get<Guid>("RosterId"),
                 RosterDetailDate = r.Get<DateTime>("RosterDetailDate"),
-                Area = new Area { Id = r.Get<Guid>("AreaId") },
+                Area = new Area { Id = r.Get<Guid>("AreaId"), SiteId = r.Get<Guid>("SiteId"), GroupId = r.Get<Guid>("GroupId") },
                 Employee = new Employee { Id = r.Get<Guid>("EmployeeId") },
                 ScheduledEmployeeTypeId = r.Get<Guid>("SchedEmployeeTypeId"),
                 ScheduledClassificationCodeId = r.Get<Guid>("SchedClassificationCodeId"),
