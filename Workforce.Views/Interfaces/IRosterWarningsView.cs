@@ -1,0 +1,22 @@
+using System;
+using Workforce.LorlaTor.Services.PayrollEngine;
+
+namespace Workforce.Views.Interfaces
+{
+    /// <summary>
+    /// A list of a costed roster's payroll warnings (019's RosterWarningsView is the silent one).
+    /// </summary>
+    public interface IRosterWarningsView : IDisposable
+    {
+        void AddWarning(PayrollWarning warning);
+
+        void BeginUpdate();
+
+        void Clear();
+
+        void EndUpdate();
+
+        /// <summary>Shows the warnings; true when the user goes on.</summary>
+        bool Display();
+    }
+}
