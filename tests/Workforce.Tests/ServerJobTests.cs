@@ -58,8 +58,8 @@ namespace Workforce.Tests
         }
 
         /// <summary>
-        /// Serves HTTP on a free loopback port: answers every GET with the given JSON and keeps
-        /// every POSTed body.
+        /// Serves HTTP on a free loopback port: answers each request with the JSON the path gives
+        /// and keeps every POSTed body.
         /// </summary>
         private sealed class HttpStub : IDisposable
         {
@@ -67,7 +67,7 @@ namespace Workforce.Tests
             public readonly List<string> Posts = new List<string>();
             public readonly int Port;
 
-            public HttpStub(string getAnswer)
+            public HttpStub(Func<string, string> answer)
             {
                 var probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
@@ -82,7 +82,7 @@ namespace Workforce.Tests
                         var context = await listener.GetContextAsync();
                         if (context.Request.HttpMethod == "POST")
                             lock (Posts) Posts.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
-                        byte[] bytes = Encoding.UTF8.GetBytes(getAnswer);
+                        byte[] bytes = Encoding.UTF8.GetBytes(answer(context.Request.Url.AbsolutePath));
                         context.Response.ContentType = "application/json";
                         context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                         context.Response.Close();
@@ -100,21 +100,29 @@ namespace Workforce.Tests
         public void AuctionPollHandsTheShiftToTheWinnerClosesTheAuctionRecostsAndEmailsTheRoster()
         {
             string cs = Install("AuctionPoll");
-            Guid roster = Guid.NewGuid(), shift = Guid.NewGuid();
-            Execute(cs, "INSERT INTO Roster (Id, AreaId, WeekendingDate, UserLock) VALUES (@Roster, @Bar, '2024-03-10', 0); " +
-                "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, SchedEmployeeTypeId, SchedClassificationCodeId, SchedStartTime, SchedEndTime, SchedBreakStart1, SchedBreakEnd1, AuctionId) " +
-                "VALUES (@Shift, @Roster, @Ann, '2024-03-06', @Casual, @Level1, '2024-03-06 09:00', '2024-03-06 17:00', '2024-03-06 12:00', '2024-03-06 12:30', 7); " +
-                "INSERT INTO Auction (Id, RosterDetailId, IsCompleted) VALUES (7, @Shift, 0)", "@Roster", roster, "@Shift", shift);
+            Guid roster = Guid.NewGuid(), locked = Guid.NewGuid(), shift = Guid.NewGuid(), unsold = Guid.NewGuid(), lockedShift = Guid.NewGuid();
+            string insert = "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, SchedEmployeeTypeId, SchedClassificationCodeId, SchedStartTime, SchedEndTime, SchedBreakStart1, SchedBreakEnd1, AuctionId) " +
+                "VALUES ({0}, {1}, @Ann, '2024-03-06', @Casual, @Level1, '2024-03-06 09:00', '2024-03-06 17:00', '2024-03-06 12:00', '2024-03-06 12:30', {2}); ";
+            Execute(cs, "INSERT INTO Roster (Id, AreaId, WeekendingDate, UserLock) VALUES (@Roster, @Bar, '2024-03-10', 0), (@Locked, @Bar, '2024-03-17', 1); " +
+                string.Format(insert, "@Shift", "@Roster", 7) + string.Format(insert, "@Unsold", "@Roster", 8) + string.Format(insert, "@LockedShift", "@Locked", 9) +
+                "INSERT INTO Auction (Id, RosterDetailId, IsCompleted) VALUES (7, @Shift, 0), (8, @Unsold, 0), (9, @LockedShift, 0)",
+                "@Roster", roster, "@Locked", locked, "@Shift", shift, "@Unsold", unsold, "@LockedShift", lockedShift);
             var sink = new SmtpSink();
             Execute(cs, "INSERT INTO Config (ConfigId, ConfigKey, ConfigValue, ConfigName, GroupId) VALUES (NEWID(), 'SmtpServer', '127.0.0.1', 'SITEPARAM', @Group), " +
                 "(NEWID(), 'SmtpPort', @Port, 'SITEPARAM', @Group), (NEWID(), 'EmailFromAddress', 'roster@example.com', 'SITEPARAM', @Group)", "@Port", sink.Port.ToString());
 
-            using (var auctionHouse = new HttpStub("{\"Id\":7,\"EmployeeId\":\"" + bob + "\",\"RosterDetailId\":\"" + shift + "\",\"IsClosed\":false}"))
+            // Bob wins auction 7 and 9 (on a locked roster); auction 8 closes without a winner.
+            string Winner(int id, Guid employee, Guid detail, bool closed) =>
+                "{\"Id\":" + id + ",\"EmployeeId\":\"" + employee + "\",\"RosterDetailId\":\"" + detail + "\",\"IsClosed\":" + (closed ? "true" : "false") + "}";
+            var winners = new Dictionary<string, string> { { "7", Winner(7, bob, shift, false) }, { "8", Winner(8, Guid.Empty, unsold, true) }, { "9", Winner(9, bob, lockedShift, false) } };
+            using (var auctionHouse = new HttpStub(path => winners[path.Split('/')[2]]))
                 ProgramRun.Run("WorkforceServerJobs", "--once", "Workforce", cs, "AuctionHousePort", auctionHouse.Port.ToString());
 
             Assert.Equal(bob.ToString(), Scalar(cs, "SELECT EmployeeId FROM RosterDetail WHERE Id='" + shift + "'"), true);
-            Assert.Equal("0", Scalar(cs, "SELECT AuctionId FROM RosterDetail WHERE Id='" + shift + "'"));
-            Assert.Equal("1", Scalar(cs, "SELECT COUNT(*) FROM Auction WHERE Id=7 AND IsCompleted=1 AND EmployeeId='" + bob + "'"));
+            Assert.Equal("9", Scalar(cs, "SELECT SUM(AuctionId) FROM RosterDetail"));
+            Assert.Equal("15", Scalar(cs, "SELECT SUM(Id) FROM Auction WHERE IsCompleted=1"));
+            Assert.Equal(bob.ToString(), Scalar(cs, "SELECT EmployeeId FROM Auction WHERE Id=7"), true);
+            Assert.Equal(ann.ToString(), Scalar(cs, "SELECT EmployeeId FROM RosterDetail WHERE Id='" + lockedShift + "'"), true);
             // 7.5 paid hours at Bob's $20.
             Assert.Equal(150m, decimal.Parse(Scalar(cs, "SELECT SUM(PayItemAmount) FROM PayrollActivity WHERE RosterDetailId='" + shift + "' AND IsActual=0")));
             Assert.Equal("bob@example.com", Scalar(cs, "SELECT Recipient FROM RosterExport WHERE EmployeeId='" + bob + "' AND ExportType=0"));
@@ -132,7 +140,7 @@ namespace Workforce.Tests
                 "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, ActualEmployeeTypeId, ActualClassificationCodeId, ActualStartTime, ActualEndTime) " +
                 "VALUES (NEWID(), @Roster, @Ann, @Date, @Casual, @Level1, @Start, @End)",
                 "@Roster", Guid.NewGuid(), "@Weekending", weekending, "@Date", start.Date, "@Start", start, "@End", start.AddHours(3));
-            using (var receiver = new HttpStub("{}"))
+            using (var receiver = new HttpStub(path => "{}"))
             {
                 Execute(cs, "INSERT INTO KibanaSyncConfig (ConfigId, ConfigKey, ConfigValue) VALUES (NEWID(), 'KibanaSyncUrl', @Url)", "@Url", "http://127.0.0.1:" + receiver.Port + "/wages");
                 ProgramRun.Run("WorkforceServerJobs", "--once", "Workforce", cs);
