@@ -38,7 +38,7 @@ namespace Workforce.LorlaTor.Services.Database
                     AreaId = r.Get<Guid>("AreaId"),
                     Area = r.Get<string>("Description"),
                     EmployeeId = r.Get<Guid>("EmployeeId"),
-                    DateHour = r.Get<DateTime>("DateHour").ToString("yyyy-MM-ddTHH:mm:ss"),
+                    DateHour = r.Get<DateTime>("DateHour").ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
                     IsActual = r.Get<bool>("ActualsIndicator"),
                     TotalWages = r.Get<decimal>("TotalWages"),
                     Timestamp = (long)(r.Get<DateTime>("DateHour") - Epoch).TotalSeconds
