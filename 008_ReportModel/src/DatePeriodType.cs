@@ -26,6 +26,19 @@ namespace ReportModel {
         WeekToDate,
         Period,
         Periods,
-        RosterCycle
+        RosterCycle,
+        SINGLE_DAY = Day,
+        CurrentWeek = ThisWeek,
+        Yesterday = RosterCycle + 1,
+        Fortnight,
+        Fortnightly = Fortnight,
+        Month,
+        Monthly = Month,
+        Financial,
+        Calendar,
+        StaffPeriod,
+        Days,
+        Weeks,
+        Months
     }
 }

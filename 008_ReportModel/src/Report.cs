@@ -60,6 +60,11 @@ namespace ReportModel {
         public ReportParameters ReportParameters {
             get { return m_parameters; }
         }
+
+        /// <summary>
+        /// True for a report over the sites of the whole group rather than the current site.
+        /// </summary>
+        public bool IsGroupReport { get; set; }
         public IEnumerable<IReportFilter> Filters {
             get { return m_filters; }
         }

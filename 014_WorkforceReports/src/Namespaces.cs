@@ -10,3 +10,8 @@ namespace Workforce.ConfigurationManagement { }
 namespace Workforce.Business.BusinessObject { }
 namespace Workforce.BLL { }
 namespace Workforce.Services.Core { }
+namespace DataDynamics.ActiveReports.Toc { }
+// RosterVarianceReportModel names these by alias and uses none of them.
+namespace Workforce.Reports.Core.ReportModel { }
+namespace Workforce.Reports.Core.WorkForceReportFilter { }
+namespace Workforce.Reports.Core.WorkForceReportType { }

@@ -1,5 +1,8 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
+using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
 using ReportModel;
 
@@ -68,6 +71,53 @@ namespace Workforce.Reports.Core
         {
             // Embedded quotes are doubled, so O'Neil becomes 'O''Neil'.
             return string.Format("'{0}'", value == null ? value : value.Replace("'", "''"));
+        }
+
+        /// <summary>
+        /// The days a report covers: RangeBegin to RangeEnd when a range is given, else the day
+        /// OnDate, else the week ending Weekending.
+        /// </summary>
+        public static void GetPeriod(ReportParameters parameters, out DateTime begin, out DateTime end)
+        {
+            if (parameters.IsDefined(DefaultParameters.RangeBegin))
+            {
+                begin = parameters.GetValue<DateTime>(DefaultParameters.RangeBegin).Date;
+                end = parameters.GetValue<DateTime>(DefaultParameters.RangeEnd, begin).Date;
+            }
+            else if (parameters.IsDefined(DefaultParameters.OnDate))
+                begin = end = parameters.GetValue<DateTime>(DefaultParameters.OnDate).Date;
+            else
+            {
+                end = parameters.GetValue<DateTime>(DefaultParameters.Weekending).Date;
+                begin = end.AddDays(-6);
+            }
+        }
+
+        /// <summary>
+        /// A filter's comma separated id list, or DBNull (all) when it is not set.
+        /// </summary>
+        public static object GetFilter(ReportParameters parameters, string name)
+        {
+            return parameters.IsDefined(name) ? (object)parameters.GetObject(name).ToString() : DBNull.Value;
+        }
+
+        /// <summary>
+        /// Runs a report's SQL with its parameters, given as name and value pairs (null is sent as
+        /// SQL NULL), and returns its rows.
+        /// </summary>
+        public static DataTable Fill(string sql, params object[] parameters)
+        {
+            DataTable table = new DataTable();
+            using (SqlConnection connection = new SqlConnection(BaseDBManager.GlobalConnectionString))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                command.CommandTimeout = DefaultTimeout;
+                for (int i = 0; i < parameters.Length; i += 2)
+                    command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
+                using (SqlDataAdapter adapter = new SqlDataAdapter(command))
+                    adapter.Fill(table);
+            }
+            return table;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Workforce.Reports.RosterTimesheet
     /// <summary>
     /// The printed layout for the roster timesheet; the model below points to this type.
     /// </summary>
-    public class RosterTimesheetReport : ActiveReport
+    public partial class RosterTimesheetReport : ActiveReport
     {
         #region Constants and Fields
 
