@@ -83,7 +83,29 @@ namespace Workforce.LorlaTor.Core
         FinalisedAndProcessed = 2,
         PayrollProcessing = 3,
         WeekReadyToBePayrolled = 4,
-        PayrollComplete = 5
+        PayrollComplete = 5,
+        // The names 014's EmployeePayEmpReport gives the two finalised states.
+        STAT_WEEK_DATEENDING_WARNINGS_FINALISED = Finalised,
+        STAT_WEEK_DATEENDING_NOWARNINGS_FINALISED = FinalisedAndProcessed
+    }
+
+    /// <summary>
+    /// How an employee's pay is processed (014's employee pay report: its sort column and the
+    /// payroll type of each group, 0 to 2).
+    /// </summary>
+    public enum EmployeePayrollType
+    {
+        NORMAL = 0,
+        CONTRACTOR = 1,
+        SWC = 2
+    }
+
+    /// <summary>
+    /// The kind of a pay line in the employee pay report; SHIFT is the line of a worked shift.
+    /// </summary>
+    public enum WorkTypeCode
+    {
+        SHIFT = 1
     }
 
     /// <summary>

@@ -119,5 +119,22 @@ namespace Workforce.Reports.Core
             }
             return table;
         }
+
+        /// <summary>
+        /// The site's shifts from begin to end (RPT_RosterShifts), or those of the roster templates
+        /// chosen, with the employee, department, area, employee type and roster template filters that
+        /// are set; approverFilter names the parameter whose users approved the shifts, if any.
+        /// </summary>
+        public static DataTable RosterShifts(ReportParameters parameters, DateTime begin, DateTime end, string approverFilter = null)
+        {
+            return Fill("exec RPT_RosterShifts @EmployeeFilter,@DepartmentFilter,@AreaFilter,@EmployeeTypeFilter,@RosterTemplateFilter,@ApproverFilter,@SiteId,@Begin,@End",
+                "@EmployeeFilter", GetFilter(parameters, DefaultParameters.EmployeeFilter),
+                "@DepartmentFilter", GetFilter(parameters, DefaultParameters.DepartmentFilter),
+                "@AreaFilter", GetFilter(parameters, DefaultParameters.AreaFilter),
+                "@EmployeeTypeFilter", GetFilter(parameters, DefaultParameters.EmployeeTypeFilter),
+                "@RosterTemplateFilter", GetFilter(parameters, DefaultParameters.RosterTemplateFilter),
+                "@ApproverFilter", approverFilter == null ? DBNull.Value : GetFilter(parameters, approverFilter),
+                "@SiteId", parameters.GetValue<Guid>(DefaultParameters.SiteId), "@Begin", begin, "@End", end);
+        }
     }
 }

@@ -34,9 +34,9 @@ namespace Workforce.Reports.RosterVariance
             // Only date and week periods are offered for this report.
             AddPeriodType(DatePeriodType.Date);
             AddPeriodType(DatePeriodType.Week);
-            AddFilter(Filters.DefaultFilters.EmployeeFilter);
-            AddFilter(Filters.DefaultFilters.DepartmentFilter);
-            AddFilter(Filters.DefaultFilters.AreaFilter);
+            AddFilter(WorkForceReports.Filters.DefaultFilters.EmployeeFilter);
+            AddFilter(WorkForceReports.Filters.DefaultFilters.DepartmentFilter);
+            AddFilter(WorkForceReports.Filters.DefaultFilters.AreaFilter);
             AddOption(ShowVarianceAllowance());
         }
 

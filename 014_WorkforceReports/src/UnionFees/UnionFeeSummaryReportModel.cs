@@ -27,7 +27,7 @@ namespace Workforce.Reports.UnionFees
             // that week, month to date or year to date.
             AddPeriodType(DatePeriodType.CurrentWeek);
 
-            AddFilter(Filters.DefaultFilters.EmployeeFilter);
+            AddFilter(Workforce.Reports.Filters.DefaultFilters.EmployeeFilter);
 
             CustomReportOption reportMode = new CustomReportOption(ModeOption, ModeOption);
             // Values "0", "1" and "2" map to weekly, month to date and year to date; weekly is
