@@ -63,6 +63,7 @@ namespace Workforce.Reports.UnionFees
         {
             pageHeader = new PageHeader { Name = "pageHeader", Height = 1.3F };
             lblExplanation = C.Label(String.Empty, 0.1F, 0.45F, 7F);
+            lblAmount = C.Label("Week", 5.6F, 1F, 1.2F, true);
             pageHeader.Controls.AddRange(new ARControl[] {
                 C.Label("Union Fees Summary Report", 0.1F, 0.05F, 5F, true), lblExplanation,
                 C.Label("Employee", 0.1F, 1F, 2.5F, true), C.Label("Fee", 2.6F, 1F, 2F, true), C.Label("Weekly", 4.6F, 1F, 1F, true), lblAmount });

@@ -7,7 +7,7 @@ CREATE PROCEDURE dbo.RPT_ActualsAdjustments
 	@Begin datetime,
 	@Until datetime
 AS
--- The adjustments made to actual times in the site's areas from @Begin up to (not including)
+-- The adjustments made to actual times in the areas of the site from @Begin up to (not including)
 -- @Until: employee, area, when, the times before and after, the reason and the user. A filter is a
 -- comma separated list of ids or NULL for all; a department takes in the areas under it.
 SELECT e.FirstName + ' ' + e.LastName AS Employee, a.Description AS Area, t.AuditDateTime, t.InitialStartTime, t.InitialEndTime,

@@ -7,7 +7,7 @@ CREATE PROCEDURE dbo.RPT_Authorisations
 	@AuthorisationType int
 AS
 -- The early starts (@AuthorisationType 0 or 1) and late finishes (0 or 2) that a duty manager
--- approved on the site's shifts from @Begin to @End: manager, employee, date, the scheduled and
+-- approved on the shifts of the site from @Begin to @End: manager, employee, date, the scheduled and
 -- actual time and the minutes between them. A filter is a comma separated list of ids or NULL.
 SELECT u.UserName AS ApprovedBy, e.FirstName + ' ' + e.LastName AS Employee, d.RosterDetailDate AS [Date], 'Early Start' AS Authorisation,
 	d.SchedStartTime AS Scheduled, d.ActualStartTime AS Actual, DATEDIFF(minute, d.ActualStartTime, d.SchedStartTime) AS Minutes

@@ -7,9 +7,9 @@ CREATE PROCEDURE dbo.RPT_LeaveDays
 	@Begin datetime,
 	@End datetime
 AS
--- The leave days (day types that are leave) on the calendars of the group's employees from @Begin
+-- The leave days (day types that are leave) on the calendars of the employees of the group from @Begin
 -- to @End, not cancelled, for the activity, hours and schedule reports of 014: employee, the
--- employee's default area and its department, date, leave type, whether it is paid and its hours.
+-- default area of the employee and its department, date, leave type, whether it is paid and its hours.
 -- A filter is a comma separated list of ids or NULL for all.
 SELECT e.FirstName + ' ' + e.LastName AS Fullname, ce.EmployeeId, a.Description AS AreaName, dep.Description AS Department,
 	ce.CalendarDate, DATENAME(weekday, ce.CalendarDate) AS [Day], t.Description AS LeaveType, t.IsLeavePaid, ISNULL(ce.LeaveHours, 0) AS LeaveHours

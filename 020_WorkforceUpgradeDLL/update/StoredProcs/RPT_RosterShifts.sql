@@ -9,7 +9,7 @@ CREATE PROCEDURE dbo.RPT_RosterShifts
 	@Begin datetime,
 	@End datetime
 AS
--- The shifts of the site's rosters from @Begin to @End, or of the template rosters that
+-- The shifts of the rosters of the site from @Begin to @End, or of the template rosters that
 -- @RosterTemplateFilter lists (then of any date), for the roster and schedule reports of 014: area
 -- and its department, employee, duty, scheduled and actual times, break minutes and hours, the
 -- minutes the actual start and end differ from the schedule, the approver, the clock times before

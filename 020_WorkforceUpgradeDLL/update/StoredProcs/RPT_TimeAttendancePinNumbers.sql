@@ -2,7 +2,7 @@ CREATE PROCEDURE dbo.RPT_TimeAttendancePinNumbers
 	@EmployeeFilter varchar(max),
 	@GroupId uniqueidentifier
 AS
--- The group's employees not terminated, with the number they clock on with at the time and
+-- The employees of the group not terminated, with the number they clock on with at the time and
 -- attendance devices (EmployeeCard), empty where none is assigned. The filter is a comma separated
 -- list of ids or NULL for all.
 SELECT e.LastName + ', ' + e.FirstName AS Employee, c.CardNumber AS PinNumber

@@ -3,7 +3,7 @@ CREATE PROCEDURE dbo.RPT_UnionFees
 	@GroupId uniqueidentifier,
 	@Weeks int
 AS
--- The union fees of the group's employees: their deductions (EmployeePenalty) of a penalty that is
+-- The union fees of the employees of the group: their deductions (EmployeePenalty) of a penalty that is
 -- a deduction named as a union fee, the weekly amount and that amount over @Weeks weeks. The filter
 -- is a comma separated list of ids or NULL for all.
 SELECT e.LastName + ', ' + e.FirstName AS Employee, p.Description AS Fee, ep.Amount AS WeeklyAmount, ep.Amount * @Weeks AS Amount

@@ -5,7 +5,7 @@ CREATE PROCEDURE dbo.RPT_WageAnalysisSummary
 	@Until datetime,
 	@ProductiveHoursOnly bit
 AS
--- For each active area of the site with no areas under it, the week's scheduled and actual wages
+-- For each active area of the site with no areas under it, the scheduled and actual wages
 -- (AreaHourlyWages), scheduled and actual hours of its rosters, the paid leave hours of the
 -- employees whose default area it is (none when @ProductiveHoursOnly is 1) and its actual revenue
 -- (its share of the revenue streams from @Begin up to @Until).
@@ -20,7 +20,7 @@ SELECT a.Description AS Area,
 		WHERE r.AreaId = a.ID AND r.WeekendingDate = @Weekending), 0) / 60.0 AS ActualHours,
 	ISNULL((SELECT SUM(ce.LeaveHours) FROM CalendarEmployee ce JOIN Employee e ON e.ID = ce.EmployeeId JOIN DayType t ON t.ID = ce.DayTypeID
 		WHERE @ProductiveHoursOnly = 0 AND e.DefaultAreaId = a.ID AND t.IsLeavePaid = 1 AND ce.CalendarDate >= @Begin AND ce.CalendarDate < @Until), 0) AS LeaveHours,
-	ISNULL((SELECT SUM(v.Amount * s.RevenuePercent / 100) FROM AreaRevenueStreams s JOIN Revenue v ON v.RevStreamID = s.RevenueStreamId
+	ISNULL((SELECT SUM(v.Amount * s.RevenuePercent) FROM AreaRevenueStreams s JOIN Revenue v ON v.RevStreamID = s.RevenueStreamId
 		WHERE s.AreaId = a.ID AND v.ActualsInd = 1 AND v.DateTime >= @Begin AND v.DateTime < @Until), 0) AS Revenue
 FROM Area a
 WHERE a.SiteId = @SiteId AND a.ID <> @SiteId AND a.IsActive = 1 AND NOT EXISTS (SELECT * FROM Area c WHERE c.SuperAreaId = a.ID)

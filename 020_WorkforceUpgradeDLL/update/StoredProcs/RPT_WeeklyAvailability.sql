@@ -5,10 +5,10 @@ CREATE PROCEDURE dbo.RPT_WeeklyAvailability
 	@EmployeeTypeFilter varchar(max),
 	@GroupId uniqueidentifier
 AS
--- The times the group's employees are not available, from their availability grid: employee, day
--- of the week (0 Sunday to 6 Saturday), start and end as HHmm and the grid's text. A filter is a
--- comma separated list of ids or NULL for all; area and department are those of the employee's
--- default area.
+-- The times the employees of the group are not available, from their availability grid: employee, day
+-- of the week (0 Sunday to 6 Saturday), start and end as HHmm and the text of the grid. A filter is a
+-- comma separated list of ids or NULL for all; area and department are those of the default
+-- area of the employee.
 SELECT e.FirstName + ' ' + e.LastName AS Fullname, v.EmployeeId, v.DayOfWeekCodeID, v.StartTime, v.EndTime, v.AvailString
 FROM EmployeeAvailability v
 JOIN Employee e ON e.ID = v.EmployeeId

@@ -3,10 +3,10 @@ CREATE PROCEDURE dbo.RPT_WeeklyRevenue
 	@Begin datetime,
 	@Until datetime
 AS
--- The site's actual revenue from @Begin up to (not including) @Until for each area (revenue
--- group) and day: each revenue stream's daily amount shared among the areas by their percentage
+-- The actual revenue of the site from @Begin up to (not including) @Until for each area (revenue
+-- group) and day: the daily amount of each revenue stream shared among the areas by their share
 -- (AreaRevenueStreams).
-SELECT a.Description AS Area, v.DateTime AS [Date], SUM(v.Amount * s.RevenuePercent / 100) AS Amount
+SELECT a.Description AS Area, v.DateTime AS [Date], SUM(v.Amount * s.RevenuePercent) AS Amount
 FROM Revenue v
 JOIN RevenueStream rs ON rs.Id = v.RevStreamID
 JOIN AreaRevenueStreams s ON s.RevenueStreamId = rs.Id
