@@ -188,7 +188,7 @@ namespace Workforce.Tests
             report.ReportObject = report.CustomReportObject(Reports.Filters.DefaultFilters.AreaFilter.Name);
             string[] lines = Run(report, DefaultParameters.Weekending, Weekending, DefaultParameters.AreaFilter, Bar.ToString());
             AssertLine(lines, "Bar");
-            AssertLine(lines, "Fri 08/03", "Lee, Ann", "Bartender", "08:30", "17:45", "30");
+            AssertLine(lines, "Fri 08/03", "Lee, Ann", "Bartender", "09:00", "17:00", "30");
         }
 
         [Fact]
