@@ -22,6 +22,7 @@ namespace Workforce.Reports.ScheduledHours
         private Detail detail;
         private Label[] lblDays = new Label[Days];
         private TextBox[] txtDays = new TextBox[Days];
+        private TextBox[] txtTotals = new TextBox[Days];
         private ReportFooter reportFooter;
         private const int Days = 14;
         private PageFooter pageFooter;
@@ -47,7 +48,7 @@ namespace Workforce.Reports.ScheduledHours
             {
                 table.Columns.Add("Day" + i, typeof(decimal));
                 lblDays[i].Text = i < days ? begin.AddDays(i).ToString(templates ? "ddd" : "ddd dd") : null;
-                txtDays[i].Visible = i < days;
+                txtDays[i].Visible = txtTotals[i].Visible = i < days;
             }
             table.Columns.Add("Total", typeof(decimal));
             table.PrimaryKey = new[] { table.Columns["Employee"] };
@@ -115,7 +116,8 @@ namespace Workforce.Reports.ScheduledHours
                 pageHeader.Controls.Add(lblDays[i]);
                 txtDays[i] = C.Field("Day" + i, 1.7F + i * 0.42F, 0F, 0.42F, "0.0#");
                 detail.Controls.Add(txtDays[i]);
-                reportFooter.Controls.Add(C.Total("Day" + i, null, 1.7F + i * 0.42F, 0.05F, 0.42F, "0.0#"));
+                txtTotals[i] = C.Total("Day" + i, null, 1.7F + i * 0.42F, 0.05F, 0.42F, "0.0#");
+                reportFooter.Controls.Add(txtTotals[i]);
             }
             detail.Controls.Add(C.Field("Total", 7.6F, 0F, 0.5F, "0.0#"));
             reportFooter.Controls.Add(C.Total("Total", null, 7.6F, 0.05F, 0.5F, "0.0#"));

@@ -23,6 +23,8 @@ namespace Workforce.Reports.Reports.TimeAttendanceVariance
         private Detail detail;
         private GroupFooter groupFooter1;
         private TextBox txtVariance;
+        private TextBox txtClockOn;
+        private TextBox txtClockOff;
         private PageFooter pageFooter;
         private Label lblAsAt;
 
@@ -43,9 +45,16 @@ namespace Workforce.Reports.Reports.TimeAttendanceVariance
             DataSource = table.DefaultView.ToTable();
         }
 
-        /// <summary>The actual hours less the scheduled, in minutes; none before the shift is worked.</summary>
+        /// <summary>
+        /// The clock times as times of day (the procedure gives them untyped: the first adjustment's
+        /// time or the actual one), and the actual hours less the scheduled, in minutes; none before
+        /// the shift is worked.
+        /// </summary>
         private void detail_Format(object sender, EventArgs e)
         {
+            foreach (TextBox clock in new[] { txtClockOn, txtClockOff })
+                if (clock.Value != null)
+                    clock.Text = Convert.ToDateTime(clock.Value).ToString("HH:mm");
             txtVariance.Value = Fields["ActualStartTime"].Value is DBNull || Fields["ActualStartTime"].Value == null ? null
                 : (object)(int)Math.Round((Convert.ToDecimal(Fields["ActualHours"].Value) - Convert.ToDecimal(Fields["Hours"].Value)) * 60);
         }
@@ -81,7 +90,7 @@ namespace Workforce.Reports.Reports.TimeAttendanceVariance
             detail = new Detail { Name = "detail", Height = 0.2F };
             detail.Controls.AddRange(new ARControl[] { C.Field("rosterdetaildate", 0.3F, 0F, 1F, "dd/MM/yy"),
                 C.Field("StartTime", 1.3F, 0F, 0.6F, "HH:mm"), C.Field("EndTime", 1.9F, 0F, 0.6F, "HH:mm"),
-                C.Field("ClockOn", 2.5F, 0F, 0.6F, "HH:mm"), C.Field("ClockOff", 3.1F, 0F, 0.6F, "HH:mm"),
+                txtClockOn = C.Field("ClockOn", 2.5F, 0F, 0.6F, "HH:mm"), txtClockOff = C.Field("ClockOff", 3.1F, 0F, 0.6F, "HH:mm"),
                 C.Field("ActualStartTime", 3.7F, 0F, 0.6F, "HH:mm"), C.Field("ActualEndTime", 4.3F, 0F, 0.6F, "HH:mm"), txtVariance,
                 C.Field("ApprovedBy", 5.7F, 0F, 1.5F) });
             detail.Format += new EventHandler(detail_Format);
