@@ -185,7 +185,6 @@ namespace Workforce.Tests
         public void RosterTimeSheetAltByAreaListsTheAreasShifts()
         {
             Report report = new Reports.RosterTimesheetAlternate.RosterTimesheetsAltReportModel();
-            report.ReportObject = report.CustomReportObject(Reports.Filters.DefaultFilters.AreaFilter.Name);
             string[] lines = Run(report, DefaultParameters.Weekending, Weekending, DefaultParameters.AreaFilter, Bar.ToString());
             AssertLine(lines, "Bar");
             AssertLine(lines, "Fri 08/03", "Lee, Ann", "Bartender", "09:00", "17:00", "30");

@@ -76,7 +76,10 @@ namespace WorkforceManagement.Views.ReportViewer
                 return;
             }
 
-            ActiveReport activeReport = (ActiveReport)Activator.CreateInstance(report.ReportObject, report);
+            // A filter whose parameter is set may name its own report class (Report.CustomReportObject).
+            Type reportType = report.Filters.Where(f => report.ReportParameters.IsDefined(f.ParameterName))
+                .Select(f => report.CustomReportObject(f.Name)).FirstOrDefault(t => t != null) ?? report.ReportObject;
+            ActiveReport activeReport = (ActiveReport)Activator.CreateInstance(reportType, report);
             activeReport.Run();
             Document = activeReport.Document;
             Text = report.ReportTitle;
