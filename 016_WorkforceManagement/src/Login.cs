@@ -1,10 +1,9 @@
 using System;
 using System.Data.SqlClient;
-using System.Security.Cryptography;
-using System.Text;
 using RENDALOR.Security;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Database;
 
 namespace WorkforceManagement
 {
@@ -14,7 +13,6 @@ namespace WorkforceManagement
     /// </summary>
     public class Login
     {
-        private const string Salt = "SALT_PLACEHOLDER";
         private readonly string m_connectionString;
 
         public Login(string connectionString)
@@ -38,7 +36,7 @@ namespace WorkforceManagement
                 cn.Open();
                 using (SqlDataReader dr = cm.ExecuteReader())
                 {
-                    if (!dr.Read() || !string.Equals(dr.GetString(2), Hash(password), StringComparison.OrdinalIgnoreCase))
+                    if (!dr.Read() || !string.Equals(dr.GetString(2), SecurityGroupDbManager.PasswordHash(password), StringComparison.OrdinalIgnoreCase))
                         return null;
                     user = new SecurityUser
                     {
@@ -51,14 +49,6 @@ namespace WorkforceManagement
             IoC.Configure.RegisterInstance<SecurityUser>(user);
             IoC.Resolve<SecurityManager>().SetUserToken(new UserToken(user.Group.AccessKey) { Id = user.Id });
             return user;
-        }
-
-        private static string Hash(string password)
-        {
-            byte[] hash = MD5.Create().ComputeHash(Encoding.ASCII.GetBytes(Salt + password));
-            StringBuilder sb = new StringBuilder();
-            foreach (byte b in hash) sb.Append(b.ToString("X2"));
-            return sb.ToString();
         }
     }
 }
