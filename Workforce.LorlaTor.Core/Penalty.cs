@@ -9,7 +9,7 @@ namespace Workforce.LorlaTor.Core
     {
         public Guid Id { get; set; }
         public string Description { get; set; }
-        public decimal Field2 { get; set; }
+        public double Field2 { get; set; }
         public bool IsDeduction { get; set; }
         public bool IsProRataTax { get; set; }
         public bool IsPaidIfGrossExceeded { get; set; }
@@ -18,6 +18,11 @@ namespace Workforce.LorlaTor.Core
         public bool IsActive { get; set; }
         public PenaltyType PenaltyType { get; set; }
         public bool IsUnitsExportedAsDollarAmount { get; set; }
+
+        public override string ToString()
+        {
+            return Description;
+        }
 
         public object Clone()
         {
