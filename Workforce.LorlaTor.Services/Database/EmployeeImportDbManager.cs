@@ -11,11 +11,14 @@ namespace Workforce.LorlaTor.Services.Database
 {
     /// <summary>
     /// Saves imported employees (table Employee): the salutation and state are Code rows and the
-    /// default area an Area of the group, found by description; the employee is active, with the
-    /// termination date the record gives.
+    /// default area an Area of the group and the calendar a Calendar ("Default", the one 020's
+    /// upgrade gives every employee, when none is named), found by description; the employee is
+    /// active, with the termination date the record gives.
     /// </summary>
     public class EmployeeImportDbManager : BaseDBManager, IEmployeeImportManager
     {
+        private const string DefaultCalendar = "Default";
+
         public EmployeeImportDbManager()
         {
         }
@@ -34,6 +37,7 @@ namespace Workforce.LorlaTor.Services.Database
                 if (record.Salutation == null || Code(record.Salutation) == null) errors.Add("Salutation '" + record.Salutation + "' is not a code");
                 if (record.StateDescription == null || Code(record.StateDescription) == null) errors.Add("State '" + record.StateDescription + "' is not a code");
                 if (record.DefaultAreaDescription != null && Area(groupId, record.DefaultAreaDescription) == null) errors.Add("Area '" + record.DefaultAreaDescription + "' is not an area of the group");
+                if (Calendar(record.CalendarDescription) == null) errors.Add("Calendar '" + (record.CalendarDescription ?? DefaultCalendar) + "' is not found");
                 record.ErrorMessage = errors.Count == 0 ? null : string.Join("; ", errors);
             }
         }
@@ -47,16 +51,16 @@ namespace Workforce.LorlaTor.Services.Database
                 {
                     DbQuery.Execute(this,
                         "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, DOB, Address1, Address2, State, PhoneHome, PhoneMobile, ContactName, ContactPhone, " +
-                        "EmployStatusCodeID, SalaryWeeklyAmount, StartDate, PreferredHours, LimitByArea, Comments, Sex, Suburb, PCode, DefaultAreaId, Email, TFN, MemberNumber, TerminationDate) " +
+                        "EmployStatusCodeID, SalaryWeeklyAmount, StartDate, PreferredHours, LimitByArea, Comments, Sex, Suburb, PCode, DefaultAreaId, Email, TFN, MemberNumber, TerminationDate, CalendarId) " +
                         "VALUES (@Id, @GroupId, @Salutation, @FirstName, @LastName, @DOB, @Address1, @Address2, @State, @PhoneHome, @PhoneMobile, @ContactName, @ContactPhone, " +
-                        "@Status, @Salary, @StartDate, @PreferredHours, @LimitByArea, @Comments, @Sex, @Suburb, @PCode, @DefaultAreaId, @Email, @TFN, @MemberNumber, @TerminationDate)",
+                        "@Status, @Salary, @StartDate, @PreferredHours, @LimitByArea, @Comments, @Sex, @Suburb, @PCode, @DefaultAreaId, @Email, @TFN, @MemberNumber, @TerminationDate, @CalendarId)",
                         "@Id", Guid.NewGuid(), "@GroupId", groupId, "@Salutation", Code(r.Salutation), "@FirstName", r.FirstName, "@LastName", r.LastName,
                         "@DOB", Date(r.DateOfBirth), "@Address1", r.Address1 ?? string.Empty, "@Address2", r.Address2, "@State", Code(r.StateDescription),
                         "@PhoneHome", r.PhoneHome, "@PhoneMobile", r.PhoneMobile, "@ContactName", r.ContactName, "@ContactPhone", r.ContactPhone,
                         "@Status", (int)EmploymentStatus.Active, "@Salary", r.SalaryWeeklyAmount, "@StartDate", Date(r.StartDate), "@PreferredHours", r.PreferredHours,
                         "@LimitByArea", r.LimitByArea, "@Comments", r.Comments, "@Sex", string.Equals(r.Gender, "M", StringComparison.OrdinalIgnoreCase) || string.Equals(r.Gender, "Male", StringComparison.OrdinalIgnoreCase),
                         "@Suburb", r.Suburb, "@PCode", r.PostCode, "@DefaultAreaId", r.DefaultAreaDescription == null ? null : Area(groupId, r.DefaultAreaDescription),
-                        "@Email", r.Email, "@TFN", r.TaxFileNumber, "@MemberNumber", r.MemberNumber, "@TerminationDate", Date(r.TerminationDate));
+                        "@Email", r.Email, "@TFN", r.TaxFileNumber, "@MemberNumber", r.MemberNumber, "@TerminationDate", Date(r.TerminationDate), "@CalendarId", Calendar(r.CalendarDescription));
                     saved++;
                 }
                 catch (SqlException e)
@@ -75,6 +79,11 @@ namespace Workforce.LorlaTor.Services.Database
         private object Code(string description)
         {
             return DbQuery.Read(this, "SELECT ID FROM Code WHERE Description=@Description", r => (object)r.Get<Guid>("ID"), "@Description", description).FirstOrDefault();
+        }
+
+        private object Calendar(string description)
+        {
+            return DbQuery.Read(this, "SELECT ID FROM Calendar WHERE Description=@Description", r => (object)r.Get<Guid>("ID"), "@Description", description ?? DefaultCalendar).FirstOrDefault();
         }
 
         private object Area(Guid groupId, string description)

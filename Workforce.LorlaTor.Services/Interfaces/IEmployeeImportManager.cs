@@ -9,7 +9,7 @@ namespace Workforce.LorlaTor.Services.Interfaces
     /// </summary>
     public interface IEmployeeImportManager
     {
-        /// <summary>Sets the ErrorMessage of each record whose salutation, state or default area is not found.</summary>
+        /// <summary>Sets the ErrorMessage of each record whose salutation, state, default area or calendar is not found.</summary>
         void Validate(Guid groupId, IEnumerable<EmployeeImportRecord> records);
 
         /// <summary>Inserts the records without an error; a record the database refuses gets that error. Returns the number saved.</summary>

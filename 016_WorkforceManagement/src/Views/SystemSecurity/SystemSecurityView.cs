@@ -19,7 +19,7 @@ namespace WorkforceManagement.Views.SystemSecurity
         private SystemSecurityPresenter m_presenter;
         private readonly ListBox lstGroups = new ListBox { Name = "lstGroups", Dock = DockStyle.Fill, IntegralHeight = false, FormattingEnabled = true };
         private readonly TextBox txtGroup = new TextBox { Name = "txtGroup", Dock = DockStyle.Top };
-        private readonly Panel pnlPermissions = new Panel { Dock = DockStyle.Fill };
+        private readonly Panel pnlPermissions = new Panel { Name = "pnlPermissions", Dock = DockStyle.Fill };
         private PermissionsGrid permissions;
         private readonly ListBox lstUsers = new ListBox { Name = "lstUsers", Dock = DockStyle.Left, Width = 200, IntegralHeight = false, FormattingEnabled = true };
         private readonly TextBox txtUserName = new TextBox { Name = "txtUserName", Left = 300, Top = 8, Width = 200 };
