@@ -90,6 +90,8 @@ namespace Workforce.LorlaTor.Services.Imports.Employees
                 };
                 Func<string, DateTime> date = alias =>
                 {
+                    DataColumn column;
+                    if (columns.TryGetValue(alias, out column) && row[column] is DateTime) return (DateTime)row[column];
                     string value = text(alias);
                     DateTime result;
                     if (value == null) return DateTime.MinValue;
