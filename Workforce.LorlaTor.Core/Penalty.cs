@@ -12,7 +12,7 @@ namespace Workforce.LorlaTor.Core
         public Guid Id { get; set; }
         public string Description { get; set; }
         public decimal Field1 { get; set; }
-        public decimal Field2 { get; set; }
+        public double Field2 { get; set; }
         public decimal Field3 { get; set; }
         public decimal Field4 { get; set; }
         public decimal Field5 { get; set; }
@@ -26,6 +26,11 @@ namespace Workforce.LorlaTor.Core
         public bool IsActive { get; set; }
         public PenaltyType PenaltyType { get; set; }
         public bool IsUnitsExportedAsDollarAmount { get; set; }
+
+        public override string ToString()
+        {
+            return Description;
+        }
 
         public object Clone()
         {

@@ -28,7 +28,7 @@ namespace Workforce.LorlaTor.Services.Database
                     Description = r.Get<string>("Description"),
                     DaysToApply = r.Get<int>("DaysToApply"),
                     Field1 = r.Get<decimal>("F1"),
-                    Field2 = r.Get<decimal>("F2"),
+                    Field2 = r.Get<double>("F2"),
                     Field3 = r.Get<decimal>("F3"),
                     Field4 = r.Get<decimal>("F4"),
                     Field5 = r.Get<decimal>("F5"),
