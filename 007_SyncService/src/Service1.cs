@@ -7,6 +7,7 @@ using System.ServiceModel.Web;
 using System.ServiceProcess;
 using System.Threading;
 using Sync.Library;
+using WorkforceUpgrade.DLL;
 
 namespace SyncService
 {
@@ -65,6 +66,10 @@ namespace SyncService
         {
             try
             {
+                // The server's database gets this version's scope template, from the schema, when it lacks it.
+                WorkforceDbSynchroniser synchroniser = new WorkforceDbSynchroniser();
+                if (!synchroniser.HasScopeVersion(WorkforceDbSchema.TemplateVersion))
+                    synchroniser.CreateScopeTemplate(WorkforceDbSchema.TemplateVersion, new WorkforceDbSchema());
                 host.Open();
             }
             catch (Exception ex)

@@ -1,11 +1,12 @@
 // Stand-in for Microsoft Sync Framework 2.1, namespace Microsoft.Synchronization.Data.SqlServer:
 // the SQL Server provider, scope provisioning and deprovisioning. Only the members the Workforce
 // code calls. This is not the framework's engine: it creates no tracking tables, triggers or
-// procedures and records no changes, so a provider's change batches carry an empty DataSet. What it
-// does for real: a provider session opens its database connection, knowledge names the scope and
-// is checked against the source's, change batches raise the provider events the callers handle,
-// and provisioning keeps scope templates and scopes (description and filters) in three tables of
-// the database: scope_templates, scope_info and scope_config.
+// procedures and records no changes. A source's change batch holds every row of the scope's tables
+// that their filters select; the destination updates or inserts each by its primary key (deletions
+// are not carried). Knowledge names the scope and is checked against the source's, change batches
+// raise the provider events the callers handle, and provisioning keeps scope templates and scopes
+// (description and filters) in three tables of the database: scope_templates, scope_info and
+// scope_config.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -86,14 +87,38 @@ namespace Microsoft.Synchronization.Data.SqlServer
             if (destinationKnowledge == null || !string.Equals(destinationKnowledge.ScopeName, scopeName, StringComparison.OrdinalIgnoreCase))
                 throw new InvalidOperationException(string.Format("The destination knowledge is for scope '{0}', not '{1}'.", destinationKnowledge == null ? null : destinationKnowledge.ScopeName, scopeName));
 
+            ScopeConfig config = Scope();
             var context = new DbSyncContext { ScopeName = scopeName, DataSet = new DataSet(scopeName) };
+            ScopeStore.Run(connection, cmd =>
+            {
+                // Every row of each table of the scope that the table's filter selects, as an added row.
+                foreach (DbSyncTableDescription table in config.Description.Tables)
+                {
+                    SqlSyncTableProvisioning filter = config.Tables.FirstOrDefault(t => string.Equals(t.UnquotedLocalName, table.LocalName, StringComparison.OrdinalIgnoreCase));
+                    cmd.CommandText = "SELECT [side].* FROM [" + table.LocalName + "] [side]" + (string.IsNullOrEmpty(filter?.FilterClause) ? "" : " WHERE " + filter.FilterClause.Replace("[base].", "[side]."));
+                    cmd.Parameters.Clear();
+                    foreach (SqlParameter parameter in filter?.FilterParameters ?? new SqlSyncFilterParameterCollection())
+                        cmd.Parameters.Add(new SqlParameter(parameter.ParameterName, parameter.SqlDbType) { Value = parameter.Value });
+                    new SqlDataAdapter(cmd) { AcceptChangesDuringFill = false }.Fill(context.DataSet, table.LocalName);
+                }
+                return 0;
+            }, CommandTimeout);
             if (ChangesSelected != null)
                 ChangesSelected(this, new DbChangesSelectedEventArgs(context));
             changeDataRetriever = context;
             return new ChangeBatch { IsLastBatch = true, BatchNumber = 1, SourceKnowledge = new SyncKnowledge { ScopeName = scopeName } };
         }
 
-        /// <summary>Raises ApplyingChanges and ChangesApplied; rows that arrive are counted as failed, since the stand-in writes none.</summary>
+        /// <summary>The scope's description and filters as provisioned in this database.</summary>
+        private ScopeConfig Scope()
+        {
+            ScopeConfig config = ScopeStore.Load(connection, CommandTimeout, "scope_info", scopeName);
+            if (config == null)
+                throw new InvalidOperationException(string.Format("The database is not provisioned for scope '{0}'.", scopeName));
+            return config;
+        }
+
+        /// <summary>Raises ApplyingChanges, writes the rows that arrive and counts them, then raises ChangesApplied.</summary>
         public override void ProcessChangeBatch(ConflictResolutionPolicy resolutionPolicy, ChangeBatch sourceChanges, object changeDataRetriever, SyncCallbacks syncCallbacks, SyncSessionStatistics sessionStatistics)
         {
             var context = changeDataRetriever as DbSyncContext;
@@ -101,8 +126,40 @@ namespace Microsoft.Synchronization.Data.SqlServer
                 throw new ArgumentException("The change data is not a DbSyncContext.", "changeDataRetriever");
             if (ApplyingChanges != null)
                 ApplyingChanges(this, new DbApplyingChangesEventArgs(context));
-            int changes = context.DataSet.Tables.Cast<DataTable>().Sum(t => t.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Unchanged));
-            sessionStatistics.ChangesFailed += (uint)changes;
+            ScopeConfig config = Scope();
+            ScopeStore.Run(connection, cmd =>
+            {
+                foreach (DataTable table in context.DataSet.Tables)
+                {
+                    // Each row is written by the table's primary key: updated where it is, inserted where not.
+                    var columns = table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToList();
+                    var keys = config.Description.Tables.First(t => string.Equals(t.LocalName, table.TableName, StringComparison.OrdinalIgnoreCase)).Columns.Where(c => c.IsPrimaryKey)
+                        .Select(c => "[" + c.Name + "] = @p" + table.Columns.IndexOf(c.Name));
+                    string update = "UPDATE [" + table.TableName + "] SET " + string.Join(", ", columns.Select((c, i) => c + " = @p" + i)) + " WHERE " + string.Join(" AND ", keys);
+                    string insert = "INSERT INTO [" + table.TableName + "] (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
+                    foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted))
+                    {
+                        cmd.Parameters.Clear();
+                        for (int i = 0; i < columns.Count; i++)
+                            cmd.Parameters.AddWithValue("@p" + i, row[i]);
+                        try
+                        {
+                            cmd.CommandText = update;
+                            if (cmd.ExecuteNonQuery() == 0)
+                            {
+                                cmd.CommandText = insert;
+                                cmd.ExecuteNonQuery();
+                            }
+                            sessionStatistics.ChangesApplied++;
+                        }
+                        catch (SqlException)
+                        {
+                            sessionStatistics.ChangesFailed++;
+                        }
+                    }
+                }
+                return 0;
+            }, CommandTimeout);
             if (ChangesApplied != null)
                 ChangesApplied(this, new DbChangesAppliedEventArgs(context));
         }
@@ -160,7 +217,10 @@ namespace Microsoft.Synchronization.Data.SqlServer
             {
                 FilterParameters = new SqlSyncFilterParameterCollection();
                 foreach (string[] p in value)
-                    FilterParameters.Add(new SqlParameter(p[0], (SqlDbType)Enum.Parse(typeof(SqlDbType), p[1])) { Value = (object)p[2] });
+                {
+                    var type = (SqlDbType)Enum.Parse(typeof(SqlDbType), p[1]);
+                    FilterParameters.Add(new SqlParameter(p[0], type) { Value = type == SqlDbType.UniqueIdentifier && p[2] != null ? new Guid(p[2]) : (object)p[2] });
+                }
             }
         }
     }

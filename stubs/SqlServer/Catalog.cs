@@ -49,7 +49,9 @@ namespace SqlServer
             new[] { "sys.tables", "name sysname, object_id int" },
             new[] { "sys.objects", "name sysname, object_id int, type char(2)" },
             new[] { "sys.foreign_key_columns", "constraint_object_id int, constraint_column_id int, parent_object_id int, parent_column_id int, referenced_object_id int, referenced_column_id int" },
-            new[] { "sys.types", "name sysname, system_type_id tinyint, user_type_id int" },
+            new[] { "sys.types", "name sysname, system_type_id tinyint, user_type_id int, is_user_defined bit" },
+            new[] { "sys.triggers", "name sysname, object_id int" },
+            new[] { "sys.parameter_type_usages", "object_id int, user_type_id int" },
         };
 
         public readonly List<TTable> Tables = new List<TTable>();
@@ -179,7 +181,7 @@ namespace SqlServer
             void Add(string view, params object[] values) => rows[view].Add(values);
             const string dbo = "dbo";
             foreach (var type in Types) Add("temp.systypes", type.Key, type.Value[0]);
-            foreach (var type in Types) Add("sys.types", type.Key, type.Value[0], type.Value[0]);
+            foreach (var type in Types) Add("sys.types", type.Key, type.Value[0], type.Value[0], 0);
             string[] files = Directory.GetFiles(folder, "*.sqlite").Select(Path.GetFileNameWithoutExtension).OrderBy(f => f).ToArray();
             for (int i = 0; i < files.Length; i++) Add("sys.databases", files[i], i + 1, 150);
             foreach (var f in Functions) { Add("temp.sysobjects", f.Key, Id(f.Key), "FN", "FN", 0, 1); Add("sys.objects", f.Key, Id(f.Key), "FN"); }

@@ -228,6 +228,13 @@ namespace SqlServer
                 if (Procedure(TSql.Unquote(m.Groups[1].Value)) is string procedure) return Call(procedure, TSql.Items(argument), parameters);
                 throw new SqlError(2812, "Could not find stored procedure '" + m.Groups[1].Value + "'.");
             }
+            if ((m = Regex.Match(sql, @"^IF\s+(NOT\s+)?EXISTS\s*(?=\()", I)).Success)
+            {
+                // IF [NOT] EXISTS (query) statement: the statement runs as the query's rows say.
+                string query = Balanced(sql, m.Length);
+                bool found = Statement(query.Substring(1, query.Length - 2), parameters).Rows.Count > 0;
+                return found != m.Groups[1].Success ? Statement(sql.Substring(m.Length + query.Length).Trim(), parameters) : new Result();
+            }
             if (Regex.IsMatch(sql, @"^CREATE\s+TABLE\s+[^#]", I))
             {
                 TTable table = TSql.Table(sql);
@@ -257,7 +264,11 @@ namespace SqlServer
             if ((m = Regex.Match(sql, @"^DROP\s+FUNCTION\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)$", I)).Success && UserFunctions.Remove(TSql.Unquote(m.Groups[1].Value)))
                 return Statement("DROP VIEW [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
             if (Regex.IsMatch(sql, @"\b(sys\w*|information_schema|object_id|columnproperty|indexproperty|db_id|db_name|fn_listextendedproperty)\b", I))
+            {
                 CurrentCatalog(Regex.IsMatch(sql, @"\bsys\s*\.\s*databases\b", I));
+                // OBJECT_ID of a literal name is worked out once, not for every row it is compared with.
+                sql = Regex.Replace(sql, @"\bOBJECT_ID\s*\(\s*N?'((?:[^']|'')*)'\s*\)", o => Convert.ToString(Catalog.ObjectId(o.Groups[1].Value.Replace("''", "'")) ?? "NULL"), I);
+            }
             return Statement(sql, parameters, false);
         }
 

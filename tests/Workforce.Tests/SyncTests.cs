@@ -43,24 +43,47 @@ namespace Workforce.Tests
             }
         }
 
+        private static void Execute(string connectionString, params string[] sql)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                foreach (string statement in sql)
+                    new SqlCommand(statement, connection).ExecuteNonQuery();
+            }
+        }
+
+        private static string Batch(Guid group, string description) => "INSERT INTO ReportBatch (Id, GroupId, Description) VALUES (NEWID(), '" + group + "', '" + description + "')";
+
         [Fact]
-        public void SyncClientRunsASessionWithTheSyncServiceAndRecordsIt()
+        public void SyncClientMovesTheGroupsRowsBothWaysAndRecordsIt()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Guid group = Guid.NewGuid();
-            string server = Database("SyncServer");
-            string site = Database("SyncSite", Group(group, "Site"), Setting(group, "SyncHost", "127.0.0.1"), Setting(group, "SyncPort", port));
+            string area = "INSERT INTO Area (ID, Description, GroupId, ProvisionType) VALUES ('" + group + "', 'Site', '" + group + "', 2)";
+            string server = SqlStandIn.InstallWorkforce("SyncServer" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string site = SqlStandIn.InstallWorkforce("SyncSite" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Execute(server, area, Batch(group, "server one"), Batch(group, "server two"), Batch(Guid.NewGuid(), "other group"));
+            Execute(site, area, Setting(group, "SyncHost", "127.0.0.1"), Setting(group, "SyncPort", port), Batch(group, "site one"), Batch(group, "site two"));
 
             using (Process service = ProgramRun.Start("SyncService", "--console", "Server", server, "SyncAddress", "http://127.0.0.1:" + port))
             {
                 try
                 {
                     Assert.StartsWith("Sync service listening on http://127.0.0.1:" + port, service.StandardOutput.ReadLine());
-                    string output = ProgramRun.Run("SyncClient", "", "Workforce", site);
-                    Assert.Equal("Starting Sync\nSync Completed\n", output.Replace("\r", ""));
+                    // As Database Upgrade in SyncMode Client provisions the group.
+                    var synchroniser = new Sync.Library.WorkforceDbSynchroniser(site);
+                    synchroniser.ProvisionServerTCP(group, "127.0.0.1", port);
+                    synchroniser.ProvisionClientTCP(group, WorkforceDbSchema.TemplateVersion, site, "127.0.0.1", port);
+                    Assert.True(synchroniser.IsClientProvisionedTCP(group, WorkforceDbSchema.TemplateVersion, "127.0.0.1", port, site));
+                    string output = ProgramRun.Run("SyncClient", "", "Workforce", site).Replace("\r", "");
+                    Assert.StartsWith("Starting Sync\n", output);
+                    Assert.Matches("Upload Changes Applied :[1-9]", output);
+                    Assert.Matches("Download Changes Applied :[1-9]", output);
+                    Assert.EndsWith("Sync Completed\n", output);
                 }
                 finally
                 {
@@ -69,6 +92,10 @@ namespace Workforce.Tests
                     System.IO.Directory.Delete(service.StartInfo.WorkingDirectory, true);
                 }
             }
+            string synced = "SELECT COUNT(*) FROM ReportBatch WHERE GroupId='" + group + "' AND Description IN ('server one', 'server two', 'site one', 'site two')";
+            Assert.Equal(4, Convert.ToInt32(Scalar(server, synced)));
+            Assert.Equal(4, Convert.ToInt32(Scalar(site, synced)));
+            Assert.Equal(0, Convert.ToInt32(Scalar(site, "SELECT COUNT(*) FROM ReportBatch WHERE Description = 'other group'")));
             Assert.Equal(WorkforceDbSchema.TemplateVersion, Convert.ToInt32(Scalar(site, "SELECT SyncVersion FROM SyncInfo WHERE GroupId='" + group + "'")));
             Assert.Equal(0, Convert.ToInt32(Scalar(site, "SELECT COUNT(*) FROM Config WHERE ConfigKey='SyncStart'")));
         }
