@@ -7,6 +7,7 @@ using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Commands;
 using WorkforceManagement.Core;
 using WorkforceManagement.Menus;
 using WorkforceManagement.Views;
@@ -24,6 +25,9 @@ namespace WorkforceManagement
         private readonly MenuStrip menu = new MenuStrip();
         private readonly DateController dateController = new DateController();
         private readonly ToolStripStatusLabel lblDate = new ToolStripStatusLabel();
+        private readonly ToolStripStatusLabel lblCurrent = new ToolStripStatusLabel();
+        private Area currentArea;
+        private Employee currentEmployee;
 
         public MainForm(SecurityUser user, SecurityManager security, IConfiguration configuration)
         {
@@ -56,6 +60,7 @@ namespace WorkforceManagement
             status.Items.Add(new ToolStripStatusLabel(user.UserName));
             status.Items.Add(new ToolStripStatusLabel(database.DataSource + " / " + database.InitialCatalog));
             status.Items.Add(lblDate);
+            status.Items.Add(lblCurrent);
 
             Controls.Add(dateController);
             Controls.Add(menu);
@@ -82,7 +87,14 @@ namespace WorkforceManagement
         {
             try
             {
-                command.Create().Execute();
+                // The picked area and employee are current: handed to the commands that take or read them.
+                Command run = command.Create();
+                if (currentArea != null) { run.SetParameter("AreaId", currentArea.Id); run.SetParameter("SiteId", currentArea.SiteId); }
+                if (currentEmployee != null) run.SetParameter("EmployeeId", currentEmployee.Id);
+                object picked = run.ExecuteWithResult().Value;
+                if (picked is Area) IoC.Configure.RegisterInstance<Area>(currentArea = (Area)picked);
+                if (picked is Employee) currentEmployee = (Employee)picked;
+                lblCurrent.Text = (currentArea == null ? "" : "Area " + currentArea.Description + " ") + (currentEmployee == null ? "" : "Employee " + currentEmployee.FirstName + " " + currentEmployee.LastName);
             }
             catch (Exception e)
             {

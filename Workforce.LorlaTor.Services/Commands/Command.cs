@@ -8,7 +8,7 @@ namespace Workforce.LorlaTor.Services.Commands
     /// </summary>
     public abstract class Command
     {
-        private readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> parameters = new Dictionary<string, object>(System.StringComparer.OrdinalIgnoreCase);
 
         public void Execute()
         {

@@ -251,7 +251,7 @@ namespace SqlServer
             if ((m = Regex.Match(sql, @"^CREATE\s+FUNCTION\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)", I)).Success)
             {
                 string name = TSql.Unquote(m.Groups[1].Value);
-                if (!typeof(Functions).GetNestedTypes(System.Reflection.BindingFlags.NonPublic).Any(t => t.Name.Equals(name, StringComparison.OrdinalIgnoreCase)))
+                if (!typeof(Functions).GetNestedTypes(System.Reflection.BindingFlags.NonPublic).Any(t => t.Name.Equals(name, StringComparison.OrdinalIgnoreCase)) && Inline(sql) == null)
                     throw new SqlError(50000, "The SQL Server stand-in cannot run the body of function '" + name + "': SQLite has no T-SQL functions, and the stand-in implements only the project's shipped ones.");
                 Statement("CREATE VIEW [" + name + "] AS SELECT /*T-SQL\n" + sql.Replace("*/", "*\\/") + "*/ NULL AS [function]", parameters, true);
                 UserFunctions.Add(name);
@@ -263,6 +263,16 @@ namespace SqlServer
                 return Statement("DROP VIEW [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
             if ((m = Regex.Match(sql, @"^DROP\s+FUNCTION\s+(?:[\w\[\]]+\s*\.\s*)?([\w\[\]]+)$", I)).Success && UserFunctions.Remove(TSql.Unquote(m.Groups[1].Value)))
                 return Statement("DROP VIEW [" + TSql.Unquote(m.Groups[1].Value) + "]", parameters, true);
+            foreach (string name in UserFunctions.Where(f => sql.IndexOf(f, StringComparison.OrdinalIgnoreCase) >= 0).ToList())
+                for (Match call; Inline(Catalog.Functions[name]) is Match f && (call = Regex.Match(sql, @"(\[?dbo\]?\s*\.\s*)?\[?\b" + name + @"\]?\s*\(", I)).Success;)
+                {
+                    // An inline table function: its SELECT, with the call's arguments in place of its parameters.
+                    string arguments = Balanced(sql, call.Index + call.Length - 1);
+                    List<string> values = TSql.Items(arguments.Substring(1, arguments.Length - 2));
+                    List<string> names = Regex.Matches(f.Groups["parameters"].Value, @"@\w+").Cast<Match>().Select(p => p.Value.ToLowerInvariant()).ToList();
+                    string body = Regex.Replace(f.Groups["body"].Value, @"'(?:[^']|'')*'|@\w+", p => names.Contains(p.Value.ToLowerInvariant()) ? "(" + values[names.IndexOf(p.Value.ToLowerInvariant())] + ")" : p.Value);
+                    sql = sql.Substring(0, call.Index) + "(" + body + ")" + sql.Substring(call.Index + call.Length - 1 + arguments.Length);
+                }
             if (Regex.IsMatch(sql, @"\b(sys\w*|information_schema|object_id|columnproperty|indexproperty|db_id|db_name|fn_listextendedproperty)\b", I))
             {
                 CurrentCatalog(Regex.IsMatch(sql, @"\bsys\s*\.\s*databases\b", I));
@@ -270,6 +280,13 @@ namespace SqlServer
                 sql = Regex.Replace(sql, @"\bOBJECT_ID\s*\(\s*N?'((?:[^']|'')*)'\s*\)", o => Convert.ToString(Catalog.ObjectId(o.Groups[1].Value.Replace("''", "'")) ?? "NULL"), I);
             }
             return Statement(sql, parameters, false);
+        }
+
+        /// <summary>An inline table function's parameters and SELECT (RETURNS TABLE AS RETURN (SELECT ...)), or null.</summary>
+        static Match Inline(string function)
+        {
+            Match m = Regex.Match(function, @"^CREATE\s+FUNCTION\s+[^(]+\((?<parameters>[^)]*)\)\s*RETURNS\s+TABLE\s+AS\s+(--[^\n]*\n\s*)*RETURN\s*\(\s*(?<body>SELECT\b.*)\)\s*$", I | RegexOptions.Singleline);
+            return m.Success ? m : null;
         }
 
         /// <summary>The T-SQL of a stored procedure that CREATE PROCEDURE kept (in a view's comment), or null.</summary>

@@ -59,17 +59,65 @@ namespace Workforce.Tests
         }
 
         [Fact]
-        public void EmployeePickerShowsTheSearchErrorAndReturnsAWarningOnCancel()
+        public void PickersListWhatTheUserMaySeeAndThePickedOnesAreHandedOnAsCurrent()
         {
-            // The picker's SQL names dbo.ReportEmployeeList, which no shipped script creates.
-            Install();
-            bool errorShown = false;
-            Steps(() => Click<HALSelectView>("btnSearch"), () => errorShown = Answer("OK"), () => Click<HALSelectView>("btnCancel"));
+            string cs = Install();
+            Guid group = (Guid)Scalar(cs, "SELECT ID FROM Area"), user = Guid.NewGuid(), site = Guid.NewGuid(), otherSite = Guid.NewGuid();
+            Guid department = Guid.NewGuid(), otherDepartment = Guid.NewGuid(), farDepartment = Guid.NewGuid();
+            Guid bar = Guid.NewGuid(), kitchen = Guid.NewGuid(), cellar = Guid.NewGuid(), lounge = Guid.NewGuid(), e1 = Guid.NewGuid();
+            Action<Guid, string, Guid, Guid> area = (id, name, siteId, parent) => Execute(cs, "INSERT INTO Area (ID, Description, SiteId, SuperAreaId, GroupId) VALUES ('" + id + "', '" + name + "', '" + siteId + "', '" + parent + "', '" + group + "')");
+            area(site, "Site", site, group);
+            area(otherSite, "Other Site", otherSite, group);
+            area(department, "Dept", site, site);
+            area(otherDepartment, "Other Dept", site, site);
+            area(farDepartment, "Far Dept", otherSite, otherSite);
+            area(bar, "Bar", site, department);
+            area(kitchen, "Kitchen", site, department);
+            area(cellar, "Cellar", site, otherDepartment);
+            area(lounge, "Lounge", otherSite, farDepartment);
+            Execute(cs, "INSERT INTO Code (ID, Description) VALUES ('" + group + "', 'Mx'); INSERT INTO TaxScales (TaxId, Description) VALUES ('" + group + "', 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES ('" + group + "')");
+            Action<Guid, string, Guid, int> employee = (id, name, defaultArea, status) => Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, TaxId, WorkingHoursId, CalendarId, DefaultAreaId) " +
+                "VALUES ('" + id + "', '" + group + "', '" + group + "', '" + name + "', 'Smith', '', NEWID(), " + status + ", '" + group + "', '" + group + "', (SELECT Id FROM Calendar), '" + defaultArea + "')");
+            employee(e1, "Ann", bar, 2);
+            employee(Guid.NewGuid(), "Bob", kitchen, 2);
+            employee(Guid.NewGuid(), "Cid", cellar, 2);
+            employee(Guid.NewGuid(), "Dee", lounge, 2);
+            employee(Guid.NewGuid(), "Eve", kitchen, 1);
+            Execute(cs, "INSERT INTO EmployeeAreas (EmployeeId, AreaId) VALUES ('" + e1 + "', '" + bar + "'), ('" + e1 + "', '" + cellar + "')");
+            // A user with area security in two departments.
+            Execute(cs, "INSERT INTO SecUserGroup (Id, Description) VALUES ('" + group + "', 'Managers')");
+            Execute(cs, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, AreaSecurity) VALUES ('" + user + "', '" + group + "', 'manager', 1)");
+            Execute(cs, "INSERT INTO SecUserDepartment (SecUserId, AreaId) VALUES ('" + user + "', '" + department + "'), ('" + user + "', '" + farDepartment + "')");
+            var securityUser = new SecurityUser { Id = user, UserName = "manager" };
+            IoC.Configure.RegisterInstance<SecurityUser>(securityUser);
+            SecurityManager security = IoC.Resolve<SecurityManager>();
+            security.SetUserToken(new UserToken(new byte[128]) { Id = user });
+            MainForm main = new MainForm(securityUser, security, IoC.Resolve<RENDALOR.Configuration.IConfiguration>());
+            ToolStripItemCollection rostering = ((ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Rostering")).DropDownItems;
+            List<string[]> listed = new List<string[]>();
+            string picked = null;
+            Func<int, Func<bool>> pick = column => () =>
+            {
+                HALSelectView view = Open<HALSelectView>();
+                ListView list = view == null ? null : Find<ListView>(view, "lvRecords");
+                if (list == null || list.Items.Count == 0) return false;
+                listed.Add(list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).OrderBy(t => t).ToArray());
+                list.Items[0].Checked = true;
+                picked = view.Text;
+                return Click<HALSelectView>("btnOK");
+            };
 
-            CommandResult result = MenuCommand.All.Single(c => c.Caption == "Select Employee...").Create().ExecuteWithResult();
+            // The area, then an employee of its site, then an area of that employee.
+            Func<bool> closed = () => Open<HALSelectView>()?.Text != picked;
+            Steps(() => Click<HALSelectView>("btnSearch"), pick(1), closed, () => Click<HALSelectView>("btnSearch"), pick(0), closed, () => Click<HALSelectView>("btnSearch"), pick(1));
+            rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Area...").PerformClick();
+            rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Employee...").PerformClick();
+            rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Area...").PerformClick();
 
-            Assert.True(errorShown);
-            Assert.Equal(Severity.Warning, result.Status.Severity);
+            Assert.Equal(new[] { "Bar", "Kitchen", "Lounge" }, listed[0]);
+            Assert.Equal(new[] { "Ann", "Bob" }, listed[1]);
+            Assert.Equal(new[] { "Bar" }, listed[2]);
+            Assert.Contains(main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text == "Area Bar Employee Ann Smith");
         }
 
         [Fact]
