@@ -13,7 +13,7 @@ namespace C1.Win.C1FlexGrid
 	{
 		readonly VScrollBar vbar = new VScrollBar { Dock = DockStyle.Right, Visible = false };
 		readonly HScrollBar hbar = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
-		bool layoutValid;
+		bool layoutValid, drawing;
 		bool[] hiddenByTree = new bool[0];
 
 		public event OwnerDrawCellEventHandler OwnerDrawCell;
@@ -255,7 +255,9 @@ namespace C1.Win.C1FlexGrid
 			if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
 			{
 				OwnerDrawCellEventArgs e = new OwnerDrawCellEventArgs(this, g, r, c, style, rect, text, image, highlighted);
-				OwnerDrawCell(this, e);
+				drawing = true;
+				try { OwnerDrawCell(this, e); }
+				finally { drawing = false; }
 				if (e.Handled)
 					return;
 				style = e.Style; text = e.Text; image = e.Image;

@@ -292,6 +292,15 @@ namespace C1.Win.C1FlexGrid
 				StartEditing(r, c);
 		}
 
+		/// <summary>The cell editor takes Enter before the form's accept button does.</summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (activeEditor == null || keyData != Keys.Enter)
+				return base.ProcessDialogKey(keyData);
+			EndEdit(false, true);
+			return true;
+		}
+
 		protected override bool IsInputKey(Keys keyData)
 		{
 			switch (keyData & Keys.KeyCode)

@@ -450,9 +450,11 @@ namespace C1.Win.C1FlexGrid
 
 		#endregion
 
-		/// <summary>Marks the layout stale and repaints, unless Redraw is off.</summary>
+		/// <summary>Marks the layout stale and repaints, unless Redraw is off or a cell is being drawn.</summary>
 		internal void Changed()
 		{
+			if (drawing)
+				return;
 			layoutValid = false;
 			if (redraw)
 				Invalidate();

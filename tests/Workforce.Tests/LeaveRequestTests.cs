@@ -143,6 +143,34 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void ListIsNotInvalidatedWhileItsCellsAreDrawn()
+        {
+            Start();
+            AddRequest(new DateTime(2031, 8, 5), new DateTime(2031, 8, 5));
+            int invalidated = 0, ticks = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                LeaveRequestListView view = Application.OpenForms.OfType<LeaveRequestListView>().FirstOrDefault();
+                if (view == null || !view.Visible) return;
+                C1FlexGrid grid = Field<C1FlexGrid>(view, "grid");
+                if (++ticks == 5)
+                {
+                    // Drawn once, the form shown and still: its owner-draw handler sets a cell style's ImageAlign for each status cell.
+                    grid.Invalidated += delegate { invalidated++; };
+                    grid.Refresh();
+                }
+                else if (ticks == 10)
+                    view.Close();
+            };
+            timer.Start();
+            MenuCommand.All.Single(c => c.Caption == "Leave Requests").Create().Execute();
+            timer.Dispose();
+
+            Assert.Equal(1, invalidated);
+        }
+
+        [Fact]
         public void ApprovalIsRefusedForAWeekWhosePayrollIsComplete()
         {
             Start();

@@ -4,7 +4,7 @@ namespace WorkforceManagement.Properties
 {
     /// <summary>
     /// The toolbar and grid images the views name. The repository holds no image files, so each is
-    /// a blank (transparent) placeholder of the size the views draw it at.
+    /// a blank placeholder (an outlined square, so that its button shows) of the size the views draw it at.
     /// </summary>
     internal static class Resources
     {
@@ -29,7 +29,10 @@ namespace WorkforceManagement.Properties
 
         private static Bitmap Blank(int size)
         {
-            return new Bitmap(size, size);
+            Bitmap image = new Bitmap(size, size);
+            using (Graphics g = Graphics.FromImage(image))
+                g.DrawRectangle(SystemPens.ControlDark, 2, 2, size - 5, size - 5);
+            return image;
         }
     }
 }

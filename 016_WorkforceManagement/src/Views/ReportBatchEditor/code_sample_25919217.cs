@@ -482,6 +482,8 @@ namespace WorkforceManagement.Views.ReportBatchEditor
             this.Text = "Report Batch Editor";
             this.FormClosing += new FormClosingEventHandler(this.ReportBatchEditorView_FormClosing);
             this.Resize += new System.EventHandler(this.ReportBatchEditorView_Resize);
+            // Under Mono the split panels have no width until the form is shown: the 70% rule again then.
+            this.Shown += new System.EventHandler(this.ReportBatchEditorView_Resize);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.splitContainer1.ResumeLayout(false);
