@@ -49,9 +49,11 @@ namespace SqlServer
             new[] { "sys.tables", "name sysname, object_id int" },
             new[] { "sys.objects", "name sysname, object_id int, type char(2)" },
             new[] { "sys.foreign_key_columns", "constraint_object_id int, constraint_column_id int, parent_object_id int, parent_column_id int, referenced_object_id int, referenced_column_id int" },
-            new[] { "sys.types", "name sysname, system_type_id tinyint, user_type_id int" },
+            new[] { "sys.types", "name sysname, system_type_id tinyint, user_type_id int, is_user_defined bit" },
             new[] { "sys.dm_os_host_info", "host_platform nvarchar(256)" },
             new[] { "sys.dm_exec_sessions", "session_id smallint, authenticating_database_id int" },
+            new[] { "sys.triggers", "name sysname, object_id int" },
+            new[] { "sys.parameter_type_usages", "object_id int, user_type_id int" },
         };
 
         public readonly List<TTable> Tables = new List<TTable>();
@@ -181,7 +183,7 @@ namespace SqlServer
             void Add(string view, params object[] values) => rows[view].Add(values);
             const string dbo = "dbo";
             foreach (var type in Types) Add("temp.systypes", type.Key, type.Value[0]);
-            foreach (var type in Types) Add("sys.types", type.Key, type.Value[0], type.Value[0]);
+            foreach (var type in Types) Add("sys.types", type.Key, type.Value[0], type.Value[0], 0);
             Add("sys.dm_os_host_info", "Windows");
             Add("sys.dm_exec_sessions", SqlServer.Functions.Server["@@SPID"], 1); // logins are the server's (master's), not a contained database's
             string[] files = Directory.GetFiles(folder, "*.sqlite").Select(Path.GetFileNameWithoutExtension).OrderBy(f => f).ToArray();
