@@ -136,7 +136,8 @@ namespace SqlServer
             {
                 // IF condition, ELSE: the next statement or BEGIN ... END block runs or is passed over.
                 string statement = list[k], bare = Regex.Replace(statement, @"--[^\n]*", "").Trim();
-                Match iff = Regex.Match(bare, @"^IF\s+(.+)$", I | RegexOptions.Singleline);
+                Match iff = Regex.Match(bare, @"^IF\s+(.+)$", I | RegexOptions.Singleline), exists = Regex.Match(bare, @"^IF\s+(NOT\s+)?EXISTS\s*(?=\()", I);
+                if (exists.Success && bare.Substring(exists.Length + Balanced(bare, exists.Length).Length).Trim().Length > 0) iff = Match.Empty; // IF [NOT] EXISTS (query) statement: Statement runs it
                 if (iff.Success) condition = Convert.ToInt64(Statement("SELECT CASE WHEN " + iff.Groups[1].Value + " THEN 1 ELSE 0 END", values).Rows[0][0]) == 1;
                 if (iff.Success && !condition || bare.Equals("ELSE", StringComparison.OrdinalIgnoreCase) && condition)
                     for (int depth = 0; k + 1 < list.Count && (depth += Regex.IsMatch(list[++k], @"^BEGIN\b", I) ? 1 : Regex.IsMatch(list[k], @"^END\b", I) ? -1 : 0) > 0;) { }
