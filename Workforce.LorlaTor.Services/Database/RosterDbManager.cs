@@ -23,6 +23,25 @@ namespace Workforce.LorlaTor.Services.Database
             return new Collection<Roster>(Read("a.GroupId=@GroupId AND r.RosterStatusCodeId=@Status", "@GroupId", groupId, "@Status", (int)status));
         }
 
+        public Collection<Roster> RetrieveAreaList(Guid areaId)
+        {
+            return new Collection<Roster>(Read("r.AreaId=@AreaId", "@AreaId", areaId));
+        }
+
+        public void Create(Roster roster)
+        {
+            DbQuery.Execute(this, "INSERT INTO Roster (Id, AreaId, WeekendingDate, Description, BasedUponRosterId, ShiftId, RosterStatusCodeId, IsActive, SWWeek, Notes) " +
+                "VALUES (@Id, @AreaId, @Weekending, @Description, @BasedUpon, @ShiftId, @Status, @IsActive, @SWWeek, @Notes)",
+                "@Id", roster.Id, "@AreaId", roster.Area.Id, "@Weekending", roster.Weekending.Date, "@Description", roster.Description,
+                "@BasedUpon", DBUtilities.NullIfDefault(roster.BasedUponRosterId), "@ShiftId", roster.ShiftId, "@Status", (int)roster.RosterStatus,
+                "@IsActive", roster.IsActive, "@SWWeek", roster.StandardWorkingWeek, "@Notes", roster.Notes);
+        }
+
+        public void UpdateStatus(Guid id, RosterStatus status)
+        {
+            DbQuery.Execute(this, "UPDATE Roster SET RosterStatusCodeId=@Status WHERE Id=@Id", "@Id", id, "@Status", (int)status);
+        }
+
         private List<Roster> Read(string where, params object[] parameters)
         {
             return DbQuery.Read(this,

@@ -62,6 +62,55 @@ namespace Workforce.LorlaTor.Services.Database
             DbQuery.Execute(this, "UPDATE RosterDetail SET AuctionId=@AuctionId WHERE Id=@Id", "@Id", rosterDetailId, "@AuctionId", auctionId);
         }
 
+        public IEnumerable<RosterDetail> RetrieveRosterDetailList(Guid rosterId)
+        {
+            return Read("d.RosterId=@RosterId", "@RosterId", rosterId, "@From", new DateTime(1900, 1, 1), "@To", new DateTime(2079, 6, 1));
+        }
+
+        public void Save(RosterDetail d)
+        {
+            List<object> p = new List<object>
+            {
+                "@Id", d.Id, "@RosterId", d.RosterId, "@EmployeeId", d.Employee == null ? null : DBUtilities.NullIfDefault(d.Employee.Id), "@Date", d.RosterDetailDate.Date,
+                "@SchedEmployeeTypeId", DBUtilities.NullIfDefault(d.ScheduledEmployeeTypeId), "@SchedClassificationCodeId", DBUtilities.NullIfDefault(d.ScheduledClassificationCodeId),
+                "@SchedDutyCodeId", d.ScheduledDutyCode == null ? null : DBUtilities.NullIfDefault(d.ScheduledDutyCode.Id),
+                "@ActualEmployeeTypeId", DBUtilities.NullIfDefault(d.ActualEmployeeTypeId), "@ActualClassificationCodeId", DBUtilities.NullIfDefault(d.ActualClassificationCodeId),
+                "@ActualDutyCodeId", d.ActualDutyCode == null ? null : DBUtilities.NullIfDefault(d.ActualDutyCode.Id),
+                "@UseActual", d.UseActual, "@Worked", d.Worked, "@IsApproved", d.IsApproved, "@ApproveDateTime", DBUtilities.NullIfDefault(d.ApproveDateTime),
+                "@ApprovingUserId", d.ApprovingUser == null ? null : DBUtilities.NullIfDefault(d.ApprovingUser.Id),
+                "@BaseHourlyRate", d.BaseHourlyRate, "@AppliedWageRate", d.AppliedWageRate, "@UntilRequired", d.UntilRequired, "@AuctionId", d.AuctionId
+            };
+            string[] columns = { "Start", "End", "BreakStart1", "BreakEnd1", "BreakStart2", "BreakEnd2" };
+            foreach (string prefix in new[] { "Sched", "Actual" })
+            {
+                RosterDateTime t = (prefix == "Sched" ? d.Scheduled : d.Actual) ?? new RosterDateTime();
+                DateTime[] values = { t.Clock.Start, t.Clock.End, t.Break1.Start, t.Break1.End, t.Break2.Start, t.Break2.End };
+                for (int i = 0; i < columns.Length; i++)
+                {
+                    p.Add("@" + prefix + columns[i]);
+                    p.Add(DBUtilities.NullIfDefault(values[i]));
+                }
+            }
+            const string set = "RosterId=@RosterId, EmployeeId=@EmployeeId, RosterDetailDate=@Date, SchedEmployeeTypeId=@SchedEmployeeTypeId, SchedClassificationCodeId=@SchedClassificationCodeId, " +
+                "SchedDutyCodeId=@SchedDutyCodeId, ActualEmployeeTypeId=@ActualEmployeeTypeId, ActualClassificationCodeId=@ActualClassificationCodeId, ActualDutyCodeId=@ActualDutyCodeId, " +
+                "UseActual=@UseActual, Worked=@Worked, IsApproved=@IsApproved, ApproveDateTime=@ApproveDateTime, ApprovingUserId=@ApprovingUserId, BaseHourlyRate=@BaseHourlyRate, " +
+                "AppliedWageRate=@AppliedWageRate, UntilRequired=@UntilRequired, AuctionId=@AuctionId, SchedStartTime=@SchedStart, SchedEndTime=@SchedEnd, SchedBreakStart1=@SchedBreakStart1, " +
+                "SchedBreakEnd1=@SchedBreakEnd1, SchedBreakStart2=@SchedBreakStart2, SchedBreakEnd2=@SchedBreakEnd2, ActualStartTime=@ActualStart, ActualEndTime=@ActualEnd, " +
+                "ActualBreakStart1=@ActualBreakStart1, ActualBreakEnd1=@ActualBreakEnd1, ActualBreakStart2=@ActualBreakStart2, ActualBreakEnd2=@ActualBreakEnd2";
+            if (DbQuery.Execute(this, "UPDATE RosterDetail SET " + set + " WHERE Id=@Id", p.ToArray()) == 0)
+                DbQuery.Execute(this, "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, SchedEmployeeTypeId, SchedClassificationCodeId, SchedDutyCodeId, ActualEmployeeTypeId, " +
+                    "ActualClassificationCodeId, ActualDutyCodeId, UseActual, Worked, IsApproved, ApproveDateTime, ApprovingUserId, BaseHourlyRate, AppliedWageRate, UntilRequired, AuctionId, " +
+                    "SchedStartTime, SchedEndTime, SchedBreakStart1, SchedBreakEnd1, SchedBreakStart2, SchedBreakEnd2, ActualStartTime, ActualEndTime, ActualBreakStart1, ActualBreakEnd1, ActualBreakStart2, ActualBreakEnd2) " +
+                    "VALUES (@Id, @RosterId, @EmployeeId, @Date, @SchedEmployeeTypeId, @SchedClassificationCodeId, @SchedDutyCodeId, @ActualEmployeeTypeId, @ActualClassificationCodeId, @ActualDutyCodeId, " +
+                    "@UseActual, @Worked, @IsApproved, @ApproveDateTime, @ApprovingUserId, @BaseHourlyRate, @AppliedWageRate, @UntilRequired, @AuctionId, @SchedStart, @SchedEnd, @SchedBreakStart1, " +
+                    "@SchedBreakEnd1, @SchedBreakStart2, @SchedBreakEnd2, @ActualStart, @ActualEnd, @ActualBreakStart1, @ActualBreakEnd1, @ActualBreakStart2, @ActualBreakEnd2)", p.ToArray());
+        }
+
+        public void Delete(Guid id)
+        {
+            DbQuery.Execute(this, "DELETE FROM RosterDetail WHERE Id=@Id", "@Id", id);
+        }
+
         public IEnumerable<RosterDetail> RetrieveRosterDetail(IEnumerable<Guid> areaIds, DateTime from, DateTime to)
         {
             List<object> parameters = new List<object> { "@From", from.Date, "@To", to.Date };

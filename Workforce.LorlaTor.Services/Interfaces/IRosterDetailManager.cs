@@ -33,5 +33,17 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// Links the shift to the auction that offers it; 0 unlinks it.
         /// </summary>
         void SetAuctionId(Guid rosterDetailId, int auctionId);
+
+        /// <summary>
+        /// The shifts of one roster.
+        /// </summary>
+        IEnumerable<RosterDetail> RetrieveRosterDetailList(Guid rosterId);
+
+        /// <summary>
+        /// Writes the whole shift, adding it when it is not there.
+        /// </summary>
+        void Save(RosterDetail rosterDetail);
+
+        void Delete(Guid id);
     }
 }

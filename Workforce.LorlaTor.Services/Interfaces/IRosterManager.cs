@@ -12,5 +12,14 @@ namespace Workforce.LorlaTor.Services.Interfaces
         Roster Retrieve(Guid id);
 
         Collection<Roster> RetrieveList(Guid groupId, RosterStatus status);
+
+        /// <summary>
+        /// Every roster, shift and template of the area.
+        /// </summary>
+        Collection<Roster> RetrieveAreaList(Guid areaId);
+
+        void Create(Roster roster);
+
+        void UpdateStatus(Guid id, RosterStatus status);
     }
 }
