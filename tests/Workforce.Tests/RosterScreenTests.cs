@@ -7,6 +7,8 @@ using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Database;
+using Workforce.LorlaTor.Services.PayrollEngine;
+using WorkforceManagement.Controls.Grid;
 using Workforce.Tests.Helpers;
 using Workforce.Views.Interfaces;
 using Workforce.Views.Presenters;
@@ -18,17 +20,21 @@ namespace Workforce.Tests
 {
     public class RosterScreenTests
     {
-        private static readonly Guid Group = Guid.NewGuid(), Area = Guid.NewGuid(), EmployeeId = Guid.NewGuid();
+        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Area = Guid.NewGuid(), EmployeeId = Guid.NewGuid(), Casual = Guid.NewGuid(), Level1 = Guid.NewGuid();
         private static readonly Lazy<string> database = new Lazy<string>(Install);
 
-        // 020's install, a group with one area, an employee, a template with a shift and last week's roster with a shift.
+        // 020's install, a group with a site and its area Bar, an employee, the casual type at $20 an hour whose meal break of 30 minutes is due after 5 hours.
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("Rosters" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Execute(cs, "INSERT INTO Area (ID, Description, GroupId, SiteId, SuperAreaId) VALUES (@p0, 'Group', @p0, @p0, @p0); INSERT INTO Area (ID, Description, GroupId, SiteId, SuperAreaId) VALUES (@p1, 'Bar', @p0, @p0, @p0); " +
-                "INSERT INTO Code (ID, Description) VALUES (@p0, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@p0, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@p0)", Group, Area);
-            Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, WorkTypeId, TaxId, WorkingHoursId, CalendarId) " +
-                "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 2, 1, @p1, @p1, (SELECT Id FROM Calendar))", EmployeeId, Group);
+            Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@p0, NULL, 'Group', NULL, @p0), (@p1, @p0, 'Site', @p1, @p0), (@p2, @p1, 'Bar', @p1, @p0); " +
+                "INSERT INTO Code (ID, Description) VALUES (@p0, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@p0, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@p0)", Group, Site, Area);
+            Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, DefaultAreaId, TaxId, WorkingHoursId, CalendarId) " +
+                "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 2, @p2, @p1, @p1, (SELECT Id FROM Calendar))", EmployeeId, Group, Area);
+            Execute(cs, "INSERT INTO WageRate (ID, Description) VALUES (@p0, 'Award'); INSERT INTO WageRateDetail (ID, WageRateID, Description, Rate) VALUES (@p1, @p0, 'Level 1', 20); " +
+                "INSERT INTO BreakTimeSetup (Id, Description) VALUES (@p0, 'Meal'); " +
+                "INSERT INTO BreakTimeSetupDetails (Id, BreakTimeSetupId, BreakNumber, IsEnabled, MinutesWorked, IsFromStartOfDay, Entitlement, IsPaid) VALUES (NEWID(), @p0, 1, 1, 300, 1, 30, 0); " +
+                "INSERT INTO EmployeeType (ID, Description, WageRateID, BreakTimeSetupId) VALUES (@p2, 'Casual', @p0, @p0)", Group, Level1, Casual);
             return cs;
         }
 
@@ -46,7 +52,8 @@ namespace Workforce.Tests
         private static IConfiguration Settings()
         {
             BaseDBManager.GlobalConnectionString = database.Value;
-            IConfiguration settings = new BaseConfiguration();
+            WorkforceDatabaseConfiguration settings = new WorkforceDatabaseConfiguration(database.Value, Group);
+            settings.Load();
             settings.SetProperty(SiteSettingConfigSwitches.GroupId, Group);
             settings.SetProperty(SiteSettingConfigSwitches.StartDayOfWeek, DayOfWeek.Monday);
             settings.SetProperty(SiteSettingConfigSwitches.StandardWorkingWeekCount, 2);
@@ -137,6 +144,73 @@ namespace Workforce.Tests
             view.Finish = false;
             Assert.Equal(Guid.Empty, presenter.Display(new DateTime(2031, 7, 13)));
             Assert.Equal(before, new RosterDbManager().RetrieveAreaList(Area).Count);
+        }
+
+        [Fact]
+        public void EditorSchedulesShiftsWithBreakCostsWarnsApprovesAndSaves()
+        {
+            IConfiguration settings = Settings();
+            Roster roster = new Roster { Id = Guid.NewGuid(), Area = new Area { Id = Area, SiteId = Site }, Description = "Bar", Weekending = new DateTime(2031, 8, 10), RosterStatus = RosterStatus.Created, IsActive = true };
+            new RosterDbManager().Create(roster);
+            Employee ann = new EmployeeDbManager(database.Value).Retrieve(EmployeeId);
+            EditorView view = new EditorView();
+            PayrollDetail withBreak = null, noBreak = null;
+            view.Edit = p =>
+            {
+                // The grid selects 09:00 to the last minute before 17:00, and 12:00 to 12:29 as the break.
+                withBreak = p.AddShift(ann, new DateTime(2031, 8, 6), Casual, Level1);
+                Assert.True(p.ScheduledAsWorked(withBreak, new DateTime(2031, 8, 6, 9, 0, 0), new DateTime(2031, 8, 6, 16, 59, 0)));
+                Assert.True(p.ScheduleAsBreak(withBreak, new DateTime(2031, 8, 6, 12, 0, 0), new DateTime(2031, 8, 6, 12, 29, 0), false));
+                Assert.False(p.ScheduleAsBreak(withBreak, new DateTime(2031, 8, 6, 18, 0, 0), new DateTime(2031, 8, 6, 18, 29, 0), false));
+                noBreak = p.AddShift(ann, new DateTime(2031, 8, 7), Casual, Level1);
+                p.ScheduledAsWorked(noBreak, new DateTime(2031, 8, 7, 8, 0, 0), new DateTime(2031, 8, 7, 14, 59, 0));
+                p.CalculateCosts();
+                Assert.Equal(150m + 140m, p.TotalCost);
+                Assert.Equal(new[] { "Break 1 of 30 minutes is due after 300 minutes worked" }, p.Warnings.Select(o => o.Message));
+                p.ToggleDetailRecordApproval(p.Details.Single(o => o.RosterDetailId == withBreak.RosterDetailId));
+                p.Save();
+                p.ActivateRoster();
+            };
+            new RosterEditorPresenter(view, new RosterDbManager(), new RosterDetailDbManager(), settings, SecurityUser.SupportUser).Display(roster.Id, true);
+
+            RosterDetail[] saved = new RosterDetailDbManager().RetrieveRosterDetailList(roster.Id).ToArray();
+            RosterDetail shift = saved.Single(o => o.Id == withBreak.RosterDetailId);
+            Assert.Equal(new DateTime(2031, 8, 6, 17, 0, 0), shift.Scheduled.Clock.End);
+            Assert.Equal(new DateTime(2031, 8, 6, 12, 30, 0), shift.Scheduled.Break1.End);
+            Assert.True(shift.IsApproved);
+            Assert.False(saved.Single(o => o.Id == noBreak.RosterDetailId).IsApproved);
+            Assert.Equal(RosterStatus.Scheduled, new RosterDbManager().Retrieve(roster.Id).RosterStatus);
+        }
+
+        [Fact]
+        public void KeyboardGridSelectionCoversItsColumnsAsMinutes()
+        {
+            KeyboardGrid model = new KeyboardGrid();
+            Grid grid = new Grid { Guid = "Main" };
+            grid.AddLayer(new Layer(1440, 2) { FixedRows = 2 });
+            model.AddGrid(grid);
+            KeyboardGridPresenter presenter = new KeyboardGridPresenter(model);
+            presenter.Selection.ColumnStart = 90;
+            presenter.Selection.ColumnEnd = 119;
+            // From a 06:00 start the editor takes ColumnStart minutes on, for ColumnSpan - 1 more: 07:30 to 07:59.
+            DateTime start = new DateTime(2031, 8, 6, 6, 0, 0).AddMinutes(presenter.Selection.ColumnStart);
+            Assert.Equal(new DateTime(2031, 8, 6, 7, 30, 0), start);
+            Assert.Equal(new DateTime(2031, 8, 6, 7, 59, 0), start.AddMinutes(presenter.Selection.ColumnSpan - 1));
+            Cell hour = new Cell("7:00", 0, 60, 120);
+            grid.GetLayer(0).AddCell(hour);
+            Assert.Same(hour, grid.GetLayer(0).RetrieveCell(0, 119));
+            Assert.False(grid.GetLayer(0).IsOccupied(1, 119));
+        }
+
+        private class EditorView : IRosterEditorView
+        {
+            private RosterEditorPresenter presenter;
+            public Action<RosterEditorPresenter> Edit = p => { };
+            public void AttachPresenter(RosterEditorPresenter p) { presenter = p; }
+            public void RemovePresenter() { presenter = null; }
+            public void Display() { Edit(presenter); }
+            public void Refresh() { }
+            public void DisplayWarning(string message) { }
         }
 
         // The wizard form as the presenter drives it: Pages stands for the user's choices on the pages.
