@@ -9,9 +9,10 @@ namespace Workforce.Views.Interfaces
     {
         void AttachPresenter(RosterEditorPresenter presenter);
         void RemovePresenter();
-        void Display();
+        /// <summary>Shows the editor; false when it closes without a roster.</summary>
+        bool Show();
         /// <summary>Shows the presenter's roster, shifts, costs and warnings again.</summary>
         void Refresh();
-        void DisplayWarning(string message);
+        void DisplayWarning(string text, string caption);
     }
 }

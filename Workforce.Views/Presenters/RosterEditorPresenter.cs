@@ -80,7 +80,7 @@ namespace Workforce.Views.Presenters
             try
             {
                 CalculateCosts();
-                m_view.Display();
+                m_view.Show();
             }
             finally
             {
@@ -133,7 +133,7 @@ namespace Workforce.Views.Presenters
             span.IsPaid = isPaid;
             if (!span.IsValid || !times.Clock.IsValid || !span.Between(times.Clock))
             {
-                m_view.DisplayWarning("A break must lie within the worked time.");
+                m_view.DisplayWarning("A break must lie within the worked time.", "Roster");
                 return false;
             }
             if (!times.Break1.IsValid) times.Break1 = span;

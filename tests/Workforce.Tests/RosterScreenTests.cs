@@ -208,9 +208,9 @@ namespace Workforce.Tests
             public Action<RosterEditorPresenter> Edit = p => { };
             public void AttachPresenter(RosterEditorPresenter p) { presenter = p; }
             public void RemovePresenter() { presenter = null; }
-            public void Display() { Edit(presenter); }
+            public bool Show() { Edit(presenter); return true; }
             public void Refresh() { }
-            public void DisplayWarning(string message) { }
+            public void DisplayWarning(string text, string caption) { }
         }
 
         // The wizard form as the presenter drives it: Pages stands for the user's choices on the pages.
