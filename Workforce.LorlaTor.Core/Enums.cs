@@ -69,7 +69,8 @@ namespace Workforce.LorlaTor.Core
     public enum DayTypeListType
     {
         ExcludingAttendanceAndNeitherAttendanceNorAbsence,
-        AbsenceOrDayInLieu
+        AbsenceOrDayInLieu,
+        LeaveSetting
     }
 
     /// <summary>

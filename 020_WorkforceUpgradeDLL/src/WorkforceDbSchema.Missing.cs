@@ -225,9 +225,19 @@ namespace WorkforceUpgrade.DLL
         private void LeaveBalanceActivity() { KeyOnlyTable("LeaveBalanceActivity", "Id", "UniqueIdentifier"); }
 
         /// <summary>
-        /// Named by EmployeeLeaveEntitlement.LeaveEntitlementId and Employee.ORideEntitlementId.
+        /// Named by EmployeeLeaveEntitlement.LeaveEntitlementId and Employee.ORideEntitlementId;
+        /// the leave planner reads an entitlement's day type, rule type and amount.
         /// </summary>
-        private void LeaveEntitlement() { KeyOnlyTable("LeaveEntitlement", "Id", "UniqueIdentifier"); }
+        private void LeaveEntitlement()
+        {
+            DbTable tbl = new DbTable();
+            tbl.TableName = "LeaveEntitlement";
+            tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
+            tbl.Columns.AddIntColumn("DayTypeId", true);
+            tbl.Columns.AddTinyIntColumn("RuleType", 0, false);
+            tbl.Columns.AddNumericColumn("RuleAmount", 0m, false, 12, 4);
+            this.Tables.Add(tbl);
+        }
         private void LeaveEntitlementApplicableHours() { KeyOnlyTable("LeaveEntitlementApplicableHours", "Id", "UniqueIdentifier"); }
         private void LeaveEntitlementLeaveTypes() { KeyOnlyTable("LeaveEntitlementLeaveTypes", "Id", "UniqueIdentifier"); }
         private void PayItemType() { KeyOnlyTable("PayItemType", "Id", "UniqueIdentifier"); }

@@ -103,6 +103,47 @@ namespace Workforce.LorlaTor.Services.Database
                 "@ApproverId", request.Approver == null ? null : DBUtilities.NullIfDefault(request.Approver.Id));
         }
 
+        public IEnumerable<CalendarEmployee> RetrieveEmployeeCalendar(Guid employeeId, DateTime from, DateTime to)
+        {
+            return DbQuery.Read(this, "SELECT c." + Columns.Replace(", ", ", c.") + ", d.Description AS DayTypeDescription FROM CalendarEmployee c LEFT JOIN DayType d ON d.ID=c.DayTypeID WHERE c.EmployeeId=@EmployeeId AND c.CalendarDate>=@From AND c.CalendarDate<=@To ORDER BY c.CalendarDate",
+                r =>
+                {
+                    CalendarEmployee day = Read(r);
+                    if (day.NotAvailable != null) day.NotAvailable.DayType.Description = r.Get<string>("DayTypeDescription");
+                    return day;
+                }, "@EmployeeId", employeeId, "@From", from.Date, "@To", to.Date);
+        }
+
+        public IEnumerable<CalendarPublic> RetrievePublicCalendar(DateTime from, DateTime to)
+        {
+            return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=" + GroupCalendar + " AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+                r => new CalendarPublic
+                {
+                    Id = r.Get<Guid>("Id"),
+                    CalendarDate = r.Get<DateTime>("CalendarDate"),
+                    DayTypeCode = r.Get<PublicDayType>("DayTypeCodeID"),
+                    Description = r.Get<string>("Description"),
+                    StartTime = r.Get<int>("StartTime")
+                }, "@From", from.Date, "@To", to.Date);
+        }
+
+        public void CreatePublicCalendar(CalendarPublic day)
+        {
+            if (day.Id == Guid.Empty) day.Id = Guid.NewGuid();
+            DbQuery.Execute(this, "INSERT INTO CalendarPublic (Id, CalendarDate, CalendarId, DayTypeCodeID, Description, StartTime) VALUES (@Id, @CalendarDate, " + GroupCalendar + ", @DayTypeCodeID, @Description, @StartTime)",
+                "@Id", day.Id, "@CalendarDate", day.CalendarDate.Date, "@DayTypeCodeID", (int)day.DayTypeCode, "@Description", day.Description ?? string.Empty, "@StartTime", day.StartTime);
+        }
+
+        public void DeletePublicCalendar(Guid id)
+        {
+            DbQuery.Execute(this, "DELETE FROM CalendarPublic WHERE Id=@Id", "@Id", id);
+        }
+
+        /// <summary>
+        /// The group's calendar: the one with no super calendar (020's default calendar).
+        /// </summary>
+        private const string GroupCalendar = "(SELECT TOP 1 Id FROM Calendar WHERE SuperCalendarId IS NULL)";
+
         private static CalendarEmployee Read(SqlDataReader r)
         {
             CalendarEmployee calendarEmployee = new CalendarEmployee

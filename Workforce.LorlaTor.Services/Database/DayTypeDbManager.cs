@@ -43,6 +43,33 @@ namespace Workforce.LorlaTor.Services.Database
             return Read(listType, " AND Active=1");
         }
 
+        public Collection<DayType> RetrieveActiveList()
+        {
+            return RetrieveActiveList(DayTypeListType.AbsenceOrDayInLieu);
+        }
+
+        /// <summary>
+        /// Writes the day type; a new one (Id 0) takes the next free ID.
+        /// </summary>
+        public void Save(DayType dayType)
+        {
+            if (dayType.Id == 0)
+            {
+                dayType.Id = DbQuery.Read(this, "SELECT ISNULL(MAX(ID), 0) + 1 AS NextId FROM DayType", r => r.Get<int>("NextId")).First();
+                DbQuery.Execute(this, "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList) VALUES (@Id, @Description, @IsAvailable, @InPlanningList, @InHistoricalList)",
+                    "@Id", dayType.Id, "@Description", dayType.Description, "@IsAvailable", dayType.IsAvailable, "@InPlanningList", dayType.InPlanningList, "@InHistoricalList", dayType.InHistoricalList);
+            }
+            DbQuery.Execute(this, "UPDATE DayType SET Description=@Description, IsAvailable=@IsAvailable, InPlanningList=@InPlanningList, InHistoricalList=@InHistoricalList, IsLeave=@IsLeave, IsLeavePaid=@IsLeavePaid, LeaveLoading=@LeaveLoading, TypeIndicator=@TypeIndicator, Active=@Active, IsKioskLeaveRequest=@IsKioskLeaveRequest, ShowLiabilityAfterYears=@ShowLiabilityAfterYears, IsLiability=@IsLiability, UpdateNumber=UpdateNumber + 1 WHERE ID=@Id",
+                "@Id", dayType.Id, "@Description", dayType.Description, "@IsAvailable", dayType.IsAvailable, "@InPlanningList", dayType.InPlanningList, "@InHistoricalList", dayType.InHistoricalList,
+                "@IsLeave", dayType.IsLeave, "@IsLeavePaid", dayType.IsLeavePaid, "@LeaveLoading", dayType.LeaveLoading, "@TypeIndicator", dayType.TypeIndicator, "@Active", dayType.Active,
+                "@IsKioskLeaveRequest", dayType.IsKioskLeaveRequest, "@ShowLiabilityAfterYears", dayType.ShowLiabilityAfterYears, "@IsLiability", dayType.IsLiability);
+        }
+
+        public void Delete(int id)
+        {
+            DbQuery.Execute(this, "DELETE FROM DayType WHERE ID=@Id", "@Id", id);
+        }
+
         private Collection<DayType> Read(DayTypeListType listType, string andWhere)
         {
             // Absence (1) and day in lieu (2) are the day types that are neither attendance (0) nor
@@ -59,6 +86,9 @@ namespace Workforce.LorlaTor.Services.Database
                 IsLeavePaid = r.Get<bool>("IsLeavePaid"),
                 LeaveLoading = r.Get<decimal>("LeaveLoading"),
                 TypeIndicator = r.Get<int>("TypeIndicator"),
+                IsKioskLeaveRequest = r.Get<bool>("IsKioskLeaveRequest"),
+                IsLiability = r.Get<bool>("IsLiability"),
+                ShowLiabilityAfterYears = r.Get<int>("ShowLiabilityAfterYears"),
                 UpdateNumber = r.Get<int>("UpdateNumber")
             }));
         }

@@ -63,5 +63,28 @@ namespace Workforce.LorlaTor.Services.Database
             return DbQuery.Read(this, "SELECT TOP 1 EmployeeTypeID, WageRateDetailID FROM EmployeeEmployeeType WHERE EmployeeId=@EmployeeId ORDER BY IsFirst DESC",
                 EmployeeTypeDbManager.Classification, "@EmployeeId", employeeId).FirstOrDefault();
         }
+
+        public IEnumerable<EmployeeLeaveBalance> RetrieveLeaveBalances(Guid employeeId)
+        {
+            List<EmployeeLeaveBalance> balances = DbQuery.Read(this, "SELECT b.Id, b.DayTypeId, b.EmployeeId, b.Accrued, b.Taken, b.Adjusted, d.Description FROM EmployeeLeaveBalance b LEFT JOIN DayType d ON d.ID=b.DayTypeId WHERE b.EmployeeId=@EmployeeId ORDER BY d.Description",
+                r => new EmployeeLeaveBalance
+                {
+                    Id = r.Get<Guid>("Id"),
+                    EmployeeId = r.Get<Guid>("EmployeeId"),
+                    DayType = new DayType { Id = r.Get<int>("DayTypeId"), Description = r.Get<string>("Description") },
+                    Accrued = r.Get<decimal>("Accrued"),
+                    Taken = r.Get<decimal>("Taken"),
+                    Adjusted = r.Get<decimal>("Adjusted")
+                }, "@EmployeeId", employeeId);
+            foreach (EmployeeLeaveBalance balance in balances)
+                balance.Planned = RetrieveLeavePlannedHours(new Employee { Id = employeeId }, balance.DayType);
+            return balances;
+        }
+
+        public decimal RetrieveLeavePlannedHours(Employee employee, DayType dayType)
+        {
+            return DbQuery.Read(this, "SELECT SUM(LeaveHours) AS Hours FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND DayTypeID=@DayTypeId AND Status=@Approved AND CalendarDate>=@Today",
+                r => r.Get<decimal>("Hours"), "@EmployeeId", employee.Id, "@DayTypeId", dayType.Id, "@Approved", (byte)EmployeeLeaveRequestApprovalStatus.Approved, "@Today", DateTime.Today).FirstOrDefault();
+        }
     }
 }

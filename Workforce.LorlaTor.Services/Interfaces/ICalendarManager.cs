@@ -34,5 +34,24 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// Writes the request's day type, status, approval time, denial reason and approver.
         /// </summary>
         void UpdateLeaveRequest(EmployeeLeaveRequest request);
+
+        /// <summary>
+        /// The employee's days from <paramref name="from"/> to <paramref name="to"/> (dates), with
+        /// their day type's description.
+        /// </summary>
+        IEnumerable<CalendarEmployee> RetrieveEmployeeCalendar(Guid employeeId, DateTime from, DateTime to);
+
+        /// <summary>
+        /// The days of the group's public calendar (CalendarPublic of the calendar that has no
+        /// super calendar) from <paramref name="from"/> to <paramref name="to"/> (dates).
+        /// </summary>
+        IEnumerable<CalendarPublic> RetrievePublicCalendar(DateTime from, DateTime to);
+
+        /// <summary>
+        /// Adds the day to the group's public calendar.
+        /// </summary>
+        void CreatePublicCalendar(CalendarPublic day);
+
+        void DeletePublicCalendar(Guid id);
     }
 }

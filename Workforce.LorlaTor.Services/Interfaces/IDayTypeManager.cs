@@ -19,5 +19,17 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// The day type, or null when there is none.
         /// </summary>
         DayType Retrieve(int id);
+
+        /// <summary>
+        /// The active absence and day-in-lieu day types.
+        /// </summary>
+        Collection<DayType> RetrieveActiveList();
+
+        /// <summary>
+        /// Adds the day type (Id 0: the next free ID is given to it) or writes it.
+        /// </summary>
+        void Save(DayType dayType);
+
+        void Delete(int id);
     }
 }

@@ -24,5 +24,16 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// The employee type and classification the employee is paid at by default.
         /// </summary>
         EmployeeTypeClassification RetrieveDefaultClassification(Guid employeeId);
+
+        /// <summary>
+        /// The employee's leave balances (table EmployeeLeaveBalance) with their day type, each
+        /// with its planned hours (as RetrieveLeavePlannedHours).
+        /// </summary>
+        IEnumerable<EmployeeLeaveBalance> RetrieveLeaveBalances(Guid employeeId);
+
+        /// <summary>
+        /// The hours of the employee's approved leave of the day type from today on.
+        /// </summary>
+        decimal RetrieveLeavePlannedHours(Employee employee, DayType dayType);
     }
 }

@@ -6,6 +6,7 @@ using RENDALOR.Configuration;
 using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Interfaces;
 using Workforce.Views.Interfaces;
 
@@ -117,12 +118,18 @@ namespace Workforce.Views.Presenters
 
         public void ViewEmployeeCalendar(Guid employeeId, DateTime date)
         {
-            NotAvailable("Employee Calendar");
+            using (EmployeeCalendarPresenter presenter = IoC.Resolve<EmployeeCalendarPresenter>())
+            {
+                presenter.Display(employeeId, date);
+            }
         }
 
         public void ViewPublicCalendar()
         {
-            NotAvailable("Public Calendar");
+            using (PublicCalendarPresenter presenter = IoC.Resolve<PublicCalendarPresenter>())
+            {
+                presenter.Display();
+            }
         }
 
         /// <summary>
@@ -248,11 +255,6 @@ namespace Workforce.Views.Presenters
             return status != null && (status.WeeklyStatusCode == WeeklyStatusCode.PayrollProcessing
                 || status.WeeklyStatusCode == WeeklyStatusCode.WeekReadyToBePayrolled
                 || status.WeeklyStatusCode == WeeklyStatusCode.PayrollComplete);
-        }
-
-        private static void NotAvailable(string screen)
-        {
-            MessageBox.Show(string.Format("The {0} screen is not available in this build.", screen), screen, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }
