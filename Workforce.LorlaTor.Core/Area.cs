@@ -7,7 +7,7 @@ namespace Workforce.LorlaTor.Core
     /// SuperAreaId and SiteId are Guid.Empty where the column is NULL. AreaStartOfDay and
     /// AreaEndOfDay are the trading day of its site target (start and start plus operational minutes).
     /// </summary>
-    public class Area
+    public class Area : ICloneable
     {
         public Guid Id { get; set; }
         public string Description { get; set; }
@@ -20,5 +20,10 @@ namespace Workforce.LorlaTor.Core
         public GracePeriod GracePeriod { get; set; }
         public DateTime AreaStartOfDay { get; set; }
         public DateTime AreaEndOfDay { get; set; }
+
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 }

@@ -10,6 +10,6 @@ namespace Workforce.LorlaTor.Core
         public Guid Id { get; set; }
         public DateTime StartDate { get; set; }
         public DateTime EndDate { get; set; }
-        public Area Site { get; set; }
+        public Area Site { get; set; } = new Area();
     }
 }

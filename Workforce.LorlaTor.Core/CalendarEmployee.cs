@@ -21,6 +21,7 @@ namespace Workforce.LorlaTor.Core
         public DateTime ApprovedDate { get; set; }
         public DateTime ProcessedInWeekending { get; set; }
         public decimal LeaveHours { get; set; }
+        public WorkingHoursCategory Category { get; set; }
 
         public bool IsApproved
         {

@@ -62,5 +62,15 @@ namespace Workforce.LorlaTor.Core
             int intoCycle = ((weekIndex % weeks) + weeks) % weeks;
             return weekending.AddDays(7 * (weeks - 1 - intoCycle));
         }
+
+        /// <summary>
+        /// The week (1 to weekCount) of the standard-week cycle that starts on cycleStartDate in
+        /// which the date falls.
+        /// </summary>
+        public static int StandardWeekNumber(DateTime date, DateTime cycleStartDate, int weekCount, DayOfWeek startDayOfWeek)
+        {
+            int weeks = (Weekending(date, startDayOfWeek) - Weekending(cycleStartDate, startDayOfWeek)).Days / 7;
+            return weekCount <= 0 ? 1 : ((weeks % weekCount) + weekCount) % weekCount + 1;
+        }
     }
 }

@@ -87,7 +87,9 @@ namespace Workforce.LorlaTor.Core
         FinalisedAndProcessed = 2,
         PayrollProcessing = 3,
         WeekReadyToBePayrolled = 4,
-        PayrollComplete = 5
+        PayrollComplete = 5,
+        /// <summary>The leave planner's name for a week that payroll has processed.</summary>
+        SentToPayroll = FinalisedAndProcessed
     }
 
     /// <summary>

@@ -47,6 +47,15 @@ namespace Workforce.LorlaTor.Core
         }
 
         /// <summary>
+        /// True when the two spans share a moment, ends included (so a day span of no length
+        /// overlaps the range that holds it).
+        /// </summary>
+        public bool Overlaps(RosterTimeSpan other)
+        {
+            return Start <= other.End && other.Start <= End;
+        }
+
+        /// <summary>
         /// Whether this span lies wholly within the other.
         /// </summary>
         public bool Between(RosterTimeSpan other)

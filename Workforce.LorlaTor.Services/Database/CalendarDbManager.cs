@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Interfaces;
@@ -127,14 +128,7 @@ namespace Workforce.LorlaTor.Services.Database
         public IEnumerable<CalendarPublic> RetrievePublicCalendar(DateTime from, DateTime to)
         {
             return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=" + GroupCalendar + " AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
-                r => new CalendarPublic
-                {
-                    Id = r.Get<Guid>("Id"),
-                    CalendarDate = r.Get<DateTime>("CalendarDate"),
-                    DayTypeCode = r.Get<PublicDayType>("DayTypeCodeID"),
-                    Description = r.Get<string>("Description"),
-                    StartTime = r.Get<int>("StartTime")
-                }, "@From", from.Date, "@To", to.Date);
+                ReadPublic, "@From", from.Date, "@To", to.Date);
         }
 
         public void CreatePublicCalendar(CalendarPublic day)
@@ -147,6 +141,136 @@ namespace Workforce.LorlaTor.Services.Database
         public void DeletePublicCalendar(Guid id)
         {
             DbQuery.Execute(this, "DELETE FROM CalendarPublic WHERE Id=@Id", "@Id", id);
+        }
+
+        public IEnumerable<CalendarEmployee> RetrieveEmployeeCalendars(Guid groupId, DateTime from, DateTime to)
+        {
+            return ReadWithLeave("c.EmployeeId IN (SELECT ID FROM Employee WHERE GroupId=@GroupId) AND c.CalendarDate>=@From AND c.CalendarDate<=@To", "@GroupId", groupId, "@From", from.Date, "@To", to.Date);
+        }
+
+        public CalendarEmployee RetrieveEmployeeCalendar(Guid employeeId, DateTime date)
+        {
+            return ReadWithLeave("c.EmployeeId=@EmployeeId AND c.CalendarDate=@Date", "@EmployeeId", employeeId, "@Date", date.Date).FirstOrDefault();
+        }
+
+        private List<CalendarEmployee> ReadWithLeave(string where, params object[] parameters)
+        {
+            return DbQuery.Read(this, "SELECT c." + Columns.Replace(", ", ", c.") + ", d.Description AS DayTypeDescription, d.IsLeave, d.IsLeavePaid FROM CalendarEmployee c LEFT JOIN DayType d ON d.ID=c.DayTypeID WHERE " + where + " ORDER BY c.CalendarDate",
+                r =>
+                {
+                    CalendarEmployee day = Read(r);
+                    if (day.NotAvailable == null)
+                        day.NotAvailable = new Leave { DayType = new DayType() };
+                    day.NotAvailable.DayType.Description = r.Get<string>("DayTypeDescription");
+                    day.NotAvailable.DayType.IsLeave = r.Get<bool>("IsLeave");
+                    day.NotAvailable.DayType.IsLeavePaid = r.Get<bool>("IsLeavePaid");
+                    return day;
+                }, parameters);
+        }
+
+        public IEnumerable<CalendarBlockedRange> RetrieveBlockedDates(Guid groupId, DateTime from, DateTime to)
+        {
+            return ReadBlocked("SiteId IN (SELECT ID FROM Area WHERE GroupId=@GroupId) AND StartDate<=@To AND EndDate>=@From", "@GroupId", groupId, "@From", from.Date, "@To", to.Date);
+        }
+
+        public CalendarBlockedRange RetrieveBlockedRange(Guid siteId, DateTime date)
+        {
+            return ReadBlocked("SiteId=@SiteId AND StartDate<=@Date AND EndDate>=@Date", "@SiteId", siteId, "@Date", date.Date).FirstOrDefault();
+        }
+
+        private List<CalendarBlockedRange> ReadBlocked(string where, params object[] parameters)
+        {
+            return DbQuery.Read(this, "SELECT Id, StartDate, EndDate, SiteId FROM CalendarBlockedRequestRange WHERE " + where + " ORDER BY StartDate",
+                r => new CalendarBlockedRange { Id = r.Get<Guid>("Id"), StartDate = r.Get<DateTime>("StartDate"), EndDate = r.Get<DateTime>("EndDate"), Site = new Area { Id = r.Get<Guid>("SiteId") } }, parameters);
+        }
+
+        public void CreateBlockedDateRange(CalendarBlockedRange range)
+        {
+            if (range.Id == Guid.Empty) range.Id = Guid.NewGuid();
+            DbQuery.Execute(this, "INSERT INTO CalendarBlockedRequestRange (Id, StartDate, EndDate, SiteId) VALUES (@Id, @StartDate, @EndDate, @SiteId)",
+                "@Id", range.Id, "@StartDate", range.StartDate.Date, "@EndDate", range.EndDate.Date, "@SiteId", range.Site.Id);
+        }
+
+        public void DeleteBlockedDateRange(Guid id)
+        {
+            DbQuery.Execute(this, "DELETE FROM CalendarBlockedRequestRange WHERE Id=@Id", "@Id", id);
+        }
+
+        public IEnumerable<Calendar> RetrieveCalendarList()
+        {
+            return DbQuery.Read(this, "SELECT Id, Description, SuperCalendarId FROM Calendar ORDER BY Description",
+                r => new Calendar { Id = r.Get<Guid>("Id"), Description = r.Get<string>("Description"), SuperCalendarId = r.Get<Guid>("SuperCalendarId") });
+        }
+
+        public IEnumerable<CalendarPublic> RetrievePublicCalendar(Calendar calendar, DateTime from, DateTime to)
+        {
+            return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=@CalendarId AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+                ReadPublic, "@CalendarId", calendar.Id, "@From", from.Date, "@To", to.Date);
+        }
+
+        public IEnumerable<EmployeeLeaveAuditLog> RetrievePendingLeave(Guid userId, Guid siteId)
+        {
+            return DbQuery.Read(this, "SELECT c.EmployeeId, c.CalendarDate, c.NAFullDay, c.NAStartTime, c.NAEndTime, c.UserComments, c.DayTypeID, d.Description, e.FirstName, e.LastName " +
+                "FROM CalendarEmployee c JOIN Employee e ON e.ID=c.EmployeeId JOIN Area a ON a.ID=e.DefaultAreaId LEFT JOIN DayType d ON d.ID=c.DayTypeID " +
+                "WHERE c.IsRequested=1 AND c.CalendarDate>=@Today AND (a.ID=@SiteId OR a.SiteId=@SiteId) " +
+                "AND (NOT EXISTS (SELECT * FROM SecUser WHERE Id=@UserId AND AreaSecurity=1) " +
+                "OR e.DefaultAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId) " +
+                "OR a.SuperAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId)) ORDER BY c.CalendarDate, e.LastName, e.FirstName",
+                r =>
+                {
+                    DateTime date = r.Get<DateTime>("CalendarDate");
+                    bool fullDay = r.Get<bool>("NAFullDay");
+                    return new EmployeeLeaveAuditLog
+                    {
+                        Employee = new SimpleEmployee(new Employee { Id = r.Get<Guid>("EmployeeId"), FirstName = r.Get<string>("FirstName"), LastName = r.Get<string>("LastName") }),
+                        DayType = new DayType { Id = r.Get<int>("DayTypeID"), Description = r.Get<string>("Description") },
+                        FromDateTime = fullDay ? date.Date : DateUtilities.EncodeTime(date, r.Get<int>("NAStartTime")),
+                        ToDateTime = fullDay ? date.Date : DateUtilities.EncodeTime(date, r.Get<int>("NAEndTime")),
+                        Comment = r.Get<string>("UserComments")
+                    };
+                }, "@Today", DateTime.Today, "@SiteId", siteId, "@UserId", userId);
+        }
+
+        public EmployeeStandardWeek RetrieveEmployeeStandardWeek(Guid employeeId, DateTime date, int weekNumber)
+        {
+            EmployeeStandardWeek day = DbQuery.Read(this, "SELECT WorkingHoursCategoryId FROM EmployeeStandardWeek WHERE EmployeeId=@EmployeeId AND DayOfWeekId=@DayOfWeek AND WeekNumber=@WeekNumber",
+                r => new EmployeeStandardWeek { Category = new WorkingHoursCategory { Id = r.Get<Guid>("WorkingHoursCategoryId") } },
+                "@EmployeeId", employeeId, "@DayOfWeek", (int)date.DayOfWeek, "@WeekNumber", weekNumber).FirstOrDefault() ?? new EmployeeStandardWeek();
+            day.EmployeeId = employeeId;
+            day.DayOfWeek = date.DayOfWeek;
+            day.WeekNumber = weekNumber;
+            return day;
+        }
+
+        public IEnumerable<EmployeeLeaveAuditLog> RetrieveLeaveAudit(Guid employeeId)
+        {
+            return DbQuery.Read(this, "SELECT l.ID, l.GroupId, l.DayTypeId, l.RequestType, l.FromDateTime, l.ToDateTime, l.RequestedDateTime, l.Comment, l.UserId, d.Description, u.UserName " +
+                "FROM EmployeeLeaveAuditLog l LEFT JOIN DayType d ON d.ID=l.DayTypeId LEFT JOIN SecUser u ON u.Id=l.UserId WHERE l.EmployeeId=@EmployeeId ORDER BY l.RequestedDateTime DESC",
+                r => new EmployeeLeaveAuditLog
+                {
+                    Id = r.Get<Guid>("ID"),
+                    GroupId = r.Get<Guid>("GroupId"),
+                    Employee = new SimpleEmployee(new Employee { Id = employeeId }),
+                    DayType = new DayType { Id = r.Get<int>("DayTypeId"), Description = r.Get<string>("Description") },
+                    AuditRequestType = r.Get<LeaveRequestAuditType>("RequestType"),
+                    FromDateTime = r.Get<DateTime>("FromDateTime"),
+                    ToDateTime = r.Get<DateTime>("ToDateTime"),
+                    RequestedDateTime = r.Get<DateTime>("RequestedDateTime"),
+                    Comment = r.Get<string>("Comment"),
+                    User = new SecurityUser { Id = r.Get<Guid>("UserId"), UserName = r.Get<string>("UserName") }
+                }, "@EmployeeId", employeeId);
+        }
+
+        private static CalendarPublic ReadPublic(SqlDataReader r)
+        {
+            return new CalendarPublic
+            {
+                Id = r.Get<Guid>("Id"),
+                CalendarDate = r.Get<DateTime>("CalendarDate"),
+                DayTypeCode = r.Get<PublicDayType>("DayTypeCodeID"),
+                Description = r.Get<string>("Description"),
+                StartTime = r.Get<int>("StartTime")
+            };
         }
 
         /// <summary>

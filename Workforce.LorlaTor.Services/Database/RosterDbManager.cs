@@ -23,6 +23,11 @@ namespace Workforce.LorlaTor.Services.Database
             return new Collection<Roster>(Read("a.GroupId=@GroupId AND r.RosterStatusCodeId=@Status", "@GroupId", groupId, "@Status", (int)status));
         }
 
+        public bool IsRosterUserLocked(Guid rosterId)
+        {
+            return DbQuery.Read(this, "SELECT UserLock FROM Roster WHERE Id=@Id", r => r.Get<bool>("UserLock"), "@Id", rosterId).FirstOrDefault();
+        }
+
         private List<Roster> Read(string where, params object[] parameters)
         {
             return DbQuery.Read(this,

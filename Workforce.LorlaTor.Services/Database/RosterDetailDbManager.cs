@@ -81,6 +81,44 @@ namespace Workforce.LorlaTor.Services.Database
             return Read("a.SiteId=@SiteId", "@SiteId", siteId, "@From", from.Date, "@To", to.Date);
         }
 
+        public EmployeeRosterNoteCollection RetrieveRosterNotes(Guid employeeId, DateTime from, DateTime to)
+        {
+            return Notes("EmployeeId=@EmployeeId AND ", "@EmployeeId", employeeId, "@From", from.Date, "@To", to.Date);
+        }
+
+        public EmployeeRosterNoteCollection RetrieveRosterNotes(DateTime from, DateTime to)
+        {
+            return Notes(string.Empty, "@From", from.Date, "@To", to.Date);
+        }
+
+        private EmployeeRosterNoteCollection Notes(string where, params object[] parameters)
+        {
+            return new EmployeeRosterNoteCollection(DbQuery.Read(this,
+                "SELECT Id, RosterId, EmployeeId, RosterDetailDate, ActualStartTime, ActualEndTime FROM RosterDetail WHERE " + where + "EmployeeId IS NOT NULL AND ActualStartTime IS NOT NULL AND RosterDetailDate>=@From AND RosterDetailDate<=@To",
+                r => new RosterNoteDetail
+                {
+                    Id = r.Get<Guid>("Id"),
+                    RosterId = r.Get<Guid>("RosterId"),
+                    EmployeeId = r.Get<Guid>("EmployeeId"),
+                    RosterDetailDate = r.Get<DateTime>("RosterDetailDate"),
+                    Actual = new RosterTimeSpan(r.Get<DateTime>("ActualStartTime"), r.Get<DateTime>("ActualEndTime"))
+                }, parameters));
+        }
+
+        public void UpdateActuals(Guid id, RosterDetail rosterDetail)
+        {
+            RosterDateTime actual = rosterDetail.Actual ?? new RosterDateTime();
+            DbQuery.Execute(this, "UPDATE RosterDetail SET ActualStartTime=@StartTime, ActualEndTime=@EndTime, ActualBreakStart1=@BreakStart1, ActualBreakEnd1=@BreakEnd1, ActualBreakStart2=@BreakStart2, ActualBreakEnd2=@BreakEnd2 WHERE Id=@Id",
+                "@Id", id, "@StartTime", Time(actual.Clock, true), "@EndTime", Time(actual.Clock, false), "@BreakStart1", Time(actual.Break1, true), "@BreakEnd1", Time(actual.Break1, false),
+                "@BreakStart2", Time(actual.Break2, true), "@BreakEnd2", Time(actual.Break2, false));
+        }
+
+        private static object Time(RosterTimeSpan span, bool start)
+        {
+            if (span == null || !span.IsValid) return null;
+            return start ? span.Start : span.End;
+        }
+
         private List<RosterDetail> Read(string where, params object[] parameters)
         {
             return DbQuery.Read(this,

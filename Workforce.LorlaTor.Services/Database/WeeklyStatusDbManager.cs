@@ -29,5 +29,11 @@ namespace Workforce.LorlaTor.Services.Database
                 WeeklyStatusCode = r.Get<WeeklyStatusCode>("WeeklyStatusCode")
             }, "@Weekending", weekending.Date, "@GroupId", groupId).FirstOrDefault();
         }
+
+        public DateTime RetrieveLastFinalised(Guid groupId)
+        {
+            return DbQuery.Read(this, "SELECT MAX(WeekendingDate) AS Last FROM WeeklyStatus WHERE GroupId=@GroupId AND WeeklyStatusCode>=@Finalised",
+                r => r.Get<DateTime>("Last"), "@GroupId", groupId, "@Finalised", (int)WeeklyStatusCode.Finalised).FirstOrDefault();
+        }
     }
 }

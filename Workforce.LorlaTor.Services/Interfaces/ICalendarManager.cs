@@ -53,5 +53,55 @@ namespace Workforce.LorlaTor.Services.Interfaces
         void CreatePublicCalendar(CalendarPublic day);
 
         void DeletePublicCalendar(Guid id);
+
+        /// <summary>
+        /// The days of the group's employees from <paramref name="from"/> to <paramref name="to"/>,
+        /// each with its leave and day type (an empty leave where the day has none).
+        /// </summary>
+        IEnumerable<CalendarEmployee> RetrieveEmployeeCalendars(Guid groupId, DateTime from, DateTime to);
+
+        /// <summary>
+        /// The employee's day with its leave and day type, or null when the date has no row.
+        /// </summary>
+        CalendarEmployee RetrieveEmployeeCalendar(Guid employeeId, DateTime date);
+
+        /// <summary>
+        /// The blocked date ranges (CalendarBlockedRequestRange) of the group's sites that overlap
+        /// the span.
+        /// </summary>
+        IEnumerable<CalendarBlockedRange> RetrieveBlockedDates(Guid groupId, DateTime from, DateTime to);
+
+        /// <summary>
+        /// The site's blocked range that holds the date, or null.
+        /// </summary>
+        CalendarBlockedRange RetrieveBlockedRange(Guid siteId, DateTime date);
+
+        void CreateBlockedDateRange(CalendarBlockedRange range);
+
+        void DeleteBlockedDateRange(Guid id);
+
+        IEnumerable<Calendar> RetrieveCalendarList();
+
+        /// <summary>
+        /// The calendar's public days from <paramref name="from"/> to <paramref name="to"/>.
+        /// </summary>
+        IEnumerable<CalendarPublic> RetrievePublicCalendar(Calendar calendar, DateTime from, DateTime to);
+
+        /// <summary>
+        /// Leave requested and not yet answered, from today on, of the site's employees that the
+        /// user may see: one entry a day (employee, day type, times, comment).
+        /// </summary>
+        IEnumerable<EmployeeLeaveAuditLog> RetrievePendingLeave(Guid userId, Guid siteId);
+
+        /// <summary>
+        /// The employee's standard-week day of the date's weekday in the week of the cycle, or one
+        /// with no category.
+        /// </summary>
+        EmployeeStandardWeek RetrieveEmployeeStandardWeek(Guid employeeId, DateTime date, int weekNumber);
+
+        /// <summary>
+        /// The employee's leave audit entries with their day type and user, latest first.
+        /// </summary>
+        IEnumerable<EmployeeLeaveAuditLog> RetrieveLeaveAudit(Guid employeeId);
     }
 }

@@ -33,5 +33,21 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// Links the shift to the auction that offers it; 0 unlinks it.
         /// </summary>
         void SetAuctionId(Guid rosterDetailId, int auctionId);
+
+        /// <summary>
+        /// The employee's worked shifts (actual times set) from <paramref name="from"/> to
+        /// <paramref name="to"/> (dates).
+        /// </summary>
+        EmployeeRosterNoteCollection RetrieveRosterNotes(Guid employeeId, DateTime from, DateTime to);
+
+        /// <summary>
+        /// Every employee's worked shifts from <paramref name="from"/> to <paramref name="to"/>.
+        /// </summary>
+        EmployeeRosterNoteCollection RetrieveRosterNotes(DateTime from, DateTime to);
+
+        /// <summary>
+        /// Writes the shift's actual clock and break times (none where a span is not valid).
+        /// </summary>
+        void UpdateActuals(Guid id, RosterDetail rosterDetail);
     }
 }

@@ -12,5 +12,10 @@ namespace Workforce.LorlaTor.Services.Interfaces
         Roster Retrieve(Guid id);
 
         Collection<Roster> RetrieveList(Guid groupId, RosterStatus status);
+
+        /// <summary>
+        /// Whether a user has the roster open for editing (Roster.UserLock).
+        /// </summary>
+        bool IsRosterUserLocked(Guid rosterId);
     }
 }

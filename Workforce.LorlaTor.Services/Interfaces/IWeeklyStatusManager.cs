@@ -12,5 +12,11 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// The group's status of the week, or null when none is recorded.
         /// </summary>
         WeeklyStatus Retrieve(DateTime weekending, Guid groupId);
+
+        /// <summary>
+        /// The group's last week ending that is finalised or further on (its first day when none
+        /// is).
+        /// </summary>
+        DateTime RetrieveLastFinalised(Guid groupId);
     }
 }

@@ -1170,7 +1170,7 @@ namespace WorkforceManagement.Views.LeavePlanner
                                 using (TransactionScope ts = TransactionScopeBuilder.CreateDefault())
                                 {
                                     IEnumerable<CalendarEmployee> accepted = approval.AcceptedRecords;
-                                    IEnumerable<EmployeeLeaveAuditLog> acceptedAudit = CalendarEmployee.ToAuditLog(accepted);
+                                    var acceptedAudit = CalendarEmployee.ToAuditLog(accepted);
                                     foreach (CalendarEmployee calendarEmployee in accepted)
                                     {
                                         // Accepting a cancellation request removes the leave;

@@ -1,0 +1,11 @@
+namespace Workforce.LorlaTor.Core
+{
+    /// <summary>
+    /// Where a change to a shift's actual times was made (AuditTAAdjustments.SourceId).
+    /// </summary>
+    public enum TimeAttendanceAdjustmentSource
+    {
+        RosterEditor,
+        EmployeeLeaveAddRemove
+    }
+}
