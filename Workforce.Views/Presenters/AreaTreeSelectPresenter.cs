@@ -8,7 +8,7 @@ using Workforce.Views.Interfaces;
 namespace Workforce.Views.Presenters
 {
     /// <summary>
-    /// Picks areas of a site (its active areas) to filter by.
+    /// Picks areas of a site (its departments and their active areas) to filter by.
     /// </summary>
     public class AreaTreeSelectPresenter : IDisposable
     {
@@ -34,7 +34,7 @@ namespace Workforce.Views.Presenters
         public IEnumerable<Area> Display(Guid siteId, List<Area> selected)
         {
             m_view.IsEditEnabled = IsEditEnabled;
-            IEnumerable<Area> result = m_view.Display(m_areaManager.RetrieveActiveAreaList(siteId).Where(o => o.Id != siteId), selected);
+            IEnumerable<Area> result = m_view.Display(m_areaManager.RetrieveDepartments(siteId).Concat(m_areaManager.RetrieveActiveAreaList(siteId)), selected);
             return result == null ? selected : result.ToList();
         }
 

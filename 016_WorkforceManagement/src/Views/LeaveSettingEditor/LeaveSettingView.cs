@@ -37,8 +37,11 @@ namespace WorkforceManagement.Views.LeaveSettingEditor
             grid.DataSource = dayTypes;
             Controls.Add(grid);
             Controls.Add(buttons);
-            foreach (string hidden in new[] { "Id", "UpdateNumber" })
-                grid.Columns[hidden].Visible = false;
+            grid.DataBindingComplete += (s, e) =>
+            {
+                foreach (string hidden in new[] { "Id", "UpdateNumber" })
+                    if (grid.Columns.Contains(hidden)) grid.Columns[hidden].Visible = false;
+            };
             btnAdd.Click += (s, e) => dayTypes.Add(m_presenter.NewDayType());
             btnDelete.Click += btnDelete_Click;
             btnSave.Click += btnSave_Click;
