@@ -25,5 +25,10 @@ namespace Workforce.LorlaTor.Core
         {
             return MemberwiseClone();
         }
+
+        public override string ToString()
+        {
+            return Description;
+        }
     }
 }

@@ -45,6 +45,7 @@ namespace Workforce.LorlaTor.Core
             c.AddProperty(SiteSettingConfigSwitches.HolidayColour, (-105246));
             c.AddProperty(SiteSettingConfigSwitches.UntilRequiredColour, (-11352));
             c.AddProperty(SiteSettingConfigSwitches.UnapprovedColour, (-128));
+            c.AddProperty(SiteSettingConfigSwitches.GoogleCalendarApiEnabled, false);
             // This value depends on today's date when the method runs, so the default moves from
             // day to day. It passes Sunday to match StartDayOfWeek on the next line. Changing one
             // without the other would put them out of step.

@@ -130,7 +130,7 @@ namespace WorkforceManagement.Views.EmployeeEntitlements
             foreach (DataGridViewRow row in balanceGrid.Rows)
             {
                 EmployeeLeaveBalance balance = (EmployeeLeaveBalance)row.Tag;
-                balance.DayType = row.Cells[0].Value == null ? null : m_dayTypes.First(o => o.Id == (int)row.Cells[0].Value);
+                balance.DayType = row.Cells[0].Value == null ? null : m_dayTypes.First(o => o.Id == Convert.ToInt32(row.Cells[0].Value));
                 balance.Accrued = Number(row.Cells[1].Value);
                 balance.Taken = Number(row.Cells[2].Value);
                 balance.Adjusted = Number(row.Cells[3].Value);
