@@ -127,15 +127,15 @@ namespace Workforce.LorlaTor.Services.Database
 
         public IEnumerable<CalendarPublic> RetrievePublicCalendar(DateTime from, DateTime to)
         {
-            return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=" + GroupCalendar + " AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
-                ReadPublic, "@From", from.Date, "@To", to.Date);
+            return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=@CalendarId AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+                ReadPublic, "@CalendarId", GroupCalendarId(), "@From", from.Date, "@To", to.Date);
         }
 
         public void CreatePublicCalendar(CalendarPublic day)
         {
             if (day.Id == Guid.Empty) day.Id = Guid.NewGuid();
-            DbQuery.Execute(this, "INSERT INTO CalendarPublic (Id, CalendarDate, CalendarId, DayTypeCodeID, Description, StartTime) VALUES (@Id, @CalendarDate, " + GroupCalendar + ", @DayTypeCodeID, @Description, @StartTime)",
-                "@Id", day.Id, "@CalendarDate", day.CalendarDate.Date, "@DayTypeCodeID", (int)day.DayTypeCode, "@Description", day.Description ?? string.Empty, "@StartTime", day.StartTime);
+            DbQuery.Execute(this, "INSERT INTO CalendarPublic (Id, CalendarDate, CalendarId, DayTypeCodeID, Description, StartTime) VALUES (@Id, @CalendarDate, @CalendarId, @DayTypeCodeID, @Description, @StartTime)",
+                "@Id", day.Id, "@CalendarId", GroupCalendarId(), "@CalendarDate", day.CalendarDate.Date, "@DayTypeCodeID", (int)day.DayTypeCode, "@Description", day.Description ?? string.Empty, "@StartTime", day.StartTime);
         }
 
         public void DeletePublicCalendar(Guid id)
@@ -276,7 +276,10 @@ namespace Workforce.LorlaTor.Services.Database
         /// <summary>
         /// The group's calendar: the one with no super calendar (020's default calendar).
         /// </summary>
-        private const string GroupCalendar = "(SELECT TOP 1 Id FROM Calendar WHERE SuperCalendarId IS NULL)";
+        private Guid GroupCalendarId()
+        {
+            return DbQuery.Read(this, "SELECT Id FROM Calendar WHERE SuperCalendarId IS NULL", r => r.Get<Guid>("Id")).FirstOrDefault();
+        }
 
         private static CalendarEmployee Read(SqlDataReader r)
         {

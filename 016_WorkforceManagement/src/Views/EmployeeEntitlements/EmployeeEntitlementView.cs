@@ -19,7 +19,7 @@ namespace WorkforceManagement.Views.EmployeeEntitlements
         private EmployeeEntitlementPresenter m_presenter;
         private readonly ComboBox cbxEmployee = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 250 };
         private readonly DataGridView balanceGrid = NewGrid(), entitlementGrid = NewGrid();
-        private readonly DataGridViewComboBoxColumn colDayType = new DataGridViewComboBoxColumn { HeaderText = "Leave type", DisplayMember = "Description", ValueMember = "Id", Width = 180 };
+        private readonly DataGridViewComboBoxColumn colDayType = new DataGridViewComboBoxColumn { HeaderText = "Leave type", Width = 180 };
         private readonly DataGridViewComboBoxColumn colEntitlement = new DataGridViewComboBoxColumn { HeaderText = "Entitlement", Width = 300 };
         private readonly Button btnAddBalance = new Button { Text = "Add &balance", AutoSize = true }, btnAddEntitlement = new Button { Text = "Add &entitlement", AutoSize = true },
             btnRemoveEntitlement = new Button { Text = "&Remove entitlement", AutoSize = true }, btnSave = new Button { Text = "&Save" }, btnClose = new Button { Text = "&Close" };
@@ -86,7 +86,7 @@ namespace WorkforceManagement.Views.EmployeeEntitlements
         {
             m_dayTypes = dayTypes.ToList();
             m_entitlements = entitlements.ToList();
-            colDayType.DataSource = m_dayTypes;
+            colDayType.Items.AddRange(m_dayTypes.Select(o => o.Description).ToArray());
             colEntitlement.Items.AddRange(m_entitlements.Select(o => o.ToString()).ToArray());
             cbxEmployee.Items.AddRange(employees.Cast<object>().ToArray());
             if (cbxEmployee.Items.Count > 0) cbxEmployee.SelectedIndex = 0;
@@ -104,7 +104,7 @@ namespace WorkforceManagement.Views.EmployeeEntitlements
 
         private void AddBalance(EmployeeLeaveBalance balance)
         {
-            int row = balanceGrid.Rows.Add(balance.DayType == null || !m_dayTypes.Any(o => o.Id == balance.DayType.Id) ? null : (object)balance.DayType.Id,
+            int row = balanceGrid.Rows.Add(balance.DayType == null || !m_dayTypes.Any(o => o.Id == balance.DayType.Id) ? null : m_dayTypes.First(o => o.Id == balance.DayType.Id).Description,
                 balance.Accrued.ToString("f"), balance.Taken.ToString("f"), balance.Adjusted.ToString("f"), balance.Balance.ToString("f"));
             balanceGrid.Rows[row].Tag = balance;
         }
@@ -130,7 +130,7 @@ namespace WorkforceManagement.Views.EmployeeEntitlements
             foreach (DataGridViewRow row in balanceGrid.Rows)
             {
                 EmployeeLeaveBalance balance = (EmployeeLeaveBalance)row.Tag;
-                balance.DayType = row.Cells[0].Value == null ? null : m_dayTypes.First(o => o.Id == Convert.ToInt32(row.Cells[0].Value));
+                balance.DayType = m_dayTypes.FirstOrDefault(o => o.Description == Convert.ToString(row.Cells[0].Value));
                 balance.Accrued = Number(row.Cells[1].Value);
                 balance.Taken = Number(row.Cells[2].Value);
                 balance.Adjusted = Number(row.Cells[3].Value);
