@@ -72,7 +72,8 @@ namespace Workforce.LorlaTor.Core
     public enum DayTypeListType
     {
         ExcludingAttendanceAndNeitherAttendanceNorAbsence,
-        AbsenceOrDayInLieu
+        AbsenceOrDayInLieu,
+        LeaveSetting
     }
 
     /// <summary>
@@ -89,7 +90,9 @@ namespace Workforce.LorlaTor.Core
         PayrollComplete = 5,
         // The names 014's EmployeePayEmpReport gives the two finalised states.
         STAT_WEEK_DATEENDING_WARNINGS_FINALISED = Finalised,
-        STAT_WEEK_DATEENDING_NOWARNINGS_FINALISED = FinalisedAndProcessed
+        STAT_WEEK_DATEENDING_NOWARNINGS_FINALISED = FinalisedAndProcessed,
+        /// <summary>The leave planner's name for a week that payroll has processed.</summary>
+        SentToPayroll = FinalisedAndProcessed
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ namespace Workforce.LorlaTor.Services.Database
         public List<Employee> RetrieveSummaryList(Guid groupId, Guid userId, bool includeInactive)
         {
             return DbQuery.Read(this,
-                "SELECT e.ID, e.FirstName, e.LastName, e.GroupId, e.EmployStatusCodeID, e.DefaultAreaId, a.SiteId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId " +
+                "SELECT e.ID, e.FirstName, e.LastName, e.GroupId, e.EmployStatusCodeID, e.DefaultAreaId, a.SiteId, a.SuperAreaId, a.GroupId AS AreaGroupId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId " +
                 "WHERE e.GroupId=@GroupId AND (@All=1 OR e.EmployStatusCodeID=@Active) " +
                 "AND (NOT EXISTS (SELECT * FROM SecUser WHERE Id=@UserId AND AreaSecurity=1) " +
                 "OR e.DefaultAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId) " +
@@ -39,7 +39,7 @@ namespace Workforce.LorlaTor.Services.Database
                     LastName = r.Get<string>("LastName"),
                     GroupId = r.Get<Guid>("GroupId"),
                     EmployeeStatusCode = r.Get<EmploymentStatus>("EmployStatusCodeID"),
-                    DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), SiteId = r.Get<Guid>("SiteId") }
+                    DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), SiteId = r.Get<Guid>("SiteId"), SuperAreaId = r.Get<Guid>("SuperAreaId"), GroupId = r.Get<Guid>("AreaGroupId") }
                 },
                 "@GroupId", groupId, "@All", includeInactive, "@Active", (int)EmploymentStatus.Active, "@UserId", userId);
         }
@@ -65,6 +65,29 @@ namespace Workforce.LorlaTor.Services.Database
         {
             return DbQuery.Read(this, "SELECT TOP 1 EmployeeTypeID, WageRateDetailID FROM EmployeeEmployeeType WHERE EmployeeId=@EmployeeId ORDER BY IsFirst DESC",
                 EmployeeTypeDbManager.Classification, "@EmployeeId", employeeId).FirstOrDefault();
+        }
+
+        public IEnumerable<EmployeeLeaveBalance> RetrieveLeaveBalances(Guid employeeId)
+        {
+            List<EmployeeLeaveBalance> balances = DbQuery.Read(this, "SELECT b.Id, b.DayTypeId, b.EmployeeId, b.Accrued, b.Taken, b.Adjusted, d.Description FROM EmployeeLeaveBalance b LEFT JOIN DayType d ON d.ID=b.DayTypeId WHERE b.EmployeeId=@EmployeeId ORDER BY d.Description",
+                r => new EmployeeLeaveBalance
+                {
+                    Id = r.Get<Guid>("Id"),
+                    EmployeeId = r.Get<Guid>("EmployeeId"),
+                    DayType = new DayType { Id = r.Get<int>("DayTypeId"), Description = r.Get<string>("Description") },
+                    Accrued = r.Get<decimal>("Accrued"),
+                    Taken = r.Get<decimal>("Taken"),
+                    Adjusted = r.Get<decimal>("Adjusted")
+                }, "@EmployeeId", employeeId);
+            foreach (EmployeeLeaveBalance balance in balances)
+                balance.Planned = RetrieveLeavePlannedHours(new Employee { Id = employeeId }, balance.DayType);
+            return balances;
+        }
+
+        public decimal RetrieveLeavePlannedHours(Employee employee, DayType dayType)
+        {
+            return DbQuery.Read(this, "SELECT SUM(LeaveHours) AS Hours FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND DayTypeID=@DayTypeId AND Status=@Approved AND CalendarDate>=@Today",
+                r => r.Get<decimal>("Hours"), "@EmployeeId", employee.Id, "@DayTypeId", dayType.Id, "@Approved", (byte)EmployeeLeaveRequestApprovalStatus.Approved, "@Today", DateTime.Today).FirstOrDefault();
         }
     }
 }

@@ -42,6 +42,11 @@ namespace Workforce.LorlaTor.Services.Database
             DbQuery.Execute(this, "UPDATE Roster SET RosterStatusCodeId=@Status WHERE Id=@Id", "@Id", id, "@Status", (int)status);
         }
 
+        public bool IsRosterUserLocked(Guid rosterId)
+        {
+            return DbQuery.Read(this, "SELECT UserLock FROM Roster WHERE Id=@Id", r => r.Get<bool>("UserLock"), "@Id", rosterId).FirstOrDefault();
+        }
+
         private List<Roster> Read(string where, params object[] parameters)
         {
             return DbQuery.Read(this,

@@ -45,5 +45,21 @@ namespace Workforce.LorlaTor.Services.Interfaces
         void Save(RosterDetail rosterDetail);
 
         void Delete(Guid id);
+
+        /// <summary>
+        /// The employee's worked shifts (actual times set) from <paramref name="from"/> to
+        /// <paramref name="to"/> (dates).
+        /// </summary>
+        EmployeeRosterNoteCollection RetrieveRosterNotes(Guid employeeId, DateTime from, DateTime to);
+
+        /// <summary>
+        /// Every employee's worked shifts from <paramref name="from"/> to <paramref name="to"/>.
+        /// </summary>
+        EmployeeRosterNoteCollection RetrieveRosterNotes(DateTime from, DateTime to);
+
+        /// <summary>
+        /// Writes the shift's actual clock and break times (none where a span is not valid).
+        /// </summary>
+        void UpdateActuals(Guid id, RosterDetail rosterDetail);
     }
 }

@@ -21,5 +21,10 @@ namespace Workforce.LorlaTor.Services.Interfaces
         void Create(Roster roster);
 
         void UpdateStatus(Guid id, RosterStatus status);
+
+        /// <summary>
+        /// Whether a user has the roster open for editing (Roster.UserLock).
+        /// </summary>
+        bool IsRosterUserLocked(Guid rosterId);
     }
 }
