@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using log4net;
 using RENDALOR.Configuration;
@@ -24,6 +25,7 @@ namespace WorkforceManagement
         private readonly MenuStrip menu = new MenuStrip();
         private readonly DateController dateController = new DateController();
         private readonly ToolStripStatusLabel lblDate = new ToolStripStatusLabel();
+        private readonly ToolStripStatusLabel lblArea = new ToolStripStatusLabel();
 
         public MainForm(SecurityUser user, SecurityManager security, IConfiguration configuration)
         {
@@ -50,12 +52,16 @@ namespace WorkforceManagement
             dateController.RosterCycleStartDate = configuration.GetValue<DateTime>(SiteSettingConfigSwitches.RosterCycleStartDate);
             dateController.OnDateChanged += delegate(object source, DateTime newDate) { DateChanged(newDate); };
             IoC.Configure.RegisterInstance<DateController>(dateController);
+            // The area the commands work on: the group's first site until Select Area picks another.
+            Area site = IoC.Resolve<Workforce.LorlaTor.Services.Interfaces.IAreaManager>().RetrieveSiteList(configuration.GetValue<Guid>(SiteSettingConfigSwitches.GroupId)).FirstOrDefault();
+            if (site != null) SetArea(site);
 
             SqlConnectionStringBuilder database = new SqlConnectionStringBuilder(BaseDBManager.GlobalConnectionString);
             StatusStrip status = new StatusStrip();
             status.Items.Add(new ToolStripStatusLabel(user.UserName));
             status.Items.Add(new ToolStripStatusLabel(database.DataSource + " / " + database.InitialCatalog));
             status.Items.Add(lblDate);
+            status.Items.Add(lblArea);
 
             Controls.Add(dateController);
             Controls.Add(menu);
@@ -67,6 +73,16 @@ namespace WorkforceManagement
         public void DateChanged(DateTime current)
         {
             lblDate.Text = "Week ending " + current.ToString("dd/MM/yyyy");
+        }
+
+        private Area m_area;
+
+        /// <summary>The area the commands work on (the container's Area), shown in the status bar.</summary>
+        public void SetArea(Area area)
+        {
+            m_area = area;
+            IoC.Configure.RegisterInstance<Area>(area);
+            lblArea.Text = area.Description;
         }
 
         private ToolStripMenuItem TopMenu(string text)
@@ -82,7 +98,12 @@ namespace WorkforceManagement
         {
             try
             {
-                command.Create().Execute();
+                Workforce.LorlaTor.Services.Commands.Command created = command.Create();
+                created.SetParameter("GroupId", m_area == null ? Guid.Empty : m_area.GroupId);
+                created.SetParameter("AreaId", m_area == null ? Guid.Empty : m_area.Id);
+                created.SetParameter("RosterDate", dateController.Current);
+                Area picked = created.ExecuteWithResult().Value as Area;
+                if (picked != null) SetArea(picked);
             }
             catch (Exception e)
             {
