@@ -11,5 +11,11 @@ namespace Workforce.LorlaTor.Core
         public WageClassification WageClassification { get; set; }
         public EmployeeType EmployeeType { get; set; }
         public bool IsFirst { get; set; }
+
+        /// <summary>The hourly rate the classification pays.</summary>
+        public decimal AppliedWageRate()
+        {
+            return WageClassification == null ? 0 : WageClassification.Rate;
+        }
     }
 }

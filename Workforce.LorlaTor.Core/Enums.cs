@@ -255,4 +255,29 @@ namespace Workforce.LorlaTor.Core
         ScheduledDutyCode = 0,
         Area = 1
     }
+
+    /// <summary>
+    /// The kind of an employee's work (Employee.WorkTypeId); the availability list colours its rows by it.
+    /// </summary>
+    public enum WorkTypeCode
+    {
+        Casual = 1,
+        PartTime = 2,
+        FullTime = 3,
+        Salaried = 4
+    }
+
+    /// <summary>
+    /// How an hourly revenue forecast is derived from earlier weeks (RevenueForecastHourlyConfig.BasedOnMethod).
+    /// </summary>
+    public enum RevenueForecastMethodType
+    {
+        LastWeek = 0,
+        LastMonthSameWeek = 1,
+        LastYearSameWeek = 2,
+        ChosenWeek = 3,
+        LastMonthAverage = 4,
+        LastYearAverage = 5,
+        YearToDateAverage = 6
+    }
 }
