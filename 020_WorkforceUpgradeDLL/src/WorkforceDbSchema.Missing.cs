@@ -382,6 +382,8 @@ namespace WorkforceUpgrade.DLL
             tbl.TableName = "RevenueForecastSiteLink";
             tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
             tbl.Columns.AddUniqueIdentifierColumn("SiteId", false);
+            // The day of the week (a DayOfWeek) whose hourly forecast the RevenueForecastHourlyConfig of this Id derives.
+            tbl.Columns.AddTinyIntColumn("DayOfWeekCodeID", 0, false);
             AddForeignKey(tbl, "SiteId", "Area", "ID", DbConstraintRule.Cascade);
             this.Tables.Add(tbl);
         }
