@@ -30,8 +30,11 @@ namespace WorkforceManagement.Views.WeeklyFinancials
             grid.AllowUserToDeleteRows = false;
             grid.RowHeadersVisible = false;
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            Button btnClose = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
+            CancelButton = btnClose;
             Controls.Add(grid);
             Controls.Add(lblCaption);
+            Controls.Add(btnClose);
         }
 
         public void AttachPresenter(WeeklyFinancialPresenter presenter)
