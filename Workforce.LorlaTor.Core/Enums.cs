@@ -86,7 +86,34 @@ namespace Workforce.LorlaTor.Core
         FinalisedAndProcessed = 2,
         PayrollProcessing = 3,
         WeekReadyToBePayrolled = 4,
-        PayrollComplete = 5
+        PayrollComplete = 5,
+        // The names 014's EmployeePayEmpReport gives the two finalised states.
+        STAT_WEEK_DATEENDING_WARNINGS_FINALISED = Finalised,
+        STAT_WEEK_DATEENDING_NOWARNINGS_FINALISED = FinalisedAndProcessed
+    }
+
+    /// <summary>
+    /// How an employee's pay is processed (014's employee pay report: its sort column and the
+    /// payroll type of each group, 0 to 2).
+    /// </summary>
+    public enum EmployeePayrollType
+    {
+        NORMAL = 0,
+        CONTRACTOR = 1,
+        SWC = 2
+    }
+
+    /// <summary>
+    /// The kind of a pay line in the employee pay report; SHIFT is the line of a worked shift.
+    /// </summary>
+    public enum WorkTypeCode
+    {
+        SHIFT = 1,
+        // The kind of an employee's work (Employee.WorkTypeId); the availability list colours its rows by it.
+        Casual = 1,
+        PartTime = 2,
+        FullTime = 3,
+        Salaried = 4
     }
 
     /// <summary>
@@ -253,18 +280,36 @@ namespace Workforce.LorlaTor.Core
     public enum EmployeeClassificationDefaultReferenceType
     {
         ScheduledDutyCode = 0,
-        Area = 1
+        Area = 1,
+        EmployeeArea = Area
     }
 
     /// <summary>
-    /// The kind of an employee's work (Employee.WorkTypeId); the availability list colours its rows by it.
+    /// The SMS gateway of a site (setting SmsProvider, stored as its number; App.SmsProviders.HttpSms
+    /// is the Zen global HTTP gateway).
     /// </summary>
-    public enum WorkTypeCode
+    public enum SmsProvider
     {
-        Casual = 1,
-        PartTime = 2,
-        FullTime = 3,
-        Salaried = 4
+        Unknown = 0,
+        HttpSms = App.SmsProviders.HttpSms,
+        Sms_Email_Gateway = 2
+    }
+
+    /// <summary>
+    /// How a roster export was sent (RosterExport.ExportType, stored as its number).
+    /// </summary>
+    public enum RosterExportType
+    {
+        Auto = 0,
+        SmsAuto = 1
+    }
+
+    /// <summary>
+    /// Why a roster was sent (RosterExport.ExportMode, stored as its number).
+    /// </summary>
+    public enum RosterExportMode
+    {
+        UpdateAfterApproval = 0
     }
 
     /// <summary>

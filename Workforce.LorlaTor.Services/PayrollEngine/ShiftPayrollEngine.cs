@@ -85,7 +85,7 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                             if (p.Field1 <= 0) break;
                             decimal overtime = Math.Max(0m, dayBefore + hours - Math.Max(p.Field1, dayBefore));
                             decimal first = p.Field3 > 0 ? Math.Min(overtime, p.Field3) : overtime;
-                            Add(detail, p, p.Description, clock.Start, clock.End, first, Loading(p.Field2, p.Field5, rate));
+                            Add(detail, p, p.Description, clock.Start, clock.End, first, Loading((decimal)p.Field2, p.Field5, rate));
                             Add(detail, p, p.Description, clock.Start, clock.End, overtime - first, Loading(p.Field4, p.Field5, rate));
                             break;
                         case PenaltyClassification.MinimumHoursPerShift:
@@ -95,9 +95,9 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                         case PenaltyClassification.GeneralAllowance:
                             int period = (int)p.Field1;
                             if (period == 1)
-                                Add(detail, p, p.Description, clock.Start, clock.End, Math.Ceiling(hours), p.Field2);
+                                Add(detail, p, p.Description, clock.Start, clock.End, Math.Ceiling(hours), (decimal)p.Field2);
                             else if (period == 0 || paid.Add(p.Id + "/" + (period == 2 ? day : week)))
-                                Add(detail, p, p.Description, clock.Start, clock.End, 1m, p.Field2);
+                                Add(detail, p, p.Description, clock.Start, clock.End, 1m, (decimal)p.Field2);
                             break;
                         case PenaltyClassification.HoursPerWeek:
                             decimal to = p.Field3 > 0 ? p.Field3 : decimal.MaxValue;
@@ -110,13 +110,13 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                         case PenaltyClassification.SpecialTime:
                             RosterTimeSpan special = new RosterTimeSpan((int)p.Field3, (int)p.Field4, day);
                             decimal specialHours = WorkedWithin(detail, special) + WorkedWithin(detail, new RosterTimeSpan(special.Start.AddDays(1), special.End.AddDays(1)));
-                            Add(detail, p, p.Description, special.Start, special.End, specialHours, p.Field2);
+                            Add(detail, p, p.Description, special.Start, special.End, specialHours, (decimal)p.Field2);
                             break;
                         case PenaltyClassification.AppliedShiftLoading:
                             if (!loadingWithSpecialTime && detail.Payroll.Any(o => o.PenaltyId != Guid.Empty && detail.Penalties.Any(s => s.Id == o.PenaltyId && s.PenaltyType.Classification == PenaltyClassification.SpecialTime)))
                                 break;
                             if (p.Field3 == 0 && p.Field4 == 0 || EndsWithin(clock.End, (int)p.Field3, (int)p.Field4))
-                                Add(detail, p, p.Description, clock.Start, clock.End, hours, rate * p.Field2 / 100m);
+                                Add(detail, p, p.Description, clock.Start, clock.End, hours, rate * (decimal)p.Field2 / 100m);
                             break;
                     }
                 }
@@ -164,9 +164,9 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                 {
                     DateTime until = p.Field4 > 0 && applies.AddMinutes((double)p.Field4) < stop.Start ? applies.AddMinutes((double)p.Field4) : stop.Start;
                     decimal units = Math.Ceiling((decimal)(until - applies).TotalHours);
-                    if (p.Field3 == 0) Add(detail, p, p.Description, applies, until, units, p.Field2);
-                    else if (p.Field3 == 1) Add(detail, p, p.Description, applies, until, units, rate * p.Field2 / 100m);
-                    else Add(detail, p, p.Description, applies, until, 1m, p.Field2);
+                    if (p.Field3 == 0) Add(detail, p, p.Description, applies, until, units, (decimal)p.Field2);
+                    else if (p.Field3 == 1) Add(detail, p, p.Description, applies, until, units, rate * (decimal)p.Field2 / 100m);
+                    else Add(detail, p, p.Description, applies, until, 1m, (decimal)p.Field2);
                 }
                 if (stop.End > from) from = stop.End;
             }
