@@ -111,7 +111,12 @@ namespace Workforce.LorlaTor.Core
     /// </summary>
     public enum WorkTypeCode
     {
-        SHIFT = 1
+        SHIFT = 1,
+        // The kind of an employee's work (Employee.WorkTypeId); the availability list colours its rows by it.
+        Casual = 1,
+        PartTime = 2,
+        FullTime = 3,
+        Salaried = 4
     }
 
     /// <summary>
@@ -308,5 +313,19 @@ namespace Workforce.LorlaTor.Core
     public enum RosterExportMode
     {
         UpdateAfterApproval = 0
+    }
+
+    /// <summary>
+    /// How an hourly revenue forecast is derived from earlier weeks (RevenueForecastHourlyConfig.BasedOnMethod).
+    /// </summary>
+    public enum RevenueForecastMethodType
+    {
+        LastWeek = 0,
+        LastMonthSameWeek = 1,
+        LastYearSameWeek = 2,
+        ChosenWeek = 3,
+        LastMonthAverage = 4,
+        LastYearAverage = 5,
+        YearToDateAverage = 6
     }
 }

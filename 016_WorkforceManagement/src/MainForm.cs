@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using log4net;
 using RENDALOR.Configuration;
@@ -26,7 +27,6 @@ namespace WorkforceManagement
         private readonly DateController dateController = new DateController();
         private readonly ToolStripStatusLabel lblDate = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel lblCurrent = new ToolStripStatusLabel();
-        private Area currentArea;
         private Employee currentEmployee;
 
         public MainForm(SecurityUser user, SecurityManager security, IConfiguration configuration)
@@ -54,6 +54,9 @@ namespace WorkforceManagement
             dateController.RosterCycleStartDate = configuration.GetValue<DateTime>(SiteSettingConfigSwitches.RosterCycleStartDate);
             dateController.OnDateChanged += delegate(object source, DateTime newDate) { DateChanged(newDate); };
             IoC.Configure.RegisterInstance<DateController>(dateController);
+            // The area the commands work on: the group's first site until Select Area picks another.
+            Area site = IoC.Resolve<Workforce.LorlaTor.Services.Interfaces.IAreaManager>().RetrieveSiteList(configuration.GetValue<Guid>(SiteSettingConfigSwitches.GroupId)).FirstOrDefault();
+            if (site != null) SetArea(site);
 
             SqlConnectionStringBuilder database = new SqlConnectionStringBuilder(BaseDBManager.GlobalConnectionString);
             StatusStrip status = new StatusStrip();
@@ -74,6 +77,21 @@ namespace WorkforceManagement
             lblDate.Text = "Week ending " + current.ToString("dd/MM/yyyy");
         }
 
+        private Area m_area;
+
+        /// <summary>The area the commands work on (the container's Area), shown in the status bar.</summary>
+        public void SetArea(Area area)
+        {
+            m_area = area;
+            IoC.Configure.RegisterInstance<Area>(area);
+            ShowCurrent();
+        }
+
+        private void ShowCurrent()
+        {
+            lblCurrent.Text = (m_area == null ? "" : "Area " + m_area.Description + " ") + (currentEmployee == null ? "" : "Employee " + currentEmployee.FirstName + " " + currentEmployee.LastName);
+        }
+
         private ToolStripMenuItem TopMenu(string text)
         {
             foreach (ToolStripMenuItem item in menu.Items)
@@ -87,14 +105,15 @@ namespace WorkforceManagement
         {
             try
             {
-                // The picked area and employee are current: handed to the commands that take or read them.
-                Command run = command.Create();
-                if (currentArea != null) { run.SetParameter("AreaId", currentArea.Id); run.SetParameter("SiteId", currentArea.SiteId); }
+                // The current area (the group's first site until Select Area picks another) and the
+                // picked employee are handed to the commands that take or read them.
+                Workforce.LorlaTor.Services.Commands.Command run = command.Create();
+                if (m_area != null) { run.SetParameter("GroupId", m_area.GroupId); run.SetParameter("AreaId", m_area.Id); run.SetParameter("SiteId", m_area.SiteId); }
                 if (currentEmployee != null) run.SetParameter("EmployeeId", currentEmployee.Id);
+                run.SetParameter("RosterDate", dateController.Current);
                 object picked = run.ExecuteWithResult().Value;
-                if (picked is Area) IoC.Configure.RegisterInstance<Area>(currentArea = (Area)picked);
                 if (picked is Employee) currentEmployee = (Employee)picked;
-                lblCurrent.Text = (currentArea == null ? "" : "Area " + currentArea.Description + " ") + (currentEmployee == null ? "" : "Employee " + currentEmployee.FirstName + " " + currentEmployee.LastName);
+                if (picked is Area) SetArea((Area)picked); else ShowCurrent();
             }
             catch (Exception e)
             {
