@@ -10,5 +10,11 @@ namespace Workforce.LorlaTor.Core
         public DateTime Weekending { get; set; }
         public Guid GroupId { get; set; }
         public WeeklyStatusCode WeeklyStatusCode { get; set; }
+
+        /// <summary>The week ending, as the payroll screens list it.</summary>
+        public override string ToString()
+        {
+            return Weekending.ToShortDateString();
+        }
     }
 }

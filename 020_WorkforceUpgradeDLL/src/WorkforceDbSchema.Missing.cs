@@ -115,8 +115,34 @@ namespace WorkforceUpgrade.DLL
         private void InterfaceAudit() { KeyOnlyTable("InterfaceAudit", "Id", "UniqueIdentifier"); }
         private void InterfaceRun() { KeyOnlyTable("InterfaceRun", "Id", "UniqueIdentifier"); }
         private void InterfaceType() { KeyOnlyTable("InterfaceType", "Id", "UniqueIdentifier"); }
-        private void ItemCode() { KeyOnlyTable("ItemCode", "Id", "UniqueIdentifier"); }
-        private void ItemCodeLink() { KeyOnlyTable("ItemCodeLink", "Id", "UniqueIdentifier"); }
+        /// <summary>
+        /// A group's payroll item code (the payroll exports' pay item of a line).
+        /// </summary>
+        private void ItemCode()
+        {
+            DbTable tbl = new DbTable();
+            tbl.TableName = "ItemCode";
+            tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
+            tbl.Columns.AddUniqueIdentifierColumn("GroupId", "[dbo].[EmptyGuid]()", false);
+            tbl.Columns.AddNVarCharColumn("Code", 20, false);
+            tbl.Columns.AddNVarCharColumn("Description", 100, true);
+            this.Tables.Add(tbl);
+        }
+
+        /// <summary>
+        /// Links an item code to what it pays: a Penalty (its lines) or a WageRate (the ordinary
+        /// hours of its classifications).
+        /// </summary>
+        private void ItemCodeLink()
+        {
+            DbTable tbl = new DbTable();
+            tbl.TableName = "ItemCodeLink";
+            tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
+            tbl.Columns.AddUniqueIdentifierColumn("ItemCodeId", false);
+            tbl.Columns.AddUniqueIdentifierColumn("ReferenceId", false);
+            AddForeignKey(tbl, "ItemCodeId", "ItemCode", "Id", DbConstraintRule.Cascade);
+            this.Tables.Add(tbl);
+        }
 
         /// <summary>
         /// The time stamp of the last Kibana upload (017 DataUploadJob: KibanaSync.LastSync, a long).

@@ -9,6 +9,7 @@ using Workforce.Views.Presenters;
 using Workforce.Views.Interfaces;
 using System.IO;
 using log4net;
+using WorkforceManagement.Views.PayrollMessageList;
 
 namespace WorkforceManagement.Views.WageEasyExport
 {
@@ -80,12 +81,22 @@ namespace WorkforceManagement.Views.WageEasyExport
             try
             {
                 Collection<PayrollMessage> lMessages = new Collection<PayrollMessage>();
-                // Messages collected by the export are not shown here.
-                m_presenter.Export(ref lMessages);
+                bool result = m_presenter.Export(ref lMessages);
+                if (lMessages.Count > 0)
+                {
+                    using (PayrollMessageListView view = new PayrollMessageListView("Employee", result ? "To Do" : "Error"))
+                    {
+                        view.Text = result ? "Wage Easy Export To Do List" : "Payroll Export Errors";
+                        foreach (PayrollMessage message in lMessages)
+                            view.AddItem(message.Employee, message.Message);
+                        view.ShowDialog(this);
+                    }
+                }
 
-                // Setting DialogResult closes the modal dialog, so Display returns true; if Export
-                // throws, the dialog stays open.
-                DialogResult = DialogResult.OK;
+                // Setting DialogResult closes the modal dialog, so Display returns true; a failed
+                // export, or one that throws, leaves the dialog open.
+                if (result)
+                    DialogResult = DialogResult.OK;
             }
             finally
             {

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using RENDALOR.Configuration;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services.Interfaces;
+using Workforce.LorlaTor.Services.PayrollInterfaces;
+
+namespace Workforce.Views.Presenters
+{
+    /// <summary>
+    /// What the payroll exports share: the chosen processed week (WeeklyStatus) and pay cycle,
+    /// whether weeks already sent are offered, and Export: the week's pay lines of the cycle's
+    /// employees, each named by the identification and coded by the generator, checked by the
+    /// validator (any refusal stops the export and comes back as the messages), written to the
+    /// file in the system's layout; the week is then marked sent.
+    /// </summary>
+    public abstract class PayrollExportPresenter : IPayrollExportPresenter
+    {
+        protected static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+
+        private readonly IPayrollExportManager m_manager;
+        private readonly IConfiguration m_configuration;
+        private readonly IPayrollIdentification m_identification;
+        private readonly IPayrollCodeGenerater m_generator;
+        private readonly IPayrollCodeValidator m_validator;
+        private WeeklyStatus m_weeklyStatus;
+        private PayrollCycle m_cycle;
+        private bool m_includeSent;
+
+        protected PayrollExportPresenter(IPayrollExportManager manager, IConfiguration configuration, IPayrollIdentification identification,
+            IPayrollCodeGenerater generator, IPayrollCodeValidator validator)
+        {
+            m_manager = manager;
+            m_configuration = configuration;
+            m_identification = identification;
+            m_generator = generator;
+            m_validator = validator;
+            ExportType = ExportType.Payroll;
+        }
+
+        public abstract bool Display();
+
+        protected ExportType ExportType { get; private set; }
+
+        protected Guid GroupId
+        {
+            get { return m_configuration.GetValue<Guid>(SiteSettingConfigSwitches.GroupId); }
+        }
+
+        /// <summary>The site's pay cycle (setting PayrollCycle), the first one chosen.</summary>
+        protected PayrollCycle DefaultCycle
+        {
+            get { return (PayrollCycle)m_configuration.GetInt(SiteSettingConfigSwitches.PayrollCycle, 0); }
+        }
+
+        /// <summary>The file that the screen names.</summary>
+        protected abstract string FileName { get; }
+
+        /// <summary>Lists the weeks that may be sent on the screen.</summary>
+        protected abstract void ShowPeriods(IEnumerable<WeeklyStatus> periods);
+
+        protected void LoadPeriods()
+        {
+            m_weeklyStatus = null;
+            ShowPeriods(m_manager.RetrieveWeeklyStatuses(GroupId, m_includeSent).ToList());
+        }
+
+        public void SetExportType(ExportType exportType)
+        {
+            ExportType = exportType;
+        }
+
+        public void SetWeeklyStatus(WeeklyStatus weeklyStatus)
+        {
+            m_weeklyStatus = weeklyStatus;
+        }
+
+        public void SetPaycycle(PayrollCycle cycle)
+        {
+            m_cycle = cycle;
+        }
+
+        public void SetPayrollCycle(PayrollCycle cycle)
+        {
+            SetPaycycle(cycle);
+        }
+
+        public void IncludeSentPeriods(bool include)
+        {
+            m_includeSent = include;
+            LoadPeriods();
+        }
+
+        public bool Export(ref Collection<PayrollMessage> messages)
+        {
+            if (ExportType != ExportType.Payroll)
+            {
+                messages.Add(new PayrollMessage(string.Empty, "Only the payroll is exported."));
+                return false;
+            }
+            WeeklyStatus status = m_weeklyStatus == null ? null
+                : m_manager.RetrieveWeeklyStatuses(GroupId, m_includeSent).FirstOrDefault(o => o.Weekending == m_weeklyStatus.Weekending);
+            if (status == null)
+            {
+                messages.Add(new PayrollMessage(string.Empty, m_weeklyStatus == null ? "Choose the period ending to export."
+                    : "The week ending " + m_weeklyStatus.Weekending.ToString("d", Invariant) + " has not been processed" + (m_includeSent ? "." : ", or was already sent to payroll.")));
+                return false;
+            }
+            if (string.IsNullOrEmpty(FileName))
+            {
+                messages.Add(new PayrollMessage(string.Empty, "Choose the file to export to."));
+                return false;
+            }
+            IList<PayrollLine> lines = m_manager.RetrievePayroll(GroupId, status.Weekending, m_cycle);
+            if (lines.Count == 0)
+            {
+                messages.Add(new PayrollMessage(string.Empty, "The week has no payroll of the " + m_cycle + " cycle."));
+                return false;
+            }
+            foreach (PayrollLine line in lines)
+            {
+                line.EmployeeCode = m_identification.EmployeeCode(line);
+                line.ItemCode = m_generator.ItemCode(line);
+                string error = m_validator.Validate(line) ?? Validate(line);
+                if (error != null && !messages.Any(o => o.Employee == line.EmployeeName && o.Message == error))
+                    messages.Add(new PayrollMessage(line.EmployeeName, error));
+            }
+            if (messages.Count > 0)
+                return false;
+
+            using (StreamWriter writer = new StreamWriter(FileName))
+                Write(writer, status.Weekending, lines);
+            m_manager.MarkSent(GroupId, status.Weekending);
+            return true;
+        }
+
+        /// <summary>The system's own check of a line beyond its codes, or null.</summary>
+        protected virtual string Validate(PayrollLine line)
+        {
+            return null;
+        }
+
+        /// <summary>Writes the week's lines in the system's import layout.</summary>
+        protected abstract void Write(TextWriter writer, DateTime weekending, IList<PayrollLine> lines);
+
+        protected static string Number(decimal value)
+        {
+            return value.ToString("0.00", Invariant);
+        }
+    }
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RENDALOR.Database.Core;
+using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Database;
+using Workforce.LorlaTor.Services.PayrollInterfaces;
+using Workforce.Tests.Helpers;
+using Workforce.Views.Presenters;
+using WorkforceManagement;
+using WorkforceManagement.Menus;
+using WorkforceUpgrade.DLL;
+using Xunit;
+
+namespace Workforce.Tests
+{
+    /// <summary>
+    /// The Payroll menu's exports, run from the menu on a processed week of two employees'
+    /// costed shifts (Ann: 7.5 ordinary hours at $20; Bob: 9.5 at $20 and 1.5 overtime at $10),
+    /// item code 1 on the award's ordinary hours and 2 on overtime.
+    /// </summary>
+    public class PayrollExportTests
+    {
+        private static readonly DateTime Weekending = new DateTime(2024, 3, 10);
+
+        [Fact]
+        public void EachExportWritesTheWeeksPayrollInItsLayoutAndMarksTheWeekSent()
+        {
+            string cs = Install();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wtc");
+            Run("WageEasy Export", view =>
+            {
+                ((ListBox)Find(view, "listBox1")).SelectedIndex = 0;
+                ((CheckBox)Find(view, "chkExportPayRates")).Checked = true;
+                Find(view, "txtExportFilename").Text = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal(new[] { "101,10/03/2024,06/03/2024,1,7.50,20.00", "102,10/03/2024,07/03/2024,1,9.50,20.00", "102,10/03/2024,07/03/2024,2,1.50,10.00" }, File.ReadAllLines(file));
+            Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
+
+            Scalar(cs, "UPDATE WeeklyStatus SET WeeklyStatusCode=2");
+            file = Path.ChangeExtension(file, ".csv");
+            Run("ADP Export", view =>
+            {
+                ((ComboBox)Find(view, "cmbPayCycle")).SelectedItem = PayrollCycle.Weekly;
+                Find(view, "txtCompanyCode").Text = "XYZ";
+                Find(view, "txtFileName").Text = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal(new[] { "Co Code,Batch ID,File #,Reg Hours,Earnings 3 Code,Earnings 3 Amount", "XYZ,1,101,7.50,,", "XYZ,1,102,9.50,,", "XYZ,1,102,,2,15.00" }, File.ReadAllLines(file));
+
+            // Sent weeks are offered again only when asked for.
+            Run("MYOB PowerPay Export", view =>
+            {
+                Assert.Equal(0, ((ComboBox)Find(view, "cmbPeriodEnding")).Items.Count);
+                ((CheckBox)Find(view, "chkIncludeSent")).Checked = true;
+                ((ComboBox)Find(view, "cmbPayCycle")).SelectedItem = PayrollCycle.Weekly;
+                Find(view, "txtFileName").Text = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal(new[] { "101,W,7.50,1,0,0,0.00,0,20.0000,Ordinary hours", "102,W,9.50,1,0,0,0.00,0,20.0000,Ordinary hours", "102,A,1.50,0,2,0,0.00,0,10.0000,Overtime" }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void ExportRefusesAWeekNotProcessedAndLinesWithoutCodes()
+        {
+            string cs = Install();
+            var presenter = (AdpPayrollExportPresenter)IoC.Configure.Instance().Resolve(typeof(AdpPayrollExportPresenter), null);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            ((WorkforceManagement.Views.AdpPayrollExport.AdpPayrollExportView)typeof(AdpPayrollExportPresenter).GetField("m_view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(presenter)).ExportFileName = file;
+            presenter.CompanyCode = "XYZ";
+            presenter.SetWeeklyStatus(new WeeklyStatus { Weekending = Weekending });
+            presenter.SetPaycycle(PayrollCycle.Weekly);
+
+            Scalar(cs, "UPDATE WeeklyStatus SET WeeklyStatusCode=1");
+            var messages = new Collection<PayrollMessage>();
+            Assert.False(presenter.Export(ref messages));
+            Assert.Equal("The week ending 03/10/2024 has not been processed, or was already sent to payroll.", messages.Single().Message);
+
+            Scalar(cs, "UPDATE WeeklyStatus SET WeeklyStatusCode=2; UPDATE Employee SET PayrollReportingId=NULL WHERE FirstName='Ann'; DELETE FROM ItemCodeLink WHERE ItemCodeId IN (SELECT Id FROM ItemCode WHERE Code='2')");
+            messages.Clear();
+            Assert.False(presenter.Export(ref messages));
+            Assert.Equal(new[] { "Ann Lee: The employee has no payroll number.", "Bob Moss: \"Overtime\" has no payroll item code." }, messages.Select(o => o.Employee + ": " + o.Message));
+            Assert.False(File.Exists(file));
+            Assert.Equal(2, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
+        }
+
+        /// <summary>Runs the menu command; once its screen is shown, the steps run on it.</summary>
+        private static void Run(string caption, Action<Form> steps)
+        {
+            Exception error = null;
+            bool done = false;
+            // Once the steps have run, a screen still open with its OK button is an export that failed.
+            Timer close = new Timer { Interval = 50 };
+            close.Tick += delegate
+            {
+                Form open = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (open == null) return;
+                if (done && error == null && open.Controls.Find("btnOk", true).Any()) error = new Exception("The screen stayed open: " + open.Text);
+                open.Close();
+            };
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form view = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (view == null || !view.Visible) return;
+                timer.Dispose();
+                close.Start();
+                try { steps(view); }
+                catch (Exception e) { error = e; }
+                done = true;
+            };
+            timer.Start();
+            MenuCommand.All.Single(c => c.Caption == caption).Create().Execute();
+            close.Dispose();
+            if (error != null) throw error;
+        }
+
+        private static Control Find(Form view, string name)
+        {
+            return view.Controls.Find(name, true).Single();
+        }
+
+        // A database installed by 020 with the group, two employees' costed shifts in a processed
+        // week, the item codes, the program's connection, container and site settings.
+        private static string Install()
+        {
+            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
+            string name = "Payroll" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DoWorkEventArgs e = new DoWorkEventArgs(null);
+            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
+            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            Guid group = Guid.NewGuid(), award = Guid.NewGuid(), level1 = Guid.NewGuid(), overtime = Guid.NewGuid(), roster = Guid.NewGuid();
+            Scalar(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group); " +
+                "INSERT INTO Code (ID, Description) VALUES (@Group, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group); " +
+                "INSERT INTO WageRate (ID, Description) VALUES (@Award, 'Award'); INSERT INTO WageRateDetail (ID, WageRateID, Description, Rate) VALUES (@Level1, @Award, 'Level 1', 20); " +
+                "INSERT INTO PenaltyType (Id, Description, Classification) VALUES (@Overtime, 'Overtime', 1); INSERT INTO Penalty (Id, PenaltyTypeId, Description) VALUES (@Overtime, @Overtime, 'Overtime'); " +
+                "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@Roster, @Group, @Weekending); INSERT INTO WeeklyStatus (WeekendingDate, GroupId, WeeklyStatusCode) VALUES (@Weekending, @Group, 2)",
+                "@Group", group, "@Award", award, "@Level1", level1, "@Overtime", overtime, "@Roster", roster, "@Weekending", Weekending);
+            // Ann's and Bob's shifts as RosterCalculator costs them (PayrollActivity, scheduled).
+            foreach (var shift in new[] { Tuple.Create("Ann", "Lee", 101, "2024-03-06", 7.5m), Tuple.Create("Bob", "Moss", 102, "2024-03-07", 9.5m) })
+            {
+                Guid employee = Guid.NewGuid(), detail = Guid.NewGuid();
+                DateTime date = DateTime.Parse(shift.Item4);
+                Scalar(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, DefaultAreaId, TaxId, WorkingHoursId, CalendarId, PayrollReportingId) " +
+                    "VALUES (@Id, @Group, @Group, @First, @Last, '1 Main St', @Group, 2, @Group, @Group, @Group, (SELECT Id FROM Calendar), @Number); " +
+                    "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, SchedClassificationCodeId) VALUES (@Detail, @Roster, @Id, @Date, @Level1); " +
+                    "INSERT INTO PayrollActivity (Id, RosterDetailId, EmployeeId, Description, ApplicableFrom, ApplicableTo, PayItemUnits, PayItemRate, PayItemAmount) VALUES (NEWID(), @Detail, @Id, 'Ordinary hours', @Date, @Date, @Hours, 20, @Hours * 20)",
+                    "@Id", employee, "@Group", group, "@First", shift.Item1, "@Last", shift.Item2, "@Number", shift.Item3, "@Detail", detail, "@Roster", roster, "@Date", date, "@Level1", level1, "@Hours", shift.Item5);
+                if (shift.Item1 == "Bob")
+                    Scalar(cs, "INSERT INTO PayrollActivity (Id, RosterDetailId, EmployeeId, PenaltyId, Description, ApplicableFrom, ApplicableTo, PayItemUnits, PayItemRate, PayItemAmount) VALUES (NEWID(), @Detail, @Id, @Overtime, 'Overtime', @Date, @Date, 1.5, 10, 15)",
+                        "@Detail", detail, "@Id", employee, "@Overtime", overtime, "@Date", date);
+            }
+            BaseDBManager.GlobalConnectionString = cs;
+            Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
+            Program.RegisterSiteSettings();
+            ItemCode ordinary = new ItemCode { Code = "1", Description = "Ordinary" }, loading = new ItemCode { Code = "2", Description = "Overtime" };
+            ordinary.Links.Add(award);
+            loading.Links.Add(overtime);
+            new ItemCodeDbManager(cs).Save(group, new[] { ordinary, loading });
+            return cs;
+        }
+
+        private static object Scalar(string cs, string sql, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection(cs))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i += 2)
+                    command.Parameters.AddWithValue((string)values[i], values[i + 1]);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+    }
+}
