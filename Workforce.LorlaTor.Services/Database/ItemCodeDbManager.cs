@@ -41,6 +41,13 @@ namespace Workforce.LorlaTor.Services.Database
             return codes;
         }
 
+        public IList<ICode> RetrievePayItems()
+        {
+            return DbQuery.Read(this, "SELECT Id, Description FROM Penalty WHERE IsActive=1 ORDER BY Description", r => (ICode)new BaseCode(r.Get<Guid>("Id"), r.Get<string>("Description"), false))
+                .Concat(DbQuery.Read(this, "SELECT ID, Description FROM WageRate ORDER BY Description", r => (ICode)new BaseCode(r.Get<Guid>("ID"), "Ordinary hours: " + r.Get<string>("Description"), false)))
+                .ToList();
+        }
+
         public void Save(Guid groupId, IEnumerable<ItemCode> codes)
         {
             using (TransactionScope scope = TransactionScopeBuilder.CreateDefault())

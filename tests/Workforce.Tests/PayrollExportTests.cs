@@ -14,6 +14,7 @@ using Workforce.Tests.Helpers;
 using Workforce.Views.Presenters;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
+using WorkforceManagement.Views.WageCategoryEditor;
 using WorkforceUpgrade.DLL;
 using Xunit;
 
@@ -90,6 +91,47 @@ namespace Workforce.Tests
             Assert.Equal(2, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
         }
 
+        [Fact]
+        public void ItemCodesAndWageCategoriesAreSaved()
+        {
+            string cs = Install();
+            Run("Payroll Item Codes", view =>
+            {
+                Click(view, "toolNew");
+                Find(view, "txtCode").Text = "3";
+                Find(view, "txtDescription").Text = "Weekend";
+                CheckedListBox payItems = (CheckedListBox)Find(view, "lstPayItems");
+                payItems.SetItemChecked(payItems.Items.Cast<ICode>().ToList().FindIndex(o => o.Description == "Overtime"), true);
+                Click(view, "toolSave");
+                view.Close();
+            });
+            // Overtime is paid by the new code alone now.
+            Assert.Equal("1:Ordinary|2:|3:Weekend:Overtime", string.Join("|", new ItemCodeDbManager(cs).RetrieveList((Guid)Scalar(cs, "SELECT GroupId FROM ItemCode WHERE Code='1'"))
+                .Select(o => o.Code + ":" + (o.Code == "3" ? o.Description + ":" : "") + string.Join(",", o.Links.Select(l => Scalar(cs, "SELECT Description FROM Penalty WHERE Id=@Id UNION SELECT 'Ordinary' FROM WageRate WHERE ID=@Id", "@Id", l)))).ToArray()));
+
+            Run("Wage Categories", view =>
+            {
+                Answer<WageCategoryEditorView>(() => Click(view, "toolNew"), editor =>
+                {
+                    Find(editor, "txtDescription").Text = "Junior";
+                    ((ComboBox)Find(editor, "cmbMethod")).SelectedItem = WageRateDerivationMethod.BaseWageRate;
+                    ((ComboBox)Find(editor, "cmbBaseRate")).SelectedIndex = 0;
+                    ((NumericUpDown)Find(editor, "numLoading")).Value = -20;
+                    editor.Classifications = new[] { new WageClassification { Description = "Level 1", Category = 1, Rate = 16 } };
+                    ((Button)Find(editor, "btnOk")).PerformClick();
+                });
+                Assert.Equal(2, ((ListBox)Find(view, "lstCategories")).Items.Count);
+                view.Close();
+            });
+            Assert.Equal("Junior,Award,-20,Level 1,16", Scalar(cs, "SELECT w.Description || ',' || b.Description || ',' || w.DerivedBaseLevelLoading || ',' || d.Description || ',' || d.Rate FROM WageRate w " +
+                "INNER JOIN WageRate b ON b.ID=w.BaseWageRateId INNER JOIN WageRateDetail d ON d.WageRateID=w.ID"));
+        }
+
+        private static void Click(Form view, string button)
+        {
+            view.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
+        }
+
         /// <summary>Runs the menu command; once its screen is shown, the steps run on it.</summary>
         private static void Run(string caption, Action<Form> steps)
         {
@@ -100,7 +142,7 @@ namespace Workforce.Tests
             close.Tick += delegate
             {
                 Form open = Application.OpenForms.Cast<Form>().LastOrDefault();
-                if (open == null) return;
+                if (open == null || open.GetType() == answering) return;
                 if (done && error == null && open.Controls.Find("btnOk", true).Any()) error = new Exception("The screen stayed open: " + open.Text);
                 open.Close();
             };
@@ -119,6 +161,25 @@ namespace Workforce.Tests
             MenuCommand.All.Single(c => c.Caption == caption).Create().Execute();
             close.Dispose();
             if (error != null) throw error;
+        }
+
+        private static Type answering;
+
+        /// <summary>Runs the steps on the dialog of type T that the action opens.</summary>
+        private static void Answer<T>(Action open, Action<T> steps) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog == null || !dialog.Visible) return;
+                timer.Dispose();
+                steps(dialog);
+                answering = null;
+            };
+            answering = typeof(T);
+            timer.Start();
+            open();
         }
 
         private static Control Find(Form view, string name)
