@@ -64,7 +64,7 @@ namespace WorkforceManagement.Views.PayrollExport
         protected void AddRow(string caption, Control control)
         {
             layout.RowCount++;
-            layout.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left }, 0, layout.RowCount - 1);
+            layout.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top }, 0, layout.RowCount - 1);
             layout.Controls.Add(control, 1, layout.RowCount - 1);
         }
 
