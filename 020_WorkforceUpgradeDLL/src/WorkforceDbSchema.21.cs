@@ -109,6 +109,7 @@ namespace WorkforceUpgrade.DLL
             ifRevenueSite();
             ItemCode();
             ItemCodeLink();
+            XeroEmployee();
             TrackingCategory();
             TrackingCategoryOption();
             Images();

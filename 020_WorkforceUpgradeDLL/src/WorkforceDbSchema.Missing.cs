@@ -145,6 +145,18 @@ namespace WorkforceUpgrade.DLL
         }
 
         /// <summary>
+        /// The Xero payroll employee that each employee is (016's Xero Link Employees).
+        /// </summary>
+        private void XeroEmployee()
+        {
+            DbTable tbl = new DbTable();
+            tbl.TableName = "XeroEmployee";
+            tbl.Columns.AddPKColumn("EmployeeId", "UniqueIdentifier");
+            tbl.Columns.AddNVarCharColumn("XeroEmployeeId", 50, false);
+            this.Tables.Add(tbl);
+        }
+
+        /// <summary>
         /// The time stamp of the last Kibana upload (017 DataUploadJob: KibanaSync.LastSync, a long).
         /// </summary>
         private void KibanaSync()

@@ -127,6 +127,51 @@ namespace Workforce.Tests
                 "INNER JOIN WageRate b ON b.ID=w.BaseWageRateId INNER JOIN WageRateDetail d ON d.WageRateID=w.ID"));
         }
 
+        [Fact]
+        public void XeroEmployeesAreLinkedAndItemCodesAndPayrollImportedThroughTheService()
+        {
+            string cs = Install();
+            IoC.Configure.RegisterInstance<SecurityUser>(SecurityUser.SupportUser);
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            File.WriteAllText(data, "{\"Employees\":[{\"EmployeeID\":\"X-ANN\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\"},{\"EmployeeID\":\"X-BOB\",\"FirstName\":\"Robert\",\"LastName\":\"Moss\"}]," +
+                "\"PayItems\":[{\"Code\":\"1\",\"Name\":\"Ordinary Hours\"},{\"Code\":\"2\",\"Name\":\"Overtime\"},{\"Code\":\"9\",\"Name\":\"Sick leave\"}]}");
+            using (new XeroPayroll.XeroPayrollServer("http://127.0.0.1:8790/", data))
+            {
+                Run("Xero Link Employees", view =>
+                {
+                    ListView employees = (ListView)Find(view, "lstEmployees");
+                    ListBox xero = (ListBox)Find(view, "lstXero");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        employees.Items[i].Selected = true;
+                        xero.SelectedIndex = i;
+                        Click(view, "toolLink");
+                    }
+                    Click(view, "toolSave");
+                    view.Close();
+                });
+                Assert.Equal("Ann:X-ANN|Bob:X-BOB", string.Join("|", new[] { "Ann", "Bob" }.Select(n => n + ":" + Scalar(cs, "SELECT XeroEmployeeId FROM XeroEmployee x INNER JOIN Employee e ON e.ID=x.EmployeeId WHERE e.FirstName=@Name", "@Name", n))));
+
+                Run("Xero Payroll Import", view =>
+                {
+                    ((ListBox)Find(view, "lbxImportType")).SelectedIndex = 0;
+                    ((Button)Find(view, "btnOk")).PerformClick();
+                });
+                Assert.Equal("Sick leave", Scalar(cs, "SELECT Description FROM ItemCode WHERE Code='9'"));
+
+                Run("Xero Payroll Import", view =>
+                {
+                    ((ListBox)Find(view, "lbxImportType")).SelectedIndex = 1;
+                    ((ComboBox)Find(view, "cmbPayFrequency")).SelectedItem = PayrollCycle.Weekly;
+                    ((Button)Find(view, "btnOk")).PerformClick();
+                });
+            }
+            string timesheets = File.ReadAllText(data);
+            Assert.Contains("\"Timesheets\":[{\"EmployeeID\":\"X-ANN\",\"PeriodEndDate\":\"2024-03-10\",\"Lines\":[{\"PayItemCode\":\"1\",\"Date\":\"2024-03-06\",\"Units\":7.5000}]}," +
+                "{\"EmployeeID\":\"X-BOB\",\"PeriodEndDate\":\"2024-03-10\",\"Lines\":[{\"PayItemCode\":\"1\",\"Date\":\"2024-03-07\",\"Units\":9.5000},{\"PayItemCode\":\"2\",\"Date\":\"2024-03-07\",\"Units\":1.5000}]}]", timesheets);
+            Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
+        }
+
         private static void Click(Form view, string button)
         {
             view.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
