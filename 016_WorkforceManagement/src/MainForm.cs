@@ -28,6 +28,7 @@ namespace WorkforceManagement
         private readonly ToolStripStatusLabel lblDate = new ToolStripStatusLabel();
         private readonly ToolStripStatusLabel lblCurrent = new ToolStripStatusLabel();
         private Employee currentEmployee;
+        private Area pickedArea;
 
         public MainForm(SecurityUser user, SecurityManager security, IConfiguration configuration)
         {
@@ -105,15 +106,16 @@ namespace WorkforceManagement
         {
             try
             {
-                // The current area (the group's first site until Select Area picks another) and the
-                // picked employee are handed to the commands that take or read them.
+                // The current area (the group's first site until Select Area picks another), the
+                // picked area's site and the picked employee are handed to the commands that read them.
                 Workforce.LorlaTor.Services.Commands.Command run = command.Create();
-                if (m_area != null) { run.SetParameter("GroupId", m_area.GroupId); run.SetParameter("AreaId", m_area.Id); run.SetParameter("SiteId", m_area.SiteId); }
+                if (m_area != null) { run.SetParameter("GroupId", m_area.GroupId); run.SetParameter("AreaId", m_area.Id); }
+                if (pickedArea != null) run.SetParameter("SiteId", pickedArea.SiteId);
                 if (currentEmployee != null) run.SetParameter("EmployeeId", currentEmployee.Id);
                 run.SetParameter("RosterDate", dateController.Current);
                 object picked = run.ExecuteWithResult().Value;
                 if (picked is Employee) currentEmployee = (Employee)picked;
-                if (picked is Area) SetArea((Area)picked); else ShowCurrent();
+                if (picked is Area) SetArea(pickedArea = (Area)picked); else ShowCurrent();
             }
             catch (Exception e)
             {
