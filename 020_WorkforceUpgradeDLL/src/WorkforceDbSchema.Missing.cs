@@ -569,12 +569,18 @@ namespace WorkforceUpgrade.DLL
             this.Tables.Add(tbl);
         }
 
+        /// <summary>
+        /// A wage adjustment (penalty and amount) on a roster shift, as the roster editor's
+        /// sundries screen keeps it.
+        /// </summary>
         private void RosterSundry()
         {
             DbTable tbl = new DbTable();
             tbl.TableName = "RosterSundry";
             tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
             tbl.Columns.AddUniqueIdentifierColumn("RosterDetailId", false);
+            tbl.Columns.AddUniqueIdentifierColumn("PenaltyId", false);
+            tbl.Columns.AddMoneyColumn("Amount", 0m, false);
             AddForeignKey(tbl, "RosterDetailId", "RosterDetail", "Id", DbConstraintRule.Cascade);
             this.Tables.Add(tbl);
         }

@@ -13,7 +13,8 @@ namespace Workforce.LorlaTor.Services.Interfaces
         Collection<EmployeeType> RetrieveList();
 
         /// <summary>
-        /// The employee's classification defaults for duties or for areas.
+        /// The employee's classification defaults for duties or for areas, with the descriptions of
+        /// the duty (Code), employee type and classification.
         /// </summary>
         IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType);
     }
