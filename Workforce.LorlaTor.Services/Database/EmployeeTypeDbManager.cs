@@ -36,18 +36,23 @@ namespace Workforce.LorlaTor.Services.Database
 
         public IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType)
         {
-            return DbQuery.Read(this, "SELECT d.ReferenceId, d.EmployeeTypeID, d.WageRateDetailID, c.Description AS ReferenceDescription, t.Description AS TypeDescription, " +
-                "w.Description AS ClassificationDescription FROM EmployeeClassificationDefault d LEFT JOIN Code c ON c.ID=d.ReferenceId " +
-                "LEFT JOIN EmployeeType t ON t.ID=d.EmployeeTypeID LEFT JOIN WageRateDetail w ON w.ID=d.WageRateDetailID " +
-                "WHERE d.EmployeeId=@EmployeeId AND d.ReferenceTypeId=@ReferenceTypeId ORDER BY c.Description",
+            return DbQuery.Read(this, "SELECT ReferenceId, EmployeeTypeID, WageRateDetailID FROM EmployeeClassificationDefault WHERE EmployeeId=@EmployeeId AND ReferenceTypeId=@ReferenceTypeId",
+                r => new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), null, false), Classification = Classification(r) },
+                "@EmployeeId", employeeId, "@ReferenceTypeId", (short)referenceType);
+        }
+
+        public IEnumerable<EmployeeClassificationDefault> RetrieveDutyDefaults(Guid employeeId)
+        {
+            return DbQuery.Read(this, "SELECT d.ReferenceId, d.EmployeeTypeID, d.WageRateDetailID, c.Description AS Duty, t.Description AS TypeDescription, w.Description AS ClassificationDescription " +
+                "FROM EmployeeClassificationDefault d LEFT JOIN Code c ON c.ID=d.ReferenceId LEFT JOIN EmployeeType t ON t.ID=d.EmployeeTypeID " +
+                "LEFT JOIN WageRateDetail w ON w.ID=d.WageRateDetailID WHERE d.EmployeeId=@EmployeeId AND d.ReferenceTypeId=@ReferenceTypeId ORDER BY c.Description",
                 r =>
                 {
-                    EmployeeClassificationDefault found = new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), r.Get<string>("ReferenceDescription"), false), Classification = Classification(r) };
-                    found.Classification.EmployeeType.Description = r.Get<string>("TypeDescription");
-                    found.Classification.WageClassification.Description = r.Get<string>("ClassificationDescription");
-                    return found;
-                },
-                "@EmployeeId", employeeId, "@ReferenceTypeId", (short)referenceType);
+                    EmployeeClassificationDefault duty = new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), r.Get<string>("Duty"), false), Classification = Classification(r) };
+                    duty.Classification.EmployeeType.Description = r.Get<string>("TypeDescription");
+                    duty.Classification.WageClassification.Description = r.Get<string>("ClassificationDescription");
+                    return duty;
+                }, "@EmployeeId", employeeId, "@ReferenceTypeId", (short)EmployeeClassificationDefaultReferenceType.ScheduledDutyCode);
         }
 
         /// <summary>

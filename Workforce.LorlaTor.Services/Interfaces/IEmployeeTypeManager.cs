@@ -13,9 +13,14 @@ namespace Workforce.LorlaTor.Services.Interfaces
         Collection<EmployeeType> RetrieveList();
 
         /// <summary>
-        /// The employee's classification defaults for duties or for areas, with the descriptions of
-        /// the duty (Code), employee type and classification.
+        /// The employee's classification defaults for duties or for areas.
         /// </summary>
         IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType);
+
+        /// <summary>
+        /// The employee's duty defaults with the descriptions of the duty (Code), employee type and
+        /// classification, by duty.
+        /// </summary>
+        IEnumerable<EmployeeClassificationDefault> RetrieveDutyDefaults(Guid employeeId);
     }
 }

@@ -42,7 +42,7 @@ namespace WorkforceManagement.Views.DutyCodePrompt
             list.DoubleClick += btnOK_Click;
 
             Guid current = detail.DutyCode == null ? Guid.Empty : detail.DutyCode.Id;
-            foreach (EmployeeClassificationDefault duty in IoC.Resolve<IEmployeeTypeManager>().RetrieveClassificationDefaults(employee.Id, EmployeeClassificationDefaultReferenceType.ScheduledDutyCode))
+            foreach (EmployeeClassificationDefault duty in IoC.Resolve<IEmployeeTypeManager>().RetrieveDutyDefaults(employee.Id))
             {
                 ListViewItem item = list.Items.Add(duty.Reference.Description ?? string.Empty);
                 item.SubItems.Add(duty.Classification.EmployeeType.Description ?? string.Empty);
