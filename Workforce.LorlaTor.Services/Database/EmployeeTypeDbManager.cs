@@ -41,6 +41,20 @@ namespace Workforce.LorlaTor.Services.Database
                 "@EmployeeId", employeeId, "@ReferenceTypeId", (short)referenceType);
         }
 
+        public IEnumerable<EmployeeClassificationDefault> RetrieveDutyDefaults(Guid employeeId)
+        {
+            return DbQuery.Read(this, "SELECT d.ReferenceId, d.EmployeeTypeID, d.WageRateDetailID, c.Description AS Duty, t.Description AS TypeDescription, w.Description AS ClassificationDescription " +
+                "FROM EmployeeClassificationDefault d LEFT JOIN Code c ON c.ID=d.ReferenceId LEFT JOIN EmployeeType t ON t.ID=d.EmployeeTypeID " +
+                "LEFT JOIN WageRateDetail w ON w.ID=d.WageRateDetailID WHERE d.EmployeeId=@EmployeeId AND d.ReferenceTypeId=@ReferenceTypeId ORDER BY c.Description",
+                r =>
+                {
+                    EmployeeClassificationDefault duty = new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), r.Get<string>("Duty"), false), Classification = Classification(r) };
+                    duty.Classification.EmployeeType.Description = r.Get<string>("TypeDescription");
+                    duty.Classification.WageClassification.Description = r.Get<string>("ClassificationDescription");
+                    return duty;
+                }, "@EmployeeId", employeeId, "@ReferenceTypeId", (short)EmployeeClassificationDefaultReferenceType.ScheduledDutyCode);
+        }
+
         /// <summary>
         /// The employee type and classification of the row's EmployeeTypeID and WageRateDetailID.
         /// </summary>
