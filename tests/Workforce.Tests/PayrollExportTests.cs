@@ -11,6 +11,7 @@ using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Database;
 using Workforce.LorlaTor.Services.PayrollInterfaces;
 using Workforce.Tests.Helpers;
+using Workforce.Views.InfoTelPayrollExport;
 using Workforce.Views.Presenters;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
@@ -172,6 +173,36 @@ namespace Workforce.Tests
             Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
         }
 
+        // No menu item opens these two (PayrollInterfaceConfigurator is out of the build): their presenters are resolved as it would.
+        [Fact]
+        public void ClublineAndInfoTelExportsWriteTheWeeksPayroll()
+        {
+            string cs = Install();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            Run(() => ((ClublineExportPresenter)IoC.Configure.Instance().Resolve(typeof(ClublineExportPresenter), null)).Display(), view =>
+            {
+                ((ListBox)Find(view, "lbxExportType")).SelectedIndex = 0;
+                ((ComboBox)Find(view, "cmbPayFrequency")).SelectedItem = PayrollCycle.Weekly;
+                Find(view, "txtExportFilename").Text = file;
+                ((Button)Find(view, "btnOK")).PerformClick();
+            });
+            Assert.Equal(new[] { "Employee Number,Employee Name,Period Ending,Date,Item Code,Description,Units,Rate,Amount", "101,Ann Lee,10/03/2024,06/03/2024,1,Ordinary hours,7.50,20.00,150.00",
+                "102,Bob Moss,10/03/2024,07/03/2024,1,Ordinary hours,9.50,20.00,190.00", "102,Bob Moss,10/03/2024,07/03/2024,2,Overtime,1.50,10.00,15.00" }, File.ReadAllLines(file));
+            Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
+
+            // The week is sent: InfoTel offers it again when asked, with the pay cycle chosen before.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            Run(() => ((InfoTelPayrollExportPresenter)IoC.Configure.Instance().Resolve(typeof(InfoTelPayrollExportPresenter), null)).Display(), view =>
+            {
+                ((ListBox)Find(view, "lbxExportType")).SelectedIndex = 0;
+                ((ComboBox)Find(view, "cmbPayFrequency")).SelectedItem = PayrollCycle.Weekly;
+                ((CheckBox)Find(view, "chkDisplayAll")).Checked = true;
+                Find(view, "txtExportFilename").Text = folder;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal(new[] { "101,10/03/2024,1,7.50,20.00,150.00", "102,10/03/2024,1,9.50,20.00,190.00", "102,10/03/2024,2,1.50,10.00,15.00" }, File.ReadAllLines(Path.Combine(folder, "InfoTelPayroll.csv")));
+        }
+
         private static void Click(Form view, string button)
         {
             view.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
@@ -179,6 +210,11 @@ namespace Workforce.Tests
 
         /// <summary>Runs the menu command; once its screen is shown, the steps run on it.</summary>
         private static void Run(string caption, Action<Form> steps)
+        {
+            Run(() => MenuCommand.All.Single(c => c.Caption == caption).Create().Execute(), steps);
+        }
+
+        private static void Run(Action open, Action<Form> steps)
         {
             Exception error = null;
             bool done = false;
@@ -203,7 +239,7 @@ namespace Workforce.Tests
                 done = true;
             };
             timer.Start();
-            MenuCommand.All.Single(c => c.Caption == caption).Create().Execute();
+            open();
             close.Dispose();
             if (error != null) throw error;
         }

@@ -1,0 +1,3 @@
+// Namespaces that ClublineExportView imports and takes nothing from; no file declares them.
+namespace Workforce.Reports.PayrollItemHelpers { }
+namespace Workforce.LorlaTor.Services.PayrollInterfaces.Payroll { }
