@@ -60,6 +60,45 @@ namespace Workforce.LorlaTor.Services.Database
                 }, "@Weekending", weekending.Date, "@GroupId", groupId, "@Cycle", (int)cycle);
         }
 
+        public IList<PayrollLine> RetrieveLeave(Guid groupId, DateTime weekending, PayrollCycle cycle)
+        {
+            return DbQuery.Read(this,
+                "SELECT c.EmployeeId, e.FirstName, e.LastName, e.PayrollReportingId, c.DayTypeID, d.Description, c.CalendarDate, c.LeaveHours " +
+                "FROM CalendarEmployee c INNER JOIN Employee e ON e.ID=c.EmployeeId INNER JOIN DayType d ON d.ID=c.DayTypeID " +
+                "WHERE c.CalendarDate>@From AND c.CalendarDate<=@Weekending AND e.GroupId=@GroupId AND e.PayrollCycleId=@Cycle AND d.IsLeave=1 AND d.IsLeavePaid=1 " +
+                "AND ISNULL(c.IsCancelled, 0)=0 AND (ISNULL(c.IsRequested, 0)=0 OR c.Status=@Approved) ORDER BY e.LastName, e.FirstName, c.EmployeeId, c.CalendarDate",
+                r => new PayrollLine
+                {
+                    EmployeeId = r.Get<Guid>("EmployeeId"),
+                    EmployeeName = r.Get<string>("FirstName") + " " + r.Get<string>("LastName"),
+                    PayrollNumber = r.Get<int>("PayrollReportingId"),
+                    Description = r.Get<string>("Description"),
+                    ItemCode = r.Get<int>("DayTypeID").ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    Date = r.Get<DateTime>("CalendarDate"),
+                    Units = r.Get<decimal>("LeaveHours")
+                }, "@From", weekending.Date.AddDays(-7), "@Weekending", weekending.Date, "@GroupId", groupId, "@Cycle", (int)cycle,
+                "@Approved", (int)EmployeeLeaveRequestApprovalStatus.Approved);
+        }
+
+        public IList<PayrollEmployee> RetrieveEmployees(Guid groupId, bool includeTerminated)
+        {
+            return DbQuery.Read(this,
+                "SELECT e.ID, e.PayrollReportingId, e.FirstName, e.LastName, e.StartDate, e.TerminationDate, a.Description AS Department, s.Description AS Location " +
+                "FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId LEFT JOIN Area s ON s.ID=a.SiteId " +
+                "WHERE e.GroupId=@GroupId AND (@All=1 OR e.TerminationDate IS NULL) ORDER BY e.LastName, e.FirstName",
+                r => new PayrollEmployee
+                {
+                    EmployeeId = r.Get<Guid>("ID"),
+                    PayrollNumber = r.Get<int>("PayrollReportingId"),
+                    FirstName = r.Get<string>("FirstName"),
+                    LastName = r.Get<string>("LastName"),
+                    StartDate = r.Get<DateTime>("StartDate"),
+                    TerminationDate = r.Get<DateTime?>("TerminationDate"),
+                    Department = r.Get<string>("Department"),
+                    Location = r.Get<string>("Location")
+                }, "@GroupId", groupId, "@All", includeTerminated);
+        }
+
         public void MarkSent(Guid groupId, DateTime weekending)
         {
             DbQuery.Execute(this, "UPDATE WeeklyStatus SET WeeklyStatusCode=@Sent WHERE WeekendingDate=@Weekending AND GroupId=@GroupId",

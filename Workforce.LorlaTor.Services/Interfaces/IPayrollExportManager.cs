@@ -22,6 +22,16 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// </summary>
         IList<PayrollLine> RetrievePayroll(Guid groupId, DateTime weekending, PayrollCycle cycle);
 
+        /// <summary>
+        /// The paid leave (CalendarEmployee of a paid leave DayType, not cancelled, approved where
+        /// requested) in the week of the group's employees on the pay cycle: a line a day, its hours
+        /// in Units, the leave type in Description and its number (DayType.ID) in ItemCode.
+        /// </summary>
+        IList<PayrollLine> RetrieveLeave(Guid groupId, DateTime weekending, PayrollCycle cycle);
+
+        /// <summary>The group's employees; those terminated (TerminationDate set) only with includeTerminated.</summary>
+        IList<PayrollEmployee> RetrieveEmployees(Guid groupId, bool includeTerminated);
+
         /// <summary>Marks the week sent to payroll (PayrollComplete).</summary>
         void MarkSent(Guid groupId, DateTime weekending);
     }

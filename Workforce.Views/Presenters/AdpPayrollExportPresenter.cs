@@ -22,7 +22,7 @@ namespace Workforce.Views.Presenters
 
         public AdpPayrollExportPresenter(IAdpPayrollExportView view, IPayrollExportManager manager, IConfiguration configuration,
             IPayrollIdentification identification, IPayrollCodeGenerater generator)
-            : base(manager, configuration, identification, generator, new PayrollCodeValidator(3, false, false))
+            : base(view, manager, configuration, identification, generator, new PayrollCodeValidator(3, false, false))
         {
             m_view = view;
             BatchId = "1";
@@ -34,33 +34,7 @@ namespace Workforce.Views.Presenters
 
         public override bool Display()
         {
-            m_view.AttachPresenter(this);
-            try
-            {
-                m_view.SetIsProcessedPayrollDisplayed(false);
-                m_view.ClearPayCycles();
-                foreach (PayrollCycle cycle in Enum.GetValues(typeof(PayrollCycle)))
-                    m_view.AddPayrollCycle(cycle, cycle == DefaultCycle);
-                SetPaycycle(DefaultCycle);
-                LoadPeriods();
-                return m_view.Display();
-            }
-            finally
-            {
-                m_view.RemovePresenter();
-            }
-        }
-
-        protected override string FileName
-        {
-            get { return m_view.ExportFileName; }
-        }
-
-        protected override void ShowPeriods(IEnumerable<WeeklyStatus> periods)
-        {
-            m_view.ClearPayPeriods();
-            foreach (WeeklyStatus period in periods)
-                m_view.AddWeeklyStatus(period);
+            return DisplayView(() => m_view.AttachPresenter(this));
         }
 
         protected override string Validate(PayrollLine line)

@@ -24,40 +24,14 @@ namespace Workforce.Views.Presenters
 
         public MyobPowerPayExportPresenter(IMyobPowerPayExportView view, IPayrollExportManager manager, IConfiguration configuration,
             IPayrollIdentification identification, IPayrollCodeGenerater generator)
-            : base(manager, configuration, identification, generator, new PayrollCodeValidator(3, true, true))
+            : base(view, manager, configuration, identification, generator, new PayrollCodeValidator(3, true, true))
         {
             m_view = view;
         }
 
         public override bool Display()
         {
-            m_view.AttachPresenter(this);
-            try
-            {
-                m_view.SetIsProcessedPayrollDisplayed(false);
-                m_view.ClearPayCycles();
-                foreach (PayrollCycle cycle in Enum.GetValues(typeof(PayrollCycle)))
-                    m_view.AddPayrollCycle(cycle, cycle == DefaultCycle);
-                SetPaycycle(DefaultCycle);
-                LoadPeriods();
-                return m_view.Display();
-            }
-            finally
-            {
-                m_view.RemovePresenter();
-            }
-        }
-
-        protected override string FileName
-        {
-            get { return m_view.ExportFileName; }
-        }
-
-        protected override void ShowPeriods(IEnumerable<WeeklyStatus> periods)
-        {
-            m_view.ClearPayPeriods();
-            foreach (WeeklyStatus period in periods)
-                m_view.AddWeeklyStatus(period);
+            return DisplayView(() => m_view.AttachPresenter(this));
         }
 
         protected override void Write(TextWriter writer, DateTime weekending, IList<PayrollLine> lines)

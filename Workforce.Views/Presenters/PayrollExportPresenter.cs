@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using RENDALOR.Configuration;
 using Workforce.LorlaTor.Core;
+using Workforce.Views.Interfaces;
 using Workforce.LorlaTor.Services.Interfaces;
 using Workforce.LorlaTor.Services.PayrollInterfaces;
 
@@ -16,7 +17,9 @@ namespace Workforce.Views.Presenters
     /// whether weeks already sent are offered, and Export: the week's pay lines of the cycle's
     /// employees, each named by the identification and coded by the generator, checked by the
     /// validator (any refusal stops the export and comes back as the messages), written to the
-    /// file in the system's layout; the week is then marked sent.
+    /// file in the system's layout (or sent by Send); the week is then marked sent. Given a
+    /// payroll export screen (IPayrollExportView), it also shows it: the pay cycles with the
+    /// site's selected, the weeks, and the file it names.
     /// </summary>
     public abstract class PayrollExportPresenter : IPayrollExportPresenter
     {
@@ -27,6 +30,7 @@ namespace Workforce.Views.Presenters
         private readonly IPayrollIdentification m_identification;
         private readonly IPayrollCodeGenerater m_generator;
         private readonly IPayrollCodeValidator m_validator;
+        private readonly IPayrollExportView m_view;
         private WeeklyStatus m_weeklyStatus;
         private PayrollCycle m_cycle;
         private bool m_includeSent;
@@ -40,6 +44,33 @@ namespace Workforce.Views.Presenters
             m_generator = generator;
             m_validator = validator;
             ExportType = ExportType.Payroll;
+        }
+
+        protected PayrollExportPresenter(IPayrollExportView view, IPayrollExportManager manager, IConfiguration configuration, IPayrollIdentification identification,
+            IPayrollCodeGenerater generator, IPayrollCodeValidator validator)
+            : this(manager, configuration, identification, generator, validator)
+        {
+            m_view = view;
+        }
+
+        /// <summary>Shows the screen once attach has handed it this presenter.</summary>
+        protected bool DisplayView(Action attach)
+        {
+            attach();
+            try
+            {
+                m_view.SetIsProcessedPayrollDisplayed(false);
+                m_view.ClearPayCycles();
+                foreach (PayrollCycle cycle in Enum.GetValues(typeof(PayrollCycle)))
+                    m_view.AddPayrollCycle(cycle, cycle == DefaultCycle);
+                SetPaycycle(DefaultCycle);
+                LoadPeriods();
+                return m_view.Display();
+            }
+            finally
+            {
+                m_view.RemovePresenter();
+            }
         }
 
         public abstract bool Display();
@@ -58,10 +89,24 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>The file that the screen names.</summary>
-        protected abstract string FileName { get; }
+        protected virtual string FileName
+        {
+            get { return m_view.ExportFileName; }
+        }
 
         /// <summary>Lists the weeks that may be sent on the screen.</summary>
-        protected abstract void ShowPeriods(IEnumerable<WeeklyStatus> periods);
+        protected virtual void ShowPeriods(IEnumerable<WeeklyStatus> periods)
+        {
+            m_view.ClearPayPeriods();
+            foreach (WeeklyStatus period in periods)
+                m_view.AddWeeklyStatus(period);
+        }
+
+        /// <summary>Whether the export writes a file (else Send sends the week elsewhere).</summary>
+        protected virtual bool WritesFile
+        {
+            get { return true; }
+        }
 
         protected void LoadPeriods()
         {
@@ -95,13 +140,19 @@ namespace Workforce.Views.Presenters
             LoadPeriods();
         }
 
-        public bool Export(ref Collection<PayrollMessage> messages)
+        public virtual bool Export(ref Collection<PayrollMessage> messages)
         {
             if (ExportType != ExportType.Payroll)
             {
                 messages.Add(new PayrollMessage(string.Empty, "Only the payroll is exported."));
                 return false;
             }
+            return ExportWeek(messages);
+        }
+
+        /// <summary>The chosen week's lines, coded, checked, sent and the week marked sent.</summary>
+        protected bool ExportWeek(Collection<PayrollMessage> messages)
+        {
             WeeklyStatus status = m_weeklyStatus == null ? null
                 : m_manager.RetrieveWeeklyStatuses(GroupId, m_includeSent).FirstOrDefault(o => o.Weekending == m_weeklyStatus.Weekending);
             if (status == null)
@@ -110,7 +161,7 @@ namespace Workforce.Views.Presenters
                     : "The week ending " + m_weeklyStatus.Weekending.ToString("d", Invariant) + " has not been processed" + (m_includeSent ? "." : ", or was already sent to payroll.")));
                 return false;
             }
-            if (string.IsNullOrEmpty(FileName))
+            if (WritesFile && string.IsNullOrEmpty(FileName))
             {
                 messages.Add(new PayrollMessage(string.Empty, "Choose the file to export to."));
                 return false;
@@ -129,13 +180,28 @@ namespace Workforce.Views.Presenters
                 if (error != null && !messages.Any(o => o.Employee == line.EmployeeName && o.Message == error))
                     messages.Add(new PayrollMessage(line.EmployeeName, error));
             }
-            if (messages.Count > 0)
+            if (messages.Count > 0 || !Send(status.Weekending, lines, messages))
                 return false;
-
-            using (StreamWriter writer = new StreamWriter(FileName))
-                Write(writer, status.Weekending, lines);
             m_manager.MarkSent(GroupId, status.Weekending);
             return true;
+        }
+
+        /// <summary>Writes the week's lines to the file; false with messages when not sent.</summary>
+        protected virtual bool Send(DateTime weekending, IList<PayrollLine> lines, Collection<PayrollMessage> messages)
+        {
+            using (StreamWriter writer = new StreamWriter(FileName))
+                Write(writer, weekending, lines);
+            return true;
+        }
+
+        protected IPayrollExportManager Manager
+        {
+            get { return m_manager; }
+        }
+
+        protected PayrollCycle Cycle
+        {
+            get { return m_cycle; }
         }
 
         /// <summary>The system's own check of a line beyond its codes, or null.</summary>
@@ -145,7 +211,9 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>Writes the week's lines in the system's import layout.</summary>
-        protected abstract void Write(TextWriter writer, DateTime weekending, IList<PayrollLine> lines);
+        protected virtual void Write(TextWriter writer, DateTime weekending, IList<PayrollLine> lines)
+        {
+        }
 
         protected static string Number(decimal value)
         {

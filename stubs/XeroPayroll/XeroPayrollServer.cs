@@ -1,8 +1,11 @@
 // Stands in for Xero's payroll service, which can't be had here: an HTTP server on this machine
 // with its own data (a JSON file of employees, pay items and the timesheets posted to it), serving
-// only what 016's Xero Payroll Import and Xero Link Employees call:
+// only what 016's Xero Payroll Import, Export and Link Employees call:
 //   GET  /employees   {"Employees":[{"EmployeeID","FirstName","LastName"}]}
 //   GET  /payitems    {"PayItems":[{"Code","Name"}]}
+//   POST /employees   {"EmployeeID"?, "FirstName", "LastName", "StartDate"?, "TerminationDate"?}: adds the
+//                     employee (a new EmployeeID) or updates the one named; {"EmployeeID"}, or 400
+//                     with {"Message"} for an unknown EmployeeID or no last name.
 //   POST /timesheets  {"EmployeeID","PeriodEndDate","Lines":[{"PayItemCode","Date","Units"}]}: 200, or
 //                     400 with {"Message"} for an unknown employee or pay item code.
 using System;
@@ -73,6 +76,27 @@ namespace XeroPayroll
                         answer = new Dictionary<string, object> { { "Employees", data["Employees"] } };
                     else if (route == "GET /payitems")
                         answer = new Dictionary<string, object> { { "PayItems", data["PayItems"] } };
+                    else if (route == "POST /employees")
+                    {
+                        Dictionary<string, object> employee = m_json.Deserialize<Dictionary<string, object>>(new StreamReader(context.Request.InputStream).ReadToEnd());
+                        ArrayList employees = (ArrayList)data["Employees"];
+                        object id;
+                        Dictionary<string, object> existing = employee.TryGetValue("EmployeeID", out id) ? employees.Cast<Dictionary<string, object>>().FirstOrDefault(o => Equals(o["EmployeeID"], id)) : null;
+                        string error = id != null && existing == null ? "Unknown employee " + id : string.IsNullOrEmpty(Convert.ToString(employee.ContainsKey("LastName") ? employee["LastName"] : null)) ? "The employee has no last name." : null;
+                        if (error == null)
+                        {
+                            if (existing == null)
+                            {
+                                employee["EmployeeID"] = id = Guid.NewGuid().ToString();
+                                employees.Add(employee);
+                            }
+                            else
+                                foreach (var field in employee) existing[field.Key] = field.Value;
+                            File.WriteAllText(m_dataFile, m_json.Serialize(data));
+                        }
+                        status = error == null ? 200 : 400;
+                        answer = error == null ? new Dictionary<string, object> { { "EmployeeID", id } } : new Dictionary<string, object> { { "Message", error } };
+                    }
                     else if (route == "POST /timesheets")
                     {
                         Dictionary<string, object> timesheet = m_json.Deserialize<Dictionary<string, object>>(new StreamReader(context.Request.InputStream).ReadToEnd());

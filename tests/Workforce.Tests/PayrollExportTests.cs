@@ -12,6 +12,7 @@ using Workforce.LorlaTor.Services.Database;
 using Workforce.LorlaTor.Services.PayrollInterfaces;
 using Workforce.Tests.Helpers;
 using Workforce.Views.Presenters;
+using Workforce.Views.XeroPayrollExport;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
 using WorkforceManagement.Views.WageCategoryEditor;
@@ -172,6 +173,80 @@ namespace Workforce.Tests
             Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
         }
 
+        [Fact]
+        public void MeridianExportWritesTheWeekAsHoursByRate()
+        {
+            string cs = Install();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mif");
+            var presenter = (MeridianExportPresenter)IoC.Configure.Instance().Resolve(typeof(MeridianExportPresenter), null);
+            Run(() => presenter.Display(), view =>
+            {
+                ((ComboBox)Find(view, "cmbPayFrequency")).SelectedItem = PayrollCycle.Weekly;
+                presenter.Filename = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal(new[] { "101,TH,1,7.50,20.0000", "102,TH,1,9.50,20.0000", "102,TH,2,1.50,10.0000" }, File.ReadAllLines(file));
+            Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
+        }
+
+        [Fact]
+        public void WageEasyExportsLeaveWithThePayrollAndEmployeesWithoutTheTerminated()
+        {
+            string cs = Install();
+            Scalar(cs, "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList, IsLeave, IsLeavePaid, TypeIndicator, Active) VALUES (901, 'Annual leave', 0, 1, 1, 1, 1, 1, 1); " +
+                "INSERT INTO CalendarEmployee (Id, CalendarDate, EmployeeId, DayTypeID, NAFullDay, NAPaid, Status, IsRequested, IsCancelled, LeaveHours) SELECT NEWID(), '2024-03-08', ID, 901, 1, 1, 0, 0, 0, 7.6 FROM Employee WHERE FirstName='Ann'; " +
+                "UPDATE Employee SET TerminationDate='2024-03-09' WHERE FirstName='Bob'");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wtc");
+            Run("WageEasy Export", view =>
+            {
+                ((ListBox)Find(view, "listBox1")).SelectedIndex = 0;
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Find(view, "chkExportLeave"), new object[] { EventArgs.Empty });
+                Find(view, "txtExportFilename").Text = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal("101,10/03/2024,08/03/2024,901,7.60,", File.ReadAllLines(file).Last());
+
+            Run("WageEasy Export", view =>
+            {
+                ((ListBox)Find(view, "listBox1")).SelectedIndex = 1;
+                Find(view, "txtExportFilename").Text = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Equal(new[] { "101,Lee,Ann,,,Group," }, File.ReadAllLines(file));
+        }
+
+        [Fact]
+        public void XeroExportAddsEmployeesAndPostsTheWeeksTimesheetsToTheService()
+        {
+            string cs = Install();
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            File.WriteAllText(data, "{\"Employees\":[{\"EmployeeID\":\"X-ANN\",\"FirstName\":\"Ann\",\"LastName\":\"Lee\"}],\"PayItems\":[{\"Code\":\"1\",\"Name\":\"Ordinary Hours\"},{\"Code\":\"2\",\"Name\":\"Overtime\"}]}");
+            Guid group = (Guid)Scalar(cs, "SELECT GroupId FROM Employee WHERE FirstName='Ann'");
+            new XeroEmployeeDbManager(cs).SaveLinks(group, new System.Collections.Generic.Dictionary<Guid, string> { { (Guid)Scalar(cs, "SELECT ID FROM Employee WHERE FirstName='Ann'"), "X-ANN" } });
+            var presenter = (XeroPayrollExportPresenter)IoC.Configure.Instance().Resolve(typeof(XeroPayrollExportPresenter), null);
+            using (new XeroPayroll.XeroPayrollServer("http://127.0.0.1:8790/", data))
+            {
+                // Ann is linked already and not updated; Bob is added to Xero and linked.
+                Run(() => presenter.Display(), view =>
+                {
+                    ((ListBox)Find(view, "lbxExportType")).SelectedIndex = 0;
+                    ((Button)Find(view, "btnOk")).PerformClick();
+                });
+                string bob = (string)Scalar(cs, "SELECT XeroEmployeeId FROM XeroEmployee x INNER JOIN Employee e ON e.ID=x.EmployeeId WHERE e.FirstName='Bob'");
+                Assert.Contains("{\"FirstName\":\"Bob\",\"LastName\":\"Moss\",\"EmployeeID\":\"" + bob + "\"}", File.ReadAllText(data));
+
+                Run(() => presenter.Display(), view =>
+                {
+                    ((ListBox)Find(view, "lbxExportType")).SelectedIndex = 1;
+                    ((ComboBox)Find(view, "cmbPayFrequency")).SelectedItem = PayrollCycle.Weekly;
+                    ((Button)Find(view, "btnOk")).PerformClick();
+                });
+                Assert.Contains("\"Timesheets\":[{\"EmployeeID\":\"X-ANN\",\"PeriodEndDate\":\"2024-03-10\",\"Lines\":[{\"PayItemCode\":\"1\",\"Date\":\"2024-03-06\",\"Units\":7.5000}]}," +
+                    "{\"EmployeeID\":\"" + bob + "\",\"PeriodEndDate\":\"2024-03-10\",\"Lines\":[{\"PayItemCode\":\"1\",\"Date\":\"2024-03-07\",\"Units\":9.5000},{\"PayItemCode\":\"2\",\"Date\":\"2024-03-07\",\"Units\":1.5000}]}]", File.ReadAllText(data));
+            }
+            Assert.Equal(5, Convert.ToInt32(Scalar(cs, "SELECT WeeklyStatusCode FROM WeeklyStatus")));
+        }
+
         private static void Click(Form view, string button)
         {
             view.Controls.OfType<ToolStrip>().Single().Items[button].PerformClick();
@@ -179,6 +254,12 @@ namespace Workforce.Tests
 
         /// <summary>Runs the menu command; once its screen is shown, the steps run on it.</summary>
         private static void Run(string caption, Action<Form> steps)
+        {
+            Run(() => MenuCommand.All.Single(c => c.Caption == caption).Create().Execute(), steps);
+        }
+
+        /// <summary>Opens a screen; once it is shown, the steps run on it.</summary>
+        private static void Run(Action open, Action<Form> steps)
         {
             Exception error = null;
             bool done = false;
@@ -203,7 +284,7 @@ namespace Workforce.Tests
                 done = true;
             };
             timer.Start();
-            MenuCommand.All.Single(c => c.Caption == caption).Create().Execute();
+            open();
             close.Dispose();
             if (error != null) throw error;
         }

@@ -11,8 +11,8 @@ using System.Web.Script.Serialization;
 namespace Workforce.LorlaTor.Services.PayrollInterfaces.Xero
 {
     /// <summary>
-    /// Xero's payroll service as 016's Xero screens use it: its employees, its pay items, and a
-    /// timesheet posted a week and employee. The service's address is the XeroPayrollUrl setting of
+    /// Xero's payroll service as 016's Xero screens use it: its employees (added or updated), its pay
+    /// items, and a timesheet posted a week and employee. The service's address is the XeroPayrollUrl setting of
     /// the program's .config (on this machine the stand-in stubs/XeroPayroll).
     /// </summary>
     public class XeroPayrollClient
@@ -39,23 +39,45 @@ namespace Workforce.LorlaTor.Services.PayrollInterfaces.Xero
         /// <summary>Posts the employee's timesheet of the week; the service's refusal, or null.</summary>
         public string PostTimesheet(string employeeId, DateTime periodEnd, IEnumerable<PayrollLine> lines)
         {
-            string body = m_json.Serialize(new Dictionary<string, object>
+            Dictionary<string, object> answer;
+            return Post("timesheets", new Dictionary<string, object>
             {
                 { "EmployeeID", employeeId },
                 { "PeriodEndDate", periodEnd.ToString("yyyy-MM-dd") },
                 { "Lines", lines.Select(o => new Dictionary<string, object> { { "PayItemCode", o.ItemCode }, { "Date", o.Date.ToString("yyyy-MM-dd") }, { "Units", o.Units } }).ToList() }
-            });
+            }, out answer);
+        }
+
+        /// <summary>
+        /// Adds an employee to Xero (employeeId null) or updates the one given; the service's
+        /// refusal, or null with the employee's Xero id.
+        /// </summary>
+        public string PostEmployee(string employeeId, string firstName, string lastName, DateTime startDate, DateTime? terminationDate, out string id)
+        {
+            Dictionary<string, object> employee = new Dictionary<string, object> { { "FirstName", firstName }, { "LastName", lastName } };
+            if (employeeId != null) employee["EmployeeID"] = employeeId;
+            if (startDate != DateTime.MinValue) employee["StartDate"] = startDate.ToString("yyyy-MM-dd");
+            if (terminationDate.HasValue) employee["TerminationDate"] = terminationDate.Value.ToString("yyyy-MM-dd");
+            Dictionary<string, object> answer;
+            string error = Post("employees", employee, out answer);
+            id = error == null ? Convert.ToString(answer["EmployeeID"]) : null;
+            return error;
+        }
+
+        private string Post(string route, Dictionary<string, object> data, out Dictionary<string, object> answer)
+        {
             try
             {
                 using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
                 {
                     client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                    client.UploadString(BaseUrl + "timesheets", body);
+                    answer = m_json.Deserialize<Dictionary<string, object>>(client.UploadString(BaseUrl + route, m_json.Serialize(data)));
                 }
                 return null;
             }
             catch (WebException e) when (e.Response != null)
             {
+                answer = null;
                 using (StreamReader reader = new StreamReader(e.Response.GetResponseStream()))
                     return Convert.ToString(m_json.Deserialize<Dictionary<string, object>>(reader.ReadToEnd())["Message"]);
             }
