@@ -211,11 +211,12 @@ namespace Workforce.LorlaTor.Core
     }
 
     /// <summary>
-    /// Whether an employee message is still a draft or was retracted (EmployeeMessages.SentStatus).
+    /// Whether an employee message is still a draft, sent or retracted (EmployeeMessages.SentStatus).
     /// </summary>
     public enum EmployeeMessageSentStatus
     {
         Draft,
+        Sent,
         Retracted
     }
 

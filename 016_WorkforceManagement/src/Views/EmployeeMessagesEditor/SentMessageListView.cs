@@ -508,7 +508,7 @@ namespace WorkforceManagement.Views.EmployeeMessagesEditor
           // see if we are up to the next month
           // loosly define month based on week of year
           DateTimeFormatInfo dfi = System.Globalization.DateTimeFormatInfo.CurrentInfo;
-          Calendar cal = dfi.Calendar;
+          System.Globalization.Calendar cal = dfi.Calendar;
           // Weeks are numbered from the first day of the year and start on Monday. Example: today
           // in week 12 and a date in week 10 of the same month gives weekDiff -2, "This Month".
           int thisWeek = cal.GetWeekOfYear(today, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
