@@ -21,5 +21,11 @@ namespace Workforce.LorlaTor.Core
         public int ShowLiabilityAfterYears { get; set; }
         public bool IsLiability { get; set; }
         public int UpdateNumber { get; set; }
+
+        /// <summary>
+        /// Whether the roster editor shows the day's shifts in red. The DayType table has no such
+        /// column: the payroll engine sets it for a public holiday and for a day of leave.
+        /// </summary>
+        public bool IsHighlightedInRoster { get; set; }
     }
 }

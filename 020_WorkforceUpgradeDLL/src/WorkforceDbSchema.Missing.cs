@@ -575,6 +575,7 @@ namespace WorkforceUpgrade.DLL
             tbl.TableName = "RosterSundry";
             tbl.Columns.AddPKColumn("Id", "UniqueIdentifier");
             tbl.Columns.AddUniqueIdentifierColumn("RosterDetailId", false);
+            tbl.Columns.AddUniqueIdentifierColumn("PenaltyId", true);
             AddForeignKey(tbl, "RosterDetailId", "RosterDetail", "Id", DbConstraintRule.Cascade);
             this.Tables.Add(tbl);
         }

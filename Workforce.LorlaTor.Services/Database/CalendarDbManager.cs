@@ -66,13 +66,15 @@ namespace Workforce.LorlaTor.Services.Database
         }
 
         /// <summary>
-        /// The public holidays (CalendarPublic rows that are not blocked) of the employee's
-        /// calendar from <paramref name="from"/> to <paramref name="to"/> (dates).
+        /// The public holidays (not blocked) of the employee's calendar, or of the group's calendar
+        /// when employeeId is Guid.Empty, from <paramref name="from"/> to <paramref name="to"/>.
         /// </summary>
-        public IEnumerable<DateTime> RetrievePublicHolidays(Guid employeeId, DateTime from, DateTime to)
+        public IEnumerable<CalendarPublic> RetrievePublicHolidayList(Guid employeeId, DateTime from, DateTime to)
         {
-            return DbQuery.Read(this, "SELECT p.CalendarDate FROM CalendarPublic p JOIN Employee e ON e.CalendarId=p.CalendarId WHERE e.ID=@EmployeeId AND p.DayTypeCodeID=@Holiday AND p.CalendarDate>=@From AND p.CalendarDate<=@To",
-                r => r.Get<DateTime>("CalendarDate").Date, "@EmployeeId", employeeId, "@Holiday", (int)PublicDayType.Holiday, "@From", from.Date, "@To", to.Date);
+            Guid calendarId = employeeId == Guid.Empty ? GroupCalendarId()
+                : DbQuery.Read(this, "SELECT CalendarId FROM Employee WHERE ID=@EmployeeId", r => r.Get<Guid>("CalendarId"), "@EmployeeId", employeeId).FirstOrDefault();
+            return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=@CalendarId AND DayTypeCodeID=@Holiday AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+                ReadPublic, "@CalendarId", calendarId, "@Holiday", (int)PublicDayType.Holiday, "@From", from.Date, "@To", to.Date);
         }
 
         public void DeleteEmployeeCalendar(DateTime calendarDate, Guid employeeId)

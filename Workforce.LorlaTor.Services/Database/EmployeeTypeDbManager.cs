@@ -30,8 +30,15 @@ namespace Workforce.LorlaTor.Services.Database
 
         public Collection<EmployeeType> RetrieveList()
         {
-            return new Collection<EmployeeType>(DbQuery.Read(this, "SELECT ID, Description FROM EmployeeType ORDER BY Description",
-                r => new EmployeeType { Id = r.Get<Guid>("ID"), Description = r.Get<string>("Description") }));
+            return new Collection<EmployeeType>(DbQuery.Read(this, "SELECT t.ID, t.Description, t.WorkTypeId, t.WageRateID, w.Description AS WageRateDescription, w.WorkTypeId AS WageRateWorkTypeId " +
+                "FROM EmployeeType t LEFT JOIN WageRate w ON w.ID=t.WageRateID ORDER BY t.Description",
+                r => new EmployeeType
+                {
+                    Id = r.Get<Guid>("ID"),
+                    Description = r.Get<string>("Description"),
+                    WorkType = new WorkType { Id = r.Get<int>("WorkTypeId") },
+                    WageRate = new WageRate { Id = r.Get<Guid>("WageRateID"), Description = r.Get<string>("WageRateDescription"), WorkType = new WorkType { Id = r.Get<int>("WageRateWorkTypeId") } }
+                }));
         }
 
         public IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Transactions;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Interfaces;
@@ -60,6 +61,51 @@ namespace Workforce.LorlaTor.Services.Database
         public void SetAuctionId(Guid rosterDetailId, int auctionId)
         {
             DbQuery.Execute(this, "UPDATE RosterDetail SET AuctionId=@AuctionId WHERE Id=@Id", "@Id", rosterDetailId, "@AuctionId", auctionId);
+        }
+
+        /// <summary>
+        /// The shift is offered in the auction (a row of table Auction, open) and carries its number.
+        /// </summary>
+        public void AddAuction(int auctionId, Guid rosterDetailId, Guid employeeTypeId, Guid classificationId)
+        {
+            using (TransactionScope scope = TransactionScopeBuilder.CreateDefault())
+            {
+                DbQuery.Execute(this, "INSERT INTO Auction (Id, RosterDetailId, EmployeeTypeId, WageClassificationId, IsCompleted) VALUES (@Id, @RosterDetailId, @EmployeeTypeId, @ClassificationId, 0)",
+                    "@Id", auctionId, "@RosterDetailId", rosterDetailId, "@EmployeeTypeId", DBUtilities.NullIfDefault(employeeTypeId), "@ClassificationId", DBUtilities.NullIfDefault(classificationId));
+                SetAuctionId(rosterDetailId, auctionId);
+                scope.Complete();
+            }
+        }
+
+        /// <summary>
+        /// The auction is completed and its shift no longer carries it.
+        /// </summary>
+        public void CompleteAuction(int auctionId)
+        {
+            using (TransactionScope scope = TransactionScopeBuilder.CreateDefault())
+            {
+                DbQuery.Execute(this, "UPDATE Auction SET IsCompleted=1 WHERE Id=@Id", "@Id", auctionId);
+                DbQuery.Execute(this, "UPDATE RosterDetail SET AuctionId=0 WHERE AuctionId=@Id", "@Id", auctionId);
+                scope.Complete();
+            }
+        }
+
+        /// <summary>
+        /// Adds the wage adjustment (a penalty) to the shift (table RosterSundry).
+        /// </summary>
+        public void AddSundry(Guid rosterDetailId, Guid penaltyId)
+        {
+            DbQuery.Execute(this, "INSERT INTO RosterSundry (Id, RosterDetailId, PenaltyId) VALUES (@Id, @RosterDetailId, @PenaltyId)",
+                "@Id", Guid.NewGuid(), "@RosterDetailId", rosterDetailId, "@PenaltyId", penaltyId);
+        }
+
+        /// <summary>
+        /// True when a shift of the roster has a wage adjustment.
+        /// </summary>
+        public bool HasSundries(Guid rosterId)
+        {
+            return DbQuery.Read(this, "SELECT COUNT(*) AS Sundries FROM RosterSundry s JOIN RosterDetail d ON d.Id=s.RosterDetailId WHERE d.RosterId=@RosterId",
+                r => r.Get<int>("Sundries"), "@RosterId", rosterId).First() > 0;
         }
 
         public IEnumerable<RosterDetail> RetrieveRosterDetailList(Guid rosterId)

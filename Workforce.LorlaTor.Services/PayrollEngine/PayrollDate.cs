@@ -16,6 +16,7 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
         {
             PayrollEmployee = employee;
             CalendarDate = calendarDate.Date;
+            StandardDayType = new DayType();
         }
 
         public PayrollEmployee PayrollEmployee { get; private set; }
@@ -24,7 +25,9 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
         public bool IsPublicHoliday { get; set; }
 
         /// <summary>
-        /// The employee's day type of the date (from the employee's calendar), or null.
+        /// The day type of the date: the one of the employee's calendar day, else the public
+        /// holiday's, else an ordinary day (Id 0). Notes holds the holiday's description and the
+        /// calendar day's comments.
         /// </summary>
         public DayType StandardDayType { get; set; }
 

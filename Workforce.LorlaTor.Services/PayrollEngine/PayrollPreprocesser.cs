@@ -53,7 +53,6 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                     employees.Add(employeeId, employee);
                 }
                 PayrollEmployee payrollEmployee = container.GetEmployee(employee);
-                bool isNew = payrollEmployee.PayrollDates.Count == 0;
                 PayrollDate date = payrollEmployee.GetDate(rd.RosterDetailDate);
 
                 Guid typeId = actual && rd.ActualEmployeeTypeId != Guid.Empty ? rd.ActualEmployeeTypeId : rd.ScheduledEmployeeTypeId;
@@ -78,11 +77,40 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                 };
                 detail.Penalties.AddRange(Penalties(typeId));
                 date.Add(detail);
+            }
+            SetDayTypes(container);
+        }
 
-                if (isNew && employee != null)
+        /// <summary>
+        /// Each employee's public holidays (open shifts: the group calendar's) and calendar days:
+        /// the dates' IsPublicHoliday, StandardDayType (highlighted for a holiday or leave) and
+        /// Notes (the holiday's description, the day's comments).
+        /// </summary>
+        private void SetDayTypes(PayrollContainer container)
+        {
+            ILookup<Guid, CalendarEmployee> calendars = m_calendarManager.RetrieveEmployeeCalendars(container.GroupId, container.Weekstarting, container.Weekending)
+                .ToLookup(o => o.Employee.Id);
+            foreach (PayrollEmployee payrollEmployee in container.Employees)
+            {
+                Guid employeeId = payrollEmployee.Employee == null ? Guid.Empty : payrollEmployee.Employee.Id;
+                foreach (CalendarPublic holiday in m_calendarManager.RetrievePublicHolidayList(employeeId, container.Weekstarting, container.Weekending))
                 {
-                    foreach (DateTime holiday in m_calendarManager.RetrievePublicHolidays(employee.Id, container.Weekstarting, container.Weekending))
-                        payrollEmployee.GetDate(holiday).IsPublicHoliday = true;
+                    PayrollDate date = payrollEmployee.GetDate(holiday.CalendarDate);
+                    date.IsPublicHoliday = true;
+                    date.StandardDayType = new DayType { Description = holiday.Description, IsHighlightedInRoster = true };
+                    date.Notes = holiday.Description;
+                }
+                foreach (CalendarEmployee day in calendars[employeeId].Where(o => payrollEmployee.PayrollDates.Any(d => d.CalendarDate == o.CalendarDate.Date)))
+                {
+                    PayrollDate date = payrollEmployee.GetDate(day.CalendarDate);
+                    DayType dayType = day.NotAvailable.DayType;
+                    if (dayType.Id != 0)
+                    {
+                        dayType.IsHighlightedInRoster = dayType.IsLeave || date.IsPublicHoliday;
+                        date.StandardDayType = dayType;
+                    }
+                    if (!string.IsNullOrEmpty(day.UserComments))
+                        date.Notes = string.IsNullOrEmpty(date.Notes) ? day.UserComments : date.Notes + Environment.NewLine + day.UserComments;
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace Workforce.Views.Presenters
     /// keyboard grid selects them (times rounded to the RosterPayIncrement setting), approval,
     /// costs and warnings through RosterCalculator, save, and the roster's status.
     /// </summary>
-    public class RosterEditorPresenter
+    public partial class RosterEditorPresenter
     {
         private readonly IRosterEditorView m_view;
         private readonly IRosterManager m_rosterManager;

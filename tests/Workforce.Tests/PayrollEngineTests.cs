@@ -135,6 +135,38 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void CalculateContainerGivesEachDateItsDayTypeFromTheCalendars()
+        {
+            string cs = Install("PayrollDayTypes");
+            Guid roster = Guid.NewGuid();
+            Execute(cs, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@Roster, @Bar, @Weekending); " +
+                "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList, IsLeave, TypeIndicator) VALUES (901, 'Annual leave', 0, 1, 1, 1, 1)",
+                "@Roster", roster, "@Weekending", Weekending);
+            CalendarDbManager calendars = new CalendarDbManager(cs);
+            calendars.CreatePublicCalendar(new CalendarPublic { CalendarDate = new DateTime(2024, 3, 4), Description = "Labour Day", DayTypeCode = PublicDayType.Holiday });
+            calendars.UpdateInsertEmployeeCalendar(new CalendarEmployee
+            {
+                CalendarDate = new DateTime(2024, 3, 5), Employee = new SimpleEmployee(new Employee { Id = Ann }), UserComments = "Away", ProcessedInWeekending = Weekending,
+                NotAvailable = new Leave { DayType = new DayType { Id = 901 }, IsFullDay = true }
+            });
+            Shift(cs, roster, "2024-03-04", "09:00", "13:00");
+            Shift(cs, roster, "2024-03-05", "09:00", "13:00");
+            Shift(cs, roster, "2024-03-06", "09:00", "13:00");
+
+            PayrollContainer container = Calculator(cs).CalculateContainer(SecurityUser.SupportUser.Id, Weekending, Group, CostType.Default, Site);
+
+            PayrollDate Date(int day) => container.Employees.Single().PayrollDates.Single(o => o.CalendarDate == new DateTime(2024, 3, day));
+            Assert.True(Date(4).IsPublicHoliday);
+            Assert.True(Date(4).StandardDayType.IsHighlightedInRoster);
+            Assert.Equal("Labour Day", Date(4).Notes);
+            Assert.Equal("Annual leave", Date(5).StandardDayType.Description);
+            Assert.True(Date(5).StandardDayType.IsHighlightedInRoster);
+            Assert.Equal("Away", Date(5).Notes);
+            Assert.False(Date(6).StandardDayType.IsHighlightedInRoster);
+            Assert.Null(Date(6).Notes);
+        }
+
+        [Fact]
         public void RecalculateCostsSpreadsTheActualCostsOverTheHoursWorked()
         {
             string cs = Install("PayrollHourly");

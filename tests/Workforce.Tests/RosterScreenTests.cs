@@ -182,6 +182,63 @@ namespace Workforce.Tests
             Assert.Equal(RosterStatus.Scheduled, new RosterDbManager().Retrieve(roster.Id).RosterStatus);
         }
 
+        // The editor on a new roster of the week ending weekending: edit is what the user does in it.
+        private static Roster Edit(DateTime weekending, Action<RosterEditorPresenter, Employee> edit)
+        {
+            IConfiguration settings = Settings();
+            Roster roster = new Roster { Id = Guid.NewGuid(), Area = new Area { Id = Area, SiteId = Site }, Description = "Bar", Weekending = weekending, RosterStatus = RosterStatus.Created, IsActive = true };
+            new RosterDbManager().Create(roster);
+            Employee ann = new EmployeeDbManager(database.Value).Retrieve(EmployeeId);
+            EditorView view = new EditorView { Edit = p => edit(p, ann) };
+            new RosterEditorPresenter(view, new RosterDbManager(), new RosterDetailDbManager(), settings, SecurityUser.SupportUser).Display(roster.Id, true);
+            return roster;
+        }
+
+        [Fact]
+        public void EditorCopiesAShiftOntoAnotherDayAndCutMovesIt()
+        {
+            Roster roster = Edit(new DateTime(2031, 9, 14), (p, ann) =>
+            {
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 9, 10), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 9, 10, 9, 0, 0), new DateTime(2031, 9, 10, 16, 59, 0));
+                p.ScheduleAsBreak(shift, new DateTime(2031, 9, 10, 12, 0, 0), new DateTime(2031, 9, 10, 12, 29, 0), false);
+                p.Copy(new[] { shift });
+                p.Paste(new DateTime(2031, 9, 11));
+                p.Save();
+                p.Cut(new[] { shift });
+                p.Paste(new DateTime(2031, 9, 12));
+                p.Save();
+            });
+
+            RosterDetail[] saved = new RosterDetailDbManager().RetrieveRosterDetailList(roster.Id).OrderBy(o => o.RosterDetailDate).ToArray();
+            Assert.Equal(new[] { new DateTime(2031, 9, 11), new DateTime(2031, 9, 12) }, saved.Select(o => o.RosterDetailDate));
+            Assert.All(saved, o => Assert.Equal(EmployeeId, o.Employee.Id));
+            Assert.All(saved, o => Assert.Equal(Level1, o.ScheduledClassificationCodeId));
+            Assert.Equal(new DateTime(2031, 9, 12, 9, 0, 0), saved[1].Scheduled.Clock.Start);
+            Assert.Equal(new DateTime(2031, 9, 11, 12, 30, 0), saved[0].Scheduled.Break1.End);
+        }
+
+        [Fact]
+        public void EditorLoadsActualsFromTheScheduleAndACompletedRosterIsCostedByThem()
+        {
+            decimal cost = 0m;
+            Roster roster = Edit(new DateTime(2031, 9, 21), (p, ann) =>
+            {
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 9, 17), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 9, 17, 9, 0, 0), new DateTime(2031, 9, 17, 12, 59, 0));
+                p.ScheduledToActuals(new[] { shift });
+                p.Save();
+                p.CompleteRoster();
+                p.CalculateCosts();
+                cost = p.TotalCost;
+            });
+
+            RosterDetail saved = new RosterDetailDbManager().RetrieveRosterDetailList(roster.Id).Single();
+            Assert.Equal(new DateTime(2031, 9, 17, 9, 0, 0), saved.Actual.Clock.Start);
+            Assert.Equal(new DateTime(2031, 9, 17, 13, 0, 0), saved.Actual.Clock.End);
+            Assert.Equal(80m, cost);
+        }
+
         [Fact]
         public void KeyboardGridSelectionCoversItsColumnsAsMinutes()
         {
