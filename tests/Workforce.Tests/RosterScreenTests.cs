@@ -5,6 +5,7 @@ using System.Linq;
 using RENDALOR.Configuration;
 using RENDALOR.Database.Core;
 using RENDALOR.Security;
+using Workforce.AuctionHouse.REST;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Database;
 using Workforce.LorlaTor.Services.PayrollEngine;
@@ -237,6 +238,55 @@ namespace Workforce.Tests
             Assert.Equal(new DateTime(2031, 9, 17, 9, 0, 0), saved.Actual.Clock.Start);
             Assert.Equal(new DateTime(2031, 9, 17, 13, 0, 0), saved.Actual.Clock.End);
             Assert.Equal(80m, cost);
+        }
+
+        [Fact]
+        public void EditorAuctionsAShiftOnTheAuctionHouseAndClosesTheAuction()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            AuctionHouseApi.HostName = "127.0.0.1";
+            AuctionHouseApi.PortNumber = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "auctions-" + Guid.NewGuid().ToString("N") + ".json");
+            using (System.Diagnostics.Process auctionHouse = ProgramRun.Start("AuctionHouse", "--port " + AuctionHouseApi.PortNumber + " --data " + data))
+            {
+                auctionHouse.StandardOutput.ReadLine();
+                PayrollDetail shift = null;
+                string open = null;
+                Edit(new DateTime(2031, 9, 28), (p, ann) =>
+                {
+                    shift = p.AddShift(ann, new DateTime(2031, 9, 24), Casual, Level1);
+                    p.ScheduledAsWorked(shift, new DateTime(2031, 9, 24, 9, 0, 0), new DateTime(2031, 9, 24, 12, 59, 0));
+                    p.Save();
+                    p.AuctionShift(shift);
+                    open = Scalar("SELECT CAST(AuctionId AS varchar) + ':' + CAST((SELECT IsCompleted FROM Auction WHERE Id=d.AuctionId) AS varchar) FROM RosterDetail d WHERE Id=@p0", shift.RosterDetailId);
+                    p.CloseAuction(shift);
+                });
+                auctionHouse.Kill();
+                auctionHouse.WaitForExit();
+                System.IO.Directory.Delete(auctionHouse.StartInfo.WorkingDirectory, true);
+
+                Assert.Equal("1:0", open);
+                Assert.Equal(0, shift.AuctionId);
+                Assert.Equal("0:1", Scalar("SELECT CAST(d.AuctionId AS varchar) + ':' + CAST(a.IsCompleted AS varchar) FROM RosterDetail d JOIN Auction a ON a.RosterDetailId=d.Id WHERE d.Id=@p0", shift.RosterDetailId));
+                string auctions = System.IO.File.ReadAllText(data);
+                Assert.Contains(shift.RosterDetailId.ToString(), auctions);
+                Assert.Contains(EmployeeId.ToString(), auctions);
+                Assert.Contains("\"IsClosed\": true", auctions);
+                System.IO.File.Delete(data);
+            }
+        }
+
+        private static string Scalar(string sql, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection(database.Value))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return Convert.ToString(command.ExecuteScalar());
+            }
         }
 
         [Fact]
