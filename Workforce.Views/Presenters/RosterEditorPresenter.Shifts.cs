@@ -25,6 +25,7 @@ namespace Workforce.Views.Presenters
         private RosterDateTime m_copiedTime;
         private DateTime m_copiedTimeDate;
         private Collection<EmployeeType> m_employeeTypes;
+        private readonly Dictionary<Guid, IList<WageClassification>> m_classifications = new Dictionary<Guid, IList<WageClassification>>();
 
         /// <summary>
         /// Shift auctions are offered when the auction house is named (app setting AuctionHouseHost).
@@ -302,11 +303,14 @@ namespace Workforce.Views.Presenters
             return EmployeeTypes.FirstOrDefault(o => o.Description == description);
         }
 
-        /// <summary>The classifications of the type's wage category; none without a type.</summary>
+        /// <summary>The classifications of the type's wage category (read once); none without a type.</summary>
         public IEnumerable<WageClassification> GetClassifications(EmployeeType employeeType)
         {
             if (employeeType == null || employeeType.WageRate == null) return new List<WageClassification>();
-            return new WageCategoryDbManager(BaseDBManager.GlobalConnectionString).RetrieveClassifications(employeeType.WageRate.Id);
+            IList<WageClassification> classifications;
+            if (!m_classifications.TryGetValue(employeeType.WageRate.Id, out classifications))
+                m_classifications[employeeType.WageRate.Id] = classifications = new WageCategoryDbManager(BaseDBManager.GlobalConnectionString).RetrieveClassifications(employeeType.WageRate.Id);
+            return classifications;
         }
 
         /// <summary>The type's classification of the id, or null.</summary>
