@@ -75,6 +75,18 @@ namespace Workforce.LorlaTor.Services.Database
                 r => r.Get<DateTime>("CalendarDate").Date, "@EmployeeId", employeeId, "@Holiday", (int)PublicDayType.Holiday, "@From", from.Date, "@To", to.Date);
         }
 
+        /// <summary>
+        /// The public holidays (not blocked) of the employee's calendar, or of the group's calendar
+        /// when employeeId is Guid.Empty, from <paramref name="from"/> to <paramref name="to"/>.
+        /// </summary>
+        public IEnumerable<CalendarPublic> RetrievePublicHolidayList(Guid employeeId, DateTime from, DateTime to)
+        {
+            Guid calendarId = employeeId == Guid.Empty ? GroupCalendarId()
+                : DbQuery.Read(this, "SELECT CalendarId FROM Employee WHERE ID=@EmployeeId", r => r.Get<Guid>("CalendarId"), "@EmployeeId", employeeId).FirstOrDefault();
+            return DbQuery.Read(this, "SELECT Id, CalendarDate, DayTypeCodeID, Description, StartTime FROM CalendarPublic WHERE CalendarId=@CalendarId AND DayTypeCodeID=@Holiday AND CalendarDate>=@From AND CalendarDate<=@To ORDER BY CalendarDate",
+                ReadPublic, "@CalendarId", calendarId, "@Holiday", (int)PublicDayType.Holiday, "@From", from.Date, "@To", to.Date);
+        }
+
         public void DeleteEmployeeCalendar(DateTime calendarDate, Guid employeeId)
         {
             DbQuery.Execute(this, "DELETE FROM CalendarEmployee WHERE EmployeeId=@EmployeeId AND CalendarDate=@CalendarDate", "@EmployeeId", employeeId, "@CalendarDate", calendarDate.Date);
