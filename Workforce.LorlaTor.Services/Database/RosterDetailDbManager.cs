@@ -90,24 +90,6 @@ namespace Workforce.LorlaTor.Services.Database
             }
         }
 
-        /// <summary>
-        /// Adds the wage adjustment (a penalty) to the shift (table RosterSundry).
-        /// </summary>
-        public void AddSundry(Guid rosterDetailId, Guid penaltyId)
-        {
-            DbQuery.Execute(this, "INSERT INTO RosterSundry (Id, RosterDetailId, PenaltyId) VALUES (@Id, @RosterDetailId, @PenaltyId)",
-                "@Id", Guid.NewGuid(), "@RosterDetailId", rosterDetailId, "@PenaltyId", penaltyId);
-        }
-
-        /// <summary>
-        /// True when a shift of the roster has a wage adjustment.
-        /// </summary>
-        public bool HasSundries(Guid rosterId)
-        {
-            return DbQuery.Read(this, "SELECT COUNT(*) AS Sundries FROM RosterSundry s JOIN RosterDetail d ON d.Id=s.RosterDetailId WHERE d.RosterId=@RosterId",
-                r => r.Get<int>("Sundries"), "@RosterId", rosterId).First() > 0;
-        }
-
         public IEnumerable<RosterDetail> RetrieveRosterDetailList(Guid rosterId)
         {
             return Read("d.RosterId=@RosterId", "@RosterId", rosterId, "@From", new DateTime(1900, 1, 1), "@To", new DateTime(2079, 6, 1));

@@ -212,7 +212,7 @@ namespace Workforce.Views.Presenters
         public void AddRosterSundry(PayrollDetail detail, Guid penaltyId)
         {
             Save();
-            new RosterDetailDbManager(BaseDBManager.GlobalConnectionString).AddSundry(detail.RosterDetailId, penaltyId);
+            new RosterSundryDbManager(BaseDBManager.GlobalConnectionString).Insert(new RosterSundry { RosterDetailId = detail.RosterDetailId, Penalty = new Penalty { Id = penaltyId } });
             m_view.Refresh();
         }
 
@@ -222,7 +222,7 @@ namespace Workforce.Views.Presenters
         /// </summary>
         public bool HasSundries()
         {
-            return new RosterDetailDbManager(BaseDBManager.GlobalConnectionString).HasSundries(Roster.Id)
+            return new RosterSundryDbManager(BaseDBManager.GlobalConnectionString).RetrieveList(Roster.Id).Any()
                 || Details.Any(o => o.PayrollDate.StandardDayType.IsLeave);
         }
 
