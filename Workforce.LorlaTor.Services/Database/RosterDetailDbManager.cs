@@ -37,6 +37,8 @@ namespace Workforce.LorlaTor.Services.Database
                 ActualEmployeeTypeId = r.Get<Guid>("ActualEmployeeTypeId"),
                 ActualClassificationCodeId = r.Get<Guid>("ActualClassificationCodeId"),
                 ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), null, false),
+                Scheduled = Times(r, "Sched"),
+                Actual = Times(r, "Actual"),
                 AuctionId = r.Get<int>("AuctionId")
             }, "@Id", id).FirstOrDefault();
         }

@@ -224,9 +224,7 @@ namespace Workforce.Tests
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM EmployeeLeaveAuditLog WHERE EmployeeId=@p0 AND RequestType=@p1 AND FromDateTime=@p2", EmployeeId, (int)LeaveRequestAuditType.Rejected, denied));
         }
 
-        // Passes on its own; under Mono its planner's dialogs stop coming up when the approval
-        // dialog of the test above has run earlier in the same process.
-        [Fact(Skip = "Mono WinForms: hangs after the approval dialog of another test in the same process; passes alone")]
+        [Fact]
         public void PlannerAddsLeaveThroughTheWizardClearingTheDaysActualsAndRefusesAProcessedWeek()
         {
             Start();
@@ -271,8 +269,8 @@ namespace Workforce.Tests
                 if (state == 3 && attention != null)
                 {
                     asked = true;
-                    attention.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>().Concat(c is Button ? new[] { (Button)c } : new Button[0]))
-                        .First(b => b.DialogResult == DialogResult.Yes).PerformClick();
+                    // Mono's message box leaves its Yes button's DialogResult None (the click sets the form's).
+                    attention.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
                 }
                 if (state == 4)
                 {
