@@ -19,5 +19,13 @@ namespace Workforce.LorlaTor.Core
         {
             return value.Left(length);
         }
+
+        /// <summary>
+        /// The period of the roster cycle as a word: Week, Fortnight or Month.
+        /// </summary>
+        public static string GetStringValue(RosterCycle cycle)
+        {
+            return cycle == RosterCycle.Fortnightly ? "Fortnight" : cycle == RosterCycle.Monthly ? "Month" : "Week";
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WorkforceManagement.Controls.Interfaces;
 using Workforce.LorlaTor.Core;
 using WorkforceManagement.Core;
-using WorkforceManagement.Views.EmployeeDetailsEditor;
 using System.ComponentModel;
 using RENDALOR.Security;
 using Workforce.LorlaTor.Services;
@@ -63,9 +62,9 @@ namespace WorkforceManagement.Controls
 
         public void AttachView(Form view)
         {
-            if (view is EmployeeDetailsView)
+            if (view is INotifyPropertyChanged)
             {
-                ((EmployeeDetailsView)view).PropertyChanged += new PropertyChangedEventHandler(view_PropertyChanged);
+                ((INotifyPropertyChanged)view).PropertyChanged += new PropertyChangedEventHandler(view_PropertyChanged);
             }
         }
 
