@@ -30,8 +30,15 @@ namespace Workforce.LorlaTor.Services.Database
 
         public Collection<EmployeeType> RetrieveList()
         {
-            return new Collection<EmployeeType>(DbQuery.Read(this, "SELECT ID, Description FROM EmployeeType ORDER BY Description",
-                r => new EmployeeType { Id = r.Get<Guid>("ID"), Description = r.Get<string>("Description") }));
+            return new Collection<EmployeeType>(DbQuery.Read(this, "SELECT t.ID, t.Description, t.WorkTypeId, t.WageRateID, w.Description AS WageRateDescription, w.WorkTypeId AS WageRateWorkTypeId " +
+                "FROM EmployeeType t LEFT JOIN WageRate w ON w.ID=t.WageRateID ORDER BY t.Description",
+                r => new EmployeeType
+                {
+                    Id = r.Get<Guid>("ID"),
+                    Description = r.Get<string>("Description"),
+                    WorkType = new WorkType { Id = r.Get<int>("WorkTypeId") },
+                    WageRate = new WageRate { Id = r.Get<Guid>("WageRateID"), Description = r.Get<string>("WageRateDescription"), WorkType = new WorkType { Id = r.Get<int>("WageRateWorkTypeId") } }
+                }));
         }
 
         public IEnumerable<EmployeeClassificationDefault> RetrieveClassificationDefaults(Guid employeeId, EmployeeClassificationDefaultReferenceType referenceType)
@@ -39,6 +46,20 @@ namespace Workforce.LorlaTor.Services.Database
             return DbQuery.Read(this, "SELECT ReferenceId, EmployeeTypeID, WageRateDetailID FROM EmployeeClassificationDefault WHERE EmployeeId=@EmployeeId AND ReferenceTypeId=@ReferenceTypeId",
                 r => new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), null, false), Classification = Classification(r) },
                 "@EmployeeId", employeeId, "@ReferenceTypeId", (short)referenceType);
+        }
+
+        public IEnumerable<EmployeeClassificationDefault> RetrieveDutyDefaults(Guid employeeId)
+        {
+            return DbQuery.Read(this, "SELECT d.ReferenceId, d.EmployeeTypeID, d.WageRateDetailID, c.Description AS Duty, t.Description AS TypeDescription, w.Description AS ClassificationDescription " +
+                "FROM EmployeeClassificationDefault d LEFT JOIN Code c ON c.ID=d.ReferenceId LEFT JOIN EmployeeType t ON t.ID=d.EmployeeTypeID " +
+                "LEFT JOIN WageRateDetail w ON w.ID=d.WageRateDetailID WHERE d.EmployeeId=@EmployeeId AND d.ReferenceTypeId=@ReferenceTypeId ORDER BY c.Description",
+                r =>
+                {
+                    EmployeeClassificationDefault duty = new EmployeeClassificationDefault { Reference = new BaseCode(r.Get<Guid>("ReferenceId"), r.Get<string>("Duty"), false), Classification = Classification(r) };
+                    duty.Classification.EmployeeType.Description = r.Get<string>("TypeDescription");
+                    duty.Classification.WageClassification.Description = r.Get<string>("ClassificationDescription");
+                    return duty;
+                }, "@EmployeeId", employeeId, "@ReferenceTypeId", (short)EmployeeClassificationDefaultReferenceType.ScheduledDutyCode);
         }
 
         /// <summary>
