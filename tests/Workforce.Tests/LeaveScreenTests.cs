@@ -22,6 +22,7 @@ using WorkforceManagement.Views.LeaveSettingEditor;
 using WorkforceManagement.Views.LeaveWizard;
 using WorkforceUpgrade.DLL;
 using Xunit;
+using static Workforce.Tests.Helpers.SqlStandIn;
 
 namespace Workforce.Tests
 {
@@ -36,11 +37,7 @@ namespace Workforce.Tests
 
         private static string Install()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            string name = "LeaveScreens" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            DoWorkEventArgs e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
-            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            string cs = SqlStandIn.InstallWorkforce("LeaveScreens" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Guid userGroup = Guid.NewGuid();
             Execute(cs, "INSERT INTO SecUserGroup (Id, Description, AccessKey) VALUES (@p0, 'All', @p1)", userGroup, SecurityUser.SupportUser.Group.AccessKey);
             Execute(cs, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password) VALUES (@p0, @p1, 'manager', 'x')", UserId, userGroup);
@@ -51,17 +48,6 @@ namespace Workforce.Tests
                 "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 2, 1, @p1, @p1, (SELECT Id FROM Calendar), @p2)", EmployeeId, Group, Department);
             Execute(cs, "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList, IsLeave, IsLeavePaid, TypeIndicator, Active) VALUES (901, 'Test leave', 0, 1, 1, 1, 1, 1, 1)");
             return cs;
-        }
-
-        private static void Execute(string connectionString, string sql, params object[] values)
-        {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
         }
 
         private static object Scalar(string sql, params object[] values)

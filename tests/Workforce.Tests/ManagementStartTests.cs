@@ -18,6 +18,7 @@ using WorkforceManagement.Views;
 using WorkforceManagement.Views.RevenueForecastEditor;
 using WorkforceUpgrade.DLL;
 using Xunit;
+using static Workforce.Tests.Helpers.SqlStandIn;
 
 namespace Workforce.Tests
 {
@@ -38,17 +39,6 @@ namespace Workforce.Tests
             Execute(connectionString, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password) VALUES (@p0, @p1, 'planner', @p2)", Guid.NewGuid(), group, hash);
             Execute(connectionString, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password, IsActive) VALUES (@p0, @p1, 'left', @p2, 0)", Guid.NewGuid(), group, hash);
             return connectionString;
-        }
-
-        private static void Execute(string connectionString, string sql, params object[] values)
-        {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
         }
 
         private static SecurityUser LogOn(string userName, string password)

@@ -348,11 +348,7 @@ namespace Workforce.Tests
         // week, the item codes, the program's connection, container and site settings.
         private static string Install()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            string name = "Payroll" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            DoWorkEventArgs e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
-            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            string cs = SqlStandIn.InstallWorkforce("Payroll" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Guid group = Guid.NewGuid(), award = Guid.NewGuid(), level1 = Guid.NewGuid(), overtime = Guid.NewGuid(), roster = Guid.NewGuid();
             Scalar(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group); " +
                 "INSERT INTO Code (ID, Description) VALUES (@Group, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group); " +

@@ -133,11 +133,7 @@ namespace Workforce.Tests
         // A database installed by 020 with its group, the program's connection, container and site settings.
         private static string Install()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            string name = "Batches" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            DoWorkEventArgs e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
-            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            string cs = SqlStandIn.InstallWorkforce("Batches" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Scalar(cs, "INSERT INTO Area (ID, Description, GroupId) VALUES ('" + Guid.NewGuid() + "', 'Group', '00000000-0000-0000-0000-000000000000')");
             Scalar(cs, "UPDATE Area SET GroupId = ID");
             BaseDBManager.GlobalConnectionString = cs;

@@ -12,6 +12,7 @@ using Workforce.Tests.Helpers;
 using Workforce.Views.Interfaces;
 using Workforce.Views.Presenters;
 using Xunit;
+using static Workforce.Tests.Helpers.SqlStandIn;
 
 namespace Workforce.Tests
 {
@@ -34,17 +35,6 @@ namespace Workforce.Tests
                 "INSERT INTO BreakTimeSetupDetails (Id, BreakTimeSetupId, BreakNumber, IsEnabled, MinutesWorked, IsFromStartOfDay, Entitlement, IsPaid) VALUES (NEWID(), @p0, 1, 1, 300, 1, 30, 0); " +
                 "INSERT INTO EmployeeType (ID, Description, WageRateID, BreakTimeSetupId) VALUES (@p2, 'Casual', @p0, @p0)", Group, Level1, Casual);
             return cs;
-        }
-
-        private static void Execute(string connectionString, string sql, params object[] values)
-        {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
         }
 
         private static IConfiguration Settings()

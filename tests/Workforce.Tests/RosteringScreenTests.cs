@@ -20,6 +20,7 @@ using WorkforceManagement.Views;
 using WorkforceManagement.Views.EmployeeAvailablityList;
 using WorkforceManagement.Views.WeeklyFinancials;
 using Xunit;
+using static Workforce.Tests.Helpers.SqlStandIn;
 
 namespace Workforce.Tests
 {
@@ -68,17 +69,6 @@ namespace Workforce.Tests
                 Weekending, Group, Bar, Day.AddHours(10), Cat);
             Execute(cs, "INSERT INTO SiteTarget (Id, AreaId, TargetWageCostPercentage) VALUES (@p0, @p1, 25)", Guid.NewGuid(), Site);
             return cs;
-        }
-
-        private static void Execute(string connectionString, string sql, params object[] values)
-        {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
         }
 
         // The program's start: container from unity.config, a user with every right, the site settings, the main form's date and area.

@@ -204,11 +204,7 @@ namespace Workforce.Tests
         // container and site settings, and a user holding every right.
         private static string Install()
         {
-            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
-            string name = "Setup" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            DoWorkEventArgs e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), name);
-            string cs = new SqlConnectionStringBuilder(master) { InitialCatalog = name }.ToString();
+            string cs = SqlStandIn.InstallWorkforce("Setup" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Scalar(cs, "INSERT INTO Area (ID, Description, GroupId) VALUES ('" + Guid.NewGuid() + "', 'Group', '00000000-0000-0000-0000-000000000000')");
             Scalar(cs, "UPDATE Area SET GroupId = ID");
             Scalar(cs, "INSERT INTO Code (ID, Description) VALUES ('" + Guid.NewGuid() + "', 'Ms'); INSERT INTO Code (ID, Description) VALUES ('" + Guid.NewGuid() + "', 'WA'); " +

@@ -37,5 +37,17 @@ namespace Workforce.Tests.Helpers
             new UpgradeWorker(new SqlConnection(master)).RunUpgrade(new BackgroundWorker { WorkerReportsProgress = true }, ref e, new WorkforceDbSchema(), catalog);
             return new SqlConnectionStringBuilder(master) { InitialCatalog = catalog }.ToString();
         }
+
+        /// <summary>Runs the statement on the database, its values as @p0, @p1, ….</summary>
+        public static void Execute(string connectionString, string sql, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
     }
 }
