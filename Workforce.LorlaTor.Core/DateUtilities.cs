@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Workforce.LorlaTor.Core
 {
@@ -64,6 +66,30 @@ namespace Workforce.LorlaTor.Core
         }
 
         /// <summary>
+        /// The first day of the roster cycle that holds the week ending (six days before its
+        /// first week ending).
+        /// </summary>
+        public static DateTime RosterCycleStartDate(DateTime weekending, DateTime cycleStartDate, RosterCycle cycle)
+        {
+            int weeks = cycle == RosterCycle.Fortnightly ? 2 : cycle == RosterCycle.Monthly ? 4 : 1;
+            return RosterCycleEndDate(weekending, cycleStartDate, cycle).AddDays(1 - 7 * weeks).Date;
+        }
+
+        /// <summary>
+        /// The whole intervals from start to end: days between the two dates (times left out).
+        /// </summary>
+        public static long DateDiff(DateTime start, DateInterval interval, DateTime end)
+        {
+            return (long)(end.Date - start.Date).TotalDays;
+        }
+
+        /// <summary>Whether the date lies from first to last, both included.</summary>
+        public static bool Between(this DateTime date, DateTime first, DateTime last)
+        {
+            return date >= first && date <= last;
+        }
+
+        /// <summary>
         /// The week (1 to weekCount) of the standard-week cycle that starts on cycleStartDate in
         /// which the date falls.
         /// </summary>
@@ -71,6 +97,22 @@ namespace Workforce.LorlaTor.Core
         {
             int weeks = (Weekending(date, startDayOfWeek) - Weekending(cycleStartDate, startDayOfWeek)).Days / 7;
             return weekCount <= 0 ? 1 : ((weeks % weekCount) + weekCount) % weekCount + 1;
+        }
+    }
+
+    /// <summary>The unit of DateUtilities.DateDiff.</summary>
+    public enum DateInterval
+    {
+        Day
+    }
+
+    /// <summary>Searches of the entities' collections.</summary>
+    public static class CollectionUtilities
+    {
+        /// <summary>The first item that matches, or null (none, or no collection).</summary>
+        public static T Find<T>(IEnumerable<T> items, Func<T, bool> match) where T : class
+        {
+            return items == null ? null : items.FirstOrDefault(match);
         }
     }
 }

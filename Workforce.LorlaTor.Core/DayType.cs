@@ -21,5 +21,7 @@ namespace Workforce.LorlaTor.Core
         public int ShowLiabilityAfterYears { get; set; }
         public bool IsLiability { get; set; }
         public int UpdateNumber { get; set; }
+        /// <summary>Shifts on a day of this type are shown in red in the roster editor.</summary>
+        public bool IsHighlightedInRoster { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Workforce.LorlaTor.Core
 {
@@ -55,6 +56,8 @@ namespace Workforce.LorlaTor.Core
         public TaxScale TaxScale { get; set; }
         public GracePeriod GracePeriod { get; set; }
         public EmployeeTypeClassification DefaultClassification { get; set; }
+        /// <summary>Every employee type and classification the employee may be paid at.</summary>
+        public List<EmployeeTypeClassification> EmployeeTypeClassification { get; set; }
 
         public override string ToString()
         {

@@ -10,4 +10,13 @@ namespace Workforce.LorlaTor.Core
         Casual = 3,
         AlwaysOnCall = 4
     }
+
+    /// <summary>
+    /// The work type of employee types that pay absence (leave) rather than worked time; their
+    /// shifts show no hourly rate in the roster editor.
+    /// </summary>
+    public enum WorkTypes
+    {
+        Absence = 5
+    }
 }

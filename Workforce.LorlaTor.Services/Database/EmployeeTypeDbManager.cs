@@ -42,6 +42,28 @@ namespace Workforce.LorlaTor.Services.Database
         }
 
         /// <summary>
+        /// Every employee type the employee is paid under (EmployeeEmployeeType), with its wage
+        /// rate, work type and the classification's rate.
+        /// </summary>
+        public List<EmployeeTypeClassification> RetrieveEmployeeClassifications(Employee employee)
+        {
+            return DbQuery.Read(this, "SELECT et.EmployeeTypeID, et.WageRateDetailID, et.IsFirst, t.Description AS TypeDescription, t.WorkTypeId, w.Description AS WageRateDescription, " +
+                "d.Description AS ClassDescription, d.Rate FROM EmployeeEmployeeType et JOIN EmployeeType t ON t.ID=et.EmployeeTypeID LEFT JOIN WageRate w ON w.ID=t.WageRateID " +
+                "LEFT JOIN WageRateDetail d ON d.ID=et.WageRateDetailID WHERE et.EmployeeId=@EmployeeId ORDER BY et.IsFirst DESC",
+                r =>
+                {
+                    WorkType workType = new WorkType { Id = r.Get<int>("WorkTypeId") };
+                    return new EmployeeTypeClassification
+                    {
+                        Employee = employee,
+                        IsFirst = r.Get<bool>("IsFirst"),
+                        EmployeeType = new EmployeeType { Id = r.Get<Guid>("EmployeeTypeID"), Description = r.Get<string>("TypeDescription"), WorkType = workType, WageRate = new WageRate { Description = r.Get<string>("WageRateDescription"), WorkType = workType } },
+                        WageClassification = new WageClassification { Id = r.Get<Guid>("WageRateDetailID"), Description = r.Get<string>("ClassDescription"), Rate = r.Get<decimal>("Rate") }
+                    };
+                }, "@EmployeeId", employee.Id);
+        }
+
+        /// <summary>
         /// The employee type and classification of the row's EmployeeTypeID and WageRateDetailID.
         /// </summary>
         internal static EmployeeTypeClassification Classification(SqlDataReader r)

@@ -42,6 +42,16 @@ namespace Workforce.LorlaTor.Services.Database
             DbQuery.Execute(this, "UPDATE Roster SET RosterStatusCodeId=@Status WHERE Id=@Id", "@Id", id, "@Status", (int)status);
         }
 
+        public void Update(Roster roster)
+        {
+            DbQuery.Execute(this, "UPDATE Roster SET Description=@Description, Notes=@Notes WHERE Id=@Id", "@Id", roster.Id, "@Description", roster.Description, "@Notes", roster.Notes);
+        }
+
+        public void SetUserLock(Guid rosterId, bool isLocked)
+        {
+            DbQuery.Execute(this, "UPDATE Roster SET UserLock=@Lock WHERE Id=@Id", "@Id", rosterId, "@Lock", isLocked);
+        }
+
         public bool IsRosterUserLocked(Guid rosterId)
         {
             return DbQuery.Read(this, "SELECT UserLock FROM Roster WHERE Id=@Id", r => r.Get<bool>("UserLock"), "@Id", rosterId).FirstOrDefault();

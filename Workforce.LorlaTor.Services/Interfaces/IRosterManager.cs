@@ -26,5 +26,11 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// Whether a user has the roster open for editing (Roster.UserLock).
         /// </summary>
         bool IsRosterUserLocked(Guid rosterId);
+
+        /// <summary>Writes the roster's description and notes.</summary>
+        void Update(Roster roster);
+
+        /// <summary>Marks the roster as open for editing by a user (Roster.UserLock), or no longer.</summary>
+        void SetUserLock(Guid rosterId, bool isLocked);
     }
 }

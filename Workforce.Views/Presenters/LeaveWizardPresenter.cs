@@ -23,6 +23,16 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>
+        /// The leave of one day (the roster editor's), taken in the roster's area.
+        /// </summary>
+        public Leave Edit(DateTime date, Leave leave, Employee employee, Area area)
+        {
+            Leave chosen = Edit(new[] { date }, leave, employee);
+            if (chosen != null) chosen.Area = area;
+            return chosen;
+        }
+
+        /// <summary>
         /// The leave as chosen, or null when the wizard is cancelled.
         /// </summary>
         public Leave Edit(IEnumerable<DateTime> dates, Leave leave, Employee employee)

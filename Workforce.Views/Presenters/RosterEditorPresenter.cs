@@ -5,6 +5,7 @@ using System.Transactions;
 using RENDALOR.Configuration;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Database;
 using Workforce.LorlaTor.Services.Interfaces;
 using Workforce.LorlaTor.Services.PayrollEngine;
@@ -18,13 +19,18 @@ namespace Workforce.Views.Presenters
     /// keyboard grid selects them (times rounded to the RosterPayIncrement setting), approval,
     /// costs and warnings through RosterCalculator, save, and the roster's status.
     /// </summary>
-    public class RosterEditorPresenter
+    public partial class RosterEditorPresenter
     {
         private readonly IRosterEditorView m_view;
         private readonly IRosterManager m_rosterManager;
         private readonly IRosterDetailManager m_detailManager;
         private readonly IConfiguration m_configuration;
         private readonly SecurityUser m_user;
+        private readonly List<Guid> m_removed = new List<Guid>();
+        private AreaDbManager m_areas;
+        private bool m_sortByDuty;
+        private bool m_sortDescending;
+        private bool m_rangeShown;
 
         public RosterEditorPresenter(IRosterEditorView view, IRosterManager rosterManager, IRosterDetailManager detailManager, IConfiguration configuration, SecurityUser user)
         {
@@ -76,14 +82,19 @@ namespace Workforce.Views.Presenters
         {
             Roster = m_rosterManager.Retrieve(rosterId);
             IsNew = isNew;
+            Container = null;
+            m_rangeShown = false;
+            CurrentDate = DateTime.Today >= Roster.Weekending.Date.AddDays(-6) && DateTime.Today <= Roster.Weekending.Date ? DateTime.Today : Roster.Weekending.Date.AddDays(-6);
             m_view.AttachPresenter(this);
             try
             {
+                LockRoster();
                 CalculateCosts();
                 m_view.Show();
             }
             finally
             {
+                UnlockRoster();
                 m_view.RemovePresenter();
             }
         }
@@ -209,8 +220,13 @@ namespace Workforce.Views.Presenters
                     row.IsApproved = detail.IsApproved;
                     m_detailManager.Save(row);
                 }
+                foreach (Guid removed in m_removed.Where(o => stored.ContainsKey(o)))
+                    m_detailManager.Delete(removed);
+                m_rosterManager.Update(Roster);
                 scope.Complete();
             }
+            m_removed.Clear();
+            m_view.RequiresSave = false;
         }
 
         /// <summary>
@@ -222,7 +238,8 @@ namespace Workforce.Views.Presenters
             if (Container != null) Save();
             CostType costType = Roster.RosterStatus == RosterStatus.Completed ? CostType.Actual : CostType.Schedule;
             Container = Calculator().CalculateContainer(m_user.Id, Roster.Weekending, GroupId, costType, Roster.Area.SiteId);
-            m_view.Refresh();
+            Refresh();
+            m_view.RequiresSave = false;
         }
 
         public void ActivateRoster()
@@ -245,6 +262,273 @@ namespace Workforce.Views.Presenters
             m_rosterManager.UpdateStatus(Roster.Id, status);
             Roster.RosterStatus = status;
             m_view.Refresh();
+        }
+
+        /// <summary>The day of the roster's week that the editor shows.</summary>
+        public DateTime CurrentDate { get; private set; }
+
+        /// <summary>The day's shifts listed by employee (the default), else by duty when SortByDuty.</summary>
+        public bool SortByEmployee
+        {
+            get { return !m_sortByDuty; }
+            set { m_sortByDuty = !value; m_sortDescending = false; }
+        }
+
+        public bool SortByDuty
+        {
+            get { return m_sortByDuty; }
+            set { m_sortByDuty = value; m_sortDescending = false; }
+        }
+
+        public void ToggleSortOrder()
+        {
+            m_sortDescending = !m_sortDescending;
+        }
+
+        /// <summary>Whether the grid shows the employee type, wage rate, classification and hourly rate.</summary>
+        public bool DisplayingExtraDetails { get; set; }
+
+        public void ToggleExtraDetails()
+        {
+            DisplayingExtraDetails = !DisplayingExtraDetails;
+            m_view.ShowExtraDetails(DisplayingExtraDetails);
+        }
+
+        /// <summary>Shows or hides the scheduled times drawn under the worked times.</summary>
+        public void ToggleOverlayLayer()
+        {
+            m_view.IsOverlayLayerEnabled = !m_view.IsOverlayLayerEnabled;
+        }
+
+        public void ChangeDate(DateTime date)
+        {
+            CurrentDate = date.Date;
+            Refresh();
+        }
+
+        /// <summary>Opens another roster in the editor (the view has asked to save this one).</summary>
+        public void ChangeRoster(Guid rosterId)
+        {
+            UnlockRoster();
+            Roster = m_rosterManager.Retrieve(rosterId);
+            Container = null;
+            m_removed.Clear();
+            m_rangeShown = false;
+            CurrentDate = Roster.Weekending.Date.AddDays(-6);
+            LockRoster();
+            CalculateCosts();
+        }
+
+        /// <summary>Reads the roster's shifts again from the database, leaving unsaved changes.</summary>
+        public void Reload()
+        {
+            Container = null;
+            m_removed.Clear();
+            CalculateCosts();
+        }
+
+        public void Cancel()
+        {
+            Reload();
+        }
+
+        /// <summary>Costs the roster again, which checks its shifts' warnings.</summary>
+        public void CheckWarnings()
+        {
+            CalculateCosts();
+        }
+
+        /// <summary>Marks the roster as open for editing (Roster.UserLock), or no longer.</summary>
+        public void LockRoster()
+        {
+            m_rosterManager.SetUserLock(Roster.Id, true);
+        }
+
+        public void UnlockRoster()
+        {
+            m_rosterManager.SetUserLock(Roster.Id, false);
+        }
+
+        public void SetRosterDescription(string description)
+        {
+            Roster.Description = description;
+            m_view.RequiresSave = true;
+        }
+
+        public void SetRosterNote(string note)
+        {
+            Roster.Notes = note;
+            m_view.RequiresSave = true;
+        }
+
+        /// <summary>The current day's shifts of the roster.</summary>
+        public PayrollDetail[] GetDayRosterDetails()
+        {
+            return Details.Where(o => o.RosterDetailDate.Date == CurrentDate).ToArray();
+        }
+
+        /// <summary>An unassigned shift on the current day (placeholder rosters).</summary>
+        public void AddShiftPayroll()
+        {
+            AddShift(null, CurrentDate, Guid.Empty, Guid.Empty);
+        }
+
+        /// <summary>
+        /// The employee picked from the availability list takes a new shift on the current day, or
+        /// takes over the replaced shift (its times and duty) at the classification given.
+        /// </summary>
+        public void ReplacePayroll(Guid employeeId, EmployeeTypeClassification classification, PayrollDetail replacedShift)
+        {
+            Employee employee = Employees().Retrieve(employeeId);
+            Guid typeId = classification == null || classification.EmployeeType == null ? Guid.Empty : classification.EmployeeType.Id;
+            Guid classId = classification == null || classification.WageClassification == null ? Guid.Empty : classification.WageClassification.Id;
+            PayrollDetail detail = AddShift(employee, replacedShift == null ? CurrentDate : replacedShift.RosterDetailDate, typeId, classId);
+            if (replacedShift != null)
+            {
+                detail.Scheduled = replacedShift.Scheduled.Clone();
+                detail.Actual = replacedShift.Actual.Clone();
+                detail.DutyCode = replacedShift.DutyCode;
+                detail.UntilRequired = replacedShift.UntilRequired;
+                RemovePayroll(replacedShift);
+            }
+        }
+
+        /// <summary>The shift's employee moves to the shift's other days of this roster.</summary>
+        public void ChangeEmployeeShift(Guid employeeId)
+        {
+            PayrollDetail[] day = GetDayRosterDetails();
+            using (EmployeeAvailabilityListPresenter list = IoC.Resolve<EmployeeAvailabilityListPresenter>())
+            {
+                PayrollDetail shift = day.FirstOrDefault(o => o.PayrollDate.PayrollEmployee.Employee != null && o.PayrollDate.PayrollEmployee.Employee.Id == employeeId);
+                SelectionChangedEvent picked = (sender, record) => ReplacePayroll(record.Employee.Id, record.Classification, shift);
+                list.OnSelection += picked;
+                try
+                {
+                    list.Display(GroupId, CurrentDate, Roster, Container, false, shift);
+                }
+                finally
+                {
+                    list.OnSelection -= picked;
+                }
+            }
+        }
+
+        /// <summary>Takes the shift out of the roster; Save deletes it.</summary>
+        public void RemovePayroll(PayrollDetail detail)
+        {
+            if (detail == null) return;
+            detail.PayrollDate.Remove(detail);
+            m_removed.Add(detail.RosterDetailId);
+            m_view.Refresh();
+        }
+
+        /// <summary>The employee's calendar (leave), after which the roster is read again.</summary>
+        public void EditEmployeeCalendar(Employee employee)
+        {
+            if (employee == null) return;
+            using (EmployeeCalendarPresenter calendar = IoC.Resolve<EmployeeCalendarPresenter>())
+            {
+                calendar.Display(employee.Id, Roster.Weekending);
+            }
+            Reload();
+        }
+
+        /// <summary>The availability list of the current day, where the employee can be replaced.</summary>
+        public void EditEmployeeAvailability(Employee employee)
+        {
+            if (employee == null) return;
+            ChangeEmployeeShift(employee.Id);
+        }
+
+        /// <summary>No employee details screen is in this build (README); the editor says so.</summary>
+        public void EditEmployeeDetails(Employee employee)
+        {
+            if (employee != null)
+                m_view.DisplayWarning(string.Format("The employee details screen for {0} is not part of this program.", employee), "Roster");
+        }
+
+        /// <summary>
+        /// Shows the presenter's roster and the current day's shifts in the view, with the costs
+        /// against revenue and the warnings.
+        /// </summary>
+        public void Refresh()
+        {
+            if (Container == null) return;
+            LoadClassifications();
+            DateTime weekstart = Roster.Weekending.Date.AddDays(-6);
+            PayrollDetail[] day = GetDayRosterDetails();
+            Func<PayrollDetail, string> key = m_sortByDuty
+                ? (Func<PayrollDetail, string>)(o => o.DutyCode == null ? string.Empty : o.DutyCode.Description ?? string.Empty)
+                : (o => o.PayrollDate.PayrollEmployee.Employee == null ? string.Empty : o.PayrollDate.PayrollEmployee.Employee.ToString());
+            IEnumerable<PayrollDetail> sorted = m_sortDescending ? day.OrderByDescending(key) : day.OrderBy(key);
+            m_view.BeginUpdate();
+            try
+            {
+                m_view.SetRosterStatus(Roster.RosterStatus);
+                m_view.Clear(false);
+                if (!m_rangeShown)
+                {
+                    Area area = Areas().Retrieve(Roster.Area.Id) ?? Roster.Area;
+                    TimeSpan start = area.AreaStartOfDay.TimeOfDay;
+                    int minutes = (int)(area.AreaEndOfDay.TimeOfDay - start).TotalMinutes;
+                    if (minutes <= 0) minutes += 1440;
+                    m_view.SetRosterRange(weekstart, Roster.Weekending.Date, weekstart + start, minutes);
+                    m_rangeShown = true;
+                }
+                m_view.ChangeDayOfWeek(CurrentDate);
+                foreach (PayrollDetail detail in sorted.ToList())
+                    m_view.AddDetail(detail);
+                m_view.AddTotalHours(day.Sum(o => o.TotalHours));
+                m_view.SetRosterTitle(string.Format("Roster Editor - {0} ({1})", Roster.Area.Description, Roster.RosterStatus));
+                m_view.SetRosterHeader(string.Format("{0}, week ending {1:d}", Roster.Area.Description, Roster.Weekending));
+                m_view.SetRosterHeaderDescription(Roster.Description);
+                m_view.SetRosterCaption(CurrentDate.ToString("dddd d MMMM yyyy"));
+                m_view.RosterDescription = Roster.Description;
+                m_view.RosterNotes = Roster.Notes;
+            }
+            finally
+            {
+                m_view.EndUpdate();
+            }
+            m_view.IsScheduledPictureVisible = Container.CostType == CostType.Roster;
+            m_view.IsActivateCommandVisible = Roster.RosterStatus == RosterStatus.Created || Roster.RosterStatus == RosterStatus.Deactivated;
+            m_view.IsDeactivateCommandVisible = Roster.RosterStatus == RosterStatus.Scheduled;
+            m_view.IsCompleteCommandVisible = Roster.RosterStatus == RosterStatus.Scheduled;
+            m_view.IsEditEnabled = Roster.RosterStatus != RosterStatus.Deactivated;
+
+            decimal dayCost = day.Sum(o => o.TotalCost);
+            decimal weekCost = TotalCost;
+            bool actual = Container.CostType == CostType.Actual;
+            decimal dayRevenue = Areas().RevenueForDay(Roster.Area.SiteId, Roster.Area.Id, CurrentDate, actual);
+            decimal weekRevenue = Enumerable.Range(0, 7).Sum(i => Areas().RevenueForDay(Roster.Area.SiteId, Roster.Area.Id, weekstart.AddDays(i), actual));
+            m_view.SetWageCostDay(dayCost);
+            m_view.SetWageCostWeek(weekCost);
+            m_view.SetRevenueDay(dayRevenue);
+            m_view.SetRevenueWeek(weekRevenue);
+            m_view.SetWageCostPercentDay(dayRevenue == 0 ? 0 : dayCost / dayRevenue);
+            m_view.SetWageCostPercentWeek(weekRevenue == 0 ? 0 : weekCost / weekRevenue);
+            m_view.SetTargetWageDescription(Roster.TargetWageAmount == 0 ? string.Empty : string.Format("Target {0:c}", Roster.TargetWageAmount));
+            m_view.SetTargetWagePercentDescription(Roster.TargetWageCostPercent == 0 ? string.Empty : string.Format("Target {0:0.00}%", Roster.TargetWageCostPercent));
+            m_view.SetWarningCount(Warnings.Count());
+        }
+
+        /// <summary>The employee types and classifications of the container's employees, read once.</summary>
+        private void LoadClassifications()
+        {
+            EmployeeTypeDbManager types = new EmployeeTypeDbManager(BaseDBManager.GlobalConnectionString);
+            foreach (PayrollEmployee employee in Container.Employees.Where(o => o.Employee != null && o.Employee.EmployeeTypeClassification == null))
+                employee.Employee.EmployeeTypeClassification = types.RetrieveEmployeeClassifications(employee.Employee);
+        }
+
+        private AreaDbManager Areas()
+        {
+            string cs = BaseDBManager.GlobalConnectionString;
+            return m_areas ?? (m_areas = new AreaDbManager(SecurityUser.SupportUser, new GracePeriodDbManager(cs), new SiteTargetDbReader(cs), cs));
+        }
+
+        private EmployeeDbManager Employees()
+        {
+            return new EmployeeDbManager(BaseDBManager.GlobalConnectionString);
         }
 
         private RosterDateTime Times(PayrollDetail detail)

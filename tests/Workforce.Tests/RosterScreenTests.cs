@@ -167,6 +167,8 @@ namespace Workforce.Tests
                 p.CalculateCosts();
                 Assert.Equal(150m + 140m, p.TotalCost);
                 Assert.Equal(new[] { "Break 1 of 30 minutes is due after 300 minutes worked" }, p.Warnings.Select(o => o.Message));
+                p.ChangeDate(new DateTime(2031, 8, 6));
+                Assert.Equal(new[] { withBreak.RosterDetailId }, view.Shown.Select(o => o.RosterDetailId));
                 p.ToggleDetailRecordApproval(p.Details.Single(o => o.RosterDetailId == withBreak.RosterDetailId));
                 p.Save();
                 p.ActivateRoster();
@@ -211,6 +213,38 @@ namespace Workforce.Tests
             public bool Show() { Edit(presenter); return true; }
             public void Refresh() { }
             public void DisplayWarning(string text, string caption) { }
+            public List<PayrollDetail> Shown = new List<PayrollDetail>();
+            public void Clear(bool initialising) { Shown.Clear(); }
+            public void AddDetail(PayrollDetail payrollDetail) { Shown.Add(payrollDetail); }
+            public void BeginUpdate() { }
+            public void EndUpdate() { }
+            public void SetRosterStatus(RosterStatus status) { }
+            public void SetRosterRange(DateTime rosterStart, DateTime rosterEnd, DateTime areaStartTime, int operationalMinutes) { }
+            public void ChangeDayOfWeek(DateTime date) { }
+            public void AddTotalHours(decimal totalHours) { }
+            public void ShowExtraDetails(bool isShown) { }
+            public void SetRosterTitle(string title) { }
+            public void SetRosterHeader(string description) { }
+            public void SetRosterHeaderDescription(string description) { }
+            public void SetRosterCaption(string caption) { }
+            public string RosterDescription { get; set; }
+            public string RosterNotes { get; set; }
+            public void SetWageCostDay(decimal wageCost) { }
+            public void SetWageCostWeek(decimal wageCost) { }
+            public void SetWageCostPercentDay(decimal wageCostPercent) { }
+            public void SetWageCostPercentWeek(decimal wageCostPercent) { }
+            public void SetRevenueDay(decimal revenue) { }
+            public void SetRevenueWeek(decimal revenue) { }
+            public void SetTargetWageDescription(string description) { }
+            public void SetTargetWagePercentDescription(string description) { }
+            public void SetWarningCount(int numberOfWarnings) { }
+            public bool RequiresSave { get; set; }
+            public bool IsEditEnabled { get; set; }
+            public bool IsOverlayLayerEnabled { get; set; }
+            public bool IsScheduledPictureVisible { get; set; }
+            public bool IsActivateCommandVisible { get; set; }
+            public bool IsDeactivateCommandVisible { get; set; }
+            public bool IsCompleteCommandVisible { get; set; }
         }
 
         // The wizard form as the presenter drives it: Pages stands for the user's choices on the pages.

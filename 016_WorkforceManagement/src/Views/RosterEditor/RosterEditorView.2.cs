@@ -373,7 +373,7 @@ namespace WorkforceManagement.Views.RosterEditor
                 join.Table2 = "EmployeeTypePenalty";
                 join.Field1 = "Id";
                 join.Field2 = "PenaltyId";
-                join.JoinType = SQLJoinType.LEFT;
+                join.JoinType = SQLJoinType.Left;
                 select.Joins.Add(join);
 
                 SQLJoinItem join1 = new SQLJoinItem();
@@ -381,7 +381,7 @@ namespace WorkforceManagement.Views.RosterEditor
                 join1.Table2 = "Penalty";
                 join1.Field1 = "Id";
                 join1.Field2 = "PenaltyTypeId";
-                join1.JoinType = SQLJoinType.LEFT;
+                join1.JoinType = SQLJoinType.Left;
                 select.Joins.Add(join1);
 
                 // The adjustment list is limited to penalties set up for the selected row's
@@ -509,7 +509,7 @@ namespace WorkforceManagement.Views.RosterEditor
         {
             // Rows are removed from the end of the selection back to its start. Going bottom-up
             // means each removal does not shift the rows that are still to be removed.
-            if ((toolDeleteRow.Enabled) || (m_firstRow >= 0))
+            if (toolDeleteRow.Enabled)
             {
                 int lastSelection = grid_presenter.Selection.RowEnd;
                 for (int row = grid_presenter.Selection.RowEnd; row >= grid_presenter.Selection.RowStart; row--)

@@ -171,7 +171,7 @@ namespace WorkforceManagement.Views.RosterEditor
             grid_presenter.ClearSelection();
             // Rows are cleared from the highest index down to the fixed rows, then the row count
             // is reset so only the header rows remain.
-            for (var i = layer.NumberOfColumns; i >= layer.FixedRows; i--)
+            for (var i = layer.NumberOfRows - 1; i >= layer.FixedRows; i--)
                 grid_presenter.ClearRow(i);
             layer.NumberOfRows = layer.FixedRows;
         }
@@ -207,6 +207,17 @@ namespace WorkforceManagement.Views.RosterEditor
         public void RemovePresenter()
         {
             m_presenter = null;
+        }
+
+        /// <summary>
+        /// After a change the presenter made: the roster needs saving, and the presenter shows it
+        /// again.
+        /// </summary>
+        public new void Refresh()
+        {
+            RequiresSave = true;
+            if (m_presenter != null) m_presenter.Refresh();
+            base.Refresh();
         }
 
         public string RosterDescription
@@ -404,7 +415,7 @@ namespace WorkforceManagement.Views.RosterEditor
 
             //Highlight row if its day type is highlighted in the roster
             row.UserData = payrollDetail;
-            if (payrollDetail.PayrollDate.StandardDayType.IsHighlightedInRoster)
+            if (payrollDetail.PayrollDate.StandardDayType != null && payrollDetail.PayrollDate.StandardDayType.IsHighlightedInRoster)
             {
                 flexGrid.Rows[row.Index].StyleNew.ForeColor = Color.Red;
             }
@@ -593,9 +604,8 @@ namespace WorkforceManagement.Views.RosterEditor
 
         private void AddToScheduleRosterGrid(int row, PayrollDetail payrollDetail, RosterDateTime rosterDate)
         {
-            // Only the hour of the timeline start is used, so any minutes in m_startTime do not
-            // shift the cells.
-            var offset = m_startTime.Hour * 60;
+            // Cells are minutes from the timeline start m_startTime, as the header and scheduling use.
+            var offset = m_startTime.Hour * 60 + m_startTime.Minute;
 
             //Time in cell is relative to roster dates midnight
             var rosterDetailDate = payrollDetail.PayrollDate.CalendarDate;
@@ -635,11 +645,20 @@ namespace WorkforceManagement.Views.RosterEditor
                 timeZone.HatchStyle = System.Drawing.Drawing2D.HatchStyle.SmallGrid;
                 overlayLayer.AddCell(timeZone);
             }
+            if (rosterDate.Break3.IsValid)
+            {
+                daysOut = 24 * (int)DateUtilities.DateDiff(rosterDetailDate, DateInterval.Day, rosterDate.Break3.Start);
+                startTimeOut = (rosterDate.Break3.Start.Hour + daysOut) * 60 + rosterDate.Break3.Start.Minute - offset;
+                endTimeOut = startTimeOut + (int)rosterDate.Break3.Duration.TotalMinutes;
+                timeZone = new WorkforceManagement.Controls.Grid.Cell(string.Empty, row, startTimeOut, endTimeOut);
+                timeZone.HatchStyle = System.Drawing.Drawing2D.HatchStyle.SmallGrid;
+                overlayLayer.AddCell(timeZone);
+            }
         }
 
         private void AddToRosterGrid(int row, PayrollDetail payrollDetail)
         {
-            var offset = m_startTime.Hour * 60;
+            var offset = m_startTime.Hour * 60 + m_startTime.Minute;
 
             //Time in cell is relative to roster dates midnight
             var rosterDetailDate = payrollDetail.PayrollDate.CalendarDate;

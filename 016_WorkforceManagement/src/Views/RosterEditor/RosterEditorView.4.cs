@@ -139,15 +139,14 @@ namespace WorkforceManagement.Views.RosterEditor
         }
 
         /// <summary>
-        /// Grid columns are minutes counted from the whole hour of m_startTime; its minutes are not
-        /// used. For example, a start of 06:00 with workTime 14:30 on day 0 gives column 870 - 360
+        /// Grid columns are minutes counted from m_startTime. For example, a start of 06:00 with workTime 14:30 on day 0 gives column 870 - 360
         /// = 510. With dayNumber 1, 24 hours are added, giving column 1950.
         /// </summary>
         private void MoveCursorToTime(System.DateTime workTime, int dayNumber)
         {
             int hours = (24 * dayNumber);
 
-            int startMiluteOfDay = m_startTime.Hour * 60;
+            int startMiluteOfDay = m_startTime.Hour * 60 + m_startTime.Minute;
             int workMiluteOfDay = (workTime.Hour + hours) * 60 + workTime.Minute;
 
             int pos = workMiluteOfDay - startMiluteOfDay;
@@ -276,6 +275,8 @@ namespace WorkforceManagement.Views.RosterEditor
                     if (span.Between(rosterDetail.Break1))
                         return;
                     if (span.Between(rosterDetail.Break2))
+                        return;
+                    if (span.Between(rosterDetail.Break3))
                         return;
                     if (start == rosterDetail.EndTime)
                         return;
@@ -791,7 +792,7 @@ namespace WorkforceManagement.Views.RosterEditor
             Guid employeeId = Guid.Empty;
             PayrollDetail rosterDetail = GetSelectedPayrollDetail();
 
-            if (rosterDetail != null)
+            if (rosterDetail != null && rosterDetail.PayrollDate.PayrollEmployee.Employee != null)
             {
                 employeeId = rosterDetail.PayrollDate.PayrollEmployee.Employee.Id;
             }

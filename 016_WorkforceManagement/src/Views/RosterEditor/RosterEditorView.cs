@@ -35,6 +35,20 @@ namespace WorkforceManagement.Views.RosterEditor
     {
         #region Fields
 
+        // The grid's columns, as SetupGrid's header rows name them.
+        private const int RowSelectionColumn = 0;
+        private const int EmployeeColumn = 1;
+        private const int EmployeeTypeColumn = 2;
+        private const int WageRateColumn = 3;
+        private const int ClassificationColumn = 4;
+        private const int PerHourColumn = 5;
+        private const int DutyColumn = 6;
+        private const int WarningColumn = 7;
+        private const int PayBreakdownColumn = 8;
+        private const int HourBreakdownColumn = 9;
+        private const string DutyCodeNotSpecified = "(No Duty)";
+        private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(RosterEditorView));
+
         private int[] m_colWidths = new int[10];
 
         private int m_firstRow;
@@ -302,6 +316,8 @@ namespace WorkforceManagement.Views.RosterEditor
             // The Time and Attendance grid button depends on access right 52; SetRosterStatus also
             // hides it once the roster is Completed or Deactivated.
             toolTAGrid.Visible = securityManager.HasAccessTo(52);
+            // Right 4: View Roster Financials.
+            ViewRosterFinancials = securityManager.HasAccessTo(4);
         }
         /// <summary>
         /// Reads only the grid's state, but setting it turns off both grids, the editing toolbar
