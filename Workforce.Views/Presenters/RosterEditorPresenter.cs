@@ -351,12 +351,14 @@ namespace Workforce.Views.Presenters
 
         public void SetRosterDescription(string description)
         {
+            if ((Roster.Description ?? string.Empty) == (description ?? string.Empty)) return;
             Roster.Description = description;
             m_view.RequiresSave = true;
         }
 
         public void SetRosterNote(string note)
         {
+            if ((Roster.Notes ?? string.Empty) == (note ?? string.Empty)) return;
             Roster.Notes = note;
             m_view.RequiresSave = true;
         }
@@ -422,6 +424,17 @@ namespace Workforce.Views.Presenters
             m_view.Refresh();
         }
 
+        /// <summary>The time and attendance grid of the roster; changed actual times are costed again.</summary>
+        public void OpenTAGrid()
+        {
+            using (TimeAttendanceGridPresenter grid = IoC.Resolve<TimeAttendanceGridPresenter>())
+            {
+                grid.Display(Container, Roster);
+                if (grid.HasChanged)
+                    CalculateCosts();
+            }
+        }
+
         /// <summary>The employee's calendar (leave), after which the roster is read again.</summary>
         public void EditEmployeeCalendar(Employee employee)
         {
@@ -476,9 +489,10 @@ namespace Workforce.Views.Presenters
                     m_rangeShown = true;
                 }
                 m_view.ChangeDayOfWeek(CurrentDate);
+                // The totals (sundries) row first: the view puts each shift above it.
+                m_view.AddTotalHours(day.Sum(o => o.TotalHours));
                 foreach (PayrollDetail detail in sorted.ToList())
                     m_view.AddDetail(detail);
-                m_view.AddTotalHours(day.Sum(o => o.TotalHours));
                 m_view.SetRosterTitle(string.Format("Roster Editor - {0} ({1})", Roster.Area.Description, Roster.RosterStatus));
                 m_view.SetRosterHeader(string.Format("{0}, week ending {1:d}", Roster.Area.Description, Roster.Weekending));
                 m_view.SetRosterHeaderDescription(Roster.Description);

@@ -65,7 +65,7 @@ namespace WorkforceManagement.Controls.Grid
             return m_cells.Remove(cell);
         }
 
-        public void ClearRow(int row)
+        public virtual void ClearRow(int row)
         {
             m_cells.RemoveAll(c => c.RowStart == row);
         }
@@ -73,7 +73,7 @@ namespace WorkforceManagement.Controls.Grid
         /// <summary>
         /// Takes the row's cells out and moves the cells below it up a row.
         /// </summary>
-        public void RemoveRow(int row)
+        public virtual void RemoveRow(int row)
         {
             ClearRow(row);
             foreach (Cell cell in m_cells.Where(c => c.RowStart > row))
@@ -110,6 +110,19 @@ namespace WorkforceManagement.Controls.Grid
         public override ReadOnlyCollection<Cell> Cells
         {
             get { return m_cells.Concat(m_layers.Where(l => l.IsVisible).SelectMany(l => l.Cells)).ToList().AsReadOnly(); }
+        }
+
+        /// <summary>The row goes from the held layers too, where the editor draws its cells.</summary>
+        public override void ClearRow(int row)
+        {
+            base.ClearRow(row);
+            foreach (ILayer layer in m_layers) layer.ClearRow(row);
+        }
+
+        public override void RemoveRow(int row)
+        {
+            base.RemoveRow(row);
+            foreach (ILayer layer in m_layers) layer.RemoveRow(row);
         }
     }
 

@@ -718,7 +718,7 @@ namespace WorkforceManagement.Views.RosterEditor
 
         private static string GetDutyCodeCaption(PayrollDetail payrollDetail)
         {
-            var dutyCodeDesc = payrollDetail.DutyCode.Description;
+            var dutyCodeDesc = payrollDetail.DutyCode == null ? null : payrollDetail.DutyCode.Description;
             if (!string.IsNullOrEmpty(dutyCodeDesc))
             {
                 return dutyCodeDesc;
@@ -731,7 +731,7 @@ namespace WorkforceManagement.Views.RosterEditor
 
         private static string GetCellCaption(PayrollDetail payrollDetail)
         {
-            var dutyCodeDesc = payrollDetail.DutyCode.Description;
+            var dutyCodeDesc = payrollDetail.DutyCode == null ? null : payrollDetail.DutyCode.Description;
             if (!string.IsNullOrEmpty(dutyCodeDesc))
             {
                 return dutyCodeDesc + ": " + payrollDetail.StartTime.ToShortTimeString()

@@ -85,9 +85,9 @@ namespace WorkforceManagement.Views.RosterEditor
             tsslUsername = new ToolStripStatusLabel();
             tsslRosterCycle = new ToolStripStatusLabel();
             tsslWarningNumber = new ToolStripStatusLabel();
-            tsslWarningCheck = new ToolStripStatusLabel("View Warnings") { IsLink = true };
+            tsslWarningCheck = new ToolStripStatusLabel("View Warnings") { IsLink = true, DoubleClickEnabled = true };
             tsslWarningCheck.DoubleClick += tsslWarningCheck_DoubleClick;
-            tsslCheckWarnings = new ToolStripStatusLabel("Check Warnings") { IsLink = true };
+            tsslCheckWarnings = new ToolStripStatusLabel("Check Warnings") { IsLink = true, DoubleClickEnabled = true };
             tsslCheckWarnings.DoubleClick += tsslCheckWarnings_DoubleClick;
             statusStrip1.Items.AddRange(new ToolStripItem[] { tsslUsername, tsslRosterCycle, tsslWarningNumber, tsslWarningCheck, tsslCheckWarnings });
 

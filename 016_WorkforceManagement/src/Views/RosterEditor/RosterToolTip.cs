@@ -19,9 +19,9 @@ namespace WorkforceManagement.Views.RosterEditor
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             Deactivate += (s, e) => Close();
             foreach (string column in columns)
-                list.Columns.Add(column, 110);
+                list.Columns.Add(column, columns.Length == 1 ? 400 : 110);
             Controls.Add(list);
-            Width = 110 * columns.Length + 30;
+            Width = (columns.Length == 1 ? 400 : 110 * columns.Length) + 30;
             Height = 200;
         }
 
