@@ -351,14 +351,12 @@ namespace Workforce.Views.Presenters
 
         public void SetRosterDescription(string description)
         {
-            if ((Roster.Description ?? string.Empty) == (description ?? string.Empty)) return;
             Roster.Description = description;
             m_view.RequiresSave = true;
         }
 
         public void SetRosterNote(string note)
         {
-            if ((Roster.Notes ?? string.Empty) == (note ?? string.Empty)) return;
             Roster.Notes = note;
             m_view.RequiresSave = true;
         }
