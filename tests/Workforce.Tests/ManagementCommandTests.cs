@@ -96,20 +96,21 @@ namespace Workforce.Tests
             ToolStripItemCollection rostering = ((ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Rostering")).DropDownItems;
             List<string[]> listed = new List<string[]>();
             string picked = null;
-            Func<int, Func<bool>> pick = column => () =>
+            // The lists come in no set order: the record to tick is named.
+            Func<int, string, Func<bool>> pick = (column, text) => () =>
             {
                 HALSelectView view = Open<HALSelectView>();
                 ListView list = view == null ? null : Find<ListView>(view, "lvRecords");
                 if (list == null || list.Items.Count == 0) return false;
                 listed.Add(list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).OrderBy(t => t).ToArray());
-                list.Items[0].Checked = true;
+                list.Items.Cast<ListViewItem>().First(i => i.SubItems[column].Text == text).Checked = true;
                 picked = view.Text;
                 return Click<HALSelectView>("btnOK");
             };
 
             // The area, then an employee of its site, then an area of that employee.
             Func<bool> closed = () => Open<HALSelectView>()?.Text != picked;
-            Steps(() => Click<HALSelectView>("btnSearch"), pick(1), closed, () => Click<HALSelectView>("btnSearch"), pick(0), closed, () => Click<HALSelectView>("btnSearch"), pick(1));
+            Steps(() => Click<HALSelectView>("btnSearch"), pick(1, "Bar"), closed, () => Click<HALSelectView>("btnSearch"), pick(0, "Ann"), closed, () => Click<HALSelectView>("btnSearch"), pick(1, "Bar"));
             rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Area...").PerformClick();
             rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Employee...").PerformClick();
             rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Area...").PerformClick();

@@ -72,7 +72,7 @@ namespace Workforce.Tests
             {
                 ToolStripMenuItem[] items = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).ToArray();
                 Assert.True(items.Single(i => i.Text == "Revenue Forecast").Enabled);
-                Assert.False(items.Single(i => i.Text == "Create Roster... (not available)").Enabled);
+                Assert.False(items.Single(i => i.Text == "Create Roster...").Enabled);
                 Assert.Equal(MenuCommand.All.Length + 1, items.Length);
             }
             MenuCommand revenue = MenuCommand.All.Single(c => c.Caption == "Revenue Forecast");
