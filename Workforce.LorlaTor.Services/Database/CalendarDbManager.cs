@@ -66,16 +66,6 @@ namespace Workforce.LorlaTor.Services.Database
         }
 
         /// <summary>
-        /// The public holidays (CalendarPublic rows that are not blocked) of the employee's
-        /// calendar from <paramref name="from"/> to <paramref name="to"/> (dates).
-        /// </summary>
-        public IEnumerable<DateTime> RetrievePublicHolidays(Guid employeeId, DateTime from, DateTime to)
-        {
-            return DbQuery.Read(this, "SELECT p.CalendarDate FROM CalendarPublic p JOIN Employee e ON e.CalendarId=p.CalendarId WHERE e.ID=@EmployeeId AND p.DayTypeCodeID=@Holiday AND p.CalendarDate>=@From AND p.CalendarDate<=@To",
-                r => r.Get<DateTime>("CalendarDate").Date, "@EmployeeId", employeeId, "@Holiday", (int)PublicDayType.Holiday, "@From", from.Date, "@To", to.Date);
-        }
-
-        /// <summary>
         /// The public holidays (not blocked) of the employee's calendar, or of the group's calendar
         /// when employeeId is Guid.Empty, from <paramref name="from"/> to <paramref name="to"/>.
         /// </summary>

@@ -10,12 +10,13 @@ namespace Workforce.Reports.EmployeeWeeklyActivity
     /// <summary>
     /// The rostered hours of the period with the paid leave of the employees, grouped by area, with
     /// each area's total (shifts from RPT_RosterShifts, leave from RPT_LeaveDays in the employee's
-    /// default area).
+    /// default area). EmployeeWeeklyActivityEmpReport is the same report grouped by employee.
     /// </summary>
     public class EmployeeWeeklyActivityAreaReport : ActiveReport
     {
         private static readonly ILog log = LogManager.GetLogger(typeof(EmployeeWeeklyActivityAreaReport));
         private ReportModel.Report mReport;
+        private readonly string mTitle, mGroup, mColumn, mSort;
 
         private PageHeader pageHeader;
         private Label lblExplanation;
@@ -26,7 +27,17 @@ namespace Workforce.Reports.EmployeeWeeklyActivity
         private Label lblAsAt;
 
         public EmployeeWeeklyActivityAreaReport(ReportModel.Report report)
+            : this(report, "Employee Activity by Area", "Area", "Employee", "Area, Employee, Date")
         {
+        }
+
+        /// <summary>The rows grouped by the group column, the other column beside each row.</summary>
+        protected EmployeeWeeklyActivityAreaReport(ReportModel.Report report, string title, string group, string column, string sort)
+        {
+            mTitle = title;
+            mGroup = group;
+            mColumn = column;
+            mSort = sort;
             InitializeComponent();
             mReport = report;
         }
@@ -64,8 +75,8 @@ namespace Workforce.Reports.EmployeeWeeklyActivity
         private void EmployeeWeeklyActivityAreaReport_ReportStart(object sender, EventArgs e)
         {
             DataTable table = Activity(mReport);
-            table.DefaultView.Sort = "Area, Employee, Date";
-            log.DebugFormat("Employee activity by area: {0} rows", table.Rows.Count);
+            table.DefaultView.Sort = mSort;
+            log.DebugFormat("{0}: {1} rows", mTitle, table.Rows.Count);
             DataSource = table.DefaultView.ToTable();
         }
 
@@ -89,18 +100,18 @@ namespace Workforce.Reports.EmployeeWeeklyActivity
             pageHeader = new PageHeader { Name = "pageHeader", Height = 1.3F };
             lblExplanation = C.Label(String.Empty, 0.1F, 0.45F, 7F);
             pageHeader.Controls.AddRange(new ARControl[] {
-                C.Label("Employee Activity by Area", 0.1F, 0.05F, 5F, true), lblExplanation,
-                C.Label("Employee", 0.3F, 1F, 2.2F, true), C.Label("Date", 2.5F, 1F, 1.2F, true),
+                C.Label(mTitle, 0.1F, 0.05F, 5F, true), lblExplanation,
+                C.Label(mColumn, 0.3F, 1F, 2.2F, true), C.Label("Date", 2.5F, 1F, 1.2F, true),
                 C.Label("Activity", 3.7F, 1F, 2F, true), C.Label("Hours", 5.7F, 1F, 0.8F, true) });
-            groupHeader1 = new GroupHeader { Name = "groupHeader1", DataField = "Area", Height = 0.3F };
-            groupHeader1.Controls.Add(C.Field("Area", 0.1F, 0.05F, 4F));
+            groupHeader1 = new GroupHeader { Name = "groupHeader1", DataField = mGroup, Height = 0.3F };
+            groupHeader1.Controls.Add(C.Field(mGroup, 0.1F, 0.05F, 4F));
             detail = new Detail { Name = "detail", Height = 0.2F };
             detail.Controls.AddRange(new ARControl[] {
-                C.Field("Employee", 0.3F, 0F, 2.2F), C.Field("Date", 2.5F, 0F, 1.2F, "ddd dd/MM/yy"),
+                C.Field(mColumn, 0.3F, 0F, 2.2F), C.Field("Date", 2.5F, 0F, 1.2F, "ddd dd/MM/yy"),
                 C.Field("Activity", 3.7F, 0F, 2F), C.Field("Hours", 5.7F, 0F, 0.8F, "0.00") });
             groupFooter1 = new GroupFooter { Name = "groupFooter1", Height = 0.3F };
             groupFooter1.Controls.AddRange(new ARControl[] {
-                C.Label("Area total", 3.7F, 0.05F, 2F, true), C.Total("Hours", "groupHeader1", 5.7F, 0.05F, 0.8F, "0.00") });
+                C.Label(mGroup + " total", 3.7F, 0.05F, 2F, true), C.Total("Hours", "groupHeader1", 5.7F, 0.05F, 0.8F, "0.00") });
             pageFooter = new PageFooter { Name = "pageFooter", Height = 0.3F };
             lblAsAt = C.Label("As at", 0.1F, 0.05F, 6F);
             pageFooter.Controls.Add(lblAsAt);
