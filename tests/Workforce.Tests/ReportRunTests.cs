@@ -13,6 +13,7 @@ using Workforce.Reports.Core;
 using Workforce.Reports.EmployeeGrossToNet;
 using Workforce.Reports.Reports.ActualsToScheduledVariance;
 using Workforce.Reports.Reports.RosterCostStatus;
+using Workforce.Reports.RosterPlanner;
 using Workforce.Tests.Helpers;
 using WorkforceManagement;
 using WorkforceManagement.Reports.Core;
@@ -26,17 +27,17 @@ namespace Workforce.Tests
     public class ReportRunTests
     {
         private static readonly Lazy<string> database = new Lazy<string>(Install);
-        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Kitchen = Guid.NewGuid(), Bar = Guid.NewGuid(), Ann = Guid.NewGuid(), Bob = Guid.NewGuid();
+        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Kitchen = Guid.NewGuid(), Bar = Guid.NewGuid(), Floor = Guid.NewGuid(), Ann = Guid.NewGuid(), Bob = Guid.NewGuid();
         private static readonly DateTime Weekending = new DateTime(2024, 3, 10), Friday = new DateTime(2024, 3, 8);
 
-        /// <summary>A site with its department (Kitchen) and area (Bar), two employees, and the week's roster of Bar:
+        /// <summary>A site with its department (Kitchen) and areas (Bar, Floor), two employees, and the week's roster of Bar:
         /// Ann 09:00-17:00 (30 minutes' break) on Friday, worked 09:00-18:00, and 10:00-14:00 on Saturday as
         /// rostered; Bob 17:00-23:00 on Friday, worked 17:15-23:00.</summary>
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("ReportRuns");
             Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group), (@Site, @Group, 'Site', @Site, @Group), " +
-                "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group)");
+                "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group), (@Floor, @Kitchen, 'Floor', @Site, @Group)");
             Execute(cs, "INSERT INTO Code (ID, Description) VALUES (@Group, 'Ms'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group)");
             Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, DefaultAreaId, TaxId, WorkingHoursId, CalendarId) " +
                 "VALUES (@Ann, @Group, @Group, 'Ann', 'Lee', '1 Main St', @Group, 2, @Bar, @Group, @Group, (SELECT Id FROM Calendar)), (@Bob, @Group, @Group, 'Bob', 'Day', '2 High St', @Group, 2, @Bar, @Group, @Group, (SELECT Id FROM Calendar))");
@@ -50,7 +51,8 @@ namespace Workforce.Tests
             Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
             IoC.Configure.RegisterInstance<SecurityUser>(SecurityUser.SupportUser);
             IoC.Resolve<SecurityManager>().SetUserToken(new UserToken(SecurityUser.SupportUser.Group.AccessKey));
-            var configuration = new BaseConfiguration();
+            var configuration = new WorkforceDatabaseConfiguration(cs, Group);
+            configuration.Load();
             configuration.SetProperty(SiteSettingConfigSwitches.GroupId, Group);
             configuration.SetProperty(SiteSettingConfigSwitches.StartDayOfWeek, DayOfWeek.Monday);
             configuration.SetProperty(SiteSettingConfigSwitches.OnCostPercentage, 10m);
@@ -73,7 +75,7 @@ namespace Workforce.Tests
             using (var connection = new SqlConnection(cs))
             using (var command = new SqlCommand(sql, connection))
             {
-                object[] all = new object[] { "@Group", Group, "@Site", Site, "@Kitchen", Kitchen, "@Bar", Bar, "@Ann", Ann, "@Bob", Bob }.Concat(values).ToArray();
+                object[] all = new object[] { "@Group", Group, "@Site", Site, "@Kitchen", Kitchen, "@Bar", Bar, "@Floor", Floor, "@Ann", Ann, "@Bob", Bob }.Concat(values).ToArray();
                 for (int i = 0; i < all.Length; i += 2)
                     command.Parameters.AddWithValue((string)all[i], all[i + 1]);
                 connection.Open();
@@ -148,6 +150,52 @@ namespace Workforce.Tests
             Assert.Equal(report.ReportTitle, report.ReportParameters.GetObject(DefaultParameters.Explanation));
             DataGridViewRow wages = view.Grid.Rows.Cast<DataGridViewRow>().Single(o => (string)o.Cells[0].Value == "Wages (actual)");
             Assert.Equal(55m, Convert.ToDecimal(wages.Cells[5].Value));
+        }
+
+        /// <summary>The week's scheduled (0) or actual (1) wages of Bar (100) and Floor (30).</summary>
+        private static void Wages(DateTime weekending, int actuals)
+        {
+            Execute(database.Value, "INSERT INTO AreaHourlyWages (WeekendingDate, GroupId, AreaId, DateHour, ActualsIndicator, TotalWages, EmployeeId) VALUES " +
+                "(@Weekending, @Group, @Bar, @Hour, @Actuals, 100, @Ann), (@Weekending, @Group, @Floor, @Hour, @Actuals, 30, @Bob)", "@Weekending", weekending, "@Hour", weekending.AddDays(-2).AddHours(10), "@Actuals", actuals);
+        }
+
+        [Fact]
+        public void RosterPlannerGroupedByAreaShowsTheAreasWagesForTheWeek()
+        {
+            DateTime weekending = Weekending.AddDays(14);
+            Guid bar = Guid.NewGuid(), floor = Guid.NewGuid();
+            Execute(database.Value, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@BarRoster, @Bar, @Weekending), (@FloorRoster, @Floor, @Weekending)", "@BarRoster", bar, "@FloorRoster", floor, "@Weekending", weekending);
+            Shift(database.Value, bar, Ann, weekending.AddDays(-2), 9, 17, 9, 17, false);
+            Shift(database.Value, floor, Bob, weekending.AddDays(-2), 10, 14, 10, 14, false);
+            Wages(weekending, 0);
+            var view = Closing(new RosterPlannerView());
+            IoC.Configure.RegisterInstance(view);
+            Report report = new RosterPlannerReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.SiteId, Site);
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, weekending);
+            report.ReportParameters.SetParameter(DefaultParameters.GroupByArea, "True");
+
+            Display(report);
+
+            Assert.Contains("Wages for the week: 130.00", view.Grid.Rows.Cast<DataGridViewRow>().Select(o => o.Cells[0].Value));
+        }
+
+        [Fact]
+        public void RosterCostStatusOfAnAreaShowsThatAreasWages()
+        {
+            DateTime weekending = Weekending.AddDays(21);
+            Wages(weekending, 1);
+            var view = Closing(new RosterCostStatusView());
+            IoC.Configure.RegisterInstance(view);
+            Report report = new RosterCostStatusReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.SiteId, Site);
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, weekending);
+            report.ReportParameters.SetParameter(DefaultParameters.AreaFilter, Floor.ToString());
+
+            Display(report);
+
+            DataGridViewRow wages = view.Grid.Rows.Cast<DataGridViewRow>().Single(o => (string)o.Cells[0].Value == "Wages (actual)");
+            Assert.Equal("30.00", wages.Cells[8].Value);
         }
 
         [Fact]

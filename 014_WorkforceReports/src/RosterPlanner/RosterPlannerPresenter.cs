@@ -180,6 +180,7 @@ namespace Workforce.Reports.RosterPlanner
                         m_view.AddArea( m_areaManager.Retrieve( currentAreaGroup.AreaId ) );
                     }
 
+                    decimal areaWages = 0;
                     foreach ( DayOfWeek orderedDow in orderedDows )
                     {
                         m_view.AddDayofWeek( orderedDow );
@@ -215,17 +216,17 @@ namespace Workforce.Reports.RosterPlanner
                                 
                                 if ( currentAreaGroup.AreaId == Guid.Empty )
                                 {
-                                    // This is assigned, not added, so the weekly figure comes from
-                                    // the last day and area processed that had roster data.
+                                    // The site's figure for the week; an area's is added once, after its days.
                                     m_wages = m_hourlyWages.WeeklyWageAmount( m_view.RosterCostType, container.Groupid, weekendingGroup.Weekending );
                                 }
                                 else
                                 {
-                                    m_wages = m_hourlyWages.WeeklyWageAmount( m_view.RosterCostType, container.Groupid, weekendingGroup.Weekending, currentAreaGroup.AreaId );
+                                    areaWages = m_hourlyWages.WeeklyWageAmount( m_view.RosterCostType, container.Groupid, weekendingGroup.Weekending, currentAreaGroup.AreaId );
                                 }
                             }
                         }
                     }
+                    m_wages += areaWages;
                 }
             }
 

@@ -265,7 +265,7 @@ namespace Workforce.Reports.Reports.RosterCostStatus
                 // Throws if the Explanation parameter is absent, because ToString is called on the
                 // result.
                 m_view.Explanation = report.ReportParameters.GetObject(Workforce.Reports.Core.DefaultParameters.Explanation).ToString();
-                DisplayForArea(m_siteHierachy, report.ReportParameters.GetValue<DateTime>(Workforce.Reports.Core.DefaultParameters.Weekending));
+                DisplayForArea(areaId == Guid.Empty ? m_siteHierachy : m_areaManager.Retrieve(areaId), report.ReportParameters.GetValue<DateTime>(Workforce.Reports.Core.DefaultParameters.Weekending));
                 return m_view.ShowDialog() == DialogResult.OK;
             }
             finally
