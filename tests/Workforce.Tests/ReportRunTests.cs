@@ -114,6 +114,8 @@ namespace Workforce.Tests
                 lines.Where(l => l.Trim().StartsWith("Employee Totals")).Select(l => l.Trim()));
             Assert.Contains(" Bar Totals:  Scheduled:  17:30  Actual:  18:45  Variance:  1:15", lines);
             Assert.True(lines.IndexOf("     Employee:  Day, Bob") < lines.IndexOf("     Employee:  Lee, Ann"));
+            // The date, times and breaks in the output formats of the report's resources.
+            Assert.Contains("08/03/2024  09:00  17:00  12:00  12:30  7:30", lines);
         }
 
         [Fact]
@@ -129,8 +131,8 @@ namespace Workforce.Tests
 
             Assert.Contains("Bar, week ending " + Weekending.ToString("d"), lines);
             // Wages 200 actual, 150 forecast; on-costs at 10 / 100.
-            Assert.Equal("Actual  0  200  20.0  0  0", lines[lines.IndexOf("Area:  Bar") + 1]);
-            Assert.Equal("F/Cast  0  150  15.0  0", lines[lines.IndexOf("Area:  Bar") + 2]);
+            Assert.Equal("Actual  0.00  200.00  20.00  0.00%  0.00", lines[lines.IndexOf("Area:  Bar") + 1]);
+            Assert.Equal("F/Cast  0.00  150.00  15.00  0.00%", lines[lines.IndexOf("Area:  Bar") + 2]);
         }
 
         [Fact]
