@@ -38,11 +38,12 @@ namespace Workforce.LorlaTor.Core
         }
 
         /// <summary>
-        /// LeaveHours: the hours of paid leave, none for unpaid leave or none at all.
+        /// LeaveHours: the standard hours of the day for a paid full day, the leave's hours for
+        /// part of a day, none for unpaid leave or none at all.
         /// </summary>
-        public void CalculateLeaveHours()
+        public void CalculateLeaveHours(decimal standardHours = 0m)
         {
-            LeaveHours = NotAvailable != null && NotAvailable.IsPaid ? (decimal)LeaveSpan().Duration.TotalHours : 0m;
+            LeaveHours = NotAvailable == null || !NotAvailable.IsPaid ? 0m : NotAvailable.IsFullDay ? standardHours : (decimal)LeaveSpan().Duration.TotalHours;
         }
 
         /// <summary>

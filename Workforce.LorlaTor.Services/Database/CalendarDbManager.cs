@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using RENDALOR.Configuration;
 using RENDALOR.Database.Core;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Interfaces;
@@ -214,7 +215,7 @@ namespace Workforce.LorlaTor.Services.Database
         {
             return DbQuery.Read(this, "SELECT c.EmployeeId, c.CalendarDate, c.NAFullDay, c.NAStartTime, c.NAEndTime, c.UserComments, c.DayTypeID, d.Description, e.FirstName, e.LastName " +
                 "FROM CalendarEmployee c JOIN Employee e ON e.ID=c.EmployeeId JOIN Area a ON a.ID=e.DefaultAreaId LEFT JOIN DayType d ON d.ID=c.DayTypeID " +
-                "WHERE c.IsRequested=1 AND c.CalendarDate>=@Today AND (a.ID=@SiteId OR a.SiteId=@SiteId) " +
+                "WHERE c.IsRequested=1 AND c.Status<>@Approved AND c.CalendarDate>=@Today AND (a.ID=@SiteId OR a.SiteId=@SiteId) " +
                 "AND (NOT EXISTS (SELECT * FROM SecUser WHERE Id=@UserId AND AreaSecurity=1) " +
                 "OR e.DefaultAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId) " +
                 "OR a.SuperAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId)) ORDER BY c.CalendarDate, e.LastName, e.FirstName",
@@ -230,7 +231,7 @@ namespace Workforce.LorlaTor.Services.Database
                         ToDateTime = fullDay ? date.Date : DateUtilities.EncodeTime(date, r.Get<int>("NAEndTime")),
                         Comment = r.Get<string>("UserComments")
                     };
-                }, "@Today", DateTime.Today, "@SiteId", siteId, "@UserId", userId);
+                }, "@Today", DateTime.Today, "@SiteId", siteId, "@UserId", userId, "@Approved", (byte)EmployeeLeaveRequestApprovalStatus.Approved);
         }
 
         public EmployeeStandardWeek RetrieveEmployeeStandardWeek(Guid employeeId, DateTime date, int weekNumber)
@@ -242,6 +243,15 @@ namespace Workforce.LorlaTor.Services.Database
             day.DayOfWeek = date.DayOfWeek;
             day.WeekNumber = weekNumber;
             return day;
+        }
+
+        public decimal RetrieveStandardHours(Guid employeeId, DateTime date, IConfiguration configuration)
+        {
+            int weekNumber = DateUtilities.StandardWeekNumber(date, configuration.GetValue<DateTime>(SiteSettingConfigSwitches.RosterCycleStartDate, new DateTime(1950, 1, 1)),
+                configuration.GetValue<int>(SiteSettingConfigSwitches.StandardWorkingWeekCount, 1), configuration.GetValue<DayOfWeek>(SiteSettingConfigSwitches.StartDayOfWeek));
+            List<KeyValuePair<DayOfWeek, decimal>> days = DbQuery.Read(this, "SELECT s.DayOfWeekId, e.FullTimeHoursPerWeek FROM EmployeeStandardWeek s JOIN Employee e ON e.ID=s.EmployeeId WHERE s.EmployeeId=@EmployeeId AND s.WeekNumber=@WeekNumber",
+                r => new KeyValuePair<DayOfWeek, decimal>(r.Get<DayOfWeek>("DayOfWeekId"), r.Get<decimal>("FullTimeHoursPerWeek")), "@EmployeeId", employeeId, "@WeekNumber", weekNumber);
+            return days.Any(o => o.Key == date.DayOfWeek) ? days[0].Value / days.Count : 0m;
         }
 
         public IEnumerable<EmployeeLeaveAuditLog> RetrieveLeaveAudit(Guid employeeId)

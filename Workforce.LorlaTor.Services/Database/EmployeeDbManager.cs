@@ -26,7 +26,7 @@ namespace Workforce.LorlaTor.Services.Database
         public List<Employee> RetrieveSummaryList(Guid groupId, Guid userId, bool includeInactive)
         {
             return DbQuery.Read(this,
-                "SELECT e.ID, e.FirstName, e.LastName, e.GroupId, e.EmployStatusCodeID, e.DefaultAreaId, a.SiteId, a.SuperAreaId, a.GroupId AS AreaGroupId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId " +
+                "SELECT e.ID, e.FirstName, e.LastName, e.GroupId, e.EmployStatusCodeID, e.CalendarId, e.DefaultAreaId, a.Description AS AreaDescription, a.SiteId, a.SuperAreaId, a.GroupId AS AreaGroupId FROM Employee e LEFT JOIN Area a ON a.ID=e.DefaultAreaId " +
                 "WHERE e.GroupId=@GroupId AND (@All=1 OR e.EmployStatusCodeID=@Active) " +
                 "AND (NOT EXISTS (SELECT * FROM SecUser WHERE Id=@UserId AND AreaSecurity=1) " +
                 "OR e.DefaultAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId) " +
@@ -39,7 +39,8 @@ namespace Workforce.LorlaTor.Services.Database
                     LastName = r.Get<string>("LastName"),
                     GroupId = r.Get<Guid>("GroupId"),
                     EmployeeStatusCode = r.Get<EmploymentStatus>("EmployStatusCodeID"),
-                    DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), SiteId = r.Get<Guid>("SiteId"), SuperAreaId = r.Get<Guid>("SuperAreaId"), GroupId = r.Get<Guid>("AreaGroupId") }
+                    CalendarId = r.Get<Guid>("CalendarId"),
+                    DefaultArea = new Area { Id = r.Get<Guid>("DefaultAreaId"), Description = r.Get<string>("AreaDescription"), SiteId = r.Get<Guid>("SiteId"), SuperAreaId = r.Get<Guid>("SuperAreaId"), GroupId = r.Get<Guid>("AreaGroupId") }
                 },
                 "@GroupId", groupId, "@All", includeInactive, "@Active", (int)EmploymentStatus.Active, "@UserId", userId);
         }

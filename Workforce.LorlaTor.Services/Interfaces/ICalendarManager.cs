@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using RENDALOR.Configuration;
 using Workforce.LorlaTor.Core;
 
 namespace Workforce.LorlaTor.Services.Interfaces
@@ -98,6 +99,13 @@ namespace Workforce.LorlaTor.Services.Interfaces
         /// with no category.
         /// </summary>
         EmployeeStandardWeek RetrieveEmployeeStandardWeek(Guid employeeId, DateTime date, int weekNumber);
+
+        /// <summary>
+        /// The employee's standard hours on the date: the full-time hours a week shared over the
+        /// days of the employee's standard week (the date's week of the cycle); none on a day
+        /// outside it.
+        /// </summary>
+        decimal RetrieveStandardHours(Guid employeeId, DateTime date, IConfiguration configuration);
 
         /// <summary>
         /// The employee's leave audit entries with their day type and user, latest first.

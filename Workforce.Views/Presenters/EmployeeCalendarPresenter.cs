@@ -88,7 +88,7 @@ namespace Workforce.Views.Presenters
                 ApprovedBy = m_user,
                 ApprovedDate = DateTime.Now
             };
-            day.CalculateLeaveHours();
+            day.CalculateLeaveHours(m_calendarManager.RetrieveStandardHours(Employee.Id, day.CalendarDate, m_configuration));
             m_calendarManager.UpdateInsertEmployeeCalendar(day);
         }
 

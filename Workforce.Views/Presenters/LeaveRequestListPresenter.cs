@@ -149,7 +149,9 @@ namespace Workforce.Views.Presenters
                         "Payroll", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                days.Add(ToCalendarEmployee(request, date, startDayOfWeek));
+                CalendarEmployee day = ToCalendarEmployee(request, date, startDayOfWeek);
+                day.CalculateLeaveHours(m_calendarManager.RetrieveStandardHours(request.Employee.Id, date, m_configuration));
+                days.Add(day);
             }
 
             using (TransactionScope scope = TransactionScopeBuilder.CreateDefault())

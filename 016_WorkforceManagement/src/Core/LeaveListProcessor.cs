@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using RENDALOR.Configuration;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.Interfaces;
 using Workforce.LorlaTor.Services;
@@ -138,6 +139,7 @@ namespace WorkforceManagement.Core
                         // Each entry gets its own copy of the leave, so later changes to the
                         // shared leave object do not reach it.
                         calendarEntry.NotAvailable = (Leave)leave.Clone();
+                        calendarEntry.CalculateLeaveHours(mCalendarManager.RetrieveStandardHours(employee.Id, entryDate, IoC.Resolve<IConfiguration>()));
                         calendarEntry.ProcessedInWeekending = leave.IsPaidInWeekending;
 
                         calendarEntry.ApprovedBy = IoC.Resolve<SecurityUser>();

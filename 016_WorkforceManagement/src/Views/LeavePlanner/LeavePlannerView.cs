@@ -1185,6 +1185,7 @@ namespace WorkforceManagement.Views.LeavePlanner
                                         else
                                         {
                                             calendarEmployee.Status = EmployeeLeaveRequestApprovalStatus.Approved;
+                                            calendarEmployee.CalculateLeaveHours(manager.RetrieveStandardHours(employee.Id, calendarEmployee.CalendarDate, configuration));
                                         }
                                         calendarEmployee.ApprovedBy = user;
                                         calendarEmployee.ApprovedDate = DateTime.Now;
