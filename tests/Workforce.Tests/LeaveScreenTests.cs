@@ -16,10 +16,13 @@ using Workforce.Tests.Helpers;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
 using WorkforceManagement.Views;
+using WorkforceManagement.Views.EmployeeCalendar;
 using WorkforceManagement.Views.EmployeeEntitlements;
 using WorkforceManagement.Views.LeavePlanner;
+using WorkforceManagement.Views.LeaveRequestApprovalForm;
 using WorkforceManagement.Views.LeaveSettingEditor;
 using WorkforceManagement.Views.LeaveWizard;
+using WorkforceManagement.Views.PublicCalendar;
 using WorkforceUpgrade.DLL;
 using Xunit;
 using static Workforce.Tests.Helpers.SqlStandIn;
@@ -44,8 +47,11 @@ namespace Workforce.Tests
             Execute(cs, "INSERT INTO Area (ID, Description, GroupId) VALUES (@p0, 'Group', @p0); INSERT INTO Area (ID, Description, GroupId, SiteId) VALUES (@p1, 'Site', @p0, @p1); " +
                 "INSERT INTO Area (ID, Description, GroupId, SiteId, SuperAreaId) VALUES (@p2, 'Kitchen', @p0, @p1, @p1); INSERT INTO Code (ID, Description) VALUES (@p0, 'Ms'); " +
                 "INSERT INTO TaxScales (TaxId, Description) VALUES (@p0, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@p0)", Group, Site, Department);
-            Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, WorkTypeId, TaxId, WorkingHoursId, CalendarId, DefaultAreaId) " +
-                "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 2, 1, @p1, @p1, (SELECT Id FROM Calendar), @p2)", EmployeeId, Group, Department);
+            Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, WorkTypeId, TaxId, WorkingHoursId, CalendarId, DefaultAreaId, FullTimeHoursPerWeek) " +
+                "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 2, 1, @p1, @p1, (SELECT Id FROM Calendar), @p2, 38)", EmployeeId, Group, Department);
+            // A standard week of Monday to Friday: 38 hours a week make a 7.6-hour day.
+            Execute(cs, "INSERT INTO WorkingHoursCategories (WorkingHoursCategoryId, Description, Colour) VALUES (@p1, 'Day', 1); INSERT INTO EmployeeStandardWeek (EmployeeId, DayOfWeekId, WeekNumber, WorkingHoursCategoryId) " +
+                "VALUES (@p0, 1, 1, @p1), (@p0, 2, 1, @p1), (@p0, 3, 1, @p1), (@p0, 4, 1, @p1), (@p0, 5, 1, @p1)", EmployeeId, Guid.NewGuid());
             Execute(cs, "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList, IsLeave, IsLeavePaid, TypeIndicator, Active) VALUES (901, 'Test leave', 0, 1, 1, 1, 1, 1, 1)");
             return cs;
         }
@@ -160,7 +166,7 @@ namespace Workforce.Tests
                 NotAvailable = new Leave { DayType = new DayType { Id = 901 }, IsFullDay = true, IsPaid = true },
                 ProcessedInWeekending = DateUtilities.Weekending(date, DayOfWeek.Monday),
                 IsRequested = true,
-                LeaveHours = 7.6m,
+                LeaveHours = 24m,
                 UserComments = "holiday"
             });
         }
@@ -169,11 +175,14 @@ namespace Workforce.Tests
         public void PlannerApprovesOneRequestedDayAndDeniesTheOtherWithAuditEntries()
         {
             Start();
-            DateTime approved = new DateTime(2031, 3, 5), denied = new DateTime(2031, 3, 6);
+            DateTime approved = new DateTime(2031, 3, 5), denied = new DateTime(2031, 3, 6), pending = new DateTime(2031, 3, 7);
             AddRequestedDay(approved);
             AddRequestedDay(denied);
+            AddRequestedDay(pending);
             int state = 0;
             int approvalRows = 0;
+            DateTime[] awaiting = null;
+            bool imagesShow = false;
             Exception failure = RunCommand("Leave Planner", () =>
             {
                 LeavePlannerView planner = Application.OpenForms.OfType<LeavePlannerView>().FirstOrDefault();
@@ -194,6 +203,19 @@ namespace Workforce.Tests
                 }
                 if (state == 3)
                 {
+                    state = 4;
+                    // The grid's images show on a cell: each is more than one colour.
+                    imagesShow = Field<ImageList>(planner, "imgGrid").Images.Cast<System.Drawing.Bitmap>().All(b => b.GetPixel(2, 2) != b.GetPixel(7, 7));
+                    Post(planner, "toolUnapproved_Click", () => state = 5);
+                }
+                LeavePlannerUpcoming upcoming = Application.OpenForms.OfType<LeavePlannerUpcoming>().FirstOrDefault();
+                if (state == 4 && upcoming != null && upcoming.Visible)
+                {
+                    awaiting = Field<DataGridView>(upcoming, "grid").Rows.Cast<DataGridViewRow>().Select(r => ((EmployeeLeaveAuditLog)r.Tag).FromDateTime).ToArray();
+                    upcoming.Close();
+                }
+                if (state == 5)
+                {
                     planner.Close();
                     return true;
                 }
@@ -202,7 +224,9 @@ namespace Workforce.Tests
 
             Assert.Null(failure);
             Assert.Equal(2, approvalRows);
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID=901 AND ApprovedBy=@p3",
+            Assert.True(imagesShow);
+            Assert.Equal(new[] { pending }, awaiting);
+            Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID=901 AND ApprovedBy=@p3 AND LeaveHours=7.6",
                 EmployeeId, approved, (int)EmployeeLeaveRequestApprovalStatus.Approved, UserId));
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID IS NULL AND IsRequested=0",
                 EmployeeId, denied, (int)EmployeeLeaveRequestApprovalStatus.Denied));
@@ -223,6 +247,7 @@ namespace Workforce.Tests
                 DateUtilities.Weekending(processed, DayOfWeek.Monday), Group, (int)WeeklyStatusCode.Finalised);
             int state = 0;
             bool refused = false, asked = false;
+            string prompt = null;
             Exception failure = RunCommand("Leave Planner", () =>
             {
                 LeavePlannerView planner = Application.OpenForms.OfType<LeavePlannerView>().FirstOrDefault();
@@ -255,6 +280,7 @@ namespace Workforce.Tests
                 if (state == 3 && attention != null)
                 {
                     asked = true;
+                    prompt = Field<string>(attention, "msgbox_text");
                     // Mono's message box leaves its Yes button's DialogResult None (the click sets the form's).
                     attention.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
                 }
@@ -269,13 +295,78 @@ namespace Workforce.Tests
             Assert.Null(failure);
             Assert.True(refused);
             Assert.True(asked);
+            Assert.StartsWith("Employee has worked in 'Kitchen'", prompt);
             Assert.Equal(0L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, processed));
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID=901 AND NAFullDay=1 AND NAPaid=1",
+            Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID=901 AND NAFullDay=1 AND NAPaid=1 AND LeaveHours=7.6",
                 EmployeeId, worked, (int)EmployeeLeaveRequestApprovalStatus.Approved));
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM RosterDetail WHERE Id=@p0 AND ActualStartTime IS NULL AND ActualEndTime IS NULL", shift));
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM EmployeeLeaveAuditLog WHERE EmployeeId=@p0 AND RequestType=@p1 AND FromDateTime=@p2", EmployeeId, (int)LeaveRequestAuditType.Added, worked));
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM AuditTAAdjustments WHERE RosterDetailId=@p0 AND AdjStartTime IS NULL AND InitialStartTime=@p1 AND AdjustmentType=@p2",
                 shift, worked.AddHours(9), (int)TimeAttendanceAdjustmentType.AddedWithLeave));
+        }
+
+        [Fact]
+        public void CalendarsOfLeaveRequestsStoreAStandardDayAndAHolidayThatThePlannerShows()
+        {
+            Start();
+            DateTime leave = new DateTime(2031, 9, 3), holiday = new DateTime(2031, 9, 4);
+            Execute(database.Value, "INSERT INTO EmployeeLeaveRequest (ID, GroupId, EmployeeId, DayTypeId, ApprovalStatus, FromDateTime, ToDateTime, RequestedDateTime) VALUES (@p0, @p1, @p2, 901, 1, @p3, @p3, @p3)",
+                Guid.NewGuid(), Group, EmployeeId, leave);
+            int state = 0;
+            Exception failure = RunCommand("Leave Requests", () =>
+            {
+                LeaveRequestListView list = Application.OpenForms.OfType<LeaveRequestListView>().FirstOrDefault();
+                EmployeeCalendarView employeeCalendar = Application.OpenForms.OfType<EmployeeCalendarView>().FirstOrDefault();
+                PublicCalendarView publicCalendar = Application.OpenForms.OfType<PublicCalendarView>().FirstOrDefault();
+                if (state == 0 && list != null && list.Visible)
+                {
+                    state = 1;
+                    Post(list, "toolEmployeeCalendar_Click", () => state = 2);
+                }
+                if (state == 1 && employeeCalendar != null && employeeCalendar.Visible)
+                {
+                    Field<DateTimePicker>(employeeCalendar, "dtpDate").Value = leave;
+                    ComboBox types = Field<ComboBox>(employeeCalendar, "cbxDayType");
+                    types.SelectedItem = types.Items.Cast<DayType>().Single(d => d.Id == 901);
+                    Field<Button>(employeeCalendar, "btnAdd").PerformClick();
+                    employeeCalendar.Close();
+                }
+                if (state == 2)
+                {
+                    state = 3;
+                    Post(list, "toolPublicCalendar_Click", () => state = 4);
+                }
+                if (state == 3 && publicCalendar != null && publicCalendar.Visible)
+                {
+                    Field<DateTimePicker>(publicCalendar, "dtpDate").Value = holiday;
+                    Field<TextBox>(publicCalendar, "txtDescription").Text = "Show day";
+                    Field<ComboBox>(publicCalendar, "cbxType").SelectedItem = PublicDayType.Holiday;
+                    Field<Button>(publicCalendar, "btnAdd").PerformClick();
+                    publicCalendar.Close();
+                }
+                if (state == 4)
+                {
+                    list.Close();
+                    return true;
+                }
+                return false;
+            });
+            Assert.Null(failure);
+            Assert.Equal(7.6m, Convert.ToDecimal(Scalar("SELECT LeaveHours FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, leave)));
+
+            object cell = null;
+            failure = RunCommand("Leave Planner", () =>
+            {
+                LeavePlannerView planner = Application.OpenForms.OfType<LeavePlannerView>().FirstOrDefault();
+                if (planner == null) return false;
+                SelectDays(planner, holiday, holiday);
+                C1FlexGrid grid = Field<C1FlexGrid>(planner, "grid");
+                cell = grid[grid.Selection.r1, grid.Selection.c1];
+                planner.Close();
+                return true;
+            });
+            Assert.Null(failure);
+            Assert.Equal("8", cell); // CellType.PublicHoliday
         }
 
         [Fact]
