@@ -27,7 +27,7 @@ namespace Workforce.Tests
         private static readonly Guid Group = Guid.NewGuid(), EmployeeId = Guid.NewGuid(), UserId = Guid.NewGuid();
         private static readonly Lazy<string> database = new Lazy<string>(Install);
 
-        // 020's install, a group, a user, an employee (work type 1) and a paid leave day type.
+        // 020's install, a group, a user, an employee (work type 1, 38 hours over a Monday to Friday week) and a paid leave day type.
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("Leave" + Guid.NewGuid().ToString("N").Substring(0, 8));
@@ -36,8 +36,10 @@ namespace Workforce.Tests
             Execute(cs, "INSERT INTO SecUser (Id, SecUserGroupId, UserName, Password) VALUES (@p0, @p1, 'manager', 'x')", UserId, userGroup);
             Execute(cs, "INSERT INTO Area (ID, Description, GroupId) VALUES (@p0, 'Group', @p0); INSERT INTO Code (ID, Description) VALUES (@p0, 'Ms'); " +
                 "INSERT INTO TaxScales (TaxId, Description) VALUES (@p0, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@p0)", Group);
-            Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, WorkTypeId, TaxId, WorkingHoursId, CalendarId) " +
-                "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 1, 1, @p1, @p1, (SELECT Id FROM Calendar))", EmployeeId, Group);
+            Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, WorkTypeId, TaxId, WorkingHoursId, CalendarId, FullTimeHoursPerWeek) " +
+                "VALUES (@p0, @p1, @p1, 'Ann', 'Lee', '1 Road', @p1, 1, 1, @p1, @p1, (SELECT Id FROM Calendar), 38)", EmployeeId, Group);
+            Execute(cs, "INSERT INTO WorkingHoursCategories (WorkingHoursCategoryId, Description, Colour) VALUES (@p1, 'Day', 1); INSERT INTO EmployeeStandardWeek (EmployeeId, DayOfWeekId, WeekNumber, WorkingHoursCategoryId) " +
+                "VALUES (@p0, 1, 1, @p1), (@p0, 2, 1, @p1), (@p0, 3, 1, @p1), (@p0, 4, 1, @p1), (@p0, 5, 1, @p1)", EmployeeId, Guid.NewGuid());
             Execute(cs, "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList, IsLeave, IsLeavePaid, TypeIndicator, Active) VALUES (901, 'Test leave', 0, 1, 1, 1, 1, 1, 1)");
             return cs;
         }
@@ -121,7 +123,7 @@ namespace Workforce.Tests
             Assert.Null(failure);
             Assert.Equal(2, pendingShown);
             Assert.Equal(new[] { "Approved manager", "Denied manager" }, statuses);
-            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND Status=2 AND DayTypeID=901 AND NAPaid=1 AND ApprovedBy=@p1 AND CalendarDate>=@p2 AND CalendarDate<=@p3",
+            Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND Status=2 AND DayTypeID=901 AND NAPaid=1 AND LeaveHours=7.6 AND ApprovedBy=@p1 AND CalendarDate>=@p2 AND CalendarDate<=@p3",
                 EmployeeId, UserId, new DateTime(2031, 3, 4), new DateTime(2031, 3, 5))));
             Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, new DateTime(2031, 4, 1))));
             Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM EmployeeLeaveAuditLog WHERE EmployeeId=@p0 AND RequestType=@p1 AND UserId=@p2", EmployeeId, (int)LeaveRequestAuditType.Accepted, UserId)));
