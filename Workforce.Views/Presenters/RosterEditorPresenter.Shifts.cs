@@ -245,8 +245,8 @@ namespace Workforce.Views.Presenters
                 ApprovedBy = m_user,
                 ApprovedDate = DateTime.Now
             };
-            day.CalculateLeaveHours();
             CalendarDbManager calendarManager = new CalendarDbManager(cs);
+            day.CalculateLeaveHours(calendarManager.RetrieveStandardHours(employee.Id, day.CalendarDate, m_configuration));
             using (TransactionScope scope = TransactionScopeBuilder.CreateDefault())
             {
                 calendarManager.UpdateInsertEmployeeCalendar(day);

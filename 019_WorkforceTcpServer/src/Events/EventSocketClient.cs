@@ -622,7 +622,7 @@ namespace WorkforceTcpServer.Events
                         {
                             var calendarEmployee = ConvertLeaveRequestDetail(
                             requestId, employee, leaveRequestDetail, actionedById,
-                            jsonData.Result.JsonObject["reason"].ToString(), eventTime, startDayOfWeek);
+                            jsonData.Result.JsonObject["reason"].ToString(), eventTime, startDayOfWeek, prefs);
                             if (calendarEmployee != null)
                             {
                                 newList.Add(calendarEmployee);
@@ -639,7 +639,7 @@ namespace WorkforceTcpServer.Events
                     // The returned list holds the existing rows that no approved or pending detail
                     // claimed. Updated and created rows come back through newList.
                     deleteList = UpdateLeave(requestId, employee, jsonData.Result.JsonObject["leaveRequestDetails"],
-                        currentCalendar, actionedById, jsonData.Result.JsonObject["reason"].ToString(), eventTime, startDayOfWeek, ref newList);
+                        currentCalendar, actionedById, jsonData.Result.JsonObject["reason"].ToString(), eventTime, startDayOfWeek, prefs, ref newList);
                 }
 
                 var newAuditLogs = CalendarEmployee.ToAuditLog(newList);
@@ -749,10 +749,11 @@ namespace WorkforceTcpServer.Events
         /// <param name="comments"></param>
         /// <param name="eventTime"></param>
         /// <param name="startDayOfWeek"></param>
+        /// <param name="prefs"></param>
         /// <param name="updateList"></param>
         /// <returns></returns>
         private List<CalendarEmployee> UpdateLeave(Guid requestId, Employee employee, JToken cloudData, IEnumerable<CalendarEmployee> currentCalendar, 
-            Guid actionedById, string comments, DateTime eventTime, DayOfWeek startDayOfWeek, ref List<CalendarEmployee> updateList)
+            Guid actionedById, string comments, DateTime eventTime, DayOfWeek startDayOfWeek, IConfiguration prefs, ref List<CalendarEmployee> updateList)
         {
             // Every existing row starts out marked for deletion. Rows still wanted are taken out
             // as each detail is matched.
@@ -797,7 +798,7 @@ namespace WorkforceTcpServer.Events
                             calendarEmployee.NotAvailable.StartTime = DateUtilities.DecodeTime(startTime);
                             DateTime endTime = (DateTime)detail["endTime"];
                             calendarEmployee.NotAvailable.EndTime = DateUtilities.DecodeTime(endTime); ;
-                            calendarEmployee.CalculateLeaveHours();
+                            calendarEmployee.CalculateLeaveHours(_calendarManager.RetrieveStandardHours(employee.Id, calendarEmployee.CalendarDate, prefs));
                             calendarEmployee.NotAvailable.Area = employee.DefaultArea;
                             calendarEmployee.UserComments = comments;
                             //Remove this record from the delete list
@@ -817,7 +818,7 @@ namespace WorkforceTcpServer.Events
                     {
                         calendarEmployee = ConvertLeaveRequestDetail(
                             requestId, employee, detail, actionedById,
-                            comments, eventTime, startDayOfWeek);
+                            comments, eventTime, startDayOfWeek, prefs);
                     }
                     //Add this record to the update list
                     if (calendarEmployee != null)
@@ -854,9 +855,10 @@ namespace WorkforceTcpServer.Events
         /// <param name="comments"></param>
         /// <param name="eventTime"></param>
         /// <param name="startDayOfWeek"></param>
+        /// <param name="prefs"></param>
         /// <returns></returns>
         private CalendarEmployee ConvertLeaveRequestDetail(Guid requestId, Employee employee, JToken leaveRequestDetail, 
-            Guid actionedById, string comments, DateTime eventTime, DayOfWeek startDayOfWeek)
+            Guid actionedById, string comments, DateTime eventTime, DayOfWeek startDayOfWeek, IConfiguration prefs)
         {
             CalendarEmployee calendarEmployee = null;
             try
@@ -894,7 +896,7 @@ namespace WorkforceTcpServer.Events
                 leave.Area = employee.DefaultArea;
                 calendarEmployee.NotAvailable = leave;
                 calendarEmployee.IsRequested = true;
-                calendarEmployee.CalculateLeaveHours();
+                calendarEmployee.CalculateLeaveHours(_calendarManager.RetrieveStandardHours(employee.Id, calendarEmployee.CalendarDate, prefs));
                 calendarEmployee.UserComments = comments;
                 // Every detail produces a leave record. Only the status decides whether it is
                 // approved, left pending, or cleared for a rejection.
