@@ -22,12 +22,12 @@ namespace Workforce.LorlaTor.Services.Database
         }
 
         /// <summary>
-        /// Replaces the group's scheduled or actual hourly wages of the week with the given rows.
+        /// Replaces the group's (or, siteId given, the site's) scheduled or actual hourly wages of the week with the given rows.
         /// </summary>
-        public void Replace(Guid groupId, DateTime weekending, bool actuals, IEnumerable<AreaHourlyWages> rows)
+        public void Replace(Guid groupId, Guid siteId, DateTime weekending, bool actuals, IEnumerable<AreaHourlyWages> rows)
         {
-            DbQuery.Execute(this, "DELETE FROM AreaHourlyWages WHERE GroupId=@GroupId AND WeekendingDate=@Weekending AND ActualsIndicator=@Actuals",
-                "@GroupId", groupId, "@Weekending", weekending.Date, "@Actuals", actuals);
+            DbQuery.Execute(this, "DELETE FROM AreaHourlyWages WHERE GroupId=@GroupId AND WeekendingDate=@Weekending AND ActualsIndicator=@Actuals" + (siteId == Guid.Empty ? "" : " AND AreaId IN (SELECT ID FROM Area WHERE SiteId=@SiteId)"),
+                "@GroupId", groupId, "@Weekending", weekending.Date, "@Actuals", actuals, "@SiteId", siteId);
             foreach (AreaHourlyWages row in rows)
                 DbQuery.Execute(this, "INSERT INTO AreaHourlyWages (WeekendingDate, GroupId, AreaId, DateHour, ActualsIndicator, TotalWages, EmployeeId) VALUES (@Weekending, @GroupId, @AreaId, @DateHour, @Actuals, @Total, @EmployeeId)",
                     "@Weekending", weekending.Date, "@GroupId", groupId, "@AreaId", row.AreaId, "@DateHour", row.DateHour, "@Actuals", actuals, "@Total", row.TotalWages, "@EmployeeId", row.EmployeeId);

@@ -60,14 +60,14 @@ namespace Workforce.LorlaTor.Services.Database
         private List<Roster> Read(string where, params object[] parameters)
         {
             return DbQuery.Read(this,
-                "SELECT r.*, a.Description AS AreaDescription, a.SiteId, a.GroupId FROM Roster r JOIN Area a ON a.ID=r.AreaId WHERE " + where + " ORDER BY r.WeekendingDate, r.Description",
+                "SELECT r.*, a.Description AS AreaDescription, a.SiteId, a.SuperAreaId, a.GroupId FROM Roster r JOIN Area a ON a.ID=r.AreaId WHERE " + where + " ORDER BY r.WeekendingDate, r.Description",
                 r => new Roster
                 {
                     Id = r.Get<Guid>("Id"),
                     Description = r.Get<string>("Description"),
                     Weekending = r.Get<DateTime>("WeekendingDate"),
                     BasedUponRosterId = r.Get<Guid>("BasedUponRosterId"),
-                    Area = new Area { Id = r.Get<Guid>("AreaId"), Description = r.Get<string>("AreaDescription"), SiteId = r.Get<Guid>("SiteId"), GroupId = r.Get<Guid>("GroupId") },
+                    Area = new Area { Id = r.Get<Guid>("AreaId"), Description = r.Get<string>("AreaDescription"), SiteId = r.Get<Guid>("SiteId"), SuperAreaId = r.Get<Guid>("SuperAreaId"), GroupId = r.Get<Guid>("GroupId") },
                     ShiftId = r.Get<int>("ShiftId"),
                     RosterStatus = r.Get<RosterStatus>("RosterStatusCodeId"),
                     IsActive = r.Get<bool>("IsActive"),

@@ -25,7 +25,8 @@ namespace Workforce.LorlaTor.Services.Database
 
         public RosterDetail RetrieveRosterDetail(Guid id)
         {
-            return DbQuery.Read(this, "SELECT d.*, r.AreaId, a.SiteId, a.GroupId FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId LEFT JOIN Area a ON a.ID=r.AreaId WHERE d.Id=@Id", r => new RosterDetail
+            return DbQuery.Read(this, "SELECT d.*, r.AreaId, a.SiteId, a.GroupId, sd.Description AS SchedDuty, ad.Description AS ActualDuty FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId LEFT JOIN Area a ON a.ID=r.AreaId " +
+                "LEFT JOIN Code sd ON sd.ID=d.SchedDutyCodeId LEFT JOIN Code ad ON ad.ID=d.ActualDutyCodeId WHERE d.Id=@Id", r => new RosterDetail
             {
                 Id = r.Get<Guid>("Id"),
                 RosterId = r.Get<Guid>("RosterId"),
@@ -34,10 +35,10 @@ namespace Workforce.LorlaTor.Services.Database
                 Employee = new Employee { Id = r.Get<Guid>("EmployeeId") },
                 ScheduledEmployeeTypeId = r.Get<Guid>("SchedEmployeeTypeId"),
                 ScheduledClassificationCodeId = r.Get<Guid>("SchedClassificationCodeId"),
-                ScheduledDutyCode = new BaseCode(r.Get<Guid>("SchedDutyCodeId"), null, false),
+                ScheduledDutyCode = new BaseCode(r.Get<Guid>("SchedDutyCodeId"), r.Get<string>("SchedDuty"), false),
                 ActualEmployeeTypeId = r.Get<Guid>("ActualEmployeeTypeId"),
                 ActualClassificationCodeId = r.Get<Guid>("ActualClassificationCodeId"),
-                ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), null, false),
+                ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), r.Get<string>("ActualDuty"), false),
                 Scheduled = Times(r, "Sched"),
                 Actual = Times(r, "Actual"),
                 AuctionId = r.Get<int>("AuctionId")
@@ -201,8 +202,8 @@ namespace Workforce.LorlaTor.Services.Database
         private List<RosterDetail> Read(string where, params object[] parameters)
         {
             return DbQuery.Read(this,
-                "SELECT d.*, r.AreaId, a.SiteId, a.GroupId, e.FirstName, e.LastName FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId JOIN Area a ON a.ID=r.AreaId " +
-                "LEFT JOIN Employee e ON e.ID=d.EmployeeId WHERE " + where + " AND d.RosterDetailDate>=@From AND d.RosterDetailDate<=@To ORDER BY d.RosterDetailDate",
+                "SELECT d.*, r.AreaId, a.SiteId, a.GroupId, e.FirstName, e.LastName, sd.Description AS SchedDuty, ad.Description AS ActualDuty FROM RosterDetail d JOIN Roster r ON r.Id=d.RosterId JOIN Area a ON a.ID=r.AreaId " +
+                "LEFT JOIN Employee e ON e.ID=d.EmployeeId LEFT JOIN Code sd ON sd.ID=d.SchedDutyCodeId LEFT JOIN Code ad ON ad.ID=d.ActualDutyCodeId WHERE " + where + " AND d.RosterDetailDate>=@From AND d.RosterDetailDate<=@To ORDER BY d.RosterDetailDate",
                 r => new RosterDetail
                 {
                     Id = r.Get<Guid>("Id"),
@@ -214,8 +215,8 @@ namespace Workforce.LorlaTor.Services.Database
                     ScheduledClassificationCodeId = r.Get<Guid>("SchedClassificationCodeId"),
                     ActualEmployeeTypeId = r.Get<Guid>("ActualEmployeeTypeId"),
                     ActualClassificationCodeId = r.Get<Guid>("ActualClassificationCodeId"),
-                    ScheduledDutyCode = new BaseCode(r.Get<Guid>("SchedDutyCodeId"), null, false),
-                    ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), null, false),
+                    ScheduledDutyCode = new BaseCode(r.Get<Guid>("SchedDutyCodeId"), r.Get<string>("SchedDuty"), false),
+                    ActualDutyCode = new BaseCode(r.Get<Guid>("ActualDutyCodeId"), r.Get<string>("ActualDuty"), false),
                     Scheduled = Times(r, "Sched"),
                     Actual = Times(r, "Actual"),
                     UseActual = r.Get<bool>("UseActual"),

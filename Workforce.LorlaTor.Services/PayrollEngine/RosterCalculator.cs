@@ -118,7 +118,7 @@ namespace Workforce.LorlaTor.Services.PayrollEngine
                         wages[key] = total + detail.TotalCost * minutes / paidMinutes;
                     }
                 }
-                m_areaHourlyWagesManager.Replace(container.GroupId, week, actuals, wages.Select(o => new AreaHourlyWages
+                m_areaHourlyWagesManager.Replace(container.GroupId, container.SiteId, week, actuals, wages.Select(o => new AreaHourlyWages
                 {
                     Weekending = week,
                     GroupId = container.GroupId,

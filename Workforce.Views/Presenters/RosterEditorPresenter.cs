@@ -230,14 +230,16 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>
-        /// Saves, then costs the roster's cycle through the payroll engine (pay lines, warnings);
-        /// a completed roster is costed by its actual times.
+        /// Saves, then costs the roster's cycle through the payroll engine (pay lines, warnings,
+        /// the site's hourly wages); a completed roster is costed by its actual times.
         /// </summary>
         public void CalculateCosts()
         {
             if (Container != null) Save();
             CostType costType = Roster.RosterStatus == RosterStatus.Completed ? CostType.Actual : CostType.Schedule;
-            Container = Calculator().CalculateContainer(m_user.Id, Roster.Weekending, GroupId, costType, Roster.Area.SiteId);
+            RosterCalculator calculator = Calculator();
+            Container = calculator.CalculateContainer(m_user.Id, Roster.Weekending, GroupId, costType, Roster.Area.SiteId);
+            calculator.RecalculateCosts(Container);
             Refresh();
             m_view.RequiresSave = false;
         }

@@ -15,16 +15,19 @@ using Workforce.Views.Interfaces;
 using Workforce.Views.Presenters;
 using Workforce.Views.RosterCreateWizard;
 using WorkforceManagement.Core;
+using WorkforceManagement.Reports.Core;
+using WorkforceManagement.Views.ReportViewer;
+using ReportModel;
 using Xunit;
 
 namespace Workforce.Tests
 {
     public class RosterScreenTests
     {
-        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Area = Guid.NewGuid(), EmployeeId = Guid.NewGuid(), Casual = Guid.NewGuid(), Level1 = Guid.NewGuid();
+        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Area = Guid.NewGuid(), EmployeeId = Guid.NewGuid(), Casual = Guid.NewGuid(), Level1 = Guid.NewGuid(), Cook = Guid.NewGuid();
         private static readonly Lazy<string> database = new Lazy<string>(Install);
 
-        // 020's install, a group with a site and its area Bar, an employee, the casual type at $20 an hour whose meal break of 30 minutes is due after 5 hours.
+        // 020's install, a group with a site and its area Bar, an employee (her duty Cook), the casual type at $20 an hour whose meal break of 30 minutes is due after 5 hours.
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("Rosters" + Guid.NewGuid().ToString("N").Substring(0, 8));
@@ -36,6 +39,8 @@ namespace Workforce.Tests
                 "INSERT INTO BreakTimeSetup (Id, Description) VALUES (@p0, 'Meal'); " +
                 "INSERT INTO BreakTimeSetupDetails (Id, BreakTimeSetupId, BreakNumber, IsEnabled, MinutesWorked, IsFromStartOfDay, Entitlement, IsPaid) VALUES (NEWID(), @p0, 1, 1, 300, 1, 30, 0); " +
                 "INSERT INTO EmployeeType (ID, Description, WageRateID, BreakTimeSetupId) VALUES (@p2, 'Casual', @p0, @p0)", Group, Level1, Casual);
+            Execute(cs, "INSERT INTO Code (ID, Description) VALUES (@p0, 'Cook'); INSERT INTO EmployeeClassificationDefault (EmployeeId, ReferenceTypeId, ReferenceId, EmployeeTypeID, WageRateDetailID) VALUES (@p1, 0, @p0, @p2, @p3)",
+                Cook, EmployeeId, Casual, Level1);
             return cs;
         }
 
@@ -280,6 +285,58 @@ namespace Workforce.Tests
             }
         }
 
+        [Fact]
+        public void EditorsDepartmentFilteredReportPrintsTheRostersShifts()
+        {
+            List<string> lines = null;
+            Edit(new DateTime(2031, 10, 5), (p, ann) =>
+            {
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 10, 1), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 10, 1, 9, 0, 0), new DateTime(2031, 10, 1, 12, 59, 0));
+                p.Save();
+                // Print > Weekly Schedule: the viewer closes once shown.
+                ReportViewerView viewer = new ReportViewerView();
+                viewer.Shown += (s, e) => viewer.Close();
+                new ReportViewerPresenter(viewer).Display(new ReportGenerator().WeeklySchedule(p.Roster));
+                lines = viewer.Document.Pages.SelectMany(o => o.Lines).ToList();
+            });
+            Assert.Contains(lines, o => o.Contains("Ann Lee") && o.Contains("09:00"));
+        }
+
+        [Fact]
+        public void EditorCostingWritesTheScheduledWagesThatWeeklyFinancialsShow()
+        {
+            Edit(new DateTime(2031, 10, 12), (p, ann) =>
+            {
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 10, 8), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 10, 8, 9, 0, 0), new DateTime(2031, 10, 8, 12, 59, 0));
+                p.CalculateCosts();
+            });
+            WeeklyFinancialPresenter financials = new WeeklyFinancialPresenter(new FinancialView(), Settings(), new HourlyRevenueDbManager(), new AreaHourlyWagesDbManager(), new SiteTargetDbReader());
+            financials.Display(new AreaDbManager(SecurityUser.SupportUser, new GracePeriodDbManager(), new SiteTargetDbReader()).Retrieve(Site), new DateTime(2031, 10, 12));
+            // Wednesday is the third day; 4 hours at $20.
+            Assert.Equal(new[] { 80m, 80m }, new[] { financials.Figures["Wage Cost"][2], financials.Figures["Wage Cost"][7] });
+        }
+
+        [Fact]
+        public void EditorShowsTheSavedDutyAfterSavingAndReopening()
+        {
+            string costed = null;
+            Roster roster = Edit(new DateTime(2031, 10, 19), (p, ann) =>
+            {
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 10, 13), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 10, 13, 9, 0, 0), new DateTime(2031, 10, 13, 12, 59, 0));
+                // The duty prompt lists the employee's duties; OK on Cook.
+                EmployeeClassificationDefault duty = new EmployeeTypeDbManager(database.Value).RetrieveDutyDefaults(ann.Id).Single();
+                p.SetDutyCode(shift, duty.Reference, duty.Classification);
+                p.CalculateCosts();
+                costed = p.Details.Single().DutyCode.Description;
+            });
+            EditorView view = new EditorView();
+            new RosterEditorPresenter(view, new RosterDbManager(), new RosterDetailDbManager(), Settings(), SecurityUser.SupportUser).Display(roster.Id, false);
+            Assert.Equal(new[] { "Cook", "Cook" }, new[] { costed, view.Shown.Single().DutyCode.Description });
+        }
+
         private static string Scalar(string sql, params object[] values)
         {
             using (SqlConnection connection = new SqlConnection(database.Value))
@@ -352,6 +409,15 @@ namespace Workforce.Tests
             public bool IsActivateCommandVisible { get; set; }
             public bool IsDeactivateCommandVisible { get; set; }
             public bool IsCompleteCommandVisible { get; set; }
+        }
+
+        private class FinancialView : IWeeklyFinancialView
+        {
+            public void AttachPresenter(WeeklyFinancialPresenter presenter) { }
+            public void RemovePresenter() { }
+            public void Clear(string caption, DateTime[] days) { }
+            public void AddRow(string caption, decimal[] values, string format) { }
+            public void Display() { }
         }
 
         // The wizard form as the presenter drives it: Pages stands for the user's choices on the pages.
