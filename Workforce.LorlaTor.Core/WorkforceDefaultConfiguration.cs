@@ -10,7 +10,7 @@ namespace Workforce.LorlaTor.Core
     {
         /// <summary>
         /// Builds a new BaseConfiguration on every call, so a caller can change its copy without
-        /// affecting later calls. Each key's value type (enum, int, bool, string or DateTime) is
+        /// affecting later calls. Each key's value type (enum, int, decimal, bool, string or DateTime) is
         /// fixed here, so code that reads a setting must expect the same type.
         /// </summary>
         public static IConfiguration DefaultConfiguration()
@@ -63,6 +63,7 @@ namespace Workforce.LorlaTor.Core
             c.AddProperty(SiteSettingConfigSwitches.StandardWorkingWeekCount, 1);
             c.AddProperty(SiteSettingConfigSwitches.StandardWorkingWeekEnforceLimits, true);
             c.AddProperty(SiteSettingConfigSwitches.MaxTargetPayAmount, 0);
+            c.AddProperty(SiteSettingConfigSwitches.OnCostPercentage, 0m);
             c.AddProperty(SiteSettingConfigSwitches.ActualAuditEnabled, false);
             c.AddProperty(SiteSettingConfigSwitches.ForceBreaks, false);
             c.AddProperty(SiteSettingConfigSwitches.RosterPayIncrement, 15);

@@ -114,8 +114,9 @@ namespace RENDALOR.Select
             updating = true;
             try
             {
+                int index = lvRecords.SelectedIndices.Count > 0 ? lvRecords.SelectedIndices[0] : -1;
                 presenter.ResetSelection();
-                if (lvRecords.SelectedIndices.Count > 0) presenter.SelectRecord(lvRecords.SelectedIndices[0]);
+                if (index >= 0) presenter.SelectRecord(index);
             }
             finally
             {
@@ -210,8 +211,9 @@ namespace RENDALOR.Select
 
         public void AddColumn(int FieldId, string ColumnName, int MinimumSize, int SuggestedSize)
         {
-            // The sizes are in characters.
-            ColumnHeader column = lvRecords.Columns.Add(ColumnName, Math.Max(MinimumSize, SuggestedSize) * 7);
+            // The sizes are in characters; a field with no size is as wide as its heading.
+            int size = Math.Max(MinimumSize, SuggestedSize);
+            ColumnHeader column = lvRecords.Columns.Add(ColumnName, (size > 0 ? size : ColumnName.Length) * 7);
             column.Tag = FieldId;
         }
 

@@ -207,8 +207,7 @@ namespace Workforce.Tests
             string cs = SqlStandIn.InstallWorkforce("Setup" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Scalar(cs, "INSERT INTO Area (ID, Description, GroupId) VALUES ('" + Guid.NewGuid() + "', 'Group', '00000000-0000-0000-0000-000000000000')");
             Scalar(cs, "UPDATE Area SET GroupId = ID");
-            Scalar(cs, "INSERT INTO Code (ID, Description) VALUES ('" + Guid.NewGuid() + "', 'Ms'); INSERT INTO Code (ID, Description) VALUES ('" + Guid.NewGuid() + "', 'WA'); " +
-                "INSERT INTO TaxScales (TaxId, Description) VALUES (dbo.EmptyGuid(), 'None'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (dbo.EmptyGuid())");
+            Scalar(cs, "INSERT INTO Code (ID, Description) VALUES ('" + Guid.NewGuid() + "', 'Ms'); INSERT INTO Code (ID, Description) VALUES ('" + Guid.NewGuid() + "', 'WA')");
             BaseDBManager.GlobalConnectionString = cs;
             Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
             Program.RegisterSiteSettings();

@@ -345,11 +345,12 @@ namespace WorkforceManagement.Views.DataImport
 
         private void rtbSQL_TextChanged(object sender, EventArgs e)
         {
-            // Text only reaches the presenter, and highlighting only runs, while a presenter is
-            // attached. Text set before AttachPresenter stays uncoloured until the next edit.
+            // Text only reaches the presenter (marked unsaved), and highlighting only runs, while a
+            // presenter is attached. Text set before AttachPresenter stays uncoloured until the next edit.
             if (mPresenter != null)
             {
                 mPresenter.SQL = rtbSQL.Text;
+                RequiresSave = true;
                 DoSyntaxHighlighting();
             }
         }

@@ -112,10 +112,11 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
         }
 
         private void penaltyComboBox_SelectionChangeCommitted(object sender, EventArgs e) {
-            // Picking a penalty refreshes the Amount cell with the penalty's Field2 and rewrites
-            // the three Yes/No columns from its flags.
+            // Picking a penalty sets the row's amount (and its cell) to the penalty's Field2 and
+            // rewrites the three Yes/No columns from its flags.
             Penalty p = penaltyComboBox.SelectedItem as Penalty;
             (grid.Rows[grid.RowSel].UserData as RecurringPenalty).Penalty = p;
+            (grid.Rows[grid.RowSel].UserData as RecurringPenalty).Amount = p.Field2;
             grid[grid.RowSel, 2] = p.Field2.ToString("0.00");
             if (p.IsProRataTax) {
                 grid[grid.RowSel, 5] = "Yes";
@@ -448,6 +449,7 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
                 pen.PaidIfExceedsGross = pen.Penalty.IsPaidIfGrossExceeded;
             }
             m_presenter.RecurringPenalty = pen;
+            this.PenaltyTypeTotal += (decimal)pen.Amount;
             AddRecurringPenalty(pen);
             this.grid.Select( grid.Rows.Count - 1, 0);
         }
