@@ -9,16 +9,21 @@ using System.Windows.Forms;
 using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using RENDALOR.Select;
+using ReportModel;
 using log4net;
 using log4net.Repository.Hierarchy;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Commands;
+using Workforce.Reports.Core;
+using Workforce.Reports.Reports.RosterCostStatus;
 using Workforce.Tests.Helpers;
 using Workforce.Views.Presenters;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
+using WorkforceManagement.Reports.Core;
 using WorkforceManagement.Views.DatabaseUpgrade;
+using WorkforceManagement.Views.ReportViewer;
 using WorkforceUpgrade.DLL;
 using Xunit;
 
@@ -95,15 +100,17 @@ namespace Workforce.Tests
             MainForm main = new MainForm(securityUser, security, IoC.Resolve<RENDALOR.Configuration.IConfiguration>());
             ToolStripItemCollection rostering = ((ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Rostering")).DropDownItems;
             List<string[]> listed = new List<string[]>();
+            List<int> widths = new List<int>();
             string picked = null;
-            // The lists come in no set order: the record to tick is named.
+            // The lists come in no set order: the record to click is named.
             Func<int, string, Func<bool>> pick = (column, text) => () =>
             {
                 HALSelectView view = Open<HALSelectView>();
                 ListView list = view == null ? null : Find<ListView>(view, "lvRecords");
                 if (list == null || list.Items.Count == 0) return false;
                 listed.Add(list.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text).OrderBy(t => t).ToArray());
-                list.Items.Cast<ListViewItem>().First(i => i.SubItems[column].Text == text).Checked = true;
+                widths.Add(list.Columns[0].Width);
+                list.Items.Cast<ListViewItem>().First(i => i.SubItems[column].Text == text).Selected = true;
                 picked = view.Text;
                 return Click<HALSelectView>("btnOK");
             };
@@ -118,7 +125,28 @@ namespace Workforce.Tests
             Assert.Equal(new[] { "Bar", "Kitchen", "Lounge" }, listed[0]);
             Assert.Equal(new[] { "Ann", "Bob" }, listed[1]);
             Assert.Equal(new[] { "Bar" }, listed[2]);
+            Assert.True(widths[0] > 0);
             Assert.Contains(main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text == "Area Bar Employee Ann Smith");
+        }
+
+        [Fact]
+        public void RosterCostStatusRunsOnAFreshSitesSettings()
+        {
+            string cs = Install();
+            Guid group = (Guid)Scalar(cs, "SELECT ID FROM Area"), site = Guid.NewGuid();
+            Execute(cs, "INSERT INTO Area (ID, Description, SiteId, SuperAreaId, GroupId) VALUES ('" + site + "', 'Site', '" + site + "', '" + group + "', '" + group + "')");
+            RosterCostStatusView view = new RosterCostStatusView();
+            ReportViewerView viewer = new ReportViewerView();
+            foreach (Form form in new Form[] { view, viewer }) form.Shown += delegate { form.Close(); };
+            IoC.Configure.RegisterInstance(view);
+            Report report = new RosterCostStatusReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.GroupId, group);
+            report.ReportParameters.SetParameter(DefaultParameters.SiteId, site);
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, new DateTime(2024, 3, 10));
+
+            new ReportViewerPresenter(viewer).Display(report);
+
+            Assert.Contains(view.Grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "Wage Cost % (actual)");
         }
 
         [Fact]

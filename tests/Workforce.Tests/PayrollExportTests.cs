@@ -40,6 +40,10 @@ namespace Workforce.Tests
             {
                 ((ListBox)Find(view, "listBox1")).SelectedIndex = 0;
                 ((CheckBox)Find(view, "chkExportPayRates")).Checked = true;
+                // Refused (no file): the screen stays open with what was entered.
+                Find(view, "txtExportFilename").Text = "";
+                ((Button)Find(view, "btnOk")).PerformClick();
+                Assert.Equal(DialogResult.None, view.DialogResult);
                 Find(view, "txtExportFilename").Text = file;
                 ((Button)Find(view, "btnOk")).PerformClick();
             });

@@ -13,6 +13,7 @@ using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using RENDALOR.Security.WinForms.Controls;
 using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Core.Penalties;
 using Workforce.LorlaTor.Services;
 using Workforce.Tests.Helpers;
 using WorkforceManagement;
@@ -108,6 +109,37 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void DirectDatabaseImportSavesTheEmployeesOfTheTypedSql()
+        {
+            string cs = Install();
+            string[] styles = null;
+            Run<DataImportView>("Employee Import", view =>
+            {
+                ComboBox types = Find<ComboBox>(view, "cbxImportType");
+                types.SelectedItem = types.Items.Cast<object>().Single(i => i.ToString().Contains("Direct Database"));
+                Find<TextBox>(view, "edtFilename").Text = cs;
+                Exception error = null;
+                On<DirectDataImportSQLView>(sql =>
+                {
+                    Find<RichTextBox>(sql, "rtbSQL").Text = "SELECT 'Ms' AS Salutation, 'Cat' AS GivenName, 'Doe' AS LastName, 'WA' AS State UNION ALL SELECT 'Ms', NULL, 'Nobody', 'WA'";
+                    foreach (string item in new[] { "toolSave", "toolClose" })
+                        if (sql.Controls.OfType<ToolStrip>().Single().Items[item].Enabled) Click(sql, item);
+                }, e => error = e);
+                Find<Button>(view, "btnBrowse").PerformClick();
+                if (error != null) throw error;
+                Answer("OK");
+                Click(view, "toolLoad");
+                C1FlexGrid grid = Find<Panel>(view, "pnlGrid").Controls.OfType<C1FlexGrid>().Single();
+                styles = Enumerable.Range(1, grid.Rows.Count - 1).Select(r => grid.Rows[r].Style.Name).ToArray();
+                if (view.Controls.OfType<ToolStrip>().Single().Items["toolSave"].Enabled) Click(view, "toolSave");
+                view.Close();
+            });
+            Assert.Equal(new[] { "Normal", "Error" }, styles);
+            Assert.Equal("Doe", Scalar(cs, "SELECT LastName FROM Employee WHERE FirstName = 'Cat'"));
+            Assert.Equal(1, Convert.ToInt32(Scalar(cs, "SELECT COUNT(*) FROM Employee")));
+        }
+
+        [Fact]
         public void RecurringAllowancesAreSavedAndTotalledByPenalty()
         {
             string cs = Install();
@@ -116,13 +148,15 @@ namespace Workforce.Tests
                     "VALUES ('" + Guid.NewGuid() + "', (SELECT GroupId FROM Area), (SELECT ID FROM Code WHERE Description = 'Ms'), '" + name + "', 'Lee', '1 Road', (SELECT ID FROM Code WHERE Description = 'WA'), 2, (SELECT ID FROM Calendar))");
             Guid type = Guid.NewGuid();
             Scalar(cs, "INSERT INTO PenaltyType (Id, Description) VALUES ('" + type + "', 'Allowances')");
-            Scalar(cs, "INSERT INTO Penalty (Id, PenaltyTypeId, Description, F2) VALUES ('" + Guid.NewGuid() + "', '" + type + "', 'Tool allowance', 25)");
+            Scalar(cs, "INSERT INTO Penalty (Id, PenaltyTypeId, Description, F2) VALUES ('" + Guid.NewGuid() + "', '" + type + "', 'Tool allowance', 25), ('" + Guid.NewGuid() + "', '" + type + "', 'Meal allowance', 15.5)");
             decimal total = 0;
             Run<RecurringAllowancesDeductionsView>("Recurring Allowances && Deductions", view =>
             {
                 ComboBox employees = Find<ComboBox>(view, "cboEmployee"), penalties = Find<ComboBox>(view, "cboPenalty");
                 C1FlexGrid grid = Find<Panel>(view, "panel5").Controls.OfType<C1FlexGrid>().Single();
-                penalties.SelectedIndex = 1;
+                Func<ComboBox, string, object> penalty = (list, name) => list.Items.OfType<Penalty>().Single(p => p.Description == name);
+                penalties.SelectedItem = penalty(penalties, "Tool allowance");
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(penalties, new object[] { EventArgs.Empty });
                 foreach (int employee in new[] { 1, 2 })
                 {
                     employees.SelectedIndex = employee;
@@ -131,14 +165,16 @@ namespace Workforce.Tests
                 grid.StartEditing(grid.Rows.Count - 1, 2);
                 grid.Editor.Text = "30";
                 grid.Select(grid.Rows.Count - 1, 0);
-                Find<Button>(view, "btnSave").PerformClick();
-                employees.SelectedIndex = 0;
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(penalties, new object[] { EventArgs.Empty });
                 total = view.PenaltyTypeTotal;
+                // The first row's penalty picked in its cell.
+                grid.StartEditing(1, 1);
+                ((ComboBox)grid.Editor).SelectedItem = penalty((ComboBox)grid.Editor, "Meal allowance");
+                grid.Select(1, 0);
+                Find<Button>(view, "btnSave").PerformClick();
                 view.Close();
             });
             Assert.Equal(55m, total);
-            Assert.Equal(55m, Convert.ToDecimal(Scalar(cs, "SELECT SUM(Amount) FROM EmployeePenalty")));
+            Assert.Equal(45.5m, Convert.ToDecimal(Scalar(cs, "SELECT SUM(Amount) FROM EmployeePenalty")));
             Assert.Equal(2, Convert.ToInt32(Scalar(cs, "SELECT COUNT(DISTINCT EmployeeId) FROM EmployeePenalty")));
         }
 
@@ -146,6 +182,14 @@ namespace Workforce.Tests
         private static void Run<T>(string caption, Action<T> steps) where T : Form
         {
             Exception error = null;
+            On(steps, e => error = e);
+            MenuCommand.All.Single(c => c.Caption == caption).Create().Execute();
+            if (error != null) throw error;
+        }
+
+        /// <summary>Once a screen of the type is shown, the steps run on it; a failure closes it.</summary>
+        private static void On<T>(Action<T> steps, Action<Exception> failed) where T : Form
+        {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -153,11 +197,9 @@ namespace Workforce.Tests
                 if (view == null || !view.Visible) return;
                 timer.Dispose();
                 try { steps(view); }
-                catch (Exception e) { error = e; view.Dispose(); }
+                catch (Exception e) { failed(e); view.Dispose(); }
             };
             timer.Start();
-            MenuCommand.All.Single(c => c.Caption == caption).Create().Execute();
-            if (error != null) throw error;
         }
 
         /// <summary>Presses the button of the next message box shown.</summary>
