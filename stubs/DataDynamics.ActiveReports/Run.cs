@@ -2,13 +2,15 @@
 // loop a report engine does. It reads the data source (a SqlDBDataSource's SQL on its connection
 // string, or a DataTable as given; with neither, FetchData gives the rows), raises ReportStart,
 // DataInitialize, FetchData per row, NoData, each section's Format and BeforePrint and ReportEnd, fills
-// bound controls from their DataField (summaries add up the rows of their group), breaks pages by
+// bound controls from their DataField ('=' arithmetic over the row's fields; summaries add up the rows of their group), breaks pages by
 // the sections' heights, and keeps the printed controls' texts per page in Document.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using DataDynamics.ActiveReports.DataSources;
 using Doc = DataDynamics.ActiveReports.Document;
 
@@ -126,9 +128,17 @@ namespace DataDynamics.ActiveReports
                 if ((box.SummaryType == SummaryType.SubTotal || box.SummaryType == SummaryType.GrandTotal || box.SummaryType == SummaryType.PageTotal) && !string.IsNullOrEmpty(box.DataField))
                 {
                     sums.TryGetValue(box, out decimal sum);
-                    object value = Fields[box.DataField].Value;
+                    object value = Value(box.DataField);
                     sums[box] = value == null || value is DBNull ? sum : sum + Convert.ToDecimal(value);
                 }
+        }
+
+        /// <summary>A field's value; a DataField that starts with '=' is arithmetic (+ - * / and parentheses) over the row's [named] fields.</summary>
+        private object Value(string dataField)
+        {
+            if (!dataField.StartsWith("=")) return Fields[dataField].Value;
+            return new DataTable().Compute(Regex.Replace(dataField.Substring(1), @"\[([^\]]+)\]", m => Fields[m.Groups[1].Value].Value is object value && !(value is DBNull)
+                ? "(" + Convert.ToDecimal(value).ToString(CultureInfo.InvariantCulture) + ")" : "NULL"), null);
         }
 
         /// <summary>Binds, formats and prints a section; false when it is hidden.</summary>
@@ -143,7 +153,7 @@ namespace DataDynamics.ActiveReports
                     summed.Value = sum;
                 else if (!string.IsNullOrEmpty(control.DataField))
                 {
-                    object value = Fields[control.DataField].Value;
+                    object value = Value(control.DataField);
                     value = value is DBNull ? null : value;
                     if (control is TextBox bound) bound.Value = value;
                     else if (control is Label label) label.Text = Convert.ToString(value);

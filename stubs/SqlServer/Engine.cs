@@ -410,7 +410,8 @@ namespace SqlServer
                         for (int i = 0; i < reader.FieldCount; i++)
                         {
                             result.Names[i] = reader.GetName(i);
-                            object sample = result.Rows.Select(r => r[i]).FirstOrDefault(v => !(v is DBNull));
+                            // An expression's type is that of its values: whole numbers give way to any other (8 and 15.2 are a float).
+                            object sample = result.Rows.Select(r => r[i]).Where(v => !(v is DBNull)).OrderBy(v => v is long ? 1 : 0).FirstOrDefault();
                             result.Types[i] = SqlType.FromDeclared(bits.Contains(result.Names[i], StringComparer.OrdinalIgnoreCase) ? "bit" : reader.GetDataTypeName(i))
                                 ?? SqlType.FromValue(sample, result.Rows.All(r => !(r[i] is long n) || (n >= int.MinValue && n <= int.MaxValue)));
                         }

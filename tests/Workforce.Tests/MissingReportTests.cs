@@ -15,12 +15,12 @@ namespace Workforce.Tests
     /// The report classes written for 014's models, each run through the report viewer on a Workforce
     /// database installed by 020: a site with a department (Kitchen) and area (Bar), an employee (Ann)
     /// with a Friday shift of the week ending 10 March 2024, a day of leave, availability, a card,
-    /// a union fee, wages, revenue and an adjustment.
+    /// a union fee, wages, revenue and an adjustment; an area (Bakery) whose employee (Cy) has a cancelled day of leave.
     /// </summary>
     public class MissingReportTests
     {
         private static readonly Lazy<string> database = new Lazy<string>(Install);
-        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Kitchen = Guid.NewGuid(), Bar = Guid.NewGuid(), Ann = Guid.NewGuid(),
+        private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Kitchen = Guid.NewGuid(), Bar = Guid.NewGuid(), Bakery = Guid.NewGuid(), Ann = Guid.NewGuid(), Cy = Guid.NewGuid(),
             Boss = Guid.NewGuid(), Shift = Guid.NewGuid(), Template = Guid.NewGuid(), Stream = Guid.NewGuid();
         private static readonly DateTime Weekending = new DateTime(2024, 3, 10);
 
@@ -28,10 +28,11 @@ namespace Workforce.Tests
         {
             string cs = SqlStandIn.InstallWorkforce("MissingReports");
             Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group), (@Site, @Group, 'Site', @Site, @Group), " +
-                "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group)");
+                "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group), (@Bakery, @Site, 'Bakery', @Site, @Group)");
             Execute(cs, "INSERT INTO Code (ID, Description) VALUES (@Group, 'Bartender'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group)");
             Execute(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, DefaultAreaId, TaxId, WorkingHoursId, CalendarId) " +
-                "VALUES (@Ann, @Group, @Group, 'Ann', 'Lee', '1 Main St', @Group, 2, @Bar, @Group, @Group, (SELECT Id FROM Calendar))");
+                "VALUES (@Ann, @Group, @Group, 'Ann', 'Lee', '1 Main St', @Group, 2, @Bar, @Group, @Group, (SELECT Id FROM Calendar)), " +
+                "(@Cy, @Group, @Group, 'Cy', 'Young', '2 High St', @Group, 2, @Bakery, @Group, @Group, (SELECT Id FROM Calendar))");
             Execute(cs, "INSERT INTO SecUserGroup (Id, Description) VALUES (@Group, 'Managers'); INSERT INTO SecUser (Id, SecUserGroupId, UserName) VALUES (@Boss, @Group, 'boss')");
             Execute(cs, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@Template, @Bar, '1950-01-08 00:00:00.000'); " +
                 "INSERT INTO Roster (Id, AreaId, WeekendingDate, BasedUponRosterId) VALUES (@Roster, @Bar, '2024-03-10 00:00:00.000', @Template); " +
@@ -43,7 +44,7 @@ namespace Workforce.Tests
                 "'2024-03-08 12:30:00.000', '2024-03-08 08:30:00.000', '2024-03-08 17:45:00.000', '2024-03-08 12:00:00.000', @Boss, @Boss, @Boss)", "@Roster", Guid.NewGuid());
             Execute(cs, "INSERT INTO DayType (ID, Description, IsAvailable, InPlanningList, InHistoricalList, IsLeave, IsLeavePaid) VALUES (901, 'Annual Leave', 0, 1, 1, 1, 1); " +
                 "INSERT INTO CalendarEmployee (Id, CalendarDate, EmployeeId, DayTypeID, LeaveHours, Status, IsRequested, IsCancelled, NAFullDay, NAPaid, NAPaidInAdvance, IsCertificateRequired) " +
-                "VALUES (NEWID(), '2024-03-06 00:00:00.000', @Ann, 901, 7.6, 1, 0, 0, 1, 1, 0, 0); " +
+                "VALUES (NEWID(), '2024-03-06 00:00:00.000', @Ann, 901, 7.6, 1, 0, 0, 1, 1, 0, 0), (NEWID(), '2024-03-05 00:00:00.000', @Cy, 901, 8, 1, 0, 1, 1, 1, 0, 0); " +
                 "INSERT INTO CalendarPublic (Id, CalendarDate, CalendarId, DayTypeCodeID, Description) VALUES (NEWID(), '2024-03-08 00:00:00.000', (SELECT Id FROM Calendar), 901, 'Show Day'); " +
                 "INSERT INTO EmployeeAvailability (EmployeeId, DayOfWeekCodeID, StartTime, EndTime) VALUES (@Ann, 1, 900, 1200); " +
                 "INSERT INTO EmployeeCard (EmployeeId, CardNumber) VALUES (@Ann, '4321')");
@@ -65,7 +66,7 @@ namespace Workforce.Tests
             using (var connection = new SqlConnection(cs))
             using (var command = new SqlCommand(sql, connection))
             {
-                object[] all = new object[] { "@Group", Group, "@Site", Site, "@Kitchen", Kitchen, "@Bar", Bar, "@Ann", Ann, "@Boss", Boss, "@Shift", Shift,
+                object[] all = new object[] { "@Group", Group, "@Site", Site, "@Kitchen", Kitchen, "@Bar", Bar, "@Bakery", Bakery, "@Ann", Ann, "@Cy", Cy, "@Boss", Boss, "@Shift", Shift,
                     "@Template", Template, "@Stream", Stream }.Concat(values).ToArray();
                 for (int i = 0; i < all.Length; i += 2)
                     command.Parameters.AddWithValue((string)all[i], all[i + 1]);
@@ -222,6 +223,10 @@ namespace Workforce.Tests
         {
             string[] lines = Run(new Reports.WageAnalysisSummary.WageAnalysisSummaryReportModel(), DefaultParameters.Weekending, Weekending, DefaultParameters.ProductiveHoursOnly, true);
             AssertLine(lines, "Bar", (150m).ToString("C"), (200m).ToString("C"), "7.50", "9.25", "0.00", (1000m).ToString("C"), (0.2m).ToString("0.0%"));
+            lines = Run(new Reports.WageAnalysisSummary.WageAnalysisSummaryReportModel(), DefaultParameters.Weekending, Weekending, DefaultParameters.ProductiveHoursOnly, false);
+            // Ann's 7.6 hours of paid leave in Bar; none in Bakery, whose one day of leave (Cy's 8 hours) is cancelled.
+            AssertLine(lines, "Bar", "9.25", "7.60");
+            Assert.Contains(string.Join("  ", "Bakery", (0m).ToString("C"), (0m).ToString("C"), "0.00", "0.00", "0.00", (0m).ToString("C")), lines);
         }
 
         [Fact]

@@ -10,9 +10,11 @@ using ReportModel;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services;
 using Workforce.Reports.Core;
+using Workforce.Reports.EmployeeDetails;
 using Workforce.Reports.EmployeeGrossToNet;
 using Workforce.Reports.Reports.ActualsToScheduledVariance;
 using Workforce.Reports.Reports.RosterCostStatus;
+using Workforce.Reports.Reports.RosterCostVariance;
 using Workforce.Tests.Helpers;
 using WorkforceManagement;
 using WorkforceManagement.Reports.Core;
@@ -123,12 +125,44 @@ namespace Workforce.Tests
             BaseDBManager.GlobalConnectionString = database.Value;
 
             Report report = IoC.Resolve<ReportGenerator>().RosterCostSummary(roster);
-            var lines = Display(report).Document.Pages.Single().Lines;
+            ReportViewerView viewer = Display(report);
+            var lines = viewer.Document.Pages.Single().Lines;
 
+            Assert.Equal("Roster Cost Summary Report", viewer.Text);
             Assert.Contains("Bar, week ending " + Weekending.ToString("d"), lines);
-            // Wages 200 actual, 150 forecast; on-costs at 10 / 100.
-            Assert.Equal("Actual  0  200  20.0  0  0", lines[lines.IndexOf("Area:  Bar") + 1]);
-            Assert.Equal("F/Cast  0  150  15.0  0", lines[lines.IndexOf("Area:  Bar") + 2]);
+            // Wages 200 actual, 150 forecast; with on-costs of 10 per cent.
+            Assert.Equal("Actual  0  200  220.0  0  0", lines[lines.IndexOf("Area:  Bar") + 1]);
+            Assert.Equal("F/Cast  0  150  165.0  0", lines[lines.IndexOf("Area:  Bar") + 2]);
+        }
+
+        [Fact]
+        public void RosterCostVarianceShowsEachShiftsAndTheAreasVariance()
+        {
+            Report report = new RosterCostVarianceReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.SiteId, Site);
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, Weekending);
+            report.ReportParameters.SetParameter(DefaultParameters.SortByField, "Employee");
+
+            string[] rows = Display(report).Document.Pages.Single().Lines.Where(l => l.StartsWith("Ann Lee") || l.StartsWith("Bob Day") || l.StartsWith("Totals for:")).ToArray();
+
+            // Var. Hours and Var. Cost at 20 an hour: Ann worked 1.5 hours more on Friday and as rostered on Saturday, Bob 15 minutes less.
+            Assert.Equal(4, rows.Length);
+            Assert.EndsWith("  1.5  30", rows[0]);
+            Assert.EndsWith("  0  0", rows[1]);
+            Assert.EndsWith("  -0.25  -5", rows[2]);
+            Assert.EndsWith("  1.25  25", rows[3]);
+        }
+
+        [Fact]
+        public void EmployeeDetailsShowsTheEmployeesTypeAndWageRate()
+        {
+            Execute(database.Value, "INSERT INTO WageRate (ID, Description) VALUES (@Rate, 'Hospitality'); INSERT INTO WageRateDetail (ID, WageRateID, Description, Rate) VALUES (@Level, @Rate, 'Level 2', 24.5); " +
+                "INSERT INTO EmployeeType (ID, Description, WageRateID) VALUES (@Type, 'Casual', @Rate); INSERT INTO EmployeeEmployeeType (EmployeeId, EmployeeTypeID, WageRateDetailID, IsFirst) VALUES (@Ann, @Type, @Level, 1)",
+                "@Rate", Guid.NewGuid(), "@Level", Guid.NewGuid(), "@Type", Guid.NewGuid());
+            Report report = new EmployeeDetailsReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.EmployeeFilter, Ann.ToString());
+
+            Assert.Contains("Employee Type:  Casual  Wage Rate:  24.5  Base Rate:", Display(report).Document.Pages.Single().Lines);
         }
 
         [Fact]

@@ -24,7 +24,7 @@ namespace Workforce.Reports.RosterCostSummary
         public RosterCostSummaryReportModel()
         {
             this.ReportName = "RosterCostSummaryReport";
-            this.ReportTitle = "Roster Cost Summary Reportt";
+            this.ReportTitle = "Roster Cost Summary Report";
             this.ReportObject = typeof(RosterCostSummaryReport);
 
             // WeekToDate is the only period type added here.

@@ -29,10 +29,9 @@ namespace Workforce.Reports.RosterCostSummary
 				if (!m_OnCostPercentage.HasValue)
 				{
 					IConfiguration config = IoC.Resolve<IConfiguration>();
-					// The configured value is truncated to a whole number before being scaled, so
-					// 112.7 becomes 112 and the factor becomes 1.12. The result is cached for the
-					// lifetime of the report instance.
-					m_OnCostPercentage = Convert.ToInt32(config.GetDecimal(SiteSettingConfigSwitches.OnCostPercentage)) / 100m;
+					// The configured percentage is added to the wages, so 12 gives the factor 1.12.
+					// The result is cached for the lifetime of the report instance.
+					m_OnCostPercentage = config.GetDecimal(SiteSettingConfigSwitches.OnCostPercentage) / 100 + 1;
 				}
 				return m_OnCostPercentage;
 			}

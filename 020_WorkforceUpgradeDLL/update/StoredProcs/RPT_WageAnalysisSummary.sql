@@ -19,7 +19,7 @@ SELECT a.Description AS Area,
 		- ISNULL(DATEDIFF(minute, d.ActualBreakStart2, d.ActualBreakEnd2), 0)) FROM RosterDetail d JOIN Roster r ON r.Id = d.RosterId
 		WHERE r.AreaId = a.ID AND r.WeekendingDate = @Weekending), 0) / 60.0 AS ActualHours,
 	ISNULL((SELECT SUM(ce.LeaveHours) FROM CalendarEmployee ce JOIN Employee e ON e.ID = ce.EmployeeId JOIN DayType t ON t.ID = ce.DayTypeID
-		WHERE @ProductiveHoursOnly = 0 AND e.DefaultAreaId = a.ID AND t.IsLeavePaid = 1 AND ce.CalendarDate >= @Begin AND ce.CalendarDate < @Until), 0) AS LeaveHours,
+		WHERE @ProductiveHoursOnly = 0 AND e.DefaultAreaId = a.ID AND t.IsLeavePaid = 1 AND ISNULL(ce.IsCancelled, 0) = 0 AND ce.CalendarDate >= @Begin AND ce.CalendarDate < @Until), 0) AS LeaveHours,
 	ISNULL((SELECT SUM(v.Amount * s.RevenuePercent) FROM AreaRevenueStreams s JOIN Revenue v ON v.RevStreamID = s.RevenueStreamId
 		WHERE s.AreaId = a.ID AND v.ActualsInd = 1 AND v.DateTime >= @Begin AND v.DateTime < @Until), 0) AS Revenue
 FROM Area a

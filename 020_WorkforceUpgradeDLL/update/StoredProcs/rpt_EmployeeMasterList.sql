@@ -13,8 +13,9 @@ SELECT e.ID AS EmployeeId, e.LastName + ', ' + e.FirstName AS FullName, e.Addres
 	e.ContactName AS contactName, e.ContactPhone AS contactPhone, a.Description AS defaultArea, s.Description AS site,
 	e.EmployStatusCodeID AS employStatus, w.Description AS worktype, e.FullTimeHoursPerWeek AS FTStdWeek,
 	e.PayrollReportingId AS payrollcode, e.PayMethod AS payrollOption, e.PayrollCycleId AS frequency, wa.Description AS wageaward,
-	(SELECT MAX(t.Description) FROM EmployeeEmployeeType x JOIN EmployeeType t ON t.ID = x.EmployeeTypeID WHERE x.EmployeeId = e.ID AND x.IsFirst = 1) AS wageRate,
-	e.SalaryWeeklyAmount AS basewagerate, e.EligibleSuper AS qualified, '' AS firstMarker
+	(SELECT MAX(t.Description) FROM EmployeeEmployeeType x JOIN EmployeeType t ON t.ID = x.EmployeeTypeID WHERE x.EmployeeId = e.ID AND x.IsFirst = 1) AS qualified,
+	(SELECT MAX(c.Rate) FROM EmployeeEmployeeType x JOIN WageRateDetail c ON c.ID = x.WageRateDetailID WHERE x.EmployeeId = e.ID AND x.IsFirst = 1) AS wageRate,
+	e.SalaryWeeklyAmount AS basewagerate, '' AS firstMarker
 FROM Employee e
 LEFT JOIN Area a ON a.ID = e.DefaultAreaId
 LEFT JOIN Area s ON s.ID = a.SiteId

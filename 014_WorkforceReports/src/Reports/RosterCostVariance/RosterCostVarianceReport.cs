@@ -680,19 +680,25 @@ namespace Workforce.Reports.Reports.RosterCostVariance
 			// 
 			// txtTotalVarHours
 			// 
+			this.txtTotalVarHours.DataField = "=[Actual Hours]-[Schedule Hours]";
 			this.txtTotalVarHours.Height = 0.2F;
 			this.txtTotalVarHours.Left = 6.119001F;
 			this.txtTotalVarHours.Name = "txtTotalVarHours";
 			this.txtTotalVarHours.Style = "font-family: Tahoma; font-size: 8.25pt; font-weight: bold; ddo-char-set: 0";
+			this.txtTotalVarHours.SummaryGroup = "groupHeader1";
+			this.txtTotalVarHours.SummaryType = DataDynamics.ActiveReports.SummaryType.SubTotal;
 			this.txtTotalVarHours.Top = 0.05F;
 			this.txtTotalVarHours.Width = 0.4989996F;
 			// 
 			// txtTotalVarCost
 			// 
+			this.txtTotalVarCost.DataField = "=[Actual Cost]-[Scheduled Cost]";
 			this.txtTotalVarCost.Height = 0.2F;
 			this.txtTotalVarCost.Left = 6.618001F;
 			this.txtTotalVarCost.Name = "txtTotalVarCost";
 			this.txtTotalVarCost.Style = "font-family: Tahoma; font-size: 8.25pt; font-weight: bold; ddo-char-set: 0";
+			this.txtTotalVarCost.SummaryGroup = "groupHeader1";
+			this.txtTotalVarCost.SummaryType = DataDynamics.ActiveReports.SummaryType.SubTotal;
 			this.txtTotalVarCost.Top = 0.05F;
 			this.txtTotalVarCost.Width = 0.6570001F;
 			// 
