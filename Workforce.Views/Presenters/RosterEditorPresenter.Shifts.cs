@@ -341,10 +341,11 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>
-        /// After the public calendar changed: the roster is costed again with its holidays.
+        /// After the public calendar changed: the roster is saved and costed again with its holidays.
         /// </summary>
         public void UpdatePublicHoliday()
         {
+            Save();
             CalculateCosts();
         }
 

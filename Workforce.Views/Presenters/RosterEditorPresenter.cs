@@ -230,12 +230,11 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>
-        /// Saves, then costs the roster's cycle through the payroll engine (pay lines, warnings,
-        /// the site's hourly wages); a completed roster is costed by its actual times.
+        /// Costs the roster's saved cycle through the payroll engine (pay lines, warnings, the
+        /// site's hourly wages); a completed roster is costed by its actual times.
         /// </summary>
         public void CalculateCosts()
         {
-            if (Container != null) Save();
             CostType costType = Roster.RosterStatus == RosterStatus.Completed ? CostType.Actual : CostType.Schedule;
             RosterCalculator calculator = Calculator();
             Container = calculator.CalculateContainer(m_user.Id, Roster.Weekending, GroupId, costType, Roster.Area.SiteId);
@@ -334,9 +333,10 @@ namespace Workforce.Views.Presenters
             Reload();
         }
 
-        /// <summary>Costs the roster again, which checks its shifts' warnings.</summary>
+        /// <summary>Saves and costs the roster again, which checks its shifts' warnings.</summary>
         public void CheckWarnings()
         {
+            Save();
             CalculateCosts();
         }
 
@@ -431,7 +431,10 @@ namespace Workforce.Views.Presenters
             {
                 grid.Display(Container, Roster);
                 if (grid.HasChanged)
+                {
+                    Save();
                     CalculateCosts();
+                }
             }
         }
 

@@ -170,7 +170,7 @@ namespace Workforce.Tests
                 Assert.False(p.ScheduleAsBreak(withBreak, new DateTime(2031, 8, 6, 18, 0, 0), new DateTime(2031, 8, 6, 18, 29, 0), false));
                 noBreak = p.AddShift(ann, new DateTime(2031, 8, 7), Casual, Level1);
                 p.ScheduledAsWorked(noBreak, new DateTime(2031, 8, 7, 8, 0, 0), new DateTime(2031, 8, 7, 14, 59, 0));
-                p.CalculateCosts();
+                p.CheckWarnings();
                 Assert.Equal(150m + 140m, p.TotalCost);
                 Assert.Equal(new[] { "Break 1 of 30 minutes is due after 300 minutes worked" }, p.Warnings.Select(o => o.Message));
                 p.ChangeDate(new DateTime(2031, 8, 6));
@@ -200,6 +200,20 @@ namespace Workforce.Tests
             EditorView view = new EditorView { Edit = p => edit(p, ann) };
             new RosterEditorPresenter(view, new RosterDbManager(), new RosterDetailDbManager(), settings, SecurityUser.SupportUser).Display(roster.Id, true);
             return roster;
+        }
+
+        [Fact]
+        public void EditorClosedWithoutSavingKeepsNoShift()
+        {
+            Roster roster = Edit(new DateTime(2031, 11, 2), (p, ann) =>
+            {
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 10, 29), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 10, 29, 9, 0, 0), new DateTime(2031, 10, 29, 12, 59, 0));
+                // No to "Save roster changes?": the closing editor costs the roster as it was saved.
+                p.CalculateCosts();
+            });
+
+            Assert.Empty(new RosterDetailDbManager().RetrieveRosterDetailList(roster.Id));
         }
 
         [Fact]
@@ -310,7 +324,7 @@ namespace Workforce.Tests
             {
                 PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 10, 8), Casual, Level1);
                 p.ScheduledAsWorked(shift, new DateTime(2031, 10, 8, 9, 0, 0), new DateTime(2031, 10, 8, 12, 59, 0));
-                p.CalculateCosts();
+                p.CheckWarnings();
             });
             WeeklyFinancialPresenter financials = new WeeklyFinancialPresenter(new FinancialView(), Settings(), new HourlyRevenueDbManager(), new AreaHourlyWagesDbManager(), new SiteTargetDbReader());
             financials.Display(new AreaDbManager(SecurityUser.SupportUser, new GracePeriodDbManager(), new SiteTargetDbReader()).Retrieve(Site), new DateTime(2031, 10, 12));
@@ -329,7 +343,7 @@ namespace Workforce.Tests
                 // The duty prompt lists the employee's duties; OK on Cook.
                 EmployeeClassificationDefault duty = new EmployeeTypeDbManager(database.Value).RetrieveDutyDefaults(ann.Id).Single();
                 p.SetDutyCode(shift, duty.Reference, duty.Classification);
-                p.CalculateCosts();
+                p.CheckWarnings();
                 costed = p.Details.Single().DutyCode.Description;
             });
             EditorView view = new EditorView();
