@@ -312,6 +312,7 @@ namespace Workforce.Views.Presenters
         {
             UnlockRoster();
             Roster = m_rosterManager.Retrieve(rosterId);
+            m_view.AttachPresenter(this);
             Container = null;
             m_removed.Clear();
             m_rangeShown = false;

@@ -166,6 +166,7 @@ namespace Workforce.Tests
                 NotAvailable = new Leave { DayType = new DayType { Id = 901 }, IsFullDay = true, IsPaid = true },
                 ProcessedInWeekending = DateUtilities.Weekending(date, DayOfWeek.Monday),
                 IsRequested = true,
+                Status = EmployeeLeaveRequestApprovalStatus.Pending, // as 019 writes a request
                 LeaveHours = 24m,
                 UserComments = "holiday"
             });
@@ -183,6 +184,7 @@ namespace Workforce.Tests
             int approvalRows = 0;
             DateTime[] awaiting = null;
             bool imagesShow = false;
+            object pendingCell = null;
             Exception failure = RunCommand("Leave Planner", () =>
             {
                 LeavePlannerView planner = Application.OpenForms.OfType<LeavePlannerView>().FirstOrDefault();
@@ -191,6 +193,8 @@ namespace Workforce.Tests
                 {
                     state = 1;
                     SelectDays(planner, approved, denied);
+                    C1FlexGrid cells = Field<C1FlexGrid>(planner, "grid");
+                    pendingCell = cells[cells.Selection.r1, cells.Selection.c2 + 1];
                     Post(planner, "toolApprove_Click", () => state = 3);
                 }
                 if (state == 1 && approval != null)
@@ -225,6 +229,7 @@ namespace Workforce.Tests
             Assert.Null(failure);
             Assert.Equal(2, approvalRows);
             Assert.True(imagesShow);
+            Assert.Equal("3", pendingCell); // CellType.Unapproved: a request pending, as 019 writes it
             Assert.Equal(new[] { pending }, awaiting);
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID=901 AND ApprovedBy=@p3 AND LeaveHours=7.6",
                 EmployeeId, approved, (int)EmployeeLeaveRequestApprovalStatus.Approved, UserId));
@@ -355,6 +360,7 @@ namespace Workforce.Tests
             Assert.Equal(7.6m, Convert.ToDecimal(Scalar("SELECT LeaveHours FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, leave)));
 
             object cell = null;
+            bool holidayDrawn = false;
             failure = RunCommand("Leave Planner", () =>
             {
                 LeavePlannerView planner = Application.OpenForms.OfType<LeavePlannerView>().FirstOrDefault();
@@ -362,11 +368,17 @@ namespace Workforce.Tests
                 SelectDays(planner, holiday, holiday);
                 C1FlexGrid grid = Field<C1FlexGrid>(planner, "grid");
                 cell = grid[grid.Selection.r1, grid.Selection.c1];
+                using (var shot = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                    holidayDrawn = Enumerable.Range(0, shot.Width * shot.Height).Any(i => shot.GetPixel(i % shot.Width, i / shot.Width).ToArgb() == -105246);
+                }
                 planner.Close();
                 return true;
             });
             Assert.Null(failure);
             Assert.Equal("8", cell); // CellType.PublicHoliday
+            Assert.True(holidayDrawn); // in the site's holiday colour
         }
 
         [Fact]

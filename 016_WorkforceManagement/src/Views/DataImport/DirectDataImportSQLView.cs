@@ -347,11 +347,13 @@ namespace WorkforceManagement.Views.DataImport
         {
             // Text only reaches the presenter (marked unsaved), and highlighting only runs, while a
             // presenter is attached. Text set before AttachPresenter stays uncoloured until the next edit.
+            // Highlighting runs once the typed text is laid out: Mono's RichTextBox fails when its
+            // fonts change while a keystroke is still being handled.
             if (mPresenter != null)
             {
                 mPresenter.SQL = rtbSQL.Text;
                 RequiresSave = true;
-                DoSyntaxHighlighting();
+                BeginInvoke((MethodInvoker)DoSyntaxHighlighting);
             }
         }
 

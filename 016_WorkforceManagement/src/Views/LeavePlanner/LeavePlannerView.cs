@@ -318,7 +318,7 @@ namespace WorkforceManagement.Views.LeavePlanner
                 using (var b = new SolidBrush(Color.Yellow))
                 {
                     e.Graphics.FillRectangle(b, e.Bounds);
-                    DrawCellFlags flags = DrawCellFlags.Background | DrawCellFlags.Border;
+                    DrawCellFlags flags = DrawCellFlags.Border;
                     e.DrawCell(flags);
                     e.Handled = true;
                 }
@@ -359,13 +359,13 @@ namespace WorkforceManagement.Views.LeavePlanner
                     // Public holidays are drawn with the brush built in Display from site
                     // settings, so Display must run before a holiday is painted.
                     e.Graphics.FillRectangle(mPublicHolidayBrush, e.Bounds);
-                    e.DrawCell(DrawCellFlags.Background | DrawCellFlags.Border);
+                    e.DrawCell(DrawCellFlags.Border);
                     e.Handled = true;
                     break;
                 case CellType.BlockedPublicHoliday:
                     i = imgGrid.Images[3];
                     e.Graphics.FillRectangle(mPublicHolidayBrush, e.Bounds);
-                    e.DrawCell(DrawCellFlags.Background | DrawCellFlags.Border);
+                    e.DrawCell(DrawCellFlags.Border);
                     e.Handled = true;
                     break;
             }
@@ -631,7 +631,7 @@ namespace WorkforceManagement.Views.LeavePlanner
                             {
                                 row.Add(GetCellTypeString(CellType.Denied));
                             }
-                            else if (calCell.Status == EmployeeLeaveRequestApprovalStatus.None)
+                            else if (calCell.Status == EmployeeLeaveRequestApprovalStatus.None || calCell.Status == EmployeeLeaveRequestApprovalStatus.Unapproved)
                             {
                                 row.Add(GetCellTypeString(CellType.Unapproved));
                             }
