@@ -41,7 +41,7 @@ namespace Workforce.LorlaTor.Core
         /// LeaveHours: the standard hours of the day for a paid full day, the leave's hours for
         /// part of a day, none for unpaid leave or none at all.
         /// </summary>
-        public void CalculateLeaveHours(decimal standardHours = 0m)
+        public void CalculateLeaveHours(decimal standardHours)
         {
             LeaveHours = NotAvailable == null || !NotAvailable.IsPaid ? 0m : NotAvailable.IsFullDay ? standardHours : (decimal)LeaveSpan().Duration.TotalHours;
         }
