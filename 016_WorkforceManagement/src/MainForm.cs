@@ -107,11 +107,13 @@ namespace WorkforceManagement
             try
             {
                 // The current area (the group's first site until Select Area picks another), the
-                // picked area's site and the picked employee are handed to the commands that read them.
+                // picked area's site and the picked employee are handed to the commands that read them;
+                // Select Area gets neither, so it offers every area again.
                 Workforce.LorlaTor.Services.Commands.Command run = command.Create();
+                bool areaPicker = run is WorkforceManagement.Commands.PromptForArea;
                 if (m_area != null) { run.SetParameter("GroupId", m_area.GroupId); run.SetParameter("AreaId", m_area.Id); }
-                if (pickedArea != null) run.SetParameter("SiteId", pickedArea.SiteId);
-                if (currentEmployee != null) run.SetParameter("EmployeeId", currentEmployee.Id);
+                if (pickedArea != null && !areaPicker) run.SetParameter("SiteId", pickedArea.SiteId);
+                if (currentEmployee != null && !areaPicker) run.SetParameter("EmployeeId", currentEmployee.Id);
                 run.SetParameter("RosterDate", dateController.Current);
                 object picked = run.ExecuteWithResult().Value;
                 if (picked is Employee) currentEmployee = (Employee)picked;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.IO;
@@ -208,8 +209,9 @@ namespace Workforce.Tests
                 if (state == 3)
                 {
                     state = 4;
-                    // The grid's images show on a cell: each is more than one colour.
-                    imagesShow = Field<ImageList>(planner, "imgGrid").Images.Cast<System.Drawing.Bitmap>().All(b => b.GetPixel(2, 2) != b.GetPixel(7, 7));
+                    // The grid's images show on a cell, each its own: more than one colour, and no two alike.
+                    List<System.Drawing.Bitmap> images = Field<ImageList>(planner, "imgGrid").Images.Cast<System.Drawing.Bitmap>().ToList();
+                    imagesShow = images.All(b => b.GetPixel(2, 2) != b.GetPixel(7, 7)) && images.Select(b => b.GetPixel(2, 2)).Distinct().Count() == images.Count;
                     Post(planner, "toolUnapproved_Click", () => state = 5);
                 }
                 LeavePlannerUpcoming upcoming = Application.OpenForms.OfType<LeavePlannerUpcoming>().FirstOrDefault();
@@ -314,7 +316,8 @@ namespace Workforce.Tests
         public void CalendarsOfLeaveRequestsStoreAStandardDayAndAHolidayThatThePlannerShows()
         {
             Start();
-            DateTime leave = new DateTime(2031, 9, 3), holiday = new DateTime(2031, 9, 4);
+            DateTime leave = new DateTime(2031, 9, 3), holiday = new DateTime(2031, 9, 4), partDay = new DateTime(2031, 9, 2);
+            bool refused = false;
             Execute(database.Value, "INSERT INTO EmployeeLeaveRequest (ID, GroupId, EmployeeId, DayTypeId, ApprovalStatus, FromDateTime, ToDateTime, RequestedDateTime) VALUES (@p0, @p1, @p2, 901, 1, @p3, @p3, @p3)",
                 Guid.NewGuid(), Group, EmployeeId, leave);
             int state = 0;
@@ -330,9 +333,26 @@ namespace Workforce.Tests
                 }
                 if (state == 1 && employeeCalendar != null && employeeCalendar.Visible)
                 {
-                    Field<DateTimePicker>(employeeCalendar, "dtpDate").Value = leave;
+                    // First part of a day that ends before it starts, refused.
+                    state = 5;
+                    Field<DateTimePicker>(employeeCalendar, "dtpDate").Value = partDay;
                     ComboBox types = Field<ComboBox>(employeeCalendar, "cbxDayType");
                     types.SelectedItem = types.Items.Cast<DayType>().Single(d => d.Id == 901);
+                    Field<TextBox>(employeeCalendar, "txtStart").Text = "12:00";
+                    Field<TextBox>(employeeCalendar, "txtEnd").Text = "09:00";
+                    Post(employeeCalendar, "btnAdd_Click", () => state = 6);
+                }
+                Form warning = OpenForm(f => employeeCalendar != null && f != employeeCalendar && f.Text == employeeCalendar.Text);
+                if (state == 5 && warning != null)
+                {
+                    refused = true;
+                    warning.Close();
+                }
+                if (state == 6)
+                {
+                    state = 7;
+                    Field<TextBox>(employeeCalendar, "txtStart").Text = Field<TextBox>(employeeCalendar, "txtEnd").Text = "";
+                    Field<DateTimePicker>(employeeCalendar, "dtpDate").Value = leave;
                     Field<Button>(employeeCalendar, "btnAdd").PerformClick();
                     employeeCalendar.Close();
                 }
@@ -357,6 +377,8 @@ namespace Workforce.Tests
                 return false;
             });
             Assert.Null(failure);
+            Assert.True(refused);
+            Assert.Equal(0L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, partDay));
             Assert.Equal(7.6m, Convert.ToDecimal(Scalar("SELECT LeaveHours FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, leave)));
 
             object cell = null;

@@ -115,7 +115,7 @@ namespace Workforce.Tests
                 return Click<HALSelectView>("btnOK");
             };
 
-            // The area, then an employee of its site, then an area of that employee.
+            // The area, then an employee of its site, then the area again from all the user may see.
             Func<bool> closed = () => Open<HALSelectView>()?.Text != picked;
             Steps(() => Click<HALSelectView>("btnSearch"), pick(1, "Bar"), closed, () => Click<HALSelectView>("btnSearch"), pick(0, "Ann"), closed, () => Click<HALSelectView>("btnSearch"), pick(1, "Bar"));
             rostering.Cast<ToolStripItem>().Single(i => i.Text == "Select Area...").PerformClick();
@@ -124,7 +124,7 @@ namespace Workforce.Tests
 
             Assert.Equal(new[] { "Bar", "Kitchen", "Lounge" }, listed[0]);
             Assert.Equal(new[] { "Ann", "Bob" }, listed[1]);
-            Assert.Equal(new[] { "Bar" }, listed[2]);
+            Assert.Equal(listed[0], listed[2]);
             Assert.True(widths[0] > 0);
             Assert.Contains(main.Controls.OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>(), i => i.Text == "Area Bar Employee Ann Smith");
         }

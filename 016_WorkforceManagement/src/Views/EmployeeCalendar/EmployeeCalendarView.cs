@@ -98,9 +98,9 @@ namespace WorkforceManagement.Views.EmployeeCalendar
         private void btnAdd_Click(object sender, EventArgs e)
         {
             int start, end;
-            if (cbxDayType.SelectedItem == null || !TryTime(txtStart.Text, out start) || !TryTime(txtEnd.Text, out end))
+            if (cbxDayType.SelectedItem == null || !TryTime(txtStart.Text, out start) || !TryTime(txtEnd.Text, out end) || ((start != 0 || end != 0) && end <= start))
             {
-                MessageBox.Show("Choose a leave type; times are hh:mm, or none for the whole day.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Choose a leave type; times are hh:mm, the end after the start, or none for the whole day.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             m_presenter.AddLeave(dtpDate.Value, (DayType)cbxDayType.SelectedItem, start, end, txtComment.Text);
