@@ -15,6 +15,8 @@ using RENDALOR.Security.WinForms.Controls;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Core.Penalties;
 using Workforce.LorlaTor.Services;
+using Workforce.LorlaTor.Services.Database;
+using Workforce.LorlaTor.Services.PayrollInterfaces;
 using Workforce.Tests.Helpers;
 using WorkforceManagement;
 using WorkforceManagement.Menus;
@@ -83,13 +85,20 @@ namespace Workforce.Tests
         public void CsvImportSavesTheEmployeesWithoutErrors()
         {
             string cs = Install();
+            Scalar(cs, "INSERT INTO WageRate (ID, Description) VALUES ('" + Guid.Empty + "', 'Award'); INSERT INTO WageRateDetail (ID, WageRateID, Description, Rate) VALUES ('" + Guid.NewGuid() + "', '" + Guid.Empty + "', 'Level 1', 25); " +
+                "INSERT INTO EmployeeType (ID, Description, WageRateID) VALUES ('" + Guid.NewGuid() + "', 'Casual', '" + Guid.Empty + "')");
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(file, new[]
             {
-                "Payroll Code,Salutation,Given Name,Last Name,Date of Birth,Start Date,Address Line 1,State,Email",
-                "1,Ms,Ann,Lee,01/02/1990,01/01/2020,1 Road,WA,ann@example.com",
+                "Payroll Code,Salutation,Given Name,Last Name,Date of Birth,Start Date,Address Line 1,State,Email,Employee Type,Wage Rates,Payroll Cycle",
+                "1001,Ms,Ann,Lee,01/02/1990,01/01/2020,1 Road,WA,ann@example.com,Casual,25.00,Fortnightly",
                 "2,Ms,,Nobody,01/02/1991,01/01/2020,2 Road,WA,",
-                "3,Ms,Bea,\"Smith, Jr\",03/04/1985,01/01/2099,3 Road,WA,"
+                "3,Ms,Bea,\"Smith, Jr\",03/04/1985,01/01/2099,3 Road,WA,",
+                // An unknown type, rate and cycle and a payroll code that is not a number.
+                "4,Ms,Cy,Lee,01/02/1990,01/01/2020,1 Road,WA,,Temp,25.00,Weekly",
+                "5,Ms,Di,Lee,01/02/1990,01/01/2020,1 Road,WA,,Casual,30.00,Weekly",
+                "6,Ms,Em,Lee,01/02/1990,01/01/2020,1 Road,WA,,Casual,25.00,Daily",
+                "A7,Ms,Fi,Lee,01/02/1990,01/01/2020,1 Road,WA,,Casual,25.00,Weekly"
             });
             string[] styles = null;
             Run<DataImportView>("Employee Import", view =>
@@ -102,9 +111,14 @@ namespace Workforce.Tests
                 view.Controls.OfType<ToolStrip>().Single().Items["toolSave"].PerformClick();
                 view.Close();
             });
-            Assert.Equal(new[] { "Normal", "Error", "Pending" }, styles);
+            Assert.Equal(new[] { "Normal", "Error", "Pending", "Error", "Error", "Error", "Error" }, styles);
             Assert.Equal(2, Convert.ToInt32(Scalar(cs, "SELECT COUNT(*) FROM Employee")));
             Assert.Equal("Lee", Scalar(cs, "SELECT LastName FROM Employee WHERE FirstName = 'Ann' AND Email = 'ann@example.com'"));
+            // Ann's type and rate as the roster editor reads them, her payroll number and cycle as the exports do.
+            PayrollEmployee ann = new PayrollExportDbManager(cs).RetrieveEmployees((Guid)Scalar(cs, "SELECT GroupId FROM Area"), false).Single(e => e.FirstName == "Ann");
+            EmployeeTypeClassification type = new EmployeeTypeDbManager(cs).RetrieveEmployeeClassifications(new Employee { Id = ann.EmployeeId }).Single();
+            Assert.Equal("Casual 25.00 True 1001", type.EmployeeType.Description + " " + type.WageClassification.Rate.ToString("0.00") + " " + type.IsFirst + " " + ann.PayrollNumber);
+            Assert.Equal((int)PayrollCycle.Fortnightly, Convert.ToInt32(Scalar(cs, "SELECT PayrollCycleId FROM Employee WHERE FirstName = 'Ann'")));
             Assert.Equal("Smith, Jr", Scalar(cs, "SELECT LastName FROM Employee WHERE FirstName = 'Bea'"));
         }
 
