@@ -215,7 +215,7 @@ namespace Workforce.LorlaTor.Services.Database
         {
             return DbQuery.Read(this, "SELECT c.EmployeeId, c.CalendarDate, c.NAFullDay, c.NAStartTime, c.NAEndTime, c.UserComments, c.DayTypeID, d.Description, e.FirstName, e.LastName " +
                 "FROM CalendarEmployee c JOIN Employee e ON e.ID=c.EmployeeId JOIN Area a ON a.ID=e.DefaultAreaId LEFT JOIN DayType d ON d.ID=c.DayTypeID " +
-                "WHERE c.IsRequested=1 AND c.Status<>@Approved AND c.CalendarDate>=@Today AND (a.ID=@SiteId OR a.SiteId=@SiteId) " +
+                "WHERE c.IsRequested=1 AND c.Status IN (@None, @Pending) AND c.CalendarDate>=@Today AND (a.ID=@SiteId OR a.SiteId=@SiteId) " +
                 "AND (NOT EXISTS (SELECT * FROM SecUser WHERE Id=@UserId AND AreaSecurity=1) " +
                 "OR e.DefaultAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId) " +
                 "OR a.SuperAreaId IN (SELECT AreaId FROM SecUserDepartment WHERE SecUserId=@UserId)) ORDER BY c.CalendarDate, e.LastName, e.FirstName",
@@ -231,7 +231,7 @@ namespace Workforce.LorlaTor.Services.Database
                         ToDateTime = fullDay ? date.Date : DateUtilities.EncodeTime(date, r.Get<int>("NAEndTime")),
                         Comment = r.Get<string>("UserComments")
                     };
-                }, "@Today", DateTime.Today, "@SiteId", siteId, "@UserId", userId, "@Approved", (byte)EmployeeLeaveRequestApprovalStatus.Approved);
+                }, "@Today", DateTime.Today, "@SiteId", siteId, "@UserId", userId, "@None", (byte)EmployeeLeaveRequestApprovalStatus.None, "@Pending", (byte)EmployeeLeaveRequestApprovalStatus.Pending);
         }
 
         public EmployeeStandardWeek RetrieveEmployeeStandardWeek(Guid employeeId, DateTime date, int weekNumber)

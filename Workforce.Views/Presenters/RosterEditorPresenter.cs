@@ -114,6 +114,7 @@ namespace Workforce.Views.Presenters
                 CostType = Container.CostType,
                 EmployeeTypeId = employeeTypeId,
                 WageClassificationId = classificationId,
+                BaseHourlyRate = (GetClassification(GetEmployeeType(employeeTypeId), classificationId) ?? new WageClassification()).Rate,
                 IsRostered = true
             };
             Container.GetEmployee(employee).GetDate(date).Add(detail);
@@ -185,7 +186,7 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>
-        /// Writes the roster's shifts: their employee, times, employee type, classification,
+        /// Writes the roster's shifts: their employee, times, employee type, classification (its rate applied),
         /// duty and approval (by this user, now).
         /// </summary>
         public void Save()
@@ -206,7 +207,7 @@ namespace Workforce.Views.Presenters
                     row.Scheduled = detail.Scheduled;
                     row.Actual = detail.Actual;
                     row.UntilRequired = detail.UntilRequired;
-                    row.BaseHourlyRate = detail.BaseHourlyRate;
+                    row.BaseHourlyRate = row.AppliedWageRate = detail.BaseHourlyRate;
                     if (detail.IsApproved && !row.IsApproved)
                     {
                         row.ApproveDateTime = DateTime.Now;

@@ -121,6 +121,24 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void ActualsToScheduledVarianceNotGroupedByAreaPrintsAnEmployeeOnceWithHerShiftsInTwoAreas()
+        {
+            DateTime weekending = Weekending.AddDays(35);
+            Guid bar = Guid.NewGuid(), floor = Guid.NewGuid();
+            Execute(database.Value, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@BarRoster, @Bar, @Weekending), (@FloorRoster, @Floor, @Weekending)", "@BarRoster", bar, "@FloorRoster", floor, "@Weekending", weekending);
+            Shift(database.Value, bar, Ann, weekending.AddDays(-2), 9, 17, 9, 17, false);
+            Shift(database.Value, floor, Ann, weekending.AddDays(-1), 10, 14, 10, 15, false);
+            Report report = new ActualsToScheduledVarianceReportModel();
+            report.ReportParameters.SetParameter(DefaultParameters.Weekending, weekending);
+            report.ReportParameters.SetParameter(DefaultParameters.GroupByField, 0);
+
+            var lines = Display(report).Document.Pages.Single().Lines;
+
+            Assert.Single(lines, "     Employee:  Lee, Ann");
+            Assert.Equal("Employee Totals:  Scheduled:  12:00  Actual:  13:00  Variance:  1:00", lines.Single(l => l.Trim().StartsWith("Employee Totals")).Trim());
+        }
+
+        [Fact]
         public void RosterCostSummaryOfTheRosterShowsTheAreasWagesWithOnCosts()
         {
             Execute(database.Value, "INSERT INTO AreaHourlyWages (WeekendingDate, GroupId, AreaId, DateHour, ActualsIndicator, TotalWages, EmployeeId) VALUES (@Weekending, @Group, @Bar, @Hour, 1, 200, @Ann), (@Weekending, @Group, @Bar, @Hour, 0, 150, @Ann)",

@@ -16,6 +16,8 @@ using Workforce.Views.Presenters;
 using Workforce.Views.RosterCreateWizard;
 using WorkforceManagement.Core;
 using WorkforceManagement.Reports.Core;
+using Workforce.Reports.Core;
+using Workforce.Reports.Reports.RosterCostVariance;
 using WorkforceManagement.Views.ReportViewer;
 using ReportModel;
 using Xunit;
@@ -315,6 +317,33 @@ namespace Workforce.Tests
                 lines = viewer.Document.Pages.SelectMany(o => o.Lines).ToList();
             });
             Assert.Contains(lines, o => o.Contains("Ann Lee") && o.Contains("09:00"));
+        }
+
+        [Fact]
+        public void EditorsSavedShiftIsCostedAtItsClassificationsRateInRosterCostVariance()
+        {
+            List<string> lines = null;
+            Edit(new DateTime(2031, 10, 26), (p, ann) =>
+            {
+                // 09:00-17:00 worked; a 30-minute break is then rostered: 7.5 hours scheduled, 8 actual.
+                PayrollDetail shift = p.AddShift(ann, new DateTime(2031, 10, 22), Casual, Level1);
+                p.ScheduledAsWorked(shift, new DateTime(2031, 10, 22, 9, 0, 0), new DateTime(2031, 10, 22, 16, 59, 0));
+                p.ScheduledToActuals(new[] { shift });
+                p.ScheduleAsBreak(shift, new DateTime(2031, 10, 22, 12, 0, 0), new DateTime(2031, 10, 22, 12, 29, 0), false);
+                p.Save();
+                Report report = new RosterCostVarianceReportModel();
+                report.ReportParameters.SetParameter(DefaultParameters.SiteId, Site);
+                report.ReportParameters.SetParameter(DefaultParameters.Weekending, p.Roster.Weekending);
+                report.ReportParameters.SetParameter(DefaultParameters.SortByField, "Employee");
+                ReportViewerView viewer = new ReportViewerView();
+                viewer.Shown += (s, e) => viewer.Close();
+                new ReportViewerPresenter(viewer).Display(report);
+                lines = viewer.Document.Pages.SelectMany(o => o.Lines).ToList();
+            });
+            // At Level 1's $20: 150.00 scheduled, 160.00 actual, 0.5 hours and 10.00 over.
+            string row = lines.Single(o => o.StartsWith("Ann Lee"));
+            Assert.Contains("150.00", row);
+            Assert.EndsWith("  0.50  10.00", row);
         }
 
         [Fact]

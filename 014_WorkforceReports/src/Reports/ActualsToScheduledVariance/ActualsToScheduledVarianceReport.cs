@@ -131,12 +131,14 @@ namespace Workforce.Reports.Reports.ActualsToScheduledVariance
         {
             areaGroupFooter.Visible = true;
             areaGroupHeader.Visible = true;
+            areaGroupHeader.DataField = "Area";
         }
 
         private void SuppressAreaGroup()
         {
             areaGroupFooter.Visible = false;
             areaGroupHeader.Visible = false;
+            areaGroupHeader.DataField = string.Empty;
         }
 
         private void detail_Format( object sender, EventArgs e )
