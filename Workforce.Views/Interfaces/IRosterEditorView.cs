@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Workforce.LorlaTor.Core;
 using Workforce.LorlaTor.Services.PayrollEngine;
 using Workforce.Views.Presenters;
@@ -27,6 +28,8 @@ namespace Workforce.Views.Interfaces
         void AddDetail(PayrollDetail payrollDetail);
         void AddTotalHours(decimal totalHours);
         void ShowExtraDetails(bool isShown);
+        /// <summary>The employee types that a template's shift can be given.</summary>
+        void InitialiseEmployeeTypes(IEnumerable<EmployeeType> types);
         void SetRosterTitle(string title);
         void SetRosterHeader(string description);
         void SetRosterHeaderDescription(string description);

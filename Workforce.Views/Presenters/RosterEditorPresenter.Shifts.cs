@@ -328,6 +328,7 @@ namespace Workforce.Views.Presenters
             detail.EmployeeTypeId = employeeType.Id;
             detail.WageClassificationId = Guid.Empty;
             detail.BaseHourlyRate = 0m;
+            m_view.RequiresSave = true;
         }
 
         /// <summary>
@@ -338,6 +339,7 @@ namespace Workforce.Views.Presenters
             if (detail == null || classification == null) return;
             detail.WageClassificationId = classification.Id;
             detail.BaseHourlyRate = classification.Rate;
+            m_view.RequiresSave = true;
         }
 
         /// <summary>

@@ -86,6 +86,7 @@ namespace Workforce.Views.Presenters
             m_rangeShown = false;
             CurrentDate = DateTime.Today >= Roster.Weekending.Date.AddDays(-6) && DateTime.Today <= Roster.Weekending.Date ? DateTime.Today : Roster.Weekending.Date.AddDays(-6);
             m_view.AttachPresenter(this);
+            m_view.InitialiseEmployeeTypes(EmployeeTypes);
             try
             {
                 LockRoster();

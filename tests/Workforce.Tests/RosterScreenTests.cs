@@ -1,12 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using RENDALOR.Configuration;
 using RENDALOR.Database.Core;
 using RENDALOR.Security;
 using Workforce.AuctionHouse.REST;
 using Workforce.LorlaTor.Core;
+using Workforce.LorlaTor.Services;
 using Workforce.LorlaTor.Services.Database;
 using Workforce.LorlaTor.Services.PayrollEngine;
 using WorkforceManagement.Controls.Grid;
@@ -18,7 +23,9 @@ using WorkforceManagement.Core;
 using WorkforceManagement.Reports.Core;
 using Workforce.Reports.Core;
 using Workforce.Reports.Reports.RosterCostVariance;
+using WorkforceManagement;
 using WorkforceManagement.Views.ReportViewer;
+using WorkforceManagement.Views.RosterEditor;
 using ReportModel;
 using Xunit;
 
@@ -380,6 +387,96 @@ namespace Workforce.Tests
             Assert.Equal(new[] { "Cook", "Cook" }, new[] { costed, view.Shown.Single().DutyCode.Description });
         }
 
+        // The program's container, a user with every right and the site settings; the container's
+        // presenter opens the roster in the editor (as Create Roster and Find Roster do), and once it
+        // is shown the steps run on it.
+        private static void OpenEditor(Guid rosterId, Action<RosterEditorView> steps)
+        {
+            IConfiguration settings = Settings();
+            Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
+            SecurityUser user = new SecurityUser { Id = Guid.NewGuid(), UserName = "manager", Group = SecurityUser.SupportUser.Group };
+            IoC.Configure.RegisterInstance<SecurityUser>(user);
+            IoC.Resolve<SecurityManager>().SetUserToken(new UserToken(user.Group.AccessKey) { Id = user.Id });
+            IoC.Configure.RegisterInstance<IConfiguration>(settings);
+            Exception failure = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                RosterEditorView view = Application.OpenForms.OfType<RosterEditorView>().FirstOrDefault();
+                if (view == null || !view.Visible) return;
+                timer.Dispose();
+                try { steps(view); }
+                catch (Exception e) { failure = e; view.RequiresSave = false; }
+                view.Close();
+            };
+            timer.Start();
+            IoC.Resolve<RosterEditorPresenter>().Display(rosterId, false);
+            if (failure != null) throw failure;
+        }
+
+        [Fact]
+        public void TemplatesShiftTakesTheTypeAndClassificationPickedInTheEditorsGrid()
+        {
+            // Part Time's award: Level 3 at $32 an hour. The template's shift: Ann, Casual, Level 1.
+            Guid award = Guid.NewGuid(), partTime = Guid.NewGuid(), level3 = Guid.NewGuid();
+            Execute(database.Value, "INSERT INTO WageRate (ID, Description) VALUES (@p0, 'Part Award'); INSERT INTO WageRateDetail (ID, WageRateID, Description, Rate) VALUES (@p1, @p0, 'Level 3', 32); " +
+                "INSERT INTO EmployeeType (ID, Description, WageRateID) VALUES (@p2, 'Part Time', @p0)", award, level3, partTime);
+            Settings();
+            DateTime day = new DateTime(1950, 1, 9);
+            Roster template = new Roster { Id = Guid.NewGuid(), Area = new Area { Id = Area }, Description = "Bar template", Weekending = day.AddDays(6), RosterStatus = RosterStatus.Template, StandardWorkingWeek = 3, IsActive = true };
+            new RosterDbManager().Create(template);
+            new RosterDetailDbManager().Save(new RosterDetail
+            {
+                Id = Guid.NewGuid(), RosterId = template.Id, Employee = new Employee { Id = EmployeeId }, RosterDetailDate = day,
+                ScheduledEmployeeTypeId = Casual, ScheduledClassificationCodeId = Level1, ActualEmployeeTypeId = Casual, ActualClassificationCodeId = Level1, BaseHourlyRate = 20, AppliedWageRate = 20,
+                Scheduled = new RosterDateTime { Clock = new RosterTimeSpan(day.AddHours(9), day.AddHours(17)) }, Actual = new RosterDateTime()
+            });
+            Func<C1FlexGrid, string, int> column = (grid, caption) => Enumerable.Range(0, grid.Cols.Count).Single(c => Equals(grid[0, c], caption));
+            Func<C1FlexGrid, int> shift = grid => Enumerable.Range(0, grid.Rows.Count).Single(r => grid.Rows[r].UserData is PayrollDetail);
+            Action<C1FlexGrid, int, int, string> pick = (grid, row, col, item) =>
+            {
+                Assert.True(grid.StartEditing(row, col));
+                ComboBox list = (ComboBox)grid.Editor;
+                list.SelectedItem = list.Items.Cast<object>().Single(o => Equals(o.GetType().GetProperty("Key").GetValue(o), item));
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+                grid.Select(row, 0);
+            };
+            string[] afterType = null, afterClass = null, reopened = null;
+            OpenEditor(template.Id, view =>
+            {
+                C1FlexGrid grid = (C1FlexGrid)typeof(RosterEditorView).GetField("flexGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                int row = shift(grid), type = column(grid, "Employee Type"), classification = column(grid, "Class/Age"), rate = column(grid, "$Hour");
+                if (!grid.Cols[type].Visible) view.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripItem>()).Single(i => i.Text == "Extra Details").PerformClick();
+                pick(grid, row, type, "Part Time");
+                afterType = new[] { grid.GetDataDisplay(row, classification), grid.GetDataDisplay(row, rate), view.RequiresSave.ToString() };
+                pick(grid, row, classification, "Level 3");
+                afterClass = new[] { grid.GetDataDisplay(row, type), grid.GetDataDisplay(row, classification), grid.GetDataDisplay(row, rate) };
+                view.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripItem>()).Single(i => i.Text == "Save").PerformClick();
+            });
+            OpenEditor(template.Id, view =>
+            {
+                C1FlexGrid grid = (C1FlexGrid)typeof(RosterEditorView).GetField("flexGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                reopened = new[] { grid.GetDataDisplay(shift(grid), column(grid, "Employee Type")), grid.GetDataDisplay(shift(grid), column(grid, "Class/Age")) };
+            });
+            Assert.Equal(new[] { "", "", "True" }, afterType);
+            Assert.Equal(new[] { "Part Time", "Level 3", 32m.ToString("c") }, afterClass);
+            Assert.Equal(new[] { "Part Time", "Level 3" }, reopened);
+            const string carried = "SELECT COUNT(*) FROM RosterDetail WHERE RosterId = @p0 AND SchedEmployeeTypeId = @p1 AND SchedClassificationCodeId = @p2 AND AppliedWageRate = 32";
+            Assert.Equal("1", Scalar(carried, template.Id, partTime, level3));
+            // A roster created from the template carries them.
+            WizardView wizard = new WizardView();
+            wizard.Pages = p =>
+            {
+                p.ChangeRosterType(RosterType.Roster);
+                p.ChangeArea(new Area { Id = Area, Description = "Bar" });
+                p.ChangeWeekending(new DateTime(2031, 7, 20));
+                p.ChangeRosterSource(RosterSource.Template);
+                p.LoadBaseRosters();
+                p.ChangeBaseRoster(wizard.Rosters.Single(r => r.Id == template.Id));
+            };
+            Assert.Equal("1", Scalar(carried, Wizard(wizard).Display(new DateTime(2031, 7, 14)), partTime, level3));
+        }
+
         private static string Scalar(string sql, params object[] values)
         {
             using (SqlConnection connection = new SqlConnection(database.Value))
@@ -430,6 +527,7 @@ namespace Workforce.Tests
             public void ChangeDayOfWeek(DateTime date) { }
             public void AddTotalHours(decimal totalHours) { }
             public void ShowExtraDetails(bool isShown) { }
+            public void InitialiseEmployeeTypes(IEnumerable<EmployeeType> types) { }
             public void SetRosterTitle(string title) { }
             public void SetRosterHeader(string description) { }
             public void SetRosterHeaderDescription(string description) { }

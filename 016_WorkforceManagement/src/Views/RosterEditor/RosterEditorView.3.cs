@@ -335,9 +335,9 @@ namespace WorkforceManagement.Views.RosterEditor
             //Add Employee to the flex grid
             Row row;
 
-            // Scheduled rosters, and shifts with no employee yet, show the employee type in place
-            // of a person.
-            if (m_status == RosterStatus.Scheduled || payrollDetail.PayrollDate.PayrollEmployee.Employee == null)
+            // Scheduled rosters, templates (whose shifts take any employee type) and shifts with no
+            // employee yet show the employee type in place of a person.
+            if (m_status == RosterStatus.Scheduled || m_status == RosterStatus.Template || payrollDetail.PayrollDate.PayrollEmployee.Employee == null)
             {
                 var employeeType = m_presenter.GetEmployeeType(payrollDetail.EmployeeTypeId);
                 var wageClassification = m_presenter.GetClassification(employeeType, payrollDetail.WageClassificationId);

@@ -611,12 +611,12 @@ namespace WorkforceManagement.Views.RosterEditor
             employeeTypePicker.SelectionChangeCommitted += employeeTypePicker_SelectionChangeCommitted;
         }
         /// <summary>
-        /// Pickers are only attached while the roster status is Completed; in any other status no
-        /// picker is attached here. A row with no PayrollDetail cannot be edited at all.
+        /// Pickers are only attached in a Template roster, the status whose employee type and
+        /// classification columns can be edited. A row with no PayrollDetail cannot be edited at all.
         /// </summary>
         private void flexGrid_BeforeEdit(object sender, RowColEventArgs e)
         {
-            if (m_status == RosterStatus.Completed)
+            if (m_status == RosterStatus.Template)
             {
                 PayrollDetail payrollDetail = GetSelectedPayrollDetail();
                 if (payrollDetail == null)
