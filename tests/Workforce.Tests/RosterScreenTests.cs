@@ -389,8 +389,8 @@ namespace Workforce.Tests
 
         // The program's container, a user with every right and the site settings; the container's
         // presenter opens the roster in the editor (as Create Roster and Find Roster do), and once it
-        // is shown the steps run on it.
-        private static void OpenEditor(Guid rosterId, Action<RosterEditorView> steps)
+        // is shown the steps run on it and its grid.
+        private static void OpenEditor(Guid rosterId, Action<RosterEditorView, C1FlexGrid> steps)
         {
             IConfiguration settings = Settings();
             Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
@@ -405,7 +405,7 @@ namespace Workforce.Tests
                 RosterEditorView view = Application.OpenForms.OfType<RosterEditorView>().FirstOrDefault();
                 if (view == null || !view.Visible) return;
                 timer.Dispose();
-                try { steps(view); }
+                try { steps(view, (C1FlexGrid)typeof(RosterEditorView).GetField("flexGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)); }
                 catch (Exception e) { failure = e; view.RequiresSave = false; }
                 view.Close();
             };
@@ -442,9 +442,8 @@ namespace Workforce.Tests
                 grid.Select(row, 0);
             };
             string[] afterType = null, afterClass = null, reopened = null;
-            OpenEditor(template.Id, view =>
+            OpenEditor(template.Id, (view, grid) =>
             {
-                C1FlexGrid grid = (C1FlexGrid)typeof(RosterEditorView).GetField("flexGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
                 int row = shift(grid), type = column(grid, "Employee Type"), classification = column(grid, "Class/Age"), rate = column(grid, "$Hour");
                 if (!grid.Cols[type].Visible) view.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripItem>()).Single(i => i.Text == "Extra Details").PerformClick();
                 pick(grid, row, type, "Part Time");
@@ -453,9 +452,8 @@ namespace Workforce.Tests
                 afterClass = new[] { grid.GetDataDisplay(row, type), grid.GetDataDisplay(row, classification), grid.GetDataDisplay(row, rate) };
                 view.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripItem>()).Single(i => i.Text == "Save").PerformClick();
             });
-            OpenEditor(template.Id, view =>
+            OpenEditor(template.Id, (view, grid) =>
             {
-                C1FlexGrid grid = (C1FlexGrid)typeof(RosterEditorView).GetField("flexGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
                 reopened = new[] { grid.GetDataDisplay(shift(grid), column(grid, "Employee Type")), grid.GetDataDisplay(shift(grid), column(grid, "Class/Age")) };
             });
             Assert.Equal(new[] { "", "", "True" }, afterType);
