@@ -1046,8 +1046,8 @@ namespace Sync.Library
 
       log.Info("Defining Filter Scope");
 
-      // Includes tables left out of the scope above when they have a GroupId column.
-      IEnumerable<DbTable> tablesWithGroupId = schema.Tables.Where(o => o.Columns.Any(c => c.ColumnName.Equals("GroupId", StringComparison.InvariantCultureIgnoreCase)));
+      // Only tables that were added to the scope above and have a GroupId column.
+      IEnumerable<DbTable> tablesWithGroupId = schema.Tables.Where(o => filterscopeDesc.Tables.Any(t => t.UnquotedGlobalName.Equals(o.TableName, StringComparison.InvariantCultureIgnoreCase)) && o.Columns.Any(c => c.ColumnName.Equals("GroupId", StringComparison.InvariantCultureIgnoreCase)));
 
       // Built as a template, so each group's provision can reuse it and supply its own @GroupId.
       SqlSyncScopeProvisioning srvConfigFilter = new SqlSyncScopeProvisioning(m_serverConnection, filterscopeDesc, SqlSyncScopeProvisioningType.Template);
@@ -1080,7 +1080,8 @@ namespace Sync.Library
       // AreaNote and AreaHourlyWages are left out here. AreaNote gets its own note-based filter
       // below.
       IEnumerable<DbTable> tablesWithAreaId = schema.Tables.Where(o => 
-        !o.TableName.Equals("AreaNote", StringComparison.InvariantCultureIgnoreCase) 
+        filterscopeDesc.Tables.Any(t => t.UnquotedGlobalName.Equals(o.TableName, StringComparison.InvariantCultureIgnoreCase))
+        && !o.TableName.Equals("AreaNote", StringComparison.InvariantCultureIgnoreCase) 
         && !o.TableName.Equals("AreaHourlyWages", StringComparison.InvariantCultureIgnoreCase) 
         && o.Columns.Any(c => c.ColumnName.Equals("AreaId", StringComparison.InvariantCultureIgnoreCase)));
       foreach (DbTable table in tablesWithAreaId)
@@ -1095,7 +1096,8 @@ namespace Sync.Library
 
       // RosterDetail and EmployeeNote are left out here, because each gets its own filter below.
       IEnumerable<DbTable> tablesWithEmployeeId = schema.Tables.Where(o => 
-        !o.TableName.Equals("RosterDetail", StringComparison.InvariantCultureIgnoreCase) 
+        filterscopeDesc.Tables.Any(t => t.UnquotedGlobalName.Equals(o.TableName, StringComparison.InvariantCultureIgnoreCase))
+        && !o.TableName.Equals("RosterDetail", StringComparison.InvariantCultureIgnoreCase) 
         && !o.TableName.Equals("EmployeeNote", StringComparison.InvariantCultureIgnoreCase) 
         && o.Columns.Any(c => c.ColumnName.Equals("EmployeeId", StringComparison.InvariantCultureIgnoreCase)));
       foreach (DbTable table in tablesWithEmployeeId)
@@ -1107,7 +1109,7 @@ namespace Sync.Library
           // would be filtered out for everyone.
           if (table.Columns.FirstOrDefault(o => o.ColumnName.Equals("EmployeeId", StringComparison.InvariantCultureIgnoreCase)).IsNullable)
           {
-            srvConfigFilter.Tables[table.TableName].FilterClause = "[side].[EmployeeId] IS NULL OR [base].[EmployeeId] IN (SELECT Id FROM Employee WHERE GroupId=@GroupId)";
+            srvConfigFilter.Tables[table.TableName].FilterClause = "[side].[EmployeeId] IS NULL OR [side].[EmployeeId] IN (SELECT Id FROM Employee WHERE GroupId=@GroupId)";
             srvConfigFilter.Tables[table.TableName].FilterParameters.Add(groupIdParameter);
           }
           else

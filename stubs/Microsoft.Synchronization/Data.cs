@@ -78,6 +78,7 @@ namespace Microsoft.Synchronization.Data
         }
 
         [DataMember] public string LocalName { get; set; }
+        public string UnquotedGlobalName { get { return LocalName; } }
         [DataMember] public Collection<DbSyncColumnDescription> Columns { get; private set; }
     }
 
