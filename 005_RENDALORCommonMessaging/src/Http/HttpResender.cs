@@ -91,9 +91,8 @@ namespace RENDALOR.Common.Messaging.Http
                 catch (Exception ex)
                 {
                     log.Error("REQUEUE: " + ex.Message, ex);
-                    // The retry time is counted from the old scheduled time, not from now, so it
-                    // may already be in the past and the message is due again at once.
-                    mRepository.Requeue(message.Id, message.NextSendDate.AddMilliseconds(RetryDelay));
+                    // The retry time is counted from now.
+                    mRepository.Requeue(message.Id, DateTime.Now.AddMilliseconds(RetryDelay));
                 }
             }
         }
