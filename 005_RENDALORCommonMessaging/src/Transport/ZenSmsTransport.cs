@@ -203,10 +203,9 @@ namespace RENDALOR.Common.Messaging.Transport
             StringBuilder args = new StringBuilder();
             args.AppendFormat("{0:yyyy-MM-dd HH:mm:ss}", DateTime.UtcNow).Append("|");
             args.Append(argument.MobilePhone.RemoveChars(' ')).Append("|");
-            // No pipe is appended after the text, so it runs straight into the empty message id
-            // field. The text must contain no "|", or the gateway will read the fields out of
-            // place.
-            args.Append(data.RetrieveFormattedText("text/plain").Text);
+            // A pipe separates the text from the empty message id field. The text must contain
+            // no "|", or the gateway will read the fields out of place.
+            args.Append(data.RetrieveFormattedText("text/plain").Text).Append("|");
             args.Append(string.Empty).Append("|"); // message id
             args.Append(string.Empty).Append("|"); // message ref
             args.Append("-110").Append("|"); // priority
