@@ -52,9 +52,12 @@ namespace RENDALOR.Database.Comparator.Core
     /// </returns>
     public object Clone()
     {
-      // MemberwiseClone copies only the list object's fields. The new list shares the same
-      // DbColumn instances, so editing a column through the clone also changes it in this list.
-      return ((DbColumnList)this.MemberwiseClone());
+      // The new list has its own item array but shares the same DbColumn instances, so editing a
+      // column through the clone also changes it in this list.
+      DbColumnList clone = new DbColumnList();
+      clone.m_tableName = m_tableName;
+      clone.AddRange(this);
+      return clone;
     }
     /// <summary>
     /// Adds a new column
