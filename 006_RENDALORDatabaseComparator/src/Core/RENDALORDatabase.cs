@@ -18,7 +18,7 @@ namespace RENDALOR.Database.Comparator.Core
         /// This is the ODBC installer API in odbccp32.dll. The attribute string uses the ANSI
         /// encoding.
         /// </summary>
-        [DllImport("odbccp32.dll", EntryPoint = "SqlConfigDataSource", CharSet = CharSet.Ansi, CallingConvention=CallingConvention.StdCall)]
+        [DllImport("odbccp32.dll", EntryPoint = "SQLConfigDataSource", CharSet = CharSet.Ansi, CallingConvention=CallingConvention.StdCall)]
         internal static extern bool SqlConfigDataSource(IntPtr hwndParent, ushort request,
            string lpszDriver, string lpszAttributes);
 
@@ -46,7 +46,7 @@ namespace RENDALOR.Database.Comparator.Core
             IntPtr wndParent = new IntPtr(0);
             // A zero window handle means no dialog is shown. The return value is the API's success
             // flag.
-            return SqlConfigDataSource(wndParent, ODBC_ADD_DSN, "SqlServer", config);
+            return SqlConfigDataSource(wndParent, ODBC_ADD_DSN, "SQL Server", config);
         }
 
         /// <summary>
