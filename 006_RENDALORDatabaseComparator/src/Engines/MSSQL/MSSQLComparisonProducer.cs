@@ -1069,9 +1069,9 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                 }
             }
 
-            // The arguments are passed in the order (tableName, columnName), the reverse of this
+            // The arguments are passed in the order (columnName, tableName), matching this
             // method's own parameter order.
-            DropLiveTableReferentialConstraints( tableName, columnName );
+            DropLiveTableReferentialConstraints( columnName, tableName );
         }
 
         private void DropLiveColumnIndexes( DbTable table )
@@ -1376,7 +1376,7 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
             // columns collection
             foreach ( char ch in constraint.CheckClause.ToCharArray() )
             {
-                if ( Char.IsLetterOrDigit( ch ) )
+                if ( Char.IsLetterOrDigit( ch ) || ch == '_' )
                 {
                     temp = temp + ch.ToString();
                 }
