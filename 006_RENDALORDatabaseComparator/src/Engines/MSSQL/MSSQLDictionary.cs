@@ -22,7 +22,7 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
         /// </summary>
         private static MSSQLDictionary instance = null;
         private static readonly int MinColLength = 1;
-        private static readonly string DTFormat = "yyyy-MM-dd HH:mm:ff";
+        private static readonly string DTFormat = "yyyy-MM-dd HH:mm:ss";
         /// <summary>
         /// Entries are searched front to back and the first match wins, so the order they are added
         /// in decides which entry answers when two share a code.
