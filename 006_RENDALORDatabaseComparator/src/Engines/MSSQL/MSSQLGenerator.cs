@@ -48,10 +48,6 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
             {
                 String dataType = column.DataType;
                 builder.Append(string.Format("ALTER TABLE [{0}]{1}[{2}] {3}", column.ParentTable, add, column.ColumnName, dataType));
-                // IDENTITY is emitted only when adding, since ALTER COLUMN cannot make an existing
-                // column an identity.
-                if ((isAdd) && (column.IsIdentity))
-                    builder.Append(" IDENTITY(1,1)");
                 if (DbDictionaryFactory.Dictionary().RequiresLength(dataType))
                 {
                     string length = column.Length.ToString();
@@ -81,6 +77,10 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                         builder.Append(" (" + precision.ToString() + "," + scale.ToString() + ")");
                     }
                 }
+                // IDENTITY is emitted only when adding, since ALTER COLUMN cannot make an existing
+                // column an identity.
+                if ((isAdd) && (column.IsIdentity))
+                    builder.Append(" IDENTITY(1,1)");
                 if (DbDictionaryFactory.Dictionary().RequiresCollation(dataType))
                 {
                     if (!string.IsNullOrEmpty(column.Collation))
@@ -105,6 +105,16 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                 builder.AppendLine();
             }
             return builder.ToString();
+        }
+
+        /// <summary>
+        /// Double any single quotes so the text can sit inside a quoted literal
+        /// </summary>
+        /// <param name="text">text to be quoted</param>
+        /// <returns>String</returns>
+        private static string EscapeLiteral(object text)
+        {
+            return Convert.ToString(text).Replace("'", "''");
         }
         #endregion
         /// <summary>
@@ -186,7 +196,7 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                     if ((columnDefault.Equals("'0'")))
                         columnDefault = "0";
                 }
-                extendedDefinitions.AppendLine("UPDATE [" + newColumn.ParentTable + "] SET [" + newColumn.ColumnName + "]=" + columnDefault + " WHERE " + newColumn.ColumnName + " IS NULL");
+                extendedDefinitions.AppendLine("UPDATE [" + newColumn.ParentTable + "] SET [" + newColumn.ColumnName + "]=" + columnDefault + " WHERE [" + newColumn.ColumnName + "] IS NULL");
             }
             extendedDefinitions.Append(this.ColumnDefinition(newColumn, false));
             // The default is re-added under the fixed name DF_<table>_<column>. An existing
@@ -471,8 +481,8 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                 return string.Empty;
 
             // The property is attached at the user/dbo, table and column levels. Name and value
-            // are placed inside single quotes as given.
-            return string.Format("exec sp_addextendedproperty '{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}'", value.Name, value.Value, "user", "dbo", "table", column.ParentTable, "column", column.ColumnName);
+            // are placed inside single quotes, with quotes in the value doubled.
+            return string.Format("exec sp_addextendedproperty '{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}'", value.Name, EscapeLiteral(value.Value), "user", "dbo", "table", column.ParentTable, "column", column.ColumnName);
         }
 
         public string UpdateExtendedProperty(DbColumn column, ExtendedProperty value)
@@ -481,7 +491,7 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
             if ((column == null) || (value == null))
                 return string.Empty;
 
-            return string.Format("exec sp_updateextendedproperty '{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}'", value.Name, value.Value, "user", "dbo", "table", column.ParentTable, "column", column.ColumnName);
+            return string.Format("exec sp_updateextendedproperty '{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}'", value.Name, EscapeLiteral(value.Value), "user", "dbo", "table", column.ParentTable, "column", column.ColumnName);
         }
 
         public string DropExtendedProperty(DbColumn column, ExtendedProperty value)
