@@ -20,7 +20,7 @@ StringBuilder sb = new StringBuilder();
 // command text.
 foreach (XmlNode entry in node.ChildNodes) {
 string name = entry.Name.ToLowerInvariant();
-string value = entry.Value;
+string value = entry.InnerText;
 if (name.Equals("sql")) {
 sb.AppendLine(value);
 } else if (name.Equals("condition")) {
