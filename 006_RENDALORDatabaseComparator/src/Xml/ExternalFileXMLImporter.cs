@@ -93,7 +93,7 @@ value);
 }
 foreach (XmlNode entry in node.ChildNodes) {
 string name = entry.Name.ToLowerInvariant();
-string value = entry.Value;
+string value = entry.InnerText;
 if (name.Equals("version")) {
 log.DebugFormat("version={0}", value);
 file.Version = value;
