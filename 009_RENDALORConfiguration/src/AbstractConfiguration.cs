@@ -117,10 +117,13 @@ namespace RENDALOR.Configuration
                 if (value.GetType().IsArray)
                 {
                     Array array = (Array)value;
-                    // GetUpperBound(0) is 0 only for a one-element array, so a single-element
-                    // array is returned as the array itself and only longer arrays give up their
-                    // first element.
-                    if (array.GetUpperBound(0) != 0)
+                    // An empty array counts as missing, like an empty list; any other array
+                    // gives up its first element.
+                    if (array.Length == 0)
+                    {
+                        value = null;
+                    }
+                    else
                     {
                         // take the first element of the array
                         value = array.GetValue(0);
