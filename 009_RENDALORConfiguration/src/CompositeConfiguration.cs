@@ -297,6 +297,7 @@ namespace RENDALOR.Configuration
                 if (config != InMemoryConfiguration && config.ContainsKey(key))
                 {
                     AppendListProperty(list, config, key);
+                    break;
                 }
             }
 
