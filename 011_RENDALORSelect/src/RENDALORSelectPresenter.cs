@@ -241,6 +241,7 @@ namespace RENDALOR.Select
                 foreach (int index in SelectedIndices)
                 {
                     CheckCalculatedField(index, CalculatedOffValue);
+                    model.Results[index].Selected = false;
                 }
 
                 SelectedIndices.Clear();
