@@ -784,15 +784,16 @@ namespace RENDALOR.Database.Comparator.Core
         /// </summary>
         private void ParseDataSource()
         {
+            DataSourceServer = "";
             // The test is "> 0", not ">= 0". A separator in the first position is ignored, and the
             // whole value falls through to the copy at the end.
             if (DataSource.IndexOf('\\') > 0)
             {
                 DataSourceServer = DataSource.Substring(0, DataSource.IndexOf('\\'));
             }
-            // This check runs after the backslash check and overwrites its result. So
-            // "db01\SQL,1433" gives the host "db01\SQL", while "db01,1433" gives "db01".
-            if (DataSource.IndexOf(',') > 0)
+            // This check runs only when the backslash check did not match. So
+            // "db01\SQL,1433" gives the host "db01", and "db01,1433" gives "db01".
+            else if (DataSource.IndexOf(',') > 0)
             {
                 DataSourceServer = DataSource.Substring(0, DataSource.IndexOf(','));
 
@@ -802,10 +803,9 @@ namespace RENDALOR.Database.Comparator.Core
             {
                 DataSourceServer = "127.0.0.1";
             }
-            // DataSourceServer is not cleared before these checks. A value left from an earlier
-            // Data Source entry, or from the setter, stays when the new data source has no '\' or
-            // ',' and is not "(local)". A plain "srv" gives "srv" only when DataSourceServer was
-            // still empty.
+            // DataSourceServer is cleared before these checks, so no value from an earlier
+            // Data Source entry, or from the setter, carries over. When the new data source has no
+            // '\' or ',' and is not "(local)", a plain "srv" gives "srv".
             if (DataSourceServer.Length==0)
             {
                 DataSourceServer = DataSource;
