@@ -76,11 +76,17 @@ namespace RENDALOR.Database.Comparator.Core
         /// <summary>
         /// Follows the first foreign key whose parent is in Tables and not yet extracted, and
         /// recurses to that parent. Returns the table itself once no such parent is left. Parents
-        /// missing from Tables and self-references are skipped.
+        /// missing from Tables, self-references and parents already on the current chain are skipped.
         /// </summary>
         private DbTable OrderedTable(DbTable table)
         {
+            return this.OrderedTable(table, new Collection<DbTable>());
+        }
+
+        private DbTable OrderedTable(DbTable table, Collection<DbTable> path)
+        {
             DbTable nextTable = table;
+            path.Add(table);
 
             for (int i = 0; i < table.ReferentialConstraints.Count; i++)
             {
@@ -91,9 +97,9 @@ namespace RENDALOR.Database.Comparator.Core
                     if (fkTable != null)
                     {
                         // A self-referencing key would otherwise recurse forever.
-                        if (!fkTable.TableName.Equals(table.TableName, StringComparison.InvariantCultureIgnoreCase))
+                        if (!fkTable.TableName.Equals(table.TableName, StringComparison.InvariantCultureIgnoreCase) && !path.Contains(fkTable))
                         {
-                            return this.OrderedTable(fkTable);
+                            return this.OrderedTable(fkTable, path);
                         }
                     }
                 }
