@@ -306,6 +306,11 @@ namespace RENDALOR.Database.Comparator.Core
 
         private void ExecuteFinalisationPlugins(InstallationPackage package, bool isAfterMarkedForDeath)
         {
+            if (this.m_plugins == null)
+            {
+                return;
+            }
+
             IEnumerable<SkeletonDbPlugin> plugins = null;
 
             if (isAfterMarkedForDeath)
@@ -445,6 +450,11 @@ namespace RENDALOR.Database.Comparator.Core
 
         private void ExecuteFinTablePlugins(string tableName)
         {
+            if (this.m_plugins == null)
+            {
+                return;
+            }
+
             IEnumerable<SkeletonDbPlugin> plugins = this.m_plugins.Plugins(PluginType.Table, ExecutionPoint.After);
 
             foreach (SkeletonDbPlugin tableplugin in plugins)
@@ -485,6 +495,11 @@ namespace RENDALOR.Database.Comparator.Core
 
         private void ExecuteInitTablePlugins(string tableName)
         {
+            if (this.m_plugins == null)
+            {
+                return;
+            }
+
             IEnumerable<SkeletonDbPlugin> plugins = this.m_plugins.Plugins(PluginType.Table, ExecutionPoint.Before);
 
             foreach (SkeletonDbPlugin tableplugin in plugins)
@@ -523,6 +538,11 @@ namespace RENDALOR.Database.Comparator.Core
 
         private void ExecuteInitialisationPlugins(InstallationPackage package)
         {
+            if (this.m_plugins == null)
+            {
+                return;
+            }
+
             IEnumerable<SkeletonDbPlugin> plugins = this.m_plugins.Plugins(PluginType.Database, ExecutionPoint.Before);
 
             foreach (SkeletonDbPlugin plugin in plugins)
@@ -558,7 +578,7 @@ namespace RENDALOR.Database.Comparator.Core
 
         /// <summary>
         /// m_plugins stays unset when plugins are ignored or when plugins.xml is missing. The
-        /// plugin passes that follow read it without checking.
+        /// plugin passes that follow then do nothing.
         /// </summary>
         private void ImportPlugins()
         {
