@@ -450,9 +450,11 @@ namespace RENDALOR.Comparator.Engines.MSSQL
 					}
                     else
                     {
-                        // No diffs, but one of the columns may have been altered,
+                        // No diffs, but one of the columns may have been altered, or the
+                        //	constraint was dropped with the table's check constraints,
                         //	so if so, we must still re-add this constraint
-                        if (HasAlteredColumn(newConstraint))
+                        if (HasAlteredColumn(newConstraint)
+                            || m_droppedConstraints.FirstOrDefault(o => o.Equals(newConstraint.ConstraintName, StringComparison.InvariantCultureIgnoreCase)) != null)
                             AddCheckConstraint(newTable.TableName, newConstraint);
                     }
 				}
@@ -942,9 +944,10 @@ namespace RENDALOR.Comparator.Engines.MSSQL
 						DropLiveColumnConstraints(modification.Column, false);
 						if(column != null)
 						{
-							// A key or identity column being removed needs the PK and the foreign
-							// keys that point at it dropped first.
-							if(column.IsPrimaryKey || column.IsIdentity)
+							// A key column, or an identity column in the key, being removed needs
+							// the PK and the foreign keys that point at it dropped first.
+							if(column.IsPrimaryKey || (column.IsIdentity
+								&& oldTable.PrimaryKey.Columns.FirstOrDefault(o => o.ColumnName.Equals(column.ColumnName, StringComparison.InvariantCultureIgnoreCase)) != null))
 								PrepareRemovePK(newTable, oldTable);
 							column.ParentTable = newTable.TableName;
 							m_markedForDeath.Add(column);
