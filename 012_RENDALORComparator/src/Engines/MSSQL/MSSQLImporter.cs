@@ -80,7 +80,7 @@ namespace RENDALOR.Comparator.Engines.MSSQL
                 StringBuilder sql = new StringBuilder();
                 log.DebugFormat("Importing SQL from File [{0}]", filename);
 
-                FileStream fs = new FileStream(filename, FileMode.Open);
+                FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 try
                 {
                     StreamReader sr = new StreamReader(fs);
