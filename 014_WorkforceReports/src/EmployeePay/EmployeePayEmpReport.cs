@@ -308,7 +308,7 @@ namespace Workforce.Reports.EmployeePay
 			this.fldEmpGross.Visible	= true;
 			this.fldEmpATax.Visible		= true;
 
-			if(!itemcode.Equals("TAXADJ",StringComparison.InvariantCultureIgnoreCase))
+			if(!itemcode.Equals("TAXADJ",StringComparison.InvariantCultureIgnoreCase) && !IsSuperGuarantee)
 			{
 				if(ApplyTax)
 				{
