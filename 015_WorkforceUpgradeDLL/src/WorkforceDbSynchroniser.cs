@@ -444,12 +444,11 @@ namespace WorkforceUpgrade.DLL
                         {
                             ScopeTemplate templ = new ScopeTemplate();
                             // The columns are read by position, so they must stay in the order id,
-                            // name, config id, description. A null description makes GetString
-                            // throw.
+                            // name, config id, description. A null description is read as null.
                             templ.Id = rdr.GetInt32(0);
                             templ.Name = rdr.GetString(1);
                             templ.ConfigId = rdr.GetGuid(2);
-                            templ.Description = rdr.GetString(3);
+                            templ.Description = rdr.IsDBNull(3) ? null : rdr.GetString(3);
                             result.Add(templ);
                         }
                     }
@@ -677,7 +676,7 @@ namespace WorkforceUpgrade.DLL
             templateProvisioning.SetUseBulkProceduresDefault(true);
 
             // Make it so that any new tables already exist on the server are not dropped and re-created
-            templateProvisioning.SetCreateTableDefault(DbSyncCreationOption.Create);
+            templateProvisioning.SetCreateTableDefault(DbSyncCreationOption.CreateOrUseExisting);
             templateProvisioning.SetCreateProceduresForAdditionalScopeDefault(DbSyncCreationOption.Skip);
 
             // Create the filter parameter
@@ -726,10 +725,8 @@ namespace WorkforceUpgrade.DLL
                 if (!filteredTablesByGroupId.Contains(table) && !filteredTablesByAreaId.Contains(table))
                 {
                     templateProvisioning.Tables[tableName].AddFilterColumn("EmployeeId");
-                    // The match is case sensitive, unlike the case-insensitive test used to pick
-                    // the table. A column named "employeeid" would make FirstOrDefault return
-                    // null, and reading IsNullable would then throw.
-                    bool nulls = table.Columns.FirstOrDefault(o => o.ColumnName.Equals("EmployeeId")).IsNullable;
+                    // The match is case insensitive, like the test used to pick the table.
+                    bool nulls = table.Columns.FirstOrDefault(o => o.ColumnName.Equals("EmployeeId", StringComparison.InvariantCultureIgnoreCase)).IsNullable;
                     // If EmployeeId is nullable, rows with no employee are sent to every group. If
                     // it is not nullable, only rows whose employee belongs to the group are sent.
                     if (nulls)
