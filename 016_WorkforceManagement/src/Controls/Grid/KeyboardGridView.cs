@@ -643,8 +643,8 @@ namespace WorkforceManagement.Controls.Grid
                 >= m_currentLayer.FixedRows)
             {
                 var mirrorCell = (Cell)presenter.Selection.Clone();
-                mirrorCell.RowStart = 1;
-                mirrorCell.RowEnd = 1;
+                mirrorCell.RowStart = 1 + vScrollBar1.Value;
+                mirrorCell.RowEnd = 1 + vScrollBar1.Value;
                 mirrorCell.ColumnStart = presenter.Selection.ColumnStart;
                 mirrorCell.ColumnEnd = presenter.Selection.ColumnEnd;
 
@@ -1054,6 +1054,7 @@ namespace WorkforceManagement.Controls.Grid
                 {
                     presenter.ClearSelection();
                     m_startCol = 0;
+                    m_dragging = false;
                 }
 
         }
@@ -1070,7 +1071,7 @@ namespace WorkforceManagement.Controls.Grid
             else
             {
                 int col = Math.Min(
-                    (GetOffsetColumn(e.X).NextTimeIntervalUp(DefaultSnapTo))
+                    GetOffsetColumn(e.X)
                     , presenter.CurrentLayer().NumberOfColumns);
                 ShiftTo(col);
             }
