@@ -313,6 +313,56 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void PlannerKeepsADaysShiftsWhenTheUserKeepsItsSecondConflictingShift()
+        {
+            Start();
+            DateTime worked = new DateTime(2031, 6, 4), free = new DateTime(2031, 6, 5);
+            Guid roster = Guid.NewGuid(), morning = Guid.NewGuid(), evening = Guid.NewGuid();
+            Execute(database.Value, "INSERT INTO Roster (Id, AreaId, WeekendingDate) VALUES (@p0, @p1, @p2)", roster, Department, DateUtilities.Weekending(worked, DayOfWeek.Monday));
+            Execute(database.Value, "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, ActualStartTime, ActualEndTime) VALUES (@p0, @p2, @p3, @p4, @p5, @p6), (@p1, @p2, @p3, @p4, @p7, @p8)",
+                morning, evening, roster, EmployeeId, worked, worked.AddHours(7), worked.AddHours(11), worked.AddHours(17), worked.AddHours(21));
+            int state = 0, prompts = 0;
+            Form answered = null;
+            Exception failure = RunCommand("Leave Planner", () =>
+            {
+                LeavePlannerView planner = Application.OpenForms.OfType<LeavePlannerView>().FirstOrDefault();
+                LeaveWizardView wizard = Application.OpenForms.OfType<LeaveWizardView>().FirstOrDefault();
+                Form attention = OpenForm(f => f.Text == "Attention");
+                if (state == 0 && planner != null)
+                {
+                    state = 1;
+                    SelectDays(planner, worked, free);
+                    Post(planner, "toolStripButton7_Click", () => state = 2);
+                }
+                if (state == 1 && wizard != null && wizard.Visible)
+                {
+                    ComboBox types = Field<ComboBox>(wizard, "cbxDayType");
+                    types.SelectedItem = types.Items.Cast<DayType>().Single(d => d.Id == 901);
+                    wizard.DialogResult = DialogResult.OK;
+                }
+                if (state == 1 && attention != null && attention != answered)
+                {
+                    answered = attention;
+                    // Yes to the first shift of the day, No to the second: the day is skipped.
+                    string button = ++prompts == 1 ? "Yes" : "No";
+                    attention.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+                }
+                if (state == 2)
+                {
+                    planner.Close();
+                    return true;
+                }
+                return false;
+            });
+
+            Assert.Null(failure);
+            Assert.Equal(2, prompts);
+            Assert.Equal(0L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1", EmployeeId, worked));
+            Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND DayTypeID=901", EmployeeId, free));
+            Assert.Equal(2L, Count("SELECT COUNT(*) FROM RosterDetail WHERE RosterId=@p0 AND ActualStartTime IS NOT NULL AND ActualEndTime IS NOT NULL", roster));
+        }
+
+        [Fact]
         public void CalendarsOfLeaveRequestsStoreAStandardDayAndAHolidayThatThePlannerShows()
         {
             Start();

@@ -88,6 +88,7 @@ namespace WorkforceManagement.Core
                     // Set when the day must be skipped: a locked roster, or the user answering No
                     // to a conflict.
                     bool cancel = false;
+                    int acceptedBefore = mRosterDetailRecords.Count;
 
                     foreach (RosterNoteDetail note in notes)
                     {
@@ -120,8 +121,11 @@ namespace WorkforceManagement.Core
                     }
 
 
-                    // A skipped day adds no calendar entry, but details already accepted for
-                    // earlier notes that day stay in the removal list.
+                    // A skipped day adds no calendar entry, and details already accepted for
+                    // earlier notes that day are taken back out of the removal list.
+                    if (cancel)
+                        mRosterDetailRecords.RemoveRange(acceptedBefore, mRosterDetailRecords.Count - acceptedBefore);
+
                     if (!cancel)
                     {
                         CalendarEmployee calendarEntry = mCalendarManager.RetrieveEmployeeCalendar(employee.Id, entryDate);
