@@ -474,16 +474,15 @@ namespace WorkforceManagement.Views.ConfigurationEditor
             foreach (Property p in group.Properties)
             {
                 // Every row is added with the group name in column 1, which Group later sorts and
-                // subtotals on. This line reads p.Value with no null check, while the colour
-                // branch below does check it.
-                Row r = grid.AddItem(string.Format("\t{0}\t{1}\t{2}", group.Name, p.Description, p.Value.ToString()));
+                // subtotals on. A null p.Value is written as an empty cell.
+                Row r = grid.AddItem(string.Format("\t{0}\t{1}\t{2}", group.Name, p.Description, p.Value));
 
                 //Bind the data to exisiting ROW.. No need to iterate through list
                 r.UserData = p;
 
                 if (p.PropertyEditor == PropertyEditorType.Color)
                 {
-                    if (p.Value != null)
+                    if (!string.IsNullOrEmpty(p.Value))
                     {
                         //Set(row, N-1, MouseColumn) - where MouseColumn corresponds to the Editor/ButtonBased Column (possibly the last column)
                         CellRange cr = grid.GetCellRange(grid.Rows.Count - 1, 3);
