@@ -300,7 +300,10 @@ namespace WorkforceManagement.Views.DataImport
                 // Yes saves and then closes. No closes without saving. Cancel keeps the dialog
                 // open.
                 if (result == DialogResult.Yes)
-                    mPresenter.SaveSQL();
+                {
+                    if (mPresenter != null)
+                        mPresenter.SaveSQL();
+                }
                 else if (result == DialogResult.Cancel)
                     e.Cancel = true;
             }
