@@ -42,8 +42,8 @@ namespace WorkforceManagement.Views.EmployeeMessagesEditor
       Height = formSettings.GetInt("Height", 600);
       WindowState = (FormWindowState)formSettings.GetInt("WindowState", (int)FormWindowState.Normal);
 
-      // One flag per bucket name in GenerateNodeText, indices 0 to 13.
-      nodeFlags = new bool[14];
+      // One flag per bucket name in GenerateNodeText, indices 0 to 19.
+      nodeFlags = new bool[20];
       ClearNodeFlags();
 
       // The grids are created here, not in the designer, and are placed into the split panels that
@@ -576,10 +576,10 @@ namespace WorkforceManagement.Views.EmployeeMessagesEditor
             }
             else
             {
-              if (!nodeFlags[13])
+              if (!nodeFlags[13 + (int)then.DayOfWeek])
               {
                 node += then.DayOfWeek.ToString();
-                nodeFlags[13] = true;
+                nodeFlags[13 + (int)then.DayOfWeek] = true;
               }
             }
           }
