@@ -489,6 +489,7 @@ namespace WorkforceManagement.Views.EmployeeStandardWeekEditor
             {
                 grid[row, col] = category.Description;
                 grid.SetCellStyle(row, col, grid.Styles[category.Id.ToString()]);
+                grid.SetCellImage(row, col, m_presenter.RetrieveImage(category.ImageId));
             }
         }
 
