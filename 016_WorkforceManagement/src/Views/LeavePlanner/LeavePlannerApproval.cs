@@ -298,10 +298,10 @@ namespace WorkforceManagement.Views.LeavePlanner
                         }
 
                         decimal planned = employeeManager.RetrieveLeavePlannedHours(mEmployee, balance.DayType);
-                        // Worked example: Balance 40 + accrued 8 − balance.Planned 16 − requested
-                        // 7.5 = 24.5. The Planned column shows the value from
-                        // RetrieveLeavePlannedHours, but this sum uses balance.Planned.
-                        decimal finalBalance = ((balance.Balance + accrued) - balance.Planned) - requested;
+                        // Worked example: Balance 40 + accrued 8 − planned 16 − requested
+                        // 7.5 = 24.5. The Planned column and this sum both use the value from
+                        // RetrieveLeavePlannedHours.
+                        decimal finalBalance = ((balance.Balance + accrued) - planned) - requested;
                         Row r = leaveBalanceGrid.AddItem(new object[]
                                                              {
                                                                  balance.DayType.Description,
