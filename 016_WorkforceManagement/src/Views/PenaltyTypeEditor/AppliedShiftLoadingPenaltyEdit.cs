@@ -121,6 +121,9 @@ namespace WorkforceManagement.Views.PenaltyTypeEditor
         public void Clear()
         {
             SetupGrid();
+            grid[2, 0] = string.Empty;
+            grid[2, 1] = string.Empty;
+            grid[2, 2] = string.Empty;
             // Setting both to -1 leaves no cell selected after a reset.
             grid.ColSel = -1;
             grid.RowSel = -1;
