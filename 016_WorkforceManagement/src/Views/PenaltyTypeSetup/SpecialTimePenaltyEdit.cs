@@ -98,7 +98,6 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup {
             // Column 1 holds the values; the only editable cell outside it is the payment method
             // in column 2.
             if (e.Col == 1) {
-                string cell = grid[e.Row, e.Col].ToString();
                 if (e.Row == 0) {
                     m_presenter.SetSpecialStartTime(grid.RowAsIntTime(e.Row, e.Col));
                 } else if (e.Row == 1) {
