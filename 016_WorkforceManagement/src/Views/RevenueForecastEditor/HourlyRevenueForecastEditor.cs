@@ -44,13 +44,9 @@ namespace WorkforceManagement.Views.RevenueForecastEditor
                 this.MethodType = config.BasedOnMethod;
                 this.UseActuals = config.IsDerivedFromActuals;
                 this.ChosenWeek = config.BasedOnWeekendingDate;
-                // When the config is not adjusted, the checkbox and amount keep whatever they
-                // showed before.
-                if (config.IsRevenueAdjusted)
-                {
-                    this.IsAdjusted = true;
-                    this.AdjustmentAmount = config.AdjustmentAmount;
-                }
+                // The checkbox and amount always take the loaded config's values.
+                this.IsAdjusted = config.IsRevenueAdjusted;
+                this.AdjustmentAmount = config.AdjustmentAmount;
             }
             else
             {
@@ -97,9 +93,11 @@ namespace WorkforceManagement.Views.RevenueForecastEditor
                 { return 0; }
                 else
                 {
-                    // Non-numeric text throws FormatException here; ValidateAdjustedAmount flags
+                    // Non-numeric text reads as 0 here; ValidateAdjustedAmount flags
                     // such text but does not block it.
-                    return Convert.ToDecimal(txtHourlyAdjustedAmount.Text);
+                    decimal amount;
+                    decimal.TryParse(txtHourlyAdjustedAmount.Text, out amount);
+                    return amount;
                 }
             }
             set
