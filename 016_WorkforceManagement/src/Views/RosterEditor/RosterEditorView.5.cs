@@ -582,17 +582,15 @@ namespace WorkforceManagement.Views.RosterEditor
         /// </summary>
         private void toolReports_DropDownOpening(object sender, EventArgs e)
         {
-            // Locked rosters hide the cost and time reports. Nothing here makes them visible
-            // again, so they stay hidden for later openings of this menu.
-            if (m_presenter.Roster.RosterStatus == RosterStatus.Locked)
-            {
-                employeeWeeklyActivityToolStripMenuItem.Visible = false;
-                hoursByDayToolStripMenuItem.Visible = false;
-                rosterCostsSummaryToolStripMenuItem.Visible = false;
-                rosterCostStatusToolStripMenuItem.Visible = false;
-                rosterTimesheetToolStripMenuItem.Visible = false;
-                rosterTimeVarianceToolStripMenuItem.Visible = false;
-            }
+            // Locked rosters hide the cost and time reports. Other rosters show them again each
+            // time this menu opens, the cost reports only to users who may view financials.
+            bool showReports = m_presenter.Roster.RosterStatus != RosterStatus.Locked;
+            employeeWeeklyActivityToolStripMenuItem.Visible = showReports;
+            hoursByDayToolStripMenuItem.Visible = showReports;
+            rosterCostsSummaryToolStripMenuItem.Visible = showReports && ViewRosterFinancials;
+            rosterCostStatusToolStripMenuItem.Visible = showReports && ViewRosterFinancials;
+            rosterTimesheetToolStripMenuItem.Visible = showReports;
+            rosterTimeVarianceToolStripMenuItem.Visible = showReports;
         }
 
         /// <summary>
