@@ -251,6 +251,24 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void WageEasyEmployeesExportKeepsTheTerminatedWhenTheBoxWasTickedUnderPayroll()
+        {
+            string cs = Install();
+            Scalar(cs, "UPDATE Employee SET TerminationDate='2024-03-09' WHERE FirstName='Bob'");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wtc");
+            Run("WageEasy Export", view =>
+            {
+                ListBox types = (ListBox)Find(view, "listBox1");
+                types.SelectedIndex = 0;
+                ((CheckBox)Find(view, "chkIncludeSentToPayroll")).Checked = true;
+                types.SelectedIndex = 1;
+                Find(view, "txtExportFilename").Text = file;
+                ((Button)Find(view, "btnOk")).PerformClick();
+            });
+            Assert.Contains(File.ReadAllLines(file), o => o.Contains("Bob"));
+        }
+
+        [Fact]
         public void XeroExportAddsEmployeesAndPostsTheWeeksTimesheetsToTheService()
         {
             string cs = Install();

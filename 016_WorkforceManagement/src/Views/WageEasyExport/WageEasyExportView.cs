@@ -182,6 +182,7 @@ namespace WorkforceManagement.Views.WageEasyExport
             else if (listBox1.SelectedIndex == 1)
             {
                 m_presenter.SetExportType(ExportType.Employees);
+                m_presenter.IsExportingTerminatedEmployees(this.chkIncludeSentToPayroll.Checked);
                 chkIncludeSentToPayroll.Text = "Include Terminated Employees in Export";
                 chkIncludeSentToPayroll.Visible = true;
             }
