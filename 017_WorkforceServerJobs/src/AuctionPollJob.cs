@@ -52,6 +52,7 @@ namespace WorkforceServer.Jobs
         private IAreaManager mAreaManager;
         private IRosterExportManager mRosterExportManager;
         private IPayrollActivityManager mPayrollActivityManager;
+        private Boolean mShiftSwapped;
 
         private SqlConnection txConnection;
 
@@ -221,7 +222,7 @@ namespace WorkforceServer.Jobs
                 {
                     using (var cmd = conn.CreateCommand())
                     {
-                        // The join on Roster.UserLock = 0 repeats the lock check inside the update
+                        // The join on an unset Roster.UserLock repeats the lock check inside the update
                         // itself, so a locked roster's shift is left unchanged and zero rows are
                         // affected.
                         cmd.CommandText = @"UPDATE RosterDetail SET 
@@ -230,14 +231,15 @@ namespace WorkforceServer.Jobs
                                                 SchedClassificationCodeId=@WageRateDetailId,
                                                 AuctionId=0
                                             FROM RosterDetail
-                                            INNER JOIN Roster on Roster.id = RosterDetail.RosterId AND Roster.UserLock = 0
+                                            INNER JOIN Roster on Roster.id = RosterDetail.RosterId AND coalesce(Roster.UserLock, 0) = 0
                                             WHERE RosterDetail.Id=@Id";
                         cmd.Parameters.AddWithValue("@EmployeeId", employeeId);
                         cmd.Parameters.AddWithValue("@Id", rosterDetailId);
                         cmd.Parameters.AddWithValue("@EmployeeTypeId", classification.EmployeeType.Id);
                         cmd.Parameters.AddWithValue("@WageRateDetailId", classification.WageClassification.Id);
-                        cmd.ExecuteNonQuery();
-                        log.Debug("Roster Detail record does not exist or Roster is locked");
+                        this.mShiftSwapped = cmd.ExecuteNonQuery() > 0;
+                        if (!this.mShiftSwapped)
+                            log.Debug("Roster Detail record does not exist or Roster is locked");
                     }
                 }
                 finally
@@ -299,8 +301,11 @@ namespace WorkforceServer.Jobs
                     if (!RosterLocked(winner.RosterDetailId))
                     {
                         this.SwapShift(winner.RosterDetailId, winner.EmployeeId, classification);
-                        exportRoster = true;
-                        this.DbCloseAuction(winner);
+                        if (this.mShiftSwapped)
+                        {
+                            exportRoster = true;
+                            this.DbCloseAuction(winner);
+                        }
                     }
 
                     // Complete is called even when the roster was locked; in that case the

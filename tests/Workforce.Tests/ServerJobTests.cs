@@ -100,27 +100,28 @@ namespace Workforce.Tests
         public void AuctionPollHandsTheShiftToTheWinnerClosesTheAuctionRecostsAndEmailsTheRoster()
         {
             string cs = Install("AuctionPoll");
-            Guid roster = Guid.NewGuid(), locked = Guid.NewGuid(), shift = Guid.NewGuid(), unsold = Guid.NewGuid(), lockedShift = Guid.NewGuid();
+            Guid roster = Guid.NewGuid(), locked = Guid.NewGuid(), shift = Guid.NewGuid(), unsold = Guid.NewGuid(), lockedShift = Guid.NewGuid(), open = Guid.NewGuid(), openShift = Guid.NewGuid();
             string insert = "INSERT INTO RosterDetail (Id, RosterId, EmployeeId, RosterDetailDate, SchedEmployeeTypeId, SchedClassificationCodeId, SchedStartTime, SchedEndTime, SchedBreakStart1, SchedBreakEnd1, AuctionId) " +
                 "VALUES ({0}, {1}, @Ann, '2024-03-06', @Casual, @Level1, '2024-03-06 09:00', '2024-03-06 17:00', '2024-03-06 12:00', '2024-03-06 12:30', {2}); ";
-            Execute(cs, "INSERT INTO Roster (Id, AreaId, WeekendingDate, UserLock) VALUES (@Roster, @Bar, '2024-03-10', 0), (@Locked, @Bar, '2024-03-17', 1); " +
-                string.Format(insert, "@Shift", "@Roster", 7) + string.Format(insert, "@Unsold", "@Roster", 8) + string.Format(insert, "@LockedShift", "@Locked", 9) +
-                "INSERT INTO Auction (Id, RosterDetailId, IsCompleted) VALUES (7, @Shift, 0), (8, @Unsold, 0), (9, @LockedShift, 0)",
-                "@Roster", roster, "@Locked", locked, "@Shift", shift, "@Unsold", unsold, "@LockedShift", lockedShift);
+            Execute(cs, "INSERT INTO Roster (Id, AreaId, WeekendingDate, UserLock) VALUES (@Roster, @Bar, '2024-03-10', 0), (@Locked, @Bar, '2024-03-17', 1), (@Open, @Bar, '2024-03-24', NULL); " +
+                string.Format(insert, "@Shift", "@Roster", 7) + string.Format(insert, "@Unsold", "@Roster", 8) + string.Format(insert, "@LockedShift", "@Locked", 9) + string.Format(insert, "@OpenShift", "@Open", 10) +
+                "INSERT INTO Auction (Id, RosterDetailId, IsCompleted) VALUES (7, @Shift, 0), (8, @Unsold, 0), (9, @LockedShift, 0), (10, @OpenShift, 0)",
+                "@Roster", roster, "@Locked", locked, "@Shift", shift, "@Unsold", unsold, "@LockedShift", lockedShift, "@Open", open, "@OpenShift", openShift);
             var sink = new SmtpSink();
             Execute(cs, "INSERT INTO Config (ConfigId, ConfigKey, ConfigValue, ConfigName, GroupId) VALUES (NEWID(), 'SmtpServer', '127.0.0.1', 'SITEPARAM', @Group), " +
                 "(NEWID(), 'SmtpPort', @Port, 'SITEPARAM', @Group), (NEWID(), 'EmailFromAddress', 'roster@example.com', 'SITEPARAM', @Group)", "@Port", sink.Port.ToString());
 
-            // Bob wins auction 7 and 9 (on a locked roster); auction 8 closes without a winner.
+            // Bob wins auction 7, 9 (on a locked roster) and 10 (on a roster whose lock was never set); auction 8 closes without a winner.
             string Winner(int id, Guid employee, Guid detail, bool closed) =>
                 "{\"Id\":" + id + ",\"EmployeeId\":\"" + employee + "\",\"RosterDetailId\":\"" + detail + "\",\"IsClosed\":" + (closed ? "true" : "false") + "}";
-            var winners = new Dictionary<string, string> { { "7", Winner(7, bob, shift, false) }, { "8", Winner(8, Guid.Empty, unsold, true) }, { "9", Winner(9, bob, lockedShift, false) } };
+            var winners = new Dictionary<string, string> { { "7", Winner(7, bob, shift, false) }, { "8", Winner(8, Guid.Empty, unsold, true) }, { "9", Winner(9, bob, lockedShift, false) }, { "10", Winner(10, bob, openShift, false) } };
             using (var auctionHouse = new HttpStub(path => winners[path.Split('/')[2]]))
                 ProgramRun.Run("WorkforceServerJobs", "--once", "Workforce", cs, "AuctionHousePort", auctionHouse.Port.ToString());
 
             Assert.Equal(bob.ToString(), Scalar(cs, "SELECT EmployeeId FROM RosterDetail WHERE Id='" + shift + "'"), true);
             Assert.Equal("9", Scalar(cs, "SELECT SUM(AuctionId) FROM RosterDetail"));
-            Assert.Equal("15", Scalar(cs, "SELECT SUM(Id) FROM Auction WHERE IsCompleted=1"));
+            Assert.Equal(bob.ToString(), Scalar(cs, "SELECT EmployeeId FROM RosterDetail WHERE Id='" + openShift + "'"), true);
+            Assert.Equal("25", Scalar(cs, "SELECT SUM(Id) FROM Auction WHERE IsCompleted=1"));
             Assert.Equal(bob.ToString(), Scalar(cs, "SELECT EmployeeId FROM Auction WHERE Id=7"), true);
             Assert.Equal(ann.ToString(), Scalar(cs, "SELECT EmployeeId FROM RosterDetail WHERE Id='" + lockedShift + "'"), true);
             // 7.5 paid hours at Bob's $20.
