@@ -182,15 +182,11 @@ namespace WorkforceServer.WCF
         [WebGet(UriTemplate = "employees/{employeeId}/sitetarget", ResponseFormat = WebMessageFormat.Json)]
         SiteTargetDTO RetrieveEmployeeSiteTarget(string employeeId);
 
-        /// <summary>
-        /// No OperationContract attribute is present here.
-        /// </summary>
+        [OperationContract]
         [WebGet(UriTemplate = "secusers/{userId}/reportable_employees", ResponseFormat = WebMessageFormat.Json)]
         IEnumerable<EmployeeDTO> RetrieveSecurityUserReportEmployees(string userId);
 
-        /// <summary>
-        /// No OperationContract attribute is present here.
-        /// </summary>
+        [OperationContract]
         [WebGet(UriTemplate = "duty_managers/{employeeId}", ResponseFormat = WebMessageFormat.Json)]
         IEnumerable<SecUserDTO> RetrieveDutyManagers(string employeeId);
 
@@ -218,9 +214,11 @@ namespace WorkforceServer.WCF
         /// These routes share the kiosks path and the search query key, and differ by the literal
         /// search value, name or group. The kiosks/{kioskId} route is a separate path.
         /// </summary>
+        [OperationContract]
         [WebGet(UriTemplate = "kiosks?search=name&name={name}", ResponseFormat = WebMessageFormat.Json)]
         IEnumerable<KioskDTO> RetrieveKioskByName(string name);
 
+        [OperationContract]
         [WebGet(UriTemplate = "kiosks?search=group&group={groupId}", ResponseFormat = WebMessageFormat.Json)]
         IEnumerable<KioskDTO> RetrieveKioskByGroup(string groupId);
 
