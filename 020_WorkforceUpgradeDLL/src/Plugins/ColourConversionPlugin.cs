@@ -56,7 +56,7 @@ namespace WorkforceUpgrade.DLL.Plugins
 
                             command2.CommandText = @"SELECT lColorAvail,lColorNotAvail,lColorHoliday,lColorWorking,lColorNotWorking,lColorBreak,Id, 
                                             lCasEmpColor,lFTEmpColor,lPTEmpColor,lSalEmpColor
-                                            FROM SiteSetting WHERE lColorBreak > 0";
+                                            FROM SiteSetting WHERE lColorBreak >= 0";
 
 
                             using (SqlDataReader reader = command2.ExecuteReader())
