@@ -68,7 +68,7 @@ namespace WorkforceUpgrade.DLL.Plugins
                 {
                     using (SqlCommand command = connection.CreateCommand())
                     {
-                        command.CommandText = @"INSERT INTO SecUserGroup (Id, Description, AccessKey) VALUES(@Id, 'Duty Managers', @AccessKey)";
+                        command.CommandText = @"IF NOT EXISTS (SELECT 1 FROM SecUserGroup WHERE Id=@Id) INSERT INTO SecUserGroup (Id, Description, AccessKey) VALUES(@Id, 'Duty Managers', @AccessKey)";
                         SqlParameter param = command.CreateParameter();
                         param.DbType = DbType.Guid;
                         param.ParameterName = "@Id";
