@@ -25,6 +25,7 @@ namespace WorkforceUpgrade.DLL.Plugins.FixedDataWriter
                 {
                     foreach (XmlNode parameterNode in child.ChildNodes)
                     {
+                        if (parameterNode.NodeType != XmlNodeType.Element) continue;
                         Parameter parameter = new Parameter();
                         // Attribute names match ignoring case. A missing name or type stays empty.
                         foreach (XmlAttribute attribute in parameterNode.Attributes)
@@ -90,6 +91,7 @@ namespace WorkforceUpgrade.DLL.Plugins.FixedDataWriter
                     record = new Record();
                     foreach (XmlNode fieldElement in child.ChildNodes)
                     {
+                        if (fieldElement.NodeType != XmlNodeType.Element) continue;
                         record.AddField(ParseField(fieldElement));
                     }
                     records.Add(record);
