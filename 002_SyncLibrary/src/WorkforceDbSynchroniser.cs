@@ -709,7 +709,7 @@ namespace Sync.Library
       {
         using (SqlCommand cmd = m_serverConnection.CreateCommand())
         {
-          // GetString throws on NULL, so every template row must have a name and a description.
+          // Columns are read by position; a null description is read as null.
           cmd.CommandText = "SELECT template_id, template_name, template_config_id, template_description FROM scope_templates";
 
           using (SqlDataReader reader = cmd.ExecuteReader())
@@ -720,7 +720,7 @@ namespace Sync.Library
               template.Id = reader.GetInt32(0);
               template.Name = reader.GetString(1);
               template.ConfigId = reader.GetGuid(2);
-              template.Description = reader.GetString(3);
+              template.Description = reader.IsDBNull(3) ? null : reader.GetString(3);
 
               templates.Add(template);
             }

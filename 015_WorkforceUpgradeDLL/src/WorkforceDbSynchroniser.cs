@@ -661,7 +661,7 @@ namespace WorkforceUpgrade.DLL
             //select and group by tables with area id as filter
             #region "Add Scope Filter"
             //this is the default filter parameter 
-            var filteredTablesByGroupId = schema.Tables.Where(o => o.Columns.Any(c => c.ColumnName.Equals("GroupId", StringComparison.InvariantCultureIgnoreCase)));
+            var filteredTablesByGroupId = schema.Tables.Where(o => templateDescription.Tables.Any(t => t.UnquotedGlobalName.Equals(o.TableName, StringComparison.InvariantCultureIgnoreCase)) && o.Columns.Any(c => c.ColumnName.Equals("GroupId", StringComparison.InvariantCultureIgnoreCase)));
             log.Info("Defining Filter Scope");
             SqlSyncScopeProvisioning templateProvisioning = new Microsoft.Synchronization.Data.SqlServer.SqlSyncScopeProvisioning(m_serverConnection, templateDescription, SqlSyncScopeProvisioningType.Template);
             // A template of the same version is removed first, so a rebuild with a changed schema
@@ -693,7 +693,7 @@ namespace WorkforceUpgrade.DLL
 
             // AreaNote is filtered through SystemNote further down, so it is left out here so that
             // it does not get two filters.
-            var filteredTablesByAreaId = schema.Tables.Where(o => !o.TableName.Equals("AreaNote", StringComparison.InvariantCultureIgnoreCase) 
+            var filteredTablesByAreaId = schema.Tables.Where(o => templateDescription.Tables.Any(t => t.UnquotedGlobalName.Equals(o.TableName, StringComparison.InvariantCultureIgnoreCase)) && !o.TableName.Equals("AreaNote", StringComparison.InvariantCultureIgnoreCase) 
                 && !o.TableName.Equals("AreaHourlyWages", StringComparison.InvariantCultureIgnoreCase) 
                 && o.Columns.Any(c => c.ColumnName.Equals("AreaId", StringComparison.InvariantCultureIgnoreCase)));
             foreach (DbTable table in filteredTablesByAreaId)
@@ -712,7 +712,7 @@ namespace WorkforceUpgrade.DLL
             }
 
             //select and group by tables with employee id as a filter - these must be last due to a TEXT490076 error raised by the sync framework
-            var filteredTablesByEmployeeId = schema.Tables.Where(o => !o.TableName.Equals("RosterDetail", StringComparison.InvariantCultureIgnoreCase)
+            var filteredTablesByEmployeeId = schema.Tables.Where(o => templateDescription.Tables.Any(t => t.UnquotedGlobalName.Equals(o.TableName, StringComparison.InvariantCultureIgnoreCase)) && !o.TableName.Equals("RosterDetail", StringComparison.InvariantCultureIgnoreCase)
                 && !o.TableName.Equals("EmployeeNote", StringComparison.InvariantCultureIgnoreCase) 
                 && o.Columns.Any(c => c.ColumnName.Equals("EmployeeId", StringComparison.InvariantCultureIgnoreCase)));
             
@@ -731,12 +731,12 @@ namespace WorkforceUpgrade.DLL
                     // it is not nullable, only rows whose employee belongs to the group are sent.
                     if (nulls)
                     {
-                        templateProvisioning.Tables[tableName].FilterClause = "[base].[EmployeeId] IS NULL OR [base].[EmployeeId] IN (SELECT Id FROM Employee WHERE GroupId=@GroupId)";
+                        templateProvisioning.Tables[tableName].FilterClause = "[side].[EmployeeId] IS NULL OR [side].[EmployeeId] IN (SELECT Id FROM Employee WHERE GroupId=@GroupId)";
                         templateProvisioning.Tables[tableName].FilterParameters.Add(groupIdParam);
                     }
                     else
                     {
-                        templateProvisioning.Tables[tableName].FilterClause = "[base].[EmployeeId] IN (SELECT Id FROM Employee WHERE GroupId=@GroupId)";
+                        templateProvisioning.Tables[tableName].FilterClause = "[side].[EmployeeId] IN (SELECT Id FROM Employee WHERE GroupId=@GroupId)";
                         templateProvisioning.Tables[tableName].FilterParameters.Add(groupIdParam);
                     }
                 }
