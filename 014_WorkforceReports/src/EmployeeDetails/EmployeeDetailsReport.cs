@@ -96,7 +96,7 @@ namespace Workforce.Reports.EmployeeDetails
             this.m_report = report;
 		}
 
-        private void TestReport_PageStart(object sender, EventArgs e)
+        private void EmployeeDetailsReport_PageStart(object sender, EventArgs e)
         {
             // Runs on every page so the explanation repeats in each page header; shows an empty
             // string when the parameter is absent.
@@ -106,7 +106,7 @@ namespace Workforce.Reports.EmployeeDetails
         /// <summary>
         /// The data source has to be assigned here, before ActiveReports starts reading rows.
         /// </summary>
-        private void TestReport_ReportStart(object sender, EventArgs e)
+        private void EmployeeDetailsReport_ReportStart(object sender, EventArgs e)
         {
             Guid groupId = m_report.ReportParameters.GetValue<Guid>(DefaultParameters.GroupId);
 
@@ -149,7 +149,7 @@ namespace Workforce.Reports.EmployeeDetails
             lblAsAt.Text = ReportFunctions.StandardFooter();
         }
 
-        private void TestReport_NoData(object sender, EventArgs e)
+        private void EmployeeDetailsReport_NoData(object sender, EventArgs e)
         {
             // Cancels the run when the query returns no rows, so no blank document is produced.
             this.Cancel();
@@ -1011,9 +1011,9 @@ namespace Workforce.Reports.EmployeeDetails
 			this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-family: Times New Roman; font-size: 14pt; font-weight: bold; font-style: itali" +
                         "c", "Heading2", "Normal"));
 			this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold", "Heading3", "Normal"));
-			this.ReportStart += new System.EventHandler(this.TestReport_ReportStart);
-			this.PageStart += new System.EventHandler(this.TestReport_PageStart);
-			this.NoData += new System.EventHandler(this.TestReport_NoData);
+			this.ReportStart += new System.EventHandler(this.EmployeeDetailsReport_ReportStart);
+			this.PageStart += new System.EventHandler(this.EmployeeDetailsReport_PageStart);
+			this.NoData += new System.EventHandler(this.EmployeeDetailsReport_NoData);
 			((System.ComponentModel.ISupportInitialize)(this.lblRptTitle)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.label1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.lblEmpType)).EndInit();

@@ -43,7 +43,7 @@ namespace Workforce.Reports.EmployeeGrossToNet
 		/// <summary>
 		/// Sets up the report, checks parameters and sets a datasource.
 		/// </summary>
-		private void EmployeeWeeklyActivityAreaReport_ReportStart(object sender, System.EventArgs e)
+		private void EmployeeGrossNetReport_ReportStart(object sender, System.EventArgs e)
 		{
 			BaseDBManager dbManager = new BaseDBManager();
 			
@@ -96,14 +96,14 @@ namespace Workforce.Reports.EmployeeGrossToNet
 		/// <summary>
 		/// Cancels the report if no data is returned.
 		/// </summary>
-		private void EmployeeWeeklyActivityAreaReport_NoData(object sender, System.EventArgs e)
+		private void EmployeeGrossNetReport_NoData(object sender, System.EventArgs e)
 		{
 			this.Cancel();
 		}
 		/// <summary>
 		/// Populates the within constant fields.
 		/// </summary>
-		private void EmployeeWeeklyActivityAreaReport_PageStart(object sender, System.EventArgs e)
+		private void EmployeeGrossNetReport_PageStart(object sender, System.EventArgs e)
 		{
             // Runs on every page so each page header repeats the explanation. An undefined value
             // prints as empty text.
@@ -2709,9 +2709,9 @@ namespace Workforce.Reports.EmployeeGrossToNet
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 16pt; font-weight: bold", "Heading1", "Normal"));
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-family: Times New Roman; font-size: 14pt; font-weight: bold; font-style: italic", "Heading2", "Normal"));
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold", "Heading3", "Normal"));
-			this.ReportStart += new System.EventHandler(this.EmployeeWeeklyActivityAreaReport_ReportStart);
-			this.PageStart += new System.EventHandler(this.EmployeeWeeklyActivityAreaReport_PageStart);
-			this.NoData += new System.EventHandler(this.EmployeeWeeklyActivityAreaReport_NoData);
+			this.ReportStart += new System.EventHandler(this.EmployeeGrossNetReport_ReportStart);
+			this.PageStart += new System.EventHandler(this.EmployeeGrossNetReport_PageStart);
+			this.NoData += new System.EventHandler(this.EmployeeGrossNetReport_NoData);
 			((System.ComponentModel.ISupportInitialize)(this.label1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.lblRptTitle)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pagehdrblk2)).EndInit();

@@ -670,9 +670,9 @@ namespace Workforce.Reports.EmployeePay
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-family: Times New Roman; font-size: 14pt; font-weight: bold; font-style:" +
                         " italic", "Heading2", "Normal"));
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold", "Heading3", "Normal"));
-            this.ReportStart += new System.EventHandler(this.EmployeePayLocRepor_ReportStart);
-            this.PageStart += new System.EventHandler(this.EmployeePayEmpReport_PageStart);
-            this.NoData += new System.EventHandler(this.EmployeePayLocRepor_NoData);
+            this.ReportStart += new System.EventHandler(this.EmployeePayLocReport_ReportStart);
+            this.PageStart += new System.EventHandler(this.EmployeePayLocReport_PageStart);
+            this.NoData += new System.EventHandler(this.EmployeePayLocReport_NoData);
             ((System.ComponentModel.ISupportInitialize)(this.picStatusUnfinalised)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStatusFinalised)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.label1)).EndInit();

@@ -41,7 +41,7 @@ namespace Workforce.Reports.EmployeePay
 		//================================================================================
 		//		Report Start      
 		//================================================================================
-		private void EmployeePayLocRepor_ReportStart(object sender, System.EventArgs eArgs)
+		private void EmployeePayLocReport_ReportStart(object sender, System.EventArgs eArgs)
 		{
 			string sql;
             
@@ -162,7 +162,7 @@ namespace Workforce.Reports.EmployeePay
         //================================================================================
 		//		Page Start      
 		//================================================================================
-		private void EmployeePayEmpReport_PageStart(object sender, System.EventArgs eArgs)
+		private void EmployeePayLocReport_PageStart(object sender, System.EventArgs eArgs)
 		{
 			// This is refreshed on each page start; an undefined Explanation gives an empty label.
 			label1.Text =  m_report.ReportParameters.GetObject(DefaultParameters.Explanation, String.Empty).ToString();
@@ -177,7 +177,7 @@ namespace Workforce.Reports.EmployeePay
 		//================================================================================
 		//		No Data      
 		//================================================================================
-        private void EmployeePayLocRepor_NoData(object sender, EventArgs e)
+        private void EmployeePayLocReport_NoData(object sender, EventArgs e)
         {
             // With no rows the report is cancelled rather than printed as empty pages.
             Cancel();

@@ -1228,8 +1228,8 @@ namespace Workforce.Reports.RosterCostSummary
 			this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold", "Heading3", "Normal"));
 			this.FetchData += new DataDynamics.ActiveReports.ActiveReport.FetchEventHandler(this.RosterCostSummaryReport_FetchData);
 			this.ReportStart += new System.EventHandler(this.RosterCostSummaryReport_ReportStart);
-			this.PageStart += new System.EventHandler(this.RosterCostStatusReport_PageStart);
-			this.NoData += new System.EventHandler(this.EmployeePayEmpReport_NoData);
+			this.PageStart += new System.EventHandler(this.RosterCostSummaryReport_PageStart);
+			this.NoData += new System.EventHandler(this.RosterCostSummaryReport_NoData);
 			((System.ComponentModel.ISupportInitialize)(this.label1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.lblRptTitle)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.lblArea)).EndInit();

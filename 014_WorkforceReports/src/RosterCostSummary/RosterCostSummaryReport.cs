@@ -77,7 +77,7 @@ namespace Workforce.Reports.RosterCostSummary
 			lblAsAt.Text = ReportFunctions.StandardFooter();
 		}
 
-		private void RosterCostStatusReport_PageStart(object sender, System.EventArgs e)
+		private void RosterCostSummaryReport_PageStart(object sender, System.EventArgs e)
 		{
 			// This is set on every page so the explanation appears in each page header. A missing
 			// parameter gives an empty string.
@@ -87,7 +87,7 @@ namespace Workforce.Reports.RosterCostSummary
 		/// <summary>
 		/// Cancelling on an empty result stops the report rather than rendering empty pages.
 		/// </summary>
-		private void EmployeePayEmpReport_NoData(object sender, EventArgs e)
+		private void RosterCostSummaryReport_NoData(object sender, EventArgs e)
 		{
 			this.Cancel();
 		}

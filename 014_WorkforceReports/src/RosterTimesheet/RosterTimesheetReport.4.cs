@@ -608,9 +608,9 @@ namespace Workforce.Reports.RosterTimesheet
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 16pt; font-weight: bold", "Heading1", "Normal"));
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-family: Times New Roman; font-size: 14pt; font-weight: bold; font-style: italic", "Heading2", "Normal"));
             this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold", "Heading3", "Normal"));
-            this.ReportStart += new System.EventHandler(this.RosterTimesheetAltEmployeeReport_ReportStart);
-            this.PageStart += new System.EventHandler(this.RosterTimesheetAltEmployeeReport_PageStart);
-            this.NoData += new System.EventHandler(this.RosterTimesheetAltEmployeeReport_NoData);
+            this.ReportStart += new System.EventHandler(this.RosterTimesheetReport_ReportStart);
+            this.PageStart += new System.EventHandler(this.RosterTimesheetReport_PageStart);
+            this.NoData += new System.EventHandler(this.RosterTimesheetReport_NoData);
             ((System.ComponentModel.ISupportInitialize)(this.label1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblRptTitle)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblLeave)).EndInit();

@@ -66,7 +66,7 @@ namespace Workforce.Reports.RosterTimesheet
         /// The shifts of the period (RPT_RosterShifts) ordered for the groups shown: by day when
         /// GroupByDay is on, by area within it when GroupByArea is on, then by the sort field.
         /// </summary>
-        private void RosterTimesheetAltEmployeeReport_ReportStart(object sender, EventArgs e)
+        private void RosterTimesheetReport_ReportStart(object sender, EventArgs e)
         {
             DateTime begin, end;
             ReportFunctions.GetPeriod(m_report.ReportParameters, out begin, out end);
@@ -89,12 +89,12 @@ namespace Workforce.Reports.RosterTimesheet
             DataSource = table.DefaultView.ToTable();
         }
 
-        private void RosterTimesheetAltEmployeeReport_PageStart(object sender, EventArgs e)
+        private void RosterTimesheetReport_PageStart(object sender, EventArgs e)
         {
             label1.Text = m_report.ReportParameters.GetObject(DefaultParameters.Explanation, String.Empty).ToString();
         }
 
-        private void RosterTimesheetAltEmployeeReport_NoData(object sender, EventArgs e)
+        private void RosterTimesheetReport_NoData(object sender, EventArgs e)
         {
             Cancel();
         }
