@@ -45,7 +45,7 @@ namespace WorkforceUpgrade.DLL
             rc.DeleteRule = DbConstraintRule.Cascade; //--- RI2
 
             // Add UNIQUEKEY CONSTRAINT 
-            UniqueKeyConstraint uk = (UniqueKeyConstraint)tbl.AddUniqueConstraint("UX_CalendarDate_CalendarId");
+            UniqueKeyConstraint uk = tbl.AddUniqueConstraint("UX_CalendarDate_CalendarId");
             // The unique key allows one row per date per calendar; CalendarDate is listed first
             // and in descending order, so the key also serves lookups by date, newest first.
             uk.Columns.Add(new DbColumn { ColumnName = "CalendarDate", IsAscending = false });
@@ -161,7 +161,7 @@ namespace WorkforceUpgrade.DLL
             tbl.Columns.AddBitColumn("IsLiability", false);
 
             // Add a UNIQUE constraint on the Description
-            UniqueKeyConstraint u = (UniqueKeyConstraint)tbl.AddUniqueConstraint("IX_" + tbl.TableName + "_Desc_Unique");
+            UniqueKeyConstraint u = tbl.AddUniqueConstraint("IX_" + tbl.TableName + "_Desc_Unique");
             // Two day types cannot share a description; this is enforced by a unique constraint
             // named "IX_DayType_Desc_Unique".
             u.Columns.AddColumn("Description", false);

@@ -607,7 +607,7 @@ namespace WorkforceUpgrade.DLL
             tbl.Columns.AddUniqueIdentifierColumn("PointOfSaleUserId", true);
             tbl.Columns.AddIntColumn("UpdateNumber", 0, false);
 
-            UniqueKeyConstraint uk = (UniqueKeyConstraint)tbl.AddUniqueConstraint("IX_" + tbl.TableName + "_UserName");
+            UniqueKeyConstraint uk = tbl.AddUniqueConstraint("IX_" + tbl.TableName + "_UserName");
             uk.Columns.AddColumn("UserName", false);
             uk.IsClustered = false;
 

@@ -84,7 +84,7 @@ namespace RENDALOR.Database.Comparator.Core
 		public SQLFile File(int index)
 		{
 			// An index outside 0 to Count - 1 throws ArgumentOutOfRangeException.
-			return (SQLFile)this.Items[index];
+			return this.Items[index];
 		}
 
 		/// <summary>

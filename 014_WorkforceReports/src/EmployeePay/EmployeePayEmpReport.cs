@@ -201,7 +201,7 @@ namespace Workforce.Reports.EmployeePay
 			WeeklyStatus ws = sumMan.Retrieve( m_weekending, groupId );
 			if (ws != null)
 			{
-				this.status = (WeeklyStatusCode)ws.WeeklyStatusCode;
+				this.status = ws.WeeklyStatusCode;
 				if(this.status == WeeklyStatusCode.STAT_WEEK_DATEENDING_WARNINGS_FINALISED || this.status == WeeklyStatusCode.STAT_WEEK_DATEENDING_NOWARNINGS_FINALISED)
 				{
 					this.picStatusFinalised.Visible = true;

@@ -34,7 +34,7 @@ namespace Workforce.Reports.Filters
 
             // One SecurityManager is reused for all users; its token is replaced on each pass, so
             // each check sees only the current user's group key.
-            var securityManager = new SecurityManager((IPermissionDictionary)new WorkforcePermissionDictionary());
+            var securityManager = new SecurityManager(new WorkforcePermissionDictionary());
 
             foreach(SecurityUser user in users)
             {

@@ -77,7 +77,7 @@ namespace Workforce.Reports.WeeklyScheduleGrid
                     Add(Row(table, leave["Fullname"]), (Convert.ToDateTime(leave["CalendarDate"]).Date - begin).Days, leave["LeaveType"].ToString());
             if (Option(DefaultParameters.IncludeAvailability))
                 foreach (DataRow time in ReportFunctions.Fill("exec RPT_WeeklyAvailability @EmployeeFilter,@DepartmentFilter,@AreaFilter,@EmployeeTypeFilter,@GroupId", filters).Rows)
-                    Add(Row(table, time["Fullname"]), ((int)Convert.ToInt32(time["DayOfWeekCodeID"]) - (int)begin.DayOfWeek + 7) % 7, "N/A "
+                    Add(Row(table, time["Fullname"]), (Convert.ToInt32(time["DayOfWeekCodeID"]) - (int)begin.DayOfWeek + 7) % 7, "N/A "
                         + Time(DateUtilities.EncodeTime(begin, Convert.ToInt32(time["StartTime"]))) + "-" + Time(DateUtilities.EncodeTime(begin, Convert.ToInt32(time["EndTime"]))));
             table.DefaultView.Sort = "Employee";
             log.DebugFormat("Weekly schedule grid: {0} employees", table.Rows.Count);

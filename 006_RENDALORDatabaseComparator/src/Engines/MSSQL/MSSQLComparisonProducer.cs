@@ -667,7 +667,7 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                 {
                     // The columns were queued with ParentTable set in ProcessColumnModifications,
                     // so their constraints are resolved against the right table.
-                    DbColumn column = m_markedForDeath.Column( index ) as DbColumn;
+                    DbColumn column = m_markedForDeath.Column( index );
                     DropLiveColumnConstraints( column, false );
                     RemoveColumn( column );
                 }

@@ -620,8 +620,8 @@ namespace WorkforceManagement.Views.EmployeeAvailablityList
         {
             // The size and state saved here are read back in the constructor. WindowState is
             // stored as an int so it reads back through GetInt.
-            formSettings.SetProperty("Height", (object)this.Height);
-            formSettings.SetProperty("Width", (object)this.Width);
+            formSettings.SetProperty("Height", this.Height);
+            formSettings.SetProperty("Width", this.Width);
             formSettings.SetProperty("WindowState", (int)this.WindowState);
         }
 

@@ -427,7 +427,7 @@ namespace WorkforceManagement.Views.EmployeeStandardWeekEditor
 
             foreach (EmployeeStandardWeek esw in employeeStandardWeek)
             {
-                EmployeeStandardWeek standardWeek = esw as EmployeeStandardWeek;
+                EmployeeStandardWeek standardWeek = esw;
 
                 int col = GetColumn(standardWeek.DayOfWeek);
 
@@ -441,7 +441,7 @@ namespace WorkforceManagement.Views.EmployeeStandardWeekEditor
 
             foreach (EmployeeStandardWeek esw in employeeStandardWeek)
             {
-                EmployeeStandardWeek standardWeek = esw as EmployeeStandardWeek;
+                EmployeeStandardWeek standardWeek = esw;
 
                 int col = GetColumn(standardWeek.DayOfWeek);
 

@@ -96,8 +96,8 @@ namespace WorkforceUpgrade.DLL.Plugins.DataObjects
 
         public void SetAccess(Int32 flag, Boolean state)
         {
-            Int32 row = ((Int32)flag) / 8;
-            Int32 index = ((Int32)flag) % 8;
+            Int32 row = flag / 8;
+            Int32 index = flag % 8;
 
             if (state)
                 accessFlag[row] |= Convert.ToByte(Math.Truncate(Math.Pow(2, index)));
