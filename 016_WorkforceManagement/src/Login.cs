@@ -42,7 +42,7 @@ namespace WorkforceManagement
                     {
                         Id = dr.GetGuid(0),
                         UserName = dr.GetString(1),
-                        Group = new SecurityGroup { Id = dr.GetGuid(3), Description = dr.GetString(4), AccessKey = dr.IsDBNull(5) ? new byte[128] : (byte[])dr.GetValue(5) }
+                        Group = new SecurityGroup { Id = dr.GetGuid(3), Description = dr.GetString(4), AccessKey = dr.IsDBNull(5) ? new byte[SecurityGroup.AccessKeyLength] : (byte[])dr.GetValue(5) }
                     };
                 }
             }

@@ -40,7 +40,7 @@ namespace WorkforceManagement.Views.RosterEditor
             // Column 0 is the row-selection strip. Only its border is drawn, plus a highlight when
             // the row is selected and is not one of the fixed header rows. e.Handled stops the
             // grid drawing the cell content over this.
-            if (e.Col == 0)
+            if (e.Col == RowSelectionColumn)
             {
                 e.DrawCell(DrawCellFlags.Border);
 
@@ -51,7 +51,7 @@ namespace WorkforceManagement.Views.RosterEditor
                 
                 e.Handled = true;
             }
-            else if (e.Col == 1)
+            else if (e.Col == EmployeeColumn)
             {
                 PayrollDetail payrollDetail = flexGrid.Rows[e.Row].UserData as PayrollDetail;
 

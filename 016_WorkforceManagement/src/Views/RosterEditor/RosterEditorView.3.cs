@@ -46,7 +46,7 @@ namespace WorkforceManagement.Views.RosterEditor
                     //handle right click on row selector
                     DisplaySelectionMenu();
                 }
-                else if (mouseCol == 0 && mouseRow < flexGrid.Rows.Fixed)
+                else if (mouseCol == RowSelectionColumn && mouseRow < flexGrid.Rows.Fixed)
                 {
                     // A press on the top-left fixed cell selects every row and drags the whole
                     // day; the empty PayrollDetail only carries the drag, and m_dragEntireDay
@@ -56,7 +56,7 @@ namespace WorkforceManagement.Views.RosterEditor
                     flexGrid.DoDragDrop(new PayrollDetail(), DragDropEffects.All);
                     toolDeleteRow.Enabled = true;
                 }
-                else if (mouseRow == 0 && mouseCol == 1)
+                else if (mouseRow == 0 && mouseCol == EmployeeColumn)
                 {
                     //sorting by employee?
                     if (m_presenter.SortByEmployee)
