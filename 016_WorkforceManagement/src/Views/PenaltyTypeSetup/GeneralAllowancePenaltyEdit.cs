@@ -122,7 +122,7 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
                 double rate = 0;
                 // Text that does not parse as a double, such as an empty cell or letters, is not
                 // sent on. The presenter keeps its previous rate.
-                if (double.TryParse(grid[1, 1].ToString(), out rate) )
+                if (double.TryParse(Convert.ToString(grid[1, 1]), out rate) )
                 {
                     m_presenter.SetGeneralAllowanceRate(rate);
                 }
@@ -131,7 +131,7 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
             {
                 // Cell [0,1] only ever offers the four combo strings, so this resolves to one of
                 // them.
-                SetPenaltyAllowanceRate(grid[e.Row, e.Col].ToString());
+                SetPenaltyAllowanceRate(Convert.ToString(grid[e.Row, e.Col]));
             }
         }
 
@@ -192,6 +192,8 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
         public void Clear()
         {
             SetupGrid();
+            grid[0, 1] = string.Empty;
+            grid[1, 1] = string.Empty;
             // -1 removes the selection highlight after a reset.
             grid.RowSel = -1;
             grid.ColSel = -1;

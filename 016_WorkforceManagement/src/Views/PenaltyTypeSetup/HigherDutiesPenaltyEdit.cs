@@ -49,7 +49,7 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
                 int classifcation;
                 // Text that does not parse as an int is not sent on, including blank mask
                 // placeholders.
-                if (int.TryParse(grid[0, 1].ToString(), out classifcation))
+                if (int.TryParse(System.Convert.ToString(grid[0, 1]), out classifcation))
                 {
                     m_presenter.SetHigherClassification(classifcation);
                 }
@@ -94,6 +94,7 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
         {
             // Rebuilds the layout and caption.
             SetupGrid();
+            grid[0, 1] = string.Empty;
         }
 
         #region HigherDutiesPenaltyEdit

@@ -117,6 +117,9 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
         public void Clear()
         {
             SetupGrid();
+            grid[1, 1] = string.Empty;
+            grid[2, 1] = string.Empty;
+            grid[3, 1] = string.Empty;
         }
 
         public double MinimumHoursInFirstEngagement

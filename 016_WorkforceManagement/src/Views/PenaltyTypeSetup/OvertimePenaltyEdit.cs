@@ -148,7 +148,7 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
                     }
                     else if (e.Row == 7)
                     {
-                        m_presenter.SetIsFixedRateLoading(GetIsFixedRateLoading(grid[e.Row, e.Col].ToString()));
+                        m_presenter.SetIsFixedRateLoading(GetIsFixedRateLoading(Convert.ToString(grid[e.Row, e.Col])));
                     }
                     else if (e.Row == 8)
                     {
@@ -159,7 +159,7 @@ namespace WorkforceManagement.Views.PenaltyTypeSetup
                 {
                     if (e.Col == 1)
                     {
-                        m_presenter.SetWorkingInstruction(rowIndex, GetInstruction(grid[e.Row, e.Col].ToString()));
+                        m_presenter.SetWorkingInstruction(rowIndex, GetInstruction(Convert.ToString(grid[e.Row, e.Col])));
                     }
                     else if (e.Col == 2)
                     {
