@@ -265,7 +265,7 @@ namespace Workforce.Tests
                 {
                     state = 1;
                     SelectDays(planner, processed, processed);
-                    Post(planner, "toolStripButton7_Click", () => state = 2);
+                    Post(planner, "toolAddLeave_Click", () => state = 2);
                 }
                 if (state == 1 && note != null)
                 {
@@ -276,7 +276,7 @@ namespace Workforce.Tests
                 {
                     state = 3;
                     SelectDays(planner, worked, worked);
-                    Post(planner, "toolStripButton7_Click", () => state = 4);
+                    Post(planner, "toolAddLeave_Click", () => state = 4);
                 }
                 if (state == 3 && wizard != null && wizard.Visible)
                 {
@@ -332,7 +332,7 @@ namespace Workforce.Tests
                 {
                     state = 1;
                     SelectDays(planner, worked, free);
-                    Post(planner, "toolStripButton7_Click", () => state = 2);
+                    Post(planner, "toolAddLeave_Click", () => state = 2);
                 }
                 if (state == 1 && wizard != null && wizard.Visible)
                 {

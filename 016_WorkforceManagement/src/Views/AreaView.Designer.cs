@@ -82,7 +82,7 @@ namespace WorkforceManagement.Views
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.button1_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnOK
             // 
@@ -92,7 +92,7 @@ namespace WorkforceManagement.Views
             this.btnOK.TabIndex = 4;
             this.btnOK.Text = "&OK";
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.button2_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // grpDetail
             // 

@@ -230,13 +230,13 @@ namespace WorkforceManagement.Views
 
        
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             // Assigning DialogResult closes the form when it was shown with ShowDialog.
             this.DialogResult = DialogResult.OK ;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
         }

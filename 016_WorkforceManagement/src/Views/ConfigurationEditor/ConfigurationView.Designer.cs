@@ -104,7 +104,7 @@ namespace WorkforceManagement.Views.ConfigurationEditor
 			this.toolClose.Name = "toolClose";
 			this.toolClose.Size = new System.Drawing.Size(36, 36);
 			this.toolClose.Text = "Close";
-			this.toolClose.Click += new System.EventHandler(this.toolStripButton1_Click);
+			this.toolClose.Click += new System.EventHandler(this.toolClose_Click);
 			// 
 			// radioButton2
 			// 

@@ -569,7 +569,7 @@ namespace WorkforceManagement.Views.ConfigurationEditor
             formSettings.SetProperty("WindowState", (int)this.WindowState);
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolClose_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
         }

@@ -359,7 +359,7 @@ namespace WorkforceManagement.Views.LeavePlanner
             SetupBalances();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnApproveAll_Click(object sender, EventArgs e)
         {
             ApproveAll();
         }

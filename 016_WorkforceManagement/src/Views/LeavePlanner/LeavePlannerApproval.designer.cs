@@ -111,7 +111,7 @@ namespace WorkforceManagement.Views.LeavePlanner {
             this.btnApproveAll.TabIndex = 1;
             this.btnApproveAll.Text = "Approve All";
             this.btnApproveAll.UseVisualStyleBackColor = true;
-            this.btnApproveAll.Click += new System.EventHandler(this.button1_Click);
+            this.btnApproveAll.Click += new System.EventHandler(this.btnApproveAll_Click);
             // 
             // btnOK
             // 

@@ -120,7 +120,7 @@ namespace WorkforceManagement.Views.LeavePlanner
             this.toolAddLeave.Size = new System.Drawing.Size(36, 36);
             this.toolAddLeave.Text = "Add";
             this.toolAddLeave.ToolTipText = "Add Leave";
-            this.toolAddLeave.Click += new System.EventHandler(this.toolStripButton7_Click);
+            this.toolAddLeave.Click += new System.EventHandler(this.toolAddLeave_Click);
             // 
             // toolRemoveLeave
             // 
@@ -147,7 +147,7 @@ namespace WorkforceManagement.Views.LeavePlanner
             this.toolAddBlockRange.Size = new System.Drawing.Size(36, 36);
             this.toolAddBlockRange.Text = "Block";
             this.toolAddBlockRange.ToolTipText = "Block Dates for Leave Requests";
-            this.toolAddBlockRange.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolAddBlockRange.Click += new System.EventHandler(this.toolAddBlockRange_Click);
             // 
             // toolUnblock
             // 
@@ -174,7 +174,7 @@ namespace WorkforceManagement.Views.LeavePlanner
             this.btnAuditLog.Size = new System.Drawing.Size(36, 36);
             this.btnAuditLog.Text = "Audit Log";
             this.btnAuditLog.ToolTipText = "Employee Leave Audit Log";
-            this.btnAuditLog.Click += new System.EventHandler(this.toolStripButton1_Click_1);
+            this.btnAuditLog.Click += new System.EventHandler(this.btnAuditLog_Click);
             // 
             // toolStripSeparator4
             // 

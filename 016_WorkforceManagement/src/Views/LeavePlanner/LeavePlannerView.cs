@@ -857,7 +857,7 @@ namespace WorkforceManagement.Views.LeavePlanner
             }
         }
         
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolAddBlockRange_Click(object sender, EventArgs e)
         {
             if (IsFullColumnSelection)
             {
@@ -1438,12 +1438,12 @@ namespace WorkforceManagement.Views.LeavePlanner
             }
         }
 
-        private void toolStripButton7_Click(object sender, EventArgs e)
+        private void toolAddLeave_Click(object sender, EventArgs e)
         {
             this.LeaveWizard();
         }
 
-        private void toolStripButton1_Click_1(object sender, EventArgs e)
+        private void btnAuditLog_Click(object sender, EventArgs e)
         {
             IEnumerable<Employee> emp = SelectedEmployees;
 

@@ -67,7 +67,7 @@ namespace WorkforceManagement.Views.RosterEditor
             m_presenter.Refresh();
         }
 
-        private void toolStripButton9_Click(object sender, EventArgs e)
+        private void toolAddRow_Click(object sender, EventArgs e)
         {
             Insert();
         }
@@ -133,7 +133,7 @@ namespace WorkforceManagement.Views.RosterEditor
             return MessageBox.Show(text, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes;
         }
 
-        private void toolStripButton14_Click(object sender, EventArgs e)
+        private void toolSpecifyAsWorked_Click(object sender, EventArgs e)
         {
             ScheduleAsWorked();
         }
@@ -296,7 +296,7 @@ namespace WorkforceManagement.Views.RosterEditor
             ScheduleAsBreak(false);
         }
 
-        private void toolStripButton16_Click(object sender, EventArgs e)
+        private void toolClearSelection_Click(object sender, EventArgs e)
         {
             ScheduleAsNotWorked();
         }
@@ -322,7 +322,7 @@ namespace WorkforceManagement.Views.RosterEditor
             }
         }
 
-        private void toolStripButton15_Click(object sender, EventArgs e)
+        private void toolSpecifyAsBreak_Click(object sender, EventArgs e)
         {
             ScheduleAsBreak();
         }
@@ -332,7 +332,7 @@ namespace WorkforceManagement.Views.RosterEditor
             
         }
 
-        private void toolStripButton10_Click(object sender, EventArgs e)
+        private void toolDeleteRow_Click(object sender, EventArgs e)
         {
             DeleteSelected();
         }
@@ -380,12 +380,12 @@ namespace WorkforceManagement.Views.RosterEditor
             return payDetail.Payroll.Sum(o => o.PayItemAmount);
         }
 
-        private void toolStripButton18_Click(object sender, EventArgs e)
+        private void toolMoveWorkTimeOut_Click(object sender, EventArgs e)
         {
             MoveWorkedTimeOut();
         }
 
-        private void toolStripButton20_Click(object sender, EventArgs e)
+        private void toolMoveStartTimeIn_Click(object sender, EventArgs e)
         {
             MoveWorkedTimeIn();
         }
@@ -404,7 +404,7 @@ namespace WorkforceManagement.Views.RosterEditor
         /// The day buttons carry their date in Tag. Clicking the current day does nothing. Grid
         /// settings are saved before the change because the layout may be rebuilt for the new day.
         /// </summary>
-        private void btnDay1_Click(object sender, EventArgs e)
+        private void dayButton_Click(object sender, EventArgs e)
         {
             if ((sender as Button).Tag != null)
             {
@@ -417,17 +417,17 @@ namespace WorkforceManagement.Views.RosterEditor
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolExit_Click(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void toolStripButton19_Click(object sender, EventArgs e)
+        private void toolMoveBreakOut_Click(object sender, EventArgs e)
         {
             MoveBreakTimeOut();
         }
 
-        private void toolStripButton21_Click(object sender, EventArgs e)
+        private void toolMoveBreakTimeIn_Click(object sender, EventArgs e)
         {
             MoveBreakTimeIn();
         }
@@ -447,7 +447,7 @@ namespace WorkforceManagement.Views.RosterEditor
             m_presenter.ClearDay(GetSelectedPayrollDetail());
         }
 
-        private void toolStripButton17_Click(object sender, EventArgs e)
+        private void toolClearDay_Click(object sender, EventArgs e)
         {
             ClearDay();
         }
@@ -851,7 +851,7 @@ namespace WorkforceManagement.Views.RosterEditor
             NotWorked();
         }
 
-        private void btnDay1_DragEnter(object sender, DragEventArgs e)
+        private void dayButton_DragEnter(object sender, DragEventArgs e)
         {
             e.Effect = DragDropEffects.All;
         }
@@ -866,7 +866,7 @@ namespace WorkforceManagement.Views.RosterEditor
         /// and the dragged item is ignored. The flag is reset after each drop, so the next drag
         /// copies a single row.
         /// </summary>
-        private void btnDay1_DragDrop(object sender, DragEventArgs e)
+        private void dayButton_DragDrop(object sender, DragEventArgs e)
         {
             PayrollDetail payrollDetail = (PayrollDetail)e.Data.GetData(typeof(PayrollDetail));
             System.DateTime day = (System.DateTime)(sender as Button).Tag;

@@ -20,7 +20,7 @@ namespace WorkforceManagement.Views.RosterEditor
 
             // Toolbar: roster commands and reports.
             toolStrip1 = new ToolStrip();
-            toolExit = Button("Exit", toolStripButton1_Click);
+            toolExit = Button("Exit", toolExit_Click);
             toolSave = Button("Save", toolSave_Click);
             toolActivateRoster = Button("Activate", toolActivateRoster_Click);
             toolDeactivateRoster = Button("Deactivate", toolDeactivateRoster_Click);
@@ -52,19 +52,19 @@ namespace WorkforceManagement.Views.RosterEditor
 
             // Toolbar: shift editing (F2-F10 as the keys).
             toolStrip2 = new ToolStrip();
-            toolAddRow = Button("Add", toolStripButton9_Click);
-            toolDeleteRow = Button("Delete", toolStripButton10_Click);
+            toolAddRow = Button("Add", toolAddRow_Click);
+            toolDeleteRow = Button("Delete", toolDeleteRow_Click);
             toolCopyDay = Button("Copy", toolCopyDay_Click);
             toolPaste = Button("Paste", toolPaste_Click);
-            toolSpecifyAsWorked = Button("Worked (F2)", toolStripButton14_Click);
-            toolSpecifyAsBreak = Button("Break (F3)", toolStripButton15_Click);
+            toolSpecifyAsWorked = Button("Worked (F2)", toolSpecifyAsWorked_Click);
+            toolSpecifyAsBreak = Button("Break (F3)", toolSpecifyAsBreak_Click);
             toolPaidBreak = Button("Paid Break", toolPaidBreak_Click);
-            toolClearSelection = Button("Not Worked (F4)", toolStripButton16_Click);
-            toolClearDay = Button("Clear Day (F5)", toolStripButton17_Click);
-            toolMoveWorkTimeOut = Button("Work Out (F6)", toolStripButton18_Click);
-            toolMoveBreakOut = Button("Break Out (F7)", toolStripButton19_Click);
-            toolMoveStartTimeIn = Button("Work In (F8)", toolStripButton20_Click);
-            toolMoveBreakTimeIn = Button("Break In (F9)", toolStripButton21_Click);
+            toolClearSelection = Button("Not Worked (F4)", toolClearSelection_Click);
+            toolClearDay = Button("Clear Day (F5)", toolClearDay_Click);
+            toolMoveWorkTimeOut = Button("Work Out (F6)", toolMoveWorkTimeOut_Click);
+            toolMoveBreakOut = Button("Break Out (F7)", toolMoveBreakOut_Click);
+            toolMoveStartTimeIn = Button("Work In (F8)", toolMoveStartTimeIn_Click);
+            toolMoveBreakTimeIn = Button("Break In (F9)", toolMoveBreakTimeIn_Click);
             toolNotWorked = Button("Leave (F10)", toolNotWorked_Click);
             toolWageAdjustments = Button("Wage Adjustments", toolWageAdjustments_Click);
             toolUnderlaySchedule = Button("Schedule Overlay", toolUnderlaySchedule_Click);
@@ -213,9 +213,9 @@ namespace WorkforceManagement.Views.RosterEditor
         private Button DayButton()
         {
             Button day = new Button { Dock = DockStyle.Fill, AllowDrop = true };
-            day.Click += btnDay1_Click;
-            day.DragEnter += btnDay1_DragEnter;
-            day.DragDrop += btnDay1_DragDrop;
+            day.Click += dayButton_Click;
+            day.DragEnter += dayButton_DragEnter;
+            day.DragDrop += dayButton_DragDrop;
             return day;
         }
     }

@@ -74,7 +74,7 @@ namespace WorkforceManagement.Views.WageEasyExport
         
         #endregion
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
 
