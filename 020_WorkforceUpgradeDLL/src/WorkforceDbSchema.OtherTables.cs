@@ -3,7 +3,7 @@ using RENDALOR.Database.Comparator.Core;
 namespace WorkforceUpgrade.DLL
 {
     /// <summary>
-    /// The tables that Refresh() names and the first commit does not define. Each holds its key
+    /// The tables that Refresh() names and the other files do not define. Each holds its key
     /// and the columns that the project's own code reads or writes: the SQL in the plug-ins, jobs
     /// and sync filters, the 018 DTOs that AutoMapper fills from the entity, and the entity
     /// members that callers use. A table named by nothing but Refresh() holds its key alone.
