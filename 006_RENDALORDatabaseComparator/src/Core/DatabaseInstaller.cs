@@ -674,7 +674,7 @@ namespace RENDALOR.Database.Comparator.Core
 
             IntPtr sPtrTmp = new IntPtr(0);
             // A failure to register the DSN stops the install before any database work begins.
-            if (!RENDALORDatabase.SqlConfigDataSource(sPtrTmp, RENDALORDatabase.ODBC_ADD_DSN, "SqlServer", ODBCInf))
+            if (!RENDALORDatabase.SqlConfigDataSource(sPtrTmp, RENDALORDatabase.ODBC_ADD_DSN, "SQL Server", ODBCInf))
             {
                 throw new Exception("Error configuring ODBC data source");
             }

@@ -73,12 +73,12 @@ namespace WorkforceUpgrade.DLL.Plugins
 
                                 // Converted values carry full alpha, so ToArgb makes them
                                 // negative, e.g. OLE 255 (red) becomes 0xFFFF0000, which is
-                                // -65536. Rows whose lColorBreak is already negative or zero are
-                                // skipped, so a rerun does not convert them twice; only
-                                // lColorBreak is tested.
+                                // -65536. Rows whose lColorBreak is already negative are skipped,
+                                // so a rerun does not convert them twice; only lColorBreak is
+                                // tested. Zero is OLE black and is converted.
                                 selectCmd.CommandText = @"SELECT lColorAvail,lColorNotAvail,lColorHoliday,lColorWorking,lColorNotWorking,lColorBreak,Id, 
                                             lCasEmpColor,lFTEmpColor,lPTEmpColor,lSalEmpColor
-                                            FROM SiteSetting WHERE lColorBreak > 0";
+                                            FROM SiteSetting WHERE lColorBreak >= 0";
                                 using (SqlDataReader sqlReader = selectCmd.ExecuteReader())
                                 {
                                     while (sqlReader.Read())

@@ -347,9 +347,10 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                     else
                     {
                         // An unchanged check constraint is still re-added when it refers to an
-                        // altered column, because the column update path dropped all of the
+                        // altered column, or when the column update path dropped it with the
                         // table's check constraints.
-                        if ( HasAlteredColumn( constraint ) )
+                        if ( HasAlteredColumn( constraint ) ||
+                            m_droppedConstraints.FirstOrDefault( x => x.Equals( constraint.ConstraintName, StringComparison.InvariantCultureIgnoreCase ) ) != null )
                         {
                             AddCheckConstraint( newTable.TableName, constraint );
                         }
@@ -919,9 +920,11 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                             // other removed column is dropped immediately.
                             if ( deadColumn != null )
                             {
-                                // A queued PK or identity column first has its PK and referencing
-                                // FKs dropped, so that the later drop of the column can succeed.
-                                if ( deadColumn.IsPrimaryKey || deadColumn.IsIdentity )
+                                // A queued PK column, or an identity column in the PK, first has its
+                                // PK and referencing FKs dropped, so that the later drop of the column
+                                // can succeed.
+                                if ( deadColumn.IsPrimaryKey || ( deadColumn.IsIdentity &&
+                                    oldTable.PrimaryKey.Columns.FirstOrDefault( x => x.ColumnName.Equals( deadColumn.ColumnName, StringComparison.InvariantCultureIgnoreCase ) ) != null ) )
                                 {
                                     PrepareRemovePK( newTable, oldTable );
                                 }

@@ -58,7 +58,7 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
 
                 StringBuilder sql = new StringBuilder();
                 log.DebugFormat("Importing SQL from File [{0}]", filename);
-                FileStream stream = new FileStream(filename, FileMode.Open);
+                FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 StreamReader reader = null;
                 try
                 {

@@ -222,17 +222,6 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
 
                 sb.Append("\t[" + column.ColumnName + "] [" + column.DataType + "]");
 
-                // We must make sure it is acceptable for a column to have the identity status
-                if (column.IsIdentity)
-                {
-                    // The identity flag is dropped, with a warning, when the data type cannot
-                    // carry one, so the rest of the column is still written.
-                    if (DbDictionaryFactory.Dictionary().CanBeIdentity(column))
-                        sb.Append(" IDENTITY(1,1)");
-                    else
-                        log.WarnFormat("Column {0} cannot be an identity.", column.ColumnName);
-                }
-
                 if (DbDictionaryFactory.Dictionary().RequiresLength(column.DataType))
                 {
                     string length = column.Length.ToString();
@@ -263,6 +252,17 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                         sb.Append("(" + precision.ToString() + ")");
                     else
                         sb.Append("(" + precision.ToString() + "," + scale.ToString() + ")");
+                }
+
+                // We must make sure it is acceptable for a column to have the identity status
+                if (column.IsIdentity)
+                {
+                    // The identity flag is dropped, with a warning, when the data type cannot
+                    // carry one, so the rest of the column is still written.
+                    if (DbDictionaryFactory.Dictionary().CanBeIdentity(column))
+                        sb.Append(" IDENTITY(1,1)");
+                    else
+                        log.WarnFormat("Column {0} cannot be an identity.", column.ColumnName);
                 }
 
                 if (DbDictionaryFactory.Dictionary().RequiresCollation(column.DataType))

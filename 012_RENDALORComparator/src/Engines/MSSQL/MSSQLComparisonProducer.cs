@@ -464,7 +464,7 @@ namespace RENDALOR.Comparator.Engines.MSSQL
 		}
 		
         /// <summary>
-        /// The clause is split into runs of letters and digits, and each run is checked against
+        /// The clause is split into runs of letters, digits and underscores, and each run is checked against
         /// altered column names. For example, "([Qty]&gt;(0))" gives the tokens Qty and 0.
         /// </summary>
         private bool HasAlteredColumn(Core.DbCheckConstraint constraint)
@@ -478,7 +478,7 @@ namespace RENDALOR.Comparator.Engines.MSSQL
             for (int i = 0; i < arry.Length; i++)
             {
                 char aChar = arry[i];
-                if (char.IsLetterOrDigit(aChar))
+                if (char.IsLetterOrDigit(aChar) || aChar == '_')
                     token += aChar;
                 else
                 {
