@@ -1121,10 +1121,10 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
 
                 try
                 {
-                    // The inner empty catch swallows SqlException from sp_helpindex, so a table
-                    // with no indexes or a failed call leaves the table with no indexes and does
-                    // not raise. The outer catch only logs and rethrows errors from other sources,
-                    // such as the FillFactor lookups.
+                    // The inner catch passes over error 15009 from sp_helpindex, raised for a table
+                    // that does not exist yet, which is left with no indexes. Other sp_helpindex
+                    // errors, and errors from other sources such as the FillFactor lookups, are
+                    // logged and rethrown by the outer catch.
                     try
                     {
                         using (SqlCommand command = connection.CreateCommand())
@@ -1202,8 +1202,11 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
                                     }
                                 }
                             }
-                            catch (SqlException)
+                            catch (SqlException ex)
                             {
+                                // 15009: the table does not exist yet, so it has no indexes.
+                                if (ex.Number != 15009)
+                                    throw;
                             }
                         }
                     }
