@@ -64,11 +64,39 @@ namespace Workforce.Tests
             Assert.Equal(0, Convert.ToInt32(Scalar(target, columns + "'StdDayTypeCodeId'")));
         }
 
-        private static void Upgrade(string connectionString, string database, WorkforceDbSchema schema)
+        [Fact]
+        public void RunUpgradeWithPluginsIgnoredInstallsTheTablesAlone()
+        {
+            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
+            string database = "Workforce" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string target = new SqlConnectionStringBuilder(master) { InitialCatalog = database }.ToString();
+
+            Upgrade(master, database, new WorkforceDbSchema(), true);
+
+            Assert.Equal(0, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM Calendar")));
+            Assert.Equal(0, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM SecUserGroup")));
+        }
+
+        [Fact]
+        public void DutyManagersPluginRunAgainKeepsOneGroup()
+        {
+            string master = SqlStandIn.ConnectionString("master") + ";Persist Security Info=True";
+            string database = "Workforce" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string target = new SqlConnectionStringBuilder(master) { InitialCatalog = database }.ToString();
+            Upgrade(master, database, new WorkforceDbSchema());
+
+            var plugin = new WorkforceUpgrade.DLL.Plugins.DutyManagerToProfilePlugin();
+            plugin.Setup(target);
+            plugin.Execute(null);
+
+            Assert.Equal(1, Convert.ToInt32(Scalar(target, "SELECT COUNT(*) FROM SecUserGroup WHERE Description='Duty Managers'")));
+        }
+
+        private static void Upgrade(string connectionString, string database, WorkforceDbSchema schema, bool ignorePlugins = false)
         {
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
             var e = new DoWorkEventArgs(null);
-            new UpgradeWorker(new SqlConnection(connectionString)).RunUpgrade(worker, ref e, schema, database);
+            new UpgradeWorker(new SqlConnection(connectionString)) { IgnorePlugins = ignorePlugins }.RunUpgrade(worker, ref e, schema, database);
             Assert.Equal(true, e.Result);
         }
 
