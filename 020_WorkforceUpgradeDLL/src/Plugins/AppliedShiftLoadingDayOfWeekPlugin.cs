@@ -3,33 +3,45 @@ using System.Data.SqlClient;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
+    /// <summary>
+    /// This is an after-update plugin.
+    /// For each penalty type in the system, apply to a day of the week.
+    /// </summary>
     public class AppliedShiftLoadingDayOfWeekPlugin : SkeletonDbPlugin
     {
-        public AppliedShiftLoadingDayOfWeekPlugin()
-            : base("AppliedShiftLoadingDayOfWeekPlugin", PluginType.PostPlugin)
+        /// <summary>
+        /// Construct a database update plugin.
+        /// </summary>
+        public AppliedShiftLoadingDayOfWeekPlugin() : base("AppliedShiftLoadingDayOfWeekPlugin", PluginType.Default)
         {
-
         }
 
+        /// <summary>
+        /// Applied Loading Plugin
+        /// </summary>
+        /// <param name="sender">Passed in pluginprocess</param>
+        /// <returns></returns>
         public override string Execute(object sender)
         {
-            using (SqlConnection connection = new SqlConnection(ConnectionString))
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
             {
-                connection.Open();
+                conn.Open();
                 try
                 {
-                    using (SqlCommand command = connection.CreateCommand())
+                    using (SqlCommand cmd = conn.CreateCommand())
                     {
-                        command.CommandText = "UPDATE Penalty SET DaysToApply=127 WHERE PenaltyTypeId IN (SELECT Id FROM PenaltyType WHERE Classification<>8)";
-                        command.ExecuteNonQuery();
+                        // 127 sets the seven low bits (1+2+4+...+64), which marks every day of the
+                        // week. Penalties whose type has Classification 8, or a NULL
+                        // Classification (NULL <> 8 is not true), keep their current DaysToApply.
+                        cmd.CommandText = "UPDATE Penalty SET DaysToApply=127 WHERE PenaltyTypeId IN (SELECT Id FROM PenaltyType WHERE Classification<>8)";
+                        cmd.ExecuteNonQuery();
                     }
                 }
                 finally
                 {
-                    connection.Close();
+                    conn.Close();
                 }
             }
-
             return string.Empty;
         }
     }

@@ -3,23 +3,34 @@ using System.Data.SqlClient;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
+    /// <summary>
+    /// CalendarEmployeeLeaveHoursUpdatePlugin
+    /// </summary>
     public class CalendarEmployeeLeaveHoursUpdatePlugin : SkeletonDbPlugin
     {
-        public CalendarEmployeeLeaveHoursUpdatePlugin()
-            : base("CalendarEmployeeLeaveHoursUpdatePlugin", PluginType.PostPlugin)
+        /// <summary>
+        /// Construct a database update plugin.
+        /// </summary>
+        public CalendarEmployeeLeaveHoursUpdatePlugin() : base("CalendarEmployeeLeaveHoursUpdatePlugin", PluginType.Default)
         {
         }
 
+        /// <summary>
+        /// Execute a plugin on update - Update CalendarEmployee.LeaveHours field
+        /// </summary>
+        /// <param name="sender">The Passed in pluginprocess</param>
+        /// <returns>string</returns>
         public override string Execute(object sender)
         {
-            using (SqlConnection connection = new SqlConnection(ConnectionString))
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
             {
-                connection.Open();
+                conn.Open();
                 try
                 {
-                    using (SqlCommand command = connection.CreateCommand())
+                    using (SqlCommand cmd = conn.CreateCommand())
                     {
-                        command.CommandText = @"UPDATE CalendarEmployee
+                        //NAAbsenceHours was never populated properly - lets update the DB with the correct value by performing a conversion
+                        cmd.CommandText = @"UPDATE CalendarEmployee
                                                     SET LeaveHours =
                                                     COALESCE(
                                                     CASE NAFullDay WHEN 1 THEN
@@ -30,15 +41,20 @@ namespace WorkforceUpgrade.DLL.Plugins
                                                     FROM CalendarEmployee
                                                     WHERE NAPaid=1";
 
-                        command.ExecuteNonQuery();
+
+                        // Only rows with NAPaid=1 change. Dividing by 60.0 keeps the fraction: if
+                        // the converted times are 09:00 and 12:30, DATEDIFF gives 210 minutes and
+                        // LeaveHours becomes 3.5, where integer division would give 3. A NULL from
+                        // either branch is stored as 0, and an end before the start gives a
+                        // negative value.
+                        cmd.ExecuteNonQuery();
                     }
                 }
                 finally
                 {
-                    connection.Close();
+                    conn.Close();
                 }
             }
-
             return string.Empty;
         }
     }

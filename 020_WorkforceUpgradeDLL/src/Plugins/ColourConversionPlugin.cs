@@ -1,108 +1,131 @@
-using System;
 using RENDALOR.Database.Comparator.Plugins;
-using System.Data.SqlClient;
-using System.Data;
+using System;
 using System.Drawing;
+using System.Data.SqlClient;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
+    /// <summary>
+    /// Rewrites the colour columns of each SiteSetting row from OLE colour values to the ARGB
+    /// integers produced by Color.ToArgb.
+    /// </summary>
     public class ColourConversionPlugin : SkeletonDbPlugin
     {
-        public ColourConversionPlugin()
-            : base("ColourConversionPlugin", PluginType.PostPlugin)
+        /// <summary>
+        /// Construct a database update plugin.
+        /// </summary>
+        public ColourConversionPlugin() : base("ColourConversionPlugin", PluginType.Default)
         {
-
         }
 
+        /// <summary>
+        /// Only the table's presence decides; an empty SiteSetting table still counts as needing
+        /// conversion.
+        /// </summary>
         private bool RequiresConversion()
         {
-            using (SqlConnection connection = new SqlConnection(ConnectionString))
+            // If SiteSetting exists we need to convert
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
             {
-                connection.Open();
+                conn.Open();
                 try
                 {
-                    using (SqlCommand command = connection.CreateCommand())
+                    using (SqlCommand cmd = conn.CreateCommand())
                     {
-                        command.CommandText = "SELECT COUNT(*) FROM sys.tables WHERE name='SiteSetting'";
-                        return (Convert.ToInt32(command.ExecuteScalar())>0);
+                        cmd.CommandText = "SELECT COUNT(*) FROM sys.tables WHERE name='SiteSetting'";
+                        return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
                     }
                 }
                 finally
                 {
-                    connection.Close();
+                    conn.Close();
                 }
             }
         }
 
+        /// <summary>
+        /// Execute this plugin.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <returns></returns>
         public override string Execute(object sender)
         {
             if (RequiresConversion())
             {
-                using (SqlConnection connection1 = new SqlConnection(ConnectionString))
-                using (SqlConnection connection2 = new SqlConnection(ConnectionString))
+                using (SqlConnection outerConn = new SqlConnection(ConnectionString))
                 {
-                    connection2.Open();
-                    connection1.Open();
-                    try
+                    // Two connections are needed: while the reader is open on innerConn that
+                    // connection is busy, so the updates run on outerConn.
+                    using (SqlConnection innerConn = new SqlConnection(ConnectionString))
                     {
-                        using (SqlCommand command2 = connection2.CreateCommand())
-                        {
-                            SqlCommand command1 = connection1.CreateCommand();
+                        innerConn.Open();
+                        outerConn.Open();
 
-                            command1.CommandText = @"UPDATE SiteSetting SET lColorAvail=@lColorAvail,lColorNotAvail=@lColorNotAvail,
+                        try
+                        {
+                            using (SqlCommand selectCmd = innerConn.CreateCommand())
+                            {
+                                SqlCommand updateCmd = outerConn.CreateCommand();
+                                updateCmd.CommandText = @"UPDATE SiteSetting SET lColorAvail=@lColorAvail,lColorNotAvail=@lColorNotAvail,
                                                         lColorHoliday=@lColorHoliday,lColorWorking=@lColorWorking,
                                                         lColorNotWorking=@lColorNotWorking,lColorBreak=@lColorBreak,lCasEmpColor=@lCasEmpColor,
                                                         lFTEmpColor=@lFTEmpColor,lSalEmpColor=@lSalEmpColor,lPTEmpColor=@lPTEmpColor WHERE Id=@Id";
 
-                            command2.CommandText = @"SELECT lColorAvail,lColorNotAvail,lColorHoliday,lColorWorking,lColorNotWorking,lColorBreak,Id, 
+                                // Converted values carry full alpha, so ToArgb makes them
+                                // negative, e.g. OLE 255 (red) becomes 0xFFFF0000, which is
+                                // -65536. Rows whose lColorBreak is already negative are skipped,
+                                // so a rerun does not convert them twice; only lColorBreak is
+                                // tested. Zero is OLE black and is converted.
+                                selectCmd.CommandText = @"SELECT lColorAvail,lColorNotAvail,lColorHoliday,lColorWorking,lColorNotWorking,lColorBreak,Id, 
                                             lCasEmpColor,lFTEmpColor,lPTEmpColor,lSalEmpColor
                                             FROM SiteSetting WHERE lColorBreak >= 0";
-
-
-                            using (SqlDataReader reader = command2.ExecuteReader())
-                            {
-                                while (reader.Read())
+                                using (SqlDataReader sqlReader = selectCmd.ExecuteReader())
                                 {
-                                    Color avail = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(0));
-                                    Color notAvail = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(1));
-                                    Color holiday = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(2));
-                                    Color working = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(3));
-                                    Color notWorking = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(4));
-                                    Color breaks = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(5));
-                                    Int32 id = reader.GetInt32(6);
-                                    Color casColor = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(7));
-                                    Color ftColor = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(8));
-                                    Color ptColor = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(9));
-                                    Color salColor = System.Drawing.ColorTranslator.FromOle((Int32)reader.GetInt64(10));
+                                    while (sqlReader.Read())
+                                    {
+                                        // Columns are read as bigint and narrowed to int, keeping
+                                        // the low 32 bits.
+                                        Color col0 = ColorTranslator.FromOle((int)sqlReader.GetInt64(0));
+                                        Color col1 = ColorTranslator.FromOle((int)sqlReader.GetInt64(1));
+                                        Color col2 = ColorTranslator.FromOle((int)sqlReader.GetInt64(2));
+                                        Color col3 = ColorTranslator.FromOle((int)sqlReader.GetInt64(3));
+                                        Color col4 = ColorTranslator.FromOle((int)sqlReader.GetInt64(4));
+                                        Color col5 = ColorTranslator.FromOle((int)sqlReader.GetInt64(5));
+                                        int id = sqlReader.GetInt32(6);
+                                        Color cas = ColorTranslator.FromOle((int)sqlReader.GetInt64(7));
+                                        Color fte = ColorTranslator.FromOle((int)sqlReader.GetInt64(8));
+                                        // Column 9 is lPTEmpColor and column 10 is lSalEmpColor;
+                                        // pte and pt are written back to those same columns below.
+                                        Color pte = ColorTranslator.FromOle((int)sqlReader.GetInt64(9));
+                                        Color pt = ColorTranslator.FromOle((int)sqlReader.GetInt64(10));
 
-                                    command1.Parameters.Clear();
-                                    command1.Parameters.Add(new SqlParameter("@Id",id));
-                                    command1.Parameters.Add(new SqlParameter("@lColorAvail", avail.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lColorNotAvail", notAvail.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lColorHoliday",holiday.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lColorWorking", working.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lColorNotWorking", notWorking.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lColorBreak",breaks.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lCasEmpColor",casColor.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lFTEmpColor",ftColor.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lSalEmpColor",salColor.ToArgb()));
-                                    command1.Parameters.Add(new SqlParameter("@lPTEmpColor",ptColor.ToArgb()));
-
-                                    command1.ExecuteNonQuery();
+                                        // The same command is reused for every row, so its
+                                        // parameters must be cleared first.
+                                        updateCmd.Parameters.Clear();
+                                        updateCmd.Parameters.Add(new SqlParameter("@Id", id));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lColorAvail", col0.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lColorNotAvail", col1.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lColorHoliday", col2.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lColorWorking", col3.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lColorNotWorking", col4.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lColorBreak", col5.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lCasEmpColor", cas.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lFTEmpColor", fte.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lSalEmpColor", pt.ToArgb()));
+                                        updateCmd.Parameters.Add(new SqlParameter("@lPTEmpColor", pte.ToArgb()));
+                                        updateCmd.ExecuteNonQuery();
+                                    }
                                 }
                             }
                         }
-                    }
-                    finally
-                    {
-                        connection1.Close();
-                        connection2.Close();
+                        finally
+                        {
+                            outerConn.Close();
+                            innerConn.Close();
+                        }
                     }
                 }
             }
-
-
-
             return string.Empty;
         }
     }

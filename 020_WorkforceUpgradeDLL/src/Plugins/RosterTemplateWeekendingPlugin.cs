@@ -1,41 +1,33 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using RENDALOR.Database.Comparator.Plugins;
-using System.Data.SqlClient;
+using log4net;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
-    /// <summary>
-    /// Moves template rosters onto the template week that ends the day before the site's first day
-    /// of week. Their detail rows shift by the same number of days, so each shift keeps its weekday
-    /// and time.
-    /// </summary>
     public class RosterTemplateWeekendingPlugin : SkeletonDbPlugin
     {
-        private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(RosterTemplateWeekendingPlugin));
-        public RosterTemplateWeekendingPlugin()
-            : base("RosterTemplateWeekendingPlugin", PluginType.Database)
-        {
+        private static readonly ILog log = LogManager.GetLogger(typeof(RosterTemplateWeekendingPlugin));
 
+        public RosterTemplateWeekendingPlugin() : base("RosterTemplateWeekendingPlugin", PluginType.Sql)
+        {
         }
 
-        /// <summary>
-        /// Every date and time column of the roster's detail rows moves by the same whole number of
-        /// days, backwards when negative. DATEADD leaves NULL columns NULL, so unused breaks stay
-        /// empty.
-        /// </summary>
         private void UpdateRosterDetail(Guid rosterId, int days)
         {
             log.InfoFormat("Updating RosterDetail for roster {0} offsetting by {1} days", rosterId, days);
+
             using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
                 conn.Open();
                 try
                 {
-                    using (SqlCommand cmd = conn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cmd.CommandText = @"UPDATE RosterDetail SET 
+                        comm.CommandText = @"UPDATE RosterDetail SET 
                                             RosterDetailDate  = DateAdd(dd, @Days, RosterDetailDate),
                                             SchedStartTime    = DateAdd(dd, @Days, SchedStartTime),
                                             SchedEndTime      = DateAdd(dd, @Days, SchedEndTime),
@@ -51,19 +43,19 @@ namespace WorkforceUpgrade.DLL.Plugins
                                             ActualBreakEnd2   = DateAdd(dd, @Days, ActualBreakEnd2)
                                     WHERE RosterId=@Id";
 
-                        SqlParameter p = cmd.CreateParameter();
-                        p.DbType = System.Data.DbType.Int32;
-                        p.ParameterName = "@Days";
-                        p.Value = days;
-                        cmd.Parameters.Add(p);
+                        var param = comm.CreateParameter();
+                        param.DbType = DbType.Int32;
+                        param.ParameterName = "@Days";
+                        param.Value = days;
+                        comm.Parameters.Add(param);
 
-                        p = cmd.CreateParameter();
-                        p.DbType = System.Data.DbType.Guid;
-                        p.ParameterName = "@Id";
-                        p.Value = rosterId;
-                        cmd.Parameters.Add(p);
+                        param = comm.CreateParameter();
+                        param.DbType = DbType.Guid;
+                        param.ParameterName = "@Id";
+                        param.Value = rosterId;
+                        comm.Parameters.Add(param);
 
-                        cmd.ExecuteNonQuery();
+                        comm.ExecuteNonQuery();
                     }
                 }
                 finally
@@ -73,37 +65,32 @@ namespace WorkforceUpgrade.DLL.Plugins
             }
         }
 
-        /// <summary>
-        /// Only the roster's own week-ending date is written here; its detail rows are shifted by
-        /// UpdateRosterDetail.
-        /// </summary>
         private void UpdateWeekending(RosterOffset offset)
         {
-            log.InfoFormat("Updating Template/Shift roster weekending for Roster:{0} from w/e: {1} to w/e:{2}",
-                    offset.RosterId, offset.OldWeekending, offset.NewWeekending);
+            log.InfoFormat("Updating Template/Shift roster weekending for Roster:{0} from w/e: {1} to w/e:{2}", offset.RosterId, offset.OldWeekending, offset.NewWeekending);
+
             using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
                 conn.Open();
                 try
                 {
-                    using (SqlCommand cmd = conn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cmd.CommandText = "UPDATE Roster SET WeekendingDate=@Date WHERE Id=@Id";
+                        comm.CommandText = @"UPDATE Roster SET WeekendingDate=@Date WHERE Id=@Id";
 
-                        SqlParameter p = cmd.CreateParameter();
-                        p.DbType = System.Data.DbType.Guid;
-                        p.ParameterName = "@Id";
-                        p.Value = offset.RosterId;
-                        cmd.Parameters.Add(p);
+                        var param = comm.CreateParameter();
+                        param.DbType = DbType.Guid;
+                        param.ParameterName = "@Id";
+                        param.Value = offset.RosterId;
+                        comm.Parameters.Add(param);
 
-                        p = cmd.CreateParameter();
-                        // DbType.Date sends the date part only.
-                        p.DbType = System.Data.DbType.Date;
-                        p.ParameterName = "@Date";
-                        p.Value = offset.NewWeekending;
-                        cmd.Parameters.Add(p);
+                        param = comm.CreateParameter();
+                        param.DbType = DbType.Date;
+                        param.ParameterName = "@Date";
+                        param.Value = offset.NewWeekending;
+                        comm.Parameters.Add(param);
 
-                        cmd.ExecuteNonQuery();
+                        comm.ExecuteNonQuery();
                     }
                 }
                 finally
@@ -113,40 +100,23 @@ namespace WorkforceUpgrade.DLL.Plugins
             }
         }
 
-        /// <summary>
-        /// Maps .NET's Sunday=0..Saturday=6 onto 1..7 with Sunday as 1, the numbering
-        /// startDayOfWeek uses.
-        /// </summary>
         public int SqlDayOfWeek(DateTime source)
         {
-            return (int)source.DayOfWeek + 1;
+            return ((int)source.DayOfWeek) + 1;
         }
 
-        /// <summary>
-        /// Returns the first date on or after source that falls on the day before startDayOfWeek,
-        /// so at most six days later. A startDayOfWeek outside 1..7 returns source unchanged.
-        /// </summary>
         public DateTime Weekending(DateTime source, int startDayOfWeek)
         {
-            // AddDays past DateTime.MaxValue would throw, so it is returned as is.
-            if (source == DateTime.MaxValue)
-                return source;
-
+            if (source == DateTime.MaxValue) return source;
             if (startDayOfWeek >= 1 && startDayOfWeek <= 7)
             {
-                // the dayOfWeek returned from SqlDayOfWeek is relative to Sunday being start of the week ==> 1
-                // need to adjust for that
-                int targetIndex = 0;
-                // The week ends the day before the first day of week, and for Sunday (1) that
-                // wraps to Saturday (7). Example: start 2 gives target 1, so 1950-01-01, a Sunday,
-                // is its own week ending; start 1 gives 1950-01-07.
-                if (startDayOfWeek == 1)
-                    targetIndex = 7;
-                else
-                    targetIndex = startDayOfWeek - 1;
+                //  the day of the week
+                //  Sunday    = 1
+                int start = 0;
+                if (startDayOfWeek == 1) start = 7;
+                    else start = startDayOfWeek - 1;
 
-                for (; SqlDayOfWeek(source) != targetIndex; source = source.AddDays(1)) { }
-
+                while (SqlDayOfWeek(source) != start) source = source.AddDays(1);
             }
 
             return source;
@@ -159,13 +129,10 @@ namespace WorkforceUpgrade.DLL.Plugins
                 conn.Open();
                 try
                 {
-                    using (SqlCommand cmd = conn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        // Takes the SiteSetting row with the highest Id; the column is read as a
-                        // byte.
-                        cmd.CommandText = @"SELECT StartDayOfWeek FROM SiteSetting WHERE Id=(SELECT MAX(Id) FROM SiteSetting)";
-
-                        using (SqlDataReader reader = cmd.ExecuteReader())
+                        comm.CommandText = @"SELECT StartDayOfWeek FROM SiteSetting WHERE Id=(SELECT MAX(Id) FROM SiteSetting)";
+                        using (SqlDataReader reader = comm.ExecuteReader())
                         {
                             if (reader.Read())
                             {
@@ -179,28 +146,20 @@ namespace WorkforceUpgrade.DLL.Plugins
                     conn.Close();
                 }
             }
-            // With no SiteSetting row, Sunday is taken as the first day of week.
-            return 1; //Default to Sunday
+            return 1;
         }
 
-        /// <summary>
-        /// Four consecutive template week endings, indexed by StandardWeek 1..4. Example: start day
-        /// 1 gives 1950-01-07, 01-14, 01-21 and 01-28.
-        /// </summary>
         private DateTime[] GetTemplateWeekending()
         {
-            int StartDayOfWeek = this.StartDayOfWeek();
-            return new DateTime[] {
-                                        this.Weekending(new DateTime(1950,1,1), StartDayOfWeek),  
-                                        this.Weekending(new DateTime(1950,1,1), StartDayOfWeek).AddDays(7),  
-                                        this.Weekending(new DateTime(1950,1,1), StartDayOfWeek).AddDays(14),
-                                        this.Weekending(new DateTime(1950,1,1), StartDayOfWeek).AddDays(21)                                        
-                                };
+            int startDay = StartDayOfWeek();
+            DateTime[] thisWeekending = new DateTime[4];
+            thisWeekending[0] = Weekending(new DateTime(1950,1,1), startDay);
+            thisWeekending[1] = Weekending(new DateTime(1950, 1, 1), startDay).AddDays(7);
+            thisWeekending[2] = Weekending(new DateTime(1950, 1, 1), startDay).AddDays(14);
+            thisWeekending[3] = Weekending(new DateTime(1950, 1, 1), startDay).AddDays(21);
+            return thisWeekending;
         }
 
-        /// <summary>
-        /// StartDayOfWeek reads SiteSetting, so without that table Execute changes nothing.
-        /// </summary>
         private bool TableExists()
         {
             using (SqlConnection conn = new SqlConnection(this.ConnectionString))
@@ -208,11 +167,10 @@ namespace WorkforceUpgrade.DLL.Plugins
                 conn.Open();
                 try
                 {
-                    using (SqlCommand cmd = conn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cmd.CommandText = @"SELECT name FROM sys.tables WHERE name='SiteSetting'";
-
-                        using (SqlDataReader reader = cmd.ExecuteReader())
+                        comm.CommandText = @"SELECT name FROM sys.tables WHERE name='SiteSetting'";
+                        using (SqlDataReader reader = comm.ExecuteReader())
                         {
                             if (reader.Read())
                             {
@@ -233,80 +191,68 @@ namespace WorkforceUpgrade.DLL.Plugins
         {
             if (this.TableExists())
             {
-                // All rosters are read and the reader's connection closed before any update runs;
-                // each update opens its own connection.
-                List<RosterOffset> rosters = new List<RosterOffset>();
+                List<RosterOffset> templates = new List<RosterOffset>();
+                //  retrieve the templates with old weekending dates
                 using (SqlConnection conn = new SqlConnection(this.ConnectionString))
                 {
                     conn.Open();
                     try
                     {
-                        using (SqlCommand cmd = conn.CreateCommand())
+                        using (SqlCommand comm = conn.CreateCommand())
                         {
-                            // Template rosters are those with a week ending in this early-1950
-                            // window. Every template week lands between 1950-01-01 and 1950-01-28
-                            // for any start day, so the window holds them all.
-                            cmd.CommandText = @"SELECT Id, SWWeek,WeekendingDate FROM Roster WHERE WeekendingDate BETWEEN '1950-01-01' AND '1950-03-01'";
-
-                            using (SqlDataReader reader = cmd.ExecuteReader())
+                            comm.CommandText = @"SELECT Id, SWWeek,WeekendingDate FROM Roster WHERE WeekendingDate BETWEEN '1950-01-01' AND '1950-03-01'";
+                            using (var reader = comm.ExecuteReader())
                             {
                                 while (reader.Read())
                                 {
-                                    RosterOffset offset = new RosterOffset();
-                                    offset.RosterId = reader.GetGuid(0);
-                                    offset.StandardWeek = reader.GetByte(1);
-                                    // Dropping the time keeps Difference a whole number of days,
-                                    // so the int cast below loses nothing.
-                                    offset.OldWeekending = reader.GetDateTime(2).Date;
-                                    rosters.Add(offset);
+                                    RosterOffset rt = new RosterOffset();
+                                    rt.RosterId = reader.GetGuid(0);
+                                    rt.StandardWeek = reader.GetByte(1);
+                                    rt.OldWeekending = reader.GetDateTime(2).Date;
+                                    templates.Add(rt);
                                 }
                             }
                         }
                     }
-                    finally
+                    finally 
                     {
                         conn.Close();
                     }
                 }
 
-                if (rosters.Any())
+                // Calculate the day difference between old and new
+
+                if (templates.Any())
                 {
-                    DateTime[] TemplateWeekending = this.GetTemplateWeekending();
-                    foreach (RosterOffset roster in rosters)
+                    var actualTimes = GetTemplateWeekending();
+
+                    foreach (var rosterOffset in templates)
                     {
-                        // A StandardWeek outside 1..4 indexes past the array and throws.
-                        roster.NewWeekending = TemplateWeekending[roster.StandardWeek - 1];
-                        // Rosters already on the right week ending are skipped, so a second run
-                        // with the same start day changes nothing.
-                        if (roster.Difference.TotalDays != 0)
+                        rosterOffset.NewWeekending = actualTimes[rosterOffset.StandardWeek-1];
+                        if (rosterOffset.Difference.TotalDays != 0)
                         {
-                            this.UpdateWeekending(roster);
-                            this.UpdateRosterDetail(roster.RosterId, (int)roster.Difference.TotalDays);
+                            UpdateWeekending(rosterOffset);
+                            UpdateRosterDetail(rosterOffset.RosterId, (int)rosterOffset.Difference.TotalDays);
                         }
                     }
                 }
             }
+            
             return string.Empty;
         }
+    }
 
-        class RosterOffset
+    internal class RosterOffset
+    {
+        public int StandardWeek { get; set; }
+        public Guid RosterId { get; set; }
+        public DateTime NewWeekending { get; set; }
+        public DateTime OldWeekending { get; set; }
+        public TimeSpan Difference
         {
-            public int StandardWeek { get; set; }
-            public Guid RosterId { get; set; }
-
-            public DateTime NewWeekending { get; set; }
-            public DateTime OldWeekending { get; set; }
-
-            /// <summary>
-            /// Positive when the roster moves later; also the day offset applied to its detail
-            /// rows.
-            /// </summary>
-            public TimeSpan Difference
+            get
             {
-                get
-                {
-                    return this.NewWeekending - this.OldWeekending;
-                }
+                return this.NewWeekending - this.OldWeekending;
             }
         }
     }

@@ -1,137 +1,147 @@
 using System;
 using System.Collections.Generic;
-using RENDALOR.Database.Comparator.Plugins;
-using RENDALOR.Database.Comparator.Plugins.DbHelpers;
-using System.Data.SqlClient;
 using System.Data;
+using System.Data.SqlClient;
+using RENDALOR.Database.Comparator.Plugins;
 using WorkforceUpgrade.DLL.Plugins.DataObjects;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
+    // ReSharper disable once InconsistentNaming
     public class SecUserGroupPermissionPlugin : SkeletonDbPlugin
     {
-        public SecUserGroupPermissionPlugin()
-            : base("SecurityUserGroup Permission Updater", PluginType.Database)
+        public SecUserGroupPermissionPlugin() : base("SecurityUserGroup Permission Updater", PluginType.Sql)
         {
-            Init();
+            this.Init();
         }
 
         private bool RequiresRun()
         {
-            using (SqlConnection cn = new SqlConnection(ConnectionString))
+            using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
-                cn.Open();
+                conn.Open();
                 try
                 {
-                    using (SqlCommand cm = cn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cm.CommandText = @"SELECT * FROM INFORMATION_SCHEMA.COLUMNS
+                        comm.CommandText = @"SELECT * FROM INFORMATION_SCHEMA.COLUMNS
                                     WHERE TABLE_NAME='SecUserGroup' AND COLUMN_NAME='DoesManageSystemStructure'";
-                        using (SqlDataReader dr = cm.ExecuteReader())
+
+                        using (var read = comm.ExecuteReader())
                         {
-                            return dr.Read();
+                            return read.Read();                            
                         }
                     }
                 }
                 finally
                 {
-                    cn.Close();
+                    conn.Close();
                 }
             }
         }
 
         private IEnumerable<SecurityGroup> RetrieveList()
         {
-            List<SecurityGroup> groups = new List<SecurityGroup>();
-            using (SqlConnection cn = new SqlConnection(ConnectionString))
+            List<SecurityGroup> sgs = new List<SecurityGroup>();
+
+            using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
-                cn.Open();
+                conn.Open();
                 try
                 {
-                    using (SqlCommand cm = cn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cm.CommandText = @"SELECT Id, DoesManageSecurity,DoesManageSystemStructure,DoesManageFinancials,
+                        comm.CommandText = @"SELECT Id, DoesManageSecurity,DoesManageSystemStructure,DoesManageFinancials,
                                                     ViewRosterFin,RosterCreate,ShiftCreate,TemplateCreate,SourceNew,SourceShift,SourceTemplate,
                                                     SourceExisting   
                                             FROM SecUserGroup";
-                        using (SqlDataReader dr = cm.ExecuteReader())
+                        using (var reader = comm.ExecuteReader())
                         {
-                            while (dr.Read())
+                            while (reader.Read())
                             {
-                                SecurityGroup group = new SecurityGroup();
-                                group.Id = dr.GetGuid(0);
-                                group.DoesManageSecurity = dr.GetBoolean(1);
-                                group.DoesManageSystemStructure = dr.GetBoolean(2);
-                                group.DoesManageFinancials = dr.GetBoolean(3);
-                                group.ViewRosterFinancials = dr.GetBoolean(4);
-                                group.CanCreateRosters = dr.GetBoolean(5);
-                                group.CanCreateShifts = dr.GetBoolean(6);
-                                group.CanCreateTemplates = dr.GetBoolean(7);
-                                group.CanCreateFromNew = dr.GetBoolean(8);
-                                group.CanCreateFromShift = dr.GetBoolean(9);
-                                group.CanCreateFromTemplate = dr.GetBoolean(10);
-                                group.CanCreateFromExisting = dr.GetBoolean(11);
-                                groups.Add(group);
+                                var sg = new SecurityGroup();
+                                sg.Id = reader.GetGuid(0);
+                                sg.DoesManageSecurity = reader.GetBoolean(1);
+                                sg.DoesManageSystemStructure = reader.GetBoolean(2);
+                                sg.DoesManageFinancials = reader.GetBoolean(3);
+                                sg.ViewRosterFinancials = reader.GetBoolean(4);
+                                sg.CanCreateRosters = reader.GetBoolean(5);
+                                sg.CanCreateShifts = reader.GetBoolean(6);
+                                sg.CanCreateTemplates = reader.GetBoolean(7);
+                                sg.CanCreateFromNew = reader.GetBoolean(8);
+                                sg.CanCreateFromShift = reader.GetBoolean(9);
+                                sg.CanCreateFromTemplate = reader.GetBoolean(10);
+                                sg.CanCreateFromExisting = reader.GetBoolean(11);
+
+                                sgs.Add(sg);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    cn.Close();
+                    conn.Close();
                 }
             }
-            return groups;
+
+            return sgs;
         }
 
         private void SetAccessKey(Guid id, byte[] accessKey)
         {
-            using (SqlConnection cn = new SqlConnection(ConnectionString))
+            using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
-                cn.Open();
+                conn.Open();
                 try
                 {
-                    using (SqlCommand cm = cn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cm.CommandText = "UPDATE SecUserGroup SET AccessKey=@AccessKey WHERE Id=@Id";
-                        SqlParameter parm = cm.CreateParameter();
-                        parm.DbType = DbType.Guid;
-                        parm.ParameterName = "@Id";
-                        parm.Value = id;
-                        cm.Parameters.Add(parm);
+                        comm.CommandText = @"UPDATE SecUserGroup SET AccessKey=@AccessKey WHERE Id=@Id";
 
-                        parm = cm.CreateParameter();
-                        parm.Size = 128;
-                        parm.DbType = DbType.Binary;
-                        parm.ParameterName = "@AccessKey";
-                        parm.Value = accessKey;
-                        cm.Parameters.Add(parm);
-                        cm.ExecuteNonQuery();
+                        var param = comm.CreateParameter();
+                        param.DbType = DbType.Guid;
+                        param.ParameterName = "@Id";
+                        param.Value = id;
+                        comm.Parameters.Add(param);
+
+                        param = comm.CreateParameter();
+                        param.Size = 128;
+                        param.DbType = DbType.Binary;
+                        param.ParameterName = "@AccessKey";
+                        param.Value = accessKey;
+                        comm.Parameters.Add(param);
+
+                        comm.ExecuteNonQuery();
                     }
                 }
                 finally
                 {
-                    cn.Close();
+                    conn.Close();
                 }
-            }            
+            }
         }
-        
 
+        /// <summary>
+        /// Should retrieve the SecUserGroup records and insert the new records based on the UserGroup record options that correlate
+        /// </summary>
+        /// <returns></returns>
         public override string Execute(object sender)
         {
-            if (RequiresRun())
+            if (this.RequiresRun())
             {
-                IEnumerable<SecurityGroup> groups = RetrieveList();
+                IEnumerable<SecurityGroup> groups = this.RetrieveList();
 
                 foreach (SecurityGroup group in groups)
                 {
                     if (group.Id == new Guid("A3E0E31A-DFDF-40B3-9390-9E3600DDF15A"))
                     {
+                        // administrators - just give full control
                         for (int i = 0; i < 1024; i++)
                         {
                             group.SetAccess((SecurityFlag)i, true);
                         }
-                        SetAccessKey(group.Id, group.AccessFlag);  
+
+                        this.SetAccessKey(group.Id, group.AccessFlag);
                     }
                     else
                     {
@@ -146,14 +156,14 @@ namespace WorkforceUpgrade.DLL.Plugins
                         if (group.CanCreateRosters) group.SetAccess(SecurityFlag.CreateNewRosters, true);
                         if (group.CanCreateShifts) group.SetAccess(SecurityFlag.CreateNewShifts, true);
                         if (group.CanCreateTemplates) group.SetAccess(SecurityFlag.CreateNewTemplates, true);
+                        // Old System only had access to both edit and read
+
                         group.SetAccess(SecurityFlag.ViewRosterEditor, true);
-                        SetAccessKey(group.Id, group.AccessFlag);  
+                        this.SetAccessKey(group.Id, group.AccessFlag);
                     }
                 }
-
             }
             return string.Empty;
         }
-
     }
 }

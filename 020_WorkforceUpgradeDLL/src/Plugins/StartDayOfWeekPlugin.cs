@@ -1,31 +1,32 @@
+using System.Data.SqlClient;
 using RENDALOR.Database.Comparator.Plugins;
-using RENDALOR.Database.Comparator.Plugins.DbHelpers;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
-    using System.Data.SqlClient;
-
     public class StartDayOfWeekPlugin : SkeletonDbPlugin
     {
-
-        public StartDayOfWeekPlugin() : base("StartDayOfWeekPlugin", PluginType.Database) { }
+        public StartDayOfWeekPlugin() : base("StartDayOfWeekPlugin", PluginType.Sql)
+        {
+        }
 
         public override string Execute(object sender)
         {
-            using(SqlConnection cn = new SqlConnection(ConnectionString))
+            using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
-                cn.Open();
+                conn.Open();
+
                 try
                 {
-                    using (SqlCommand cm = cn.CreateCommand())
+                    using (SqlCommand comm = conn.CreateCommand())
                     {
-                        cm.CommandText = "UPDATE Config SET ConfigValue = ConfigValue - 1 WHERE ConfigKey='StartDayOfWeek'";
-                        cm.ExecuteNonQuery();
+                        comm.CommandText = @"UPDATE Config SET ConfigValue = ConfigValue - 1 WHERE ConfigKey='StartDayOfWeek'";
+
+                        comm.ExecuteNonQuery();
                     }
                 }
                 finally
                 {
-                    cn.Close();
+                    conn.Close();
                 }
             }
             return string.Empty;

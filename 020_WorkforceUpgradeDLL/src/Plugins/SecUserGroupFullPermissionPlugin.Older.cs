@@ -1,41 +1,46 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.SqlClient;
 using RENDALOR.Database.Comparator.Plugins;
 using WorkforceUpgrade.DLL.Plugins.DataObjects;
+using System.Data.SqlClient;
+using System.Data;
 
 namespace WorkforceUpgrade.DLL.Plugins
 {
-    // ReSharper disable once InconsistentNaming
+    /// <summary>
+    /// Grants every user group but one a broad range of access flags. It then narrows them by fixed
+    /// exclusions and by the group's management flags, and writes each key back.
+    /// </summary>
     public class SecUserGroupFullPermissionPlugin : SkeletonDbPlugin
     {
-        public SecUserGroupFullPermissionPlugin() : base("SecUserGroupFullPermissionPlugin", PluginType.Sql)
+        public SecUserGroupFullPermissionPlugin()
+            : base("SecUserGroupFullPermissionPlugin", PluginType.Database)
         {
             this.Init();
         }
 
         private IEnumerable<SecurityGroup> RetrieveList()
         {
-            List<SecurityGroup> sgs = new List<SecurityGroup>();
-
+            List<SecurityGroup> list = new List<SecurityGroup>();
             using (SqlConnection conn = new SqlConnection(this.ConnectionString))
             {
                 conn.Open();
                 try
                 {
-                    using (SqlCommand comm = conn.CreateCommand())
+                    using (SqlCommand cmd = conn.CreateCommand())
                     {
-                        comm.CommandText = @"SELECT Id, AccessKey FROM SecUserGroup WHERE Id <> 'A3E0E31A-DFDF-40B3-9390-9E3600DDF15A'";
-                        using (var reader = comm.ExecuteReader())
+                        // This group is never read, so its AccessKey is never rewritten here.
+                        cmd.CommandText = "SELECT Id, AccessKey FROM SecUserGroup "+
+                                            "WHERE Id <> 'A3E0E31A-DFDF-40B3-9390-9E3600DDF15A'"; 
+
+                        using (SqlDataReader reader = cmd.ExecuteReader())
                         {
                             while (reader.Read())
                             {
-                                var sg = new SecurityGroup();
-                                sg.Id = reader.GetGuid(0);
-                                sg.AccessFlag = (byte[])reader.GetValue(1);
-
-                                sgs.Add(sg);
+                                SecurityGroup obj = new SecurityGroup();
+                                obj.Id = reader.GetGuid(0);
+                                obj.AccessFlag = (byte[])reader.GetValue(1);
+                                list.Add(obj);
                             }
                         }
                     }
@@ -45,10 +50,13 @@ namespace WorkforceUpgrade.DLL.Plugins
                     conn.Close();
                 }
             }
-
-            return sgs;
+            return list;
         }
 
+        /// <summary>
+        /// Flags under ManageSystemStructure, only ever cleared here for groups without it.
+        /// Interfaces also appears in SetFinancials; its final value is set later in Execute.
+        /// </summary>
         private void SetManageSystemStructure(SecurityGroup group, bool value)
         {
             group.SetAccess(SecurityFlag.Departments, value);
@@ -67,13 +75,16 @@ namespace WorkforceUpgrade.DLL.Plugins
             group.SetAccess(SecurityFlag.Registration, value);
             group.SetAccess(SecurityFlag.WorkingHours, value);
             group.SetAccess(SecurityFlag.WorkingHoursCategories, value);
-            group.SetAccess(SecurityFlag.DatabaseUpgrade, value);
-            group.SetAccess(SecurityFlag.PayrollItemCodes, value);
-            group.SetAccess(SecurityFlag.Interfaces, value);
+	        group.SetAccess(SecurityFlag.DatabaseUpgrade, value);
+	        group.SetAccess(SecurityFlag.PayrollItemCodes, value);
+	        group.SetAccess(SecurityFlag.Interfaces, value);
         }
 
+        /// <summary>
+        /// Flags under ManageFinancials, only ever cleared here for groups without it.
+        /// </summary>
         private void SetFinancials(SecurityGroup group, bool value)
-        {
+        {            
             group.SetAccess(SecurityFlag.EmployeeEntitlements, value);
             group.SetAccess(SecurityFlag.RevenueEntry, value);
             group.SetAccess(SecurityFlag.PayrollSummary, value);
@@ -100,24 +111,25 @@ namespace WorkforceUpgrade.DLL.Plugins
                 conn.Open();
                 try
                 {
-                    using (SqlCommand comm = conn.CreateCommand())
+                    using (SqlCommand cmd = conn.CreateCommand())
                     {
-                        comm.CommandText = @"UPDATE SecUserGroup SET AccessKey=@AccessKey WHERE Id=@Id";
+                        cmd.CommandText = "UPDATE SecUserGroup SET AccessKey=@AccessKey WHERE Id=@Id";
 
-                        var param = comm.CreateParameter();
-                        param.DbType = DbType.Guid;
-                        param.ParameterName = "@Id";
-                        param.Value = id;
-                        comm.Parameters.Add(param);
+                        SqlParameter p = cmd.CreateParameter();
+                        p.DbType = DbType.Guid;
+                        p.ParameterName = "@Id";
+                        p.Value = id;
+                        cmd.Parameters.Add(p);
 
-                        param = comm.CreateParameter();
-                        param.Size = 128;
-                        param.DbType = DbType.Binary;
-                        param.ParameterName = "@AccessKey";
-                        param.Value = accessKey;
-                        comm.Parameters.Add(param);
-
-                        comm.ExecuteNonQuery();
+                        p = cmd.CreateParameter();
+                        // Keys longer than 128 bytes are cut to 128 when sent.
+                        p.Size = 128;
+                        p.DbType = DbType.Binary;
+                        p.ParameterName = "@AccessKey";
+                        p.Value = accessKey;
+                        cmd.Parameters.Add(p);
+                        
+                        cmd.ExecuteNonQuery();
                     }
                 }
                 finally
@@ -127,22 +139,19 @@ namespace WorkforceUpgrade.DLL.Plugins
             }
         }
 
-        /// <summary>
-        /// Should retrieve the SecUserGroup records and insert the new records based on the UserGroup record options that correlate
-        /// </summary>
-        /// <returns></returns>
         public override string Execute(object sender)
         {
-            IEnumerable<SecurityGroup> groups = this.RetrieveList();
-
-            foreach (SecurityGroup group in groups)
+            // Groups are saved one at a time on separate connections, so a failure part way leaves
+            // earlier groups already updated.
+            IEnumerable<SecurityGroup> list = this.RetrieveList();
+            foreach (SecurityGroup group in list)
             {
-                // set all modules and functions to true
-                for (int i = 14; i < 202; i++)
+                //Configure Group to have full access
+                for (int i = 14/*skip first 14*/; i < 202; i++)
                 {
                     group.SetAccess(i, true);
                 }
-
+                // These fixed indices are withdrawn again after the blanket grant, 14 included.
                 group.SetAccess(42, false);
                 group.SetAccess(47, false);
                 group.SetAccess(14, false);
@@ -150,44 +159,51 @@ namespace WorkforceUpgrade.DLL.Plugins
                 group.SetAccess(133, false);
                 group.SetAccess(182, false);
 
-                // Fin and sec
+
+                // These checks run after the grant, so they only remove access, reading each
+                // management flag as it stands now.
                 if (!group.HasAccessTo(SecurityFlag.ManageSystemStructure))
                 {
                     this.SetManageSystemStructure(group, false);
                 }
+
                 if (!group.HasAccessTo(SecurityFlag.ManageFinancials))
                 {
                     this.SetFinancials(group, false);
                 }
+
                 if (!group.HasAccessTo(SecurityFlag.ManageSecurity))
                 {
                     this.SetSecurity(group, false);
                 }
 
+                // Must follow the calls above, which may have cleared Interfaces. It ends up
+                // granted whenever ManageFinancials or ManageSecurity is held, whatever
+                // ManageSystemStructure says.
                 if (group.HasAccessTo(SecurityFlag.ManageFinancials) || group.HasAccessTo(SecurityFlag.ManageSecurity))
                 {
                     group.SetAccess(SecurityFlag.Interfaces, true);
                 }
                 else
-                {
                     group.SetAccess(SecurityFlag.Interfaces, false);
-                }
 
-                if (!group.HasAccessTo(SecurityFlag.ViewRosterEditor))
-                {
-                    // set the new roster editor view flag to false
-                    group.SetAccess(SecurityFlag.NewRosterEditorView, false);
-                }
+				// NewRosterEditorView is kept only alongside ViewRosterEditor.
+				if (!group.HasAccessTo(SecurityFlag.ViewRosterEditor))
+				{
+					group.SetAccess(SecurityFlag.NewRosterEditorView, false);
+				}
 
+                // These payroll flags are withdrawn from every group, whatever the rules above
+                // gave.
                 group.SetAccess(SecurityFlag.PayrollGroupAll, false);
                 group.SetAccess(SecurityFlag.PayrollWeeklyFinancialsView, false);
                 group.SetAccess(SecurityFlag.PayrollWeeklyFinancialsExecute, false);
                 group.SetAccess(SecurityFlag.PayrollWeeklyFinancialsAll, false);
 
+                //Save...
                 this.SetAccessKey(group.Id, group.AccessFlag);
             }
-
-            return string.Empty;
+            return String.Empty;
         }
-    }    
+    }
 }
