@@ -1,4 +1,4 @@
-// Installs (or upgrades) a Workforce database through 020's UpgradeWorker, as the management
+// Installs (or upgrades) a Workforce database through WorkforceUpgradeDLL's UpgradeWorker, as the management
 // program's database upgrade does, and with a user name and password adds that user to a group
 // holding every right. Run from the repository root after the build, with the SQL Server stand-in
 // started (README):

@@ -1,4 +1,4 @@
-// Runs one of 014's report models by name through 008's ReportViewerPresenter, with the management
+// Runs one of WorkforceReports's report models by name through ReportModel's ReportViewerPresenter, with the management
 // program's container (unity.config) and site settings, and prints what each dialog the run opens
 // shows (the viewer's pages; a presenter report's grid or list), closing it. Run from the repository
 // root after the build, with the SQL Server stand-in started and the database installed (README):

@@ -5,7 +5,7 @@ using System.Xml.XPath;
 namespace Workforce.LorlaTor.Core
 {
     /// <summary>
-    /// Builds an XML document element by element for a writer class (014's
+    /// Builds an XML document element by element for a writer class (WorkforceReports's
     /// RosterContainerXmlGenerator): elements are created, filled with child values and attributes,
     /// and appended to their parent or, for the root, to the document.
     /// </summary>

@@ -88,7 +88,7 @@ namespace Workforce.LorlaTor.Core
         PayrollProcessing = 3,
         WeekReadyToBePayrolled = 4,
         PayrollComplete = 5,
-        // The names 014's EmployeePayEmpReport gives the two finalised states.
+        // The names WorkforceReports's EmployeePayEmpReport gives the two finalised states.
         STAT_WEEK_DATEENDING_WARNINGS_FINALISED = Finalised,
         STAT_WEEK_DATEENDING_NOWARNINGS_FINALISED = FinalisedAndProcessed,
         /// <summary>The leave planner's name for a week that payroll has processed.</summary>
@@ -96,7 +96,7 @@ namespace Workforce.LorlaTor.Core
     }
 
     /// <summary>
-    /// How an employee's pay is processed (014's employee pay report: its sort column and the
+    /// How an employee's pay is processed (WorkforceReports's employee pay report: its sort column and the
     /// payroll type of each group, 0 to 2).
     /// </summary>
     public enum EmployeePayrollType

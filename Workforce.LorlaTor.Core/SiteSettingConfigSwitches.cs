@@ -2,7 +2,7 @@ namespace Workforce.LorlaTor.Core
 {
     /// <summary>
     /// The keys of the site settings in the Config table (ConfigKey). The warning keys are the
-    /// ones that 020's WarningConfigConverterPlugin writes; the others are named as they read.
+    /// ones that WorkforceUpgradeDLL's WarningConfigConverterPlugin writes; the others are named as they read.
     /// </summary>
     public static class SiteSettingConfigSwitches
     {

@@ -4,7 +4,7 @@ namespace Workforce.LorlaTor.Core.Penalties
     /// The classification of a penalty type (PenaltyType.Classification, stored as its number):
     /// which of the nine penalty editors sets its rule, and so which rule the payroll engine
     /// applies (ShiftPayrollEngine lists the Penalty columns each rule reads). The code tests the numbers 3 and 9 (the wage adjustments the roster editor offers),
-    /// 4 (020's weekly overtime loading plug-in) and 8 (020's day-of-week plug-in) in SQL.
+    /// 4 (WorkforceUpgradeDLL's weekly overtime loading plug-in) and 8 (WorkforceUpgradeDLL's day-of-week plug-in) in SQL.
     /// </summary>
     public enum PenaltyClassification
     {

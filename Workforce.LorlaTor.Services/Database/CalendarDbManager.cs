@@ -286,7 +286,7 @@ namespace Workforce.LorlaTor.Services.Database
         }
 
         /// <summary>
-        /// The group's calendar: the one with no super calendar (020's default calendar).
+        /// The group's calendar: the one with no super calendar (WorkforceUpgradeDLL's default calendar).
         /// </summary>
         private Guid GroupCalendarId()
         {

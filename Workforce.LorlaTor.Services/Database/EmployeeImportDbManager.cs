@@ -11,7 +11,7 @@ namespace Workforce.LorlaTor.Services.Database
 {
     /// <summary>
     /// Saves imported employees (table Employee): the salutation and state are Code rows and the
-    /// default area an Area of the group and the calendar a Calendar ("Default", the one 020's
+    /// default area an Area of the group and the calendar a Calendar ("Default", the one WorkforceUpgradeDLL's
     /// upgrade gives every employee, when none is named), found by description; the employee is
     /// active, with the termination date the record gives, the payroll code as PayrollReportingId,
     /// the payroll cycle as PayrollCycleId and, for each wage rate, an EmployeeEmployeeType row of

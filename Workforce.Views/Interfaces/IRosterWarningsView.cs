@@ -4,7 +4,7 @@ using Workforce.LorlaTor.Services.PayrollEngine;
 namespace Workforce.Views.Interfaces
 {
     /// <summary>
-    /// A list of a costed roster's payroll warnings (019's RosterWarningsView is the silent one).
+    /// A list of a costed roster's payroll warnings (WorkforceTcpServer's RosterWarningsView is the silent one).
     /// </summary>
     public interface IRosterWarningsView : IDisposable
     {

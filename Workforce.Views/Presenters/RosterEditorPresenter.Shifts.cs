@@ -16,7 +16,7 @@ namespace Workforce.Views.Presenters
     /// The roster editor's work on single shifts: copy, cut and paste of shifts and of their
     /// times, moving worked time and breaks, actuals from the schedule, until-required, paid
     /// breaks, employee types, classifications and duties, wage adjustments (RosterSundry), leave,
-    /// public holidays, and shift auctions through 004's auction house (app settings
+    /// public holidays, and shift auctions through WorkforceAuctionHouseREST's auction house (app settings
     /// AuctionHouseHost/AuctionHousePort).
     /// </summary>
     public partial class RosterEditorPresenter

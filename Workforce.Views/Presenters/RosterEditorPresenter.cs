@@ -573,7 +573,7 @@ namespace Workforce.Views.Presenters
         }
 
         /// <summary>
-        /// The engine built as 017's jobs build it, on the program's database.
+        /// The engine built as WorkforceServerJobs's jobs build it, on the program's database.
         /// </summary>
         private RosterCalculator Calculator()
         {

@@ -13,7 +13,7 @@ namespace Workforce.Views.RosterCreateWizard
 
     /// <summary>
     /// The kind of roster the wizard creates: a week's roster, a shift or a roster template
-    /// (shifts and templates lie in the template weeks of 1950, as 020's RosterTemplateWeekendingPlugin keeps them).
+    /// (shifts and templates lie in the template weeks of 1950, as WorkforceUpgradeDLL's RosterTemplateWeekendingPlugin keeps them).
     /// </summary>
     public enum RosterType
     {

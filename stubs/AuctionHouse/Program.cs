@@ -1,4 +1,4 @@
-// Stand-in for the shift auction house server that 004's AuctionRESTManager talks to (the real
+// Stand-in for the shift auction house server that WorkforceAuctionHouseREST's AuctionRESTManager talks to (the real
 // server can't be had). It serves the routes the programs call: GET /auctions/{id}/winner, and
 // POST /auctions (a new auction: its number back), /auctions/{id}/recipients, /publish, /close,
 // on a JSON file that a run fills and may change while it runs (read on every request):

@@ -1,5 +1,5 @@
 // Stand-in for the event arguments of RENDALOR.WebSocket (project library, not in the repo):
-// what RENDALORWebSocketClient's events hand to the TCP server (019).
+// what RENDALORWebSocketClient's events hand to the TCP server (WorkforceTcpServer).
 using System;
 using System.Threading.Tasks;
 using RENDALOR.WebSocket.Models;

@@ -1,5 +1,5 @@
 // Stand-in for the message types of RENDALOR.WebSocket, the project library (not in the repo)
-// that feeds the WFMC cloud events to the TCP server (019): the event, offset range and error
+// that feeds the WFMC cloud events to the TCP server (WorkforceTcpServer): the event, offset range and error
 // messages the server sends, as plain JSON objects with these fields, and the client's seek request.
 using Newtonsoft.Json.Linq;
 

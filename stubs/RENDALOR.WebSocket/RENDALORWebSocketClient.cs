@@ -1,5 +1,5 @@
 // Stand-in for RENDALORWebSocketClient of RENDALOR.WebSocket, the project library (not in the
-// repo) that connects the TCP server (019) to the WFMC cloud event feed, which can't be had.
+// repo) that connects the TCP server (WorkforceTcpServer) to the WFMC cloud event feed, which can't be had.
 // It opens a WebSocket to the endpoint that the program's appSettings name for the environment
 // (key "WebSocketEndpoint.<Environment>", e.g. ws://127.0.0.1:8787/events), signing in with the
 // client id and secret as HTTP Basic credentials, and exchanges plain JSON messages, each with a

@@ -1,6 +1,6 @@
 // Stand-in for the project's Google Calendar link (namespace Workforce.Google, not in the
 // repository): the leave planner hands it each leave day to put on, or take off, the employee's
-// Google calendar. Google's calendar service cannot be had here, so nothing is sent; 016 compiles
+// Google calendar. Google's calendar service cannot be had here, so nothing is sent; WorkforceManagement compiles
 // this file itself.
 using RENDALOR.Configuration;
 using Workforce.LorlaTor.Core;

@@ -1,6 +1,6 @@
 // Stands in for Xero's payroll service, which can't be had here: an HTTP server on this machine
 // with its own data (a JSON file of employees, pay items and the timesheets posted to it), serving
-// only what 016's Xero Payroll Import, Export and Link Employees call:
+// only what WorkforceManagement's Xero Payroll Import, Export and Link Employees call:
 //   GET  /employees   {"Employees":[{"EmployeeID","FirstName","LastName"}]}
 //   GET  /payitems    {"PayItems":[{"Code","Name"}]}
 //   POST /employees   {"EmployeeID"?, "FirstName", "LastName", "StartDate"?, "TerminationDate"?}: adds the

@@ -54,7 +54,7 @@ namespace Workforce.Tests
             Assert.Equal(group, result.Value);
         }
 
-        // One Workforce database installed by 020 for the settings, group and sync tests.
+        // One Workforce database installed by WorkforceUpgradeDLL for the settings, group and sync tests.
         private static readonly Lazy<string> database = new Lazy<string>(() => SqlStandIn.InstallWorkforce("Core"));
 
         private static void Execute(string cs, string sql, params object[] values)

@@ -27,7 +27,7 @@ namespace Workforce.Tests
         private static readonly Guid Group = Guid.NewGuid(), EmployeeId = Guid.NewGuid(), UserId = Guid.NewGuid();
         private static readonly Lazy<string> database = new Lazy<string>(Install);
 
-        // 020's install, a group, a user, an employee (work type 1, 38 hours over a Monday to Friday week) and a paid leave day type.
+        // WorkforceUpgradeDLL's install, a group, a user, an employee (work type 1, 38 hours over a Monday to Friday week) and a paid leave day type.
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("Leave" + Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -167,7 +167,7 @@ namespace Workforce.Tests
                 NotAvailable = new Leave { DayType = new DayType { Id = 901 }, IsFullDay = true, IsPaid = true },
                 ProcessedInWeekending = DateUtilities.Weekending(date, DayOfWeek.Monday),
                 IsRequested = true,
-                Status = EmployeeLeaveRequestApprovalStatus.Pending, // as 019 writes a request
+                Status = EmployeeLeaveRequestApprovalStatus.Pending, // as WorkforceTcpServer writes a request
                 LeaveHours = 24m,
                 UserComments = "holiday"
             });
@@ -231,7 +231,7 @@ namespace Workforce.Tests
             Assert.Null(failure);
             Assert.Equal(2, approvalRows);
             Assert.True(imagesShow);
-            Assert.Equal("3", pendingCell); // CellType.Unapproved: a request pending, as 019 writes it
+            Assert.Equal("3", pendingCell); // CellType.Unapproved: a request pending, as WorkforceTcpServer writes it
             Assert.Equal(new[] { pending }, awaiting);
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM CalendarEmployee WHERE EmployeeId=@p0 AND CalendarDate=@p1 AND Status=@p2 AND DayTypeID=901 AND ApprovedBy=@p3 AND LeaveHours=7.6",
                 EmployeeId, approved, (int)EmployeeLeaveRequestApprovalStatus.Approved, UserId));

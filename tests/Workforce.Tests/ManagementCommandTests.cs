@@ -188,7 +188,7 @@ namespace Workforce.Tests
             Assert.True(errorShown);
         }
 
-        // A database installed by 020 with its group, the program's connection, container and site settings.
+        // A database installed by WorkforceUpgradeDLL with its group, the program's connection, container and site settings.
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("Commands" + Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -26,7 +26,7 @@ namespace Workforce.Tests
     {
         private static readonly Lazy<string> database = new Lazy<string>(InstallWithUsers);
 
-        // A database installed by 020, with a group holding only bit 211 (the revenue forecast
+        // A database installed by WorkforceUpgradeDLL, with a group holding only bit 211 (the revenue forecast
         // screen's View right), an active user "planner" and an inactive user "left".
         private static string InstallWithUsers()
         {

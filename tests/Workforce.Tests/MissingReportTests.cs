@@ -12,8 +12,8 @@ using Xunit;
 namespace Workforce.Tests
 {
     /// <summary>
-    /// The report classes written for 014's models, each run through the report viewer on a Workforce
-    /// database installed by 020: a site with a department (Kitchen) and area (Bar), an employee (Ann)
+    /// The report classes written for WorkforceReports's models, each run through the report viewer on a Workforce
+    /// database installed by WorkforceUpgradeDLL: a site with a department (Kitchen) and area (Bar), an employee (Ann)
     /// with a Friday shift of the week ending 10 March 2024, a day of leave, availability, a card,
     /// a union fee, wages, revenue and an adjustment; an area (Bakery) whose employee (Cy) has a cancelled day of leave.
     /// </summary>

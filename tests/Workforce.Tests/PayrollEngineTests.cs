@@ -11,7 +11,7 @@ using Xunit;
 namespace Workforce.Tests
 {
     /// <summary>
-    /// The payroll engine on a database installed by 020: a casual paid $20 an hour, with a break
+    /// The payroll engine on a database installed by WorkforceUpgradeDLL: a casual paid $20 an hour, with a break
     /// due after five hours, daily overtime past 8 hours at 50%, a 3-hour minimum per shift and a
     /// 25% loading on weekends, for the week ending Sunday 10 March 2024.
     /// </summary>
@@ -76,7 +76,7 @@ namespace Workforce.Tests
             return id;
         }
 
-        /// <summary>The calculator built as 017's jobs build it.</summary>
+        /// <summary>The calculator built as WorkforceServerJobs's jobs build it.</summary>
         private static RosterCalculator Calculator(string cs)
         {
             var configuration = new WorkforceDatabaseConfiguration(cs, Group);

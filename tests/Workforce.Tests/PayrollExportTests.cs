@@ -366,7 +366,7 @@ namespace Workforce.Tests
             return view.Controls.Find(name, true).Single();
         }
 
-        // A database installed by 020 with the group, two employees' costed shifts in a processed
+        // A database installed by WorkforceUpgradeDLL with the group, two employees' costed shifts in a processed
         // week, the item codes, the program's connection, container and site settings.
         private static string Install()
         {

@@ -24,8 +24,8 @@ using Xunit;
 
 namespace Workforce.Tests
 {
-    /// <summary>Reports run as the program runs them: through 008's ReportViewerPresenter and 016's viewer, with the
-    /// program's container, on a database installed by 020 (its report procedures included).</summary>
+    /// <summary>Reports run as the program runs them: through ReportModel's ReportViewerPresenter and WorkforceManagement's viewer, with the
+    /// program's container, on a database installed by WorkforceUpgradeDLL (its report procedures included).</summary>
     public class ReportRunTests
     {
         private static readonly Lazy<string> database = new Lazy<string>(Install);

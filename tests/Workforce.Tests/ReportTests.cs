@@ -32,7 +32,7 @@ namespace Workforce.Tests
         private static readonly Lazy<string> database = new Lazy<string>(Install);
         private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Kitchen = Guid.NewGuid(), Bar = Guid.NewGuid(), Ann = Guid.NewGuid();
 
-        /// <summary>The Workforce database installed by 020 on the stand-in, with a site, its department
+        /// <summary>The Workforce database installed by WorkforceUpgradeDLL on the stand-in, with a site, its department
         /// (Kitchen) and area (Bar), and one employee.</summary>
         private static string Install()
         {

@@ -36,7 +36,7 @@ namespace Workforce.Tests
         private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Area = Guid.NewGuid(), EmployeeId = Guid.NewGuid(), Casual = Guid.NewGuid(), Level1 = Guid.NewGuid(), Cook = Guid.NewGuid();
         private static readonly Lazy<string> database = new Lazy<string>(Install);
 
-        // 020's install, a group with a site and its area Bar, an employee (her duty Cook), the casual type at $20 an hour whose meal break of 30 minutes is due after 5 hours.
+        // WorkforceUpgradeDLL's install, a group with a site and its area Bar, an employee (her duty Cook), the casual type at $20 an hour whose meal break of 30 minutes is due after 5 hours.
         private static string Install()
         {
             string cs = SqlStandIn.InstallWorkforce("Rosters" + Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -25,7 +25,7 @@ using static Workforce.Tests.Helpers.SqlStandIn;
 namespace Workforce.Tests
 {
     /// <summary>
-    /// 016's Rostering screens: Employee Availability, Weekly Financials and Revenue Forecast.
+    /// WorkforceManagement's Rostering screens: Employee Availability, Weekly Financials and Revenue Forecast.
     /// </summary>
     public class RosteringScreenTests
     {

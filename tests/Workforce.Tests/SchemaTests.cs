@@ -15,7 +15,7 @@ namespace Workforce.Tests
         {
             var columns = Columns(SqlStandIn.InstallWorkforce("Schema" + Guid.NewGuid().ToString("N").Substring(0, 8)));
 
-            // The columns named in the plug-ins' SQL, 017's auction job, 003's sync client and the login.
+            // The columns named in the plug-ins' SQL, WorkforceServerJobs's auction job, SyncClient's sync client and the login.
             var used = new Dictionary<string, string>
             {
                 { "SecUser", "Id:uniqueidentifier SecUserGroupId:uniqueidentifier UserName:nvarchar Password:nvarchar AreaSecurity:bit DoesManagePayroll:bit IsActive:bit" },

@@ -14,8 +14,8 @@ using Xunit;
 namespace Workforce.Tests
 {
     /// <summary>
-    /// 017's jobs run once by their host (WorkforceServerJobs.exe --once) on a database installed
-    /// by 020: Ann's Bar shift, auctioned to Bob, paid $20 an hour as a casual on Level 1.
+    /// WorkforceServerJobs's jobs run once by their host (WorkforceServerJobs.exe --once) on a database installed
+    /// by WorkforceUpgradeDLL: Ann's Bar shift, auctioned to Bob, paid $20 an hour as a casual on Level 1.
     /// </summary>
     public class ServerJobTests
     {

@@ -256,7 +256,7 @@ namespace Workforce.Tests
             return port;
         }
 
-        // A database installed by 020 with its group, the codes an employee needs, the program's
+        // A database installed by WorkforceUpgradeDLL with its group, the codes an employee needs, the program's
         // container and site settings, and a user holding every right.
         private static string Install()
         {

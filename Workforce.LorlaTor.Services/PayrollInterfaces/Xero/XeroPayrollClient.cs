@@ -11,7 +11,7 @@ using System.Web.Script.Serialization;
 namespace Workforce.LorlaTor.Services.PayrollInterfaces.Xero
 {
     /// <summary>
-    /// Xero's payroll service as 016's Xero screens use it: its employees (added or updated), its pay
+    /// Xero's payroll service as WorkforceManagement's Xero screens use it: its employees (added or updated), its pay
     /// items, and a timesheet posted a week and employee. The service's address is the XeroPayrollUrl setting of
     /// the program's .config (on this machine the stand-in stubs/XeroPayroll).
     /// </summary>

@@ -5,7 +5,7 @@ using Workforce.LorlaTor.Core;
 namespace Workforce.LorlaTor.Services.Rosters.Transport
 {
     /// <summary>
-    /// Texts the roster through 005's EmailGatewaySmsTransport: an email to the mobile number at
+    /// Texts the roster through RENDALORCommonMessaging's EmailGatewaySmsTransport: an email to the mobile number at
     /// the SmsDomain setting, with the SmsPassword setting, over the site's SMTP server.
     /// </summary>
     public class SMSEmailGatewayTransport : ITransport

@@ -5,7 +5,7 @@ using Workforce.LorlaTor.Core;
 namespace Workforce.LorlaTor.Services.Rosters.Transport
 {
     /// <summary>
-    /// Texts the roster through 005's ZenSmsTransport at the ZenSmsUrl setting (site
+    /// Texts the roster through RENDALORCommonMessaging's ZenSmsTransport at the ZenSmsUrl setting (site
     /// ZenGlobalSiteNumber, serial ZenGlobalSerialNumber); with no URL set nobody can be reached.
     /// </summary>
     public class SmsZenGlobalTransport : ITransport

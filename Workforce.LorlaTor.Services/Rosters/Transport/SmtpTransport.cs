@@ -5,7 +5,7 @@ using Workforce.LorlaTor.Core;
 namespace Workforce.LorlaTor.Services.Rosters.Transport
 {
     /// <summary>
-    /// Emails the roster through 005's SmtpTransport with the site's SMTP server and from and
+    /// Emails the roster through RENDALORCommonMessaging's SmtpTransport with the site's SMTP server and from and
     /// reply-to addresses, to employees who receive email and have an address.
     /// </summary>
     public class SmtpTransport : ITransport

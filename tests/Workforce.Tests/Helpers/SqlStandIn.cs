@@ -29,7 +29,7 @@ namespace Workforce.Tests.Helpers
             return server + "Initial Catalog=" + catalog;
         }
 
-        /// <summary>Installs a Workforce database through 020's upgrade and returns its connection string.</summary>
+        /// <summary>Installs a Workforce database through WorkforceUpgradeDLL's upgrade and returns its connection string.</summary>
         public static string InstallWorkforce(string catalog)
         {
             string master = ConnectionString("master") + ";Persist Security Info=True";
