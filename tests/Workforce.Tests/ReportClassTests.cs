@@ -17,7 +17,7 @@ namespace Workforce.Tests
     /// with a Friday shift of the week ending 10 March 2024, a day of leave, availability, a card,
     /// a union fee, wages, revenue and an adjustment; an area (Bakery) whose employee (Cy) has a cancelled day of leave.
     /// </summary>
-    public class MissingReportTests
+    public class ReportClassTests
     {
         private static readonly Lazy<string> database = new Lazy<string>(Install);
         private static readonly Guid Group = Guid.NewGuid(), Site = Guid.NewGuid(), Kitchen = Guid.NewGuid(), Bar = Guid.NewGuid(), Bakery = Guid.NewGuid(), Ann = Guid.NewGuid(), Cy = Guid.NewGuid(),
@@ -26,7 +26,7 @@ namespace Workforce.Tests
 
         private static string Install()
         {
-            string cs = SqlStandIn.InstallWorkforce("MissingReports");
+            string cs = SqlStandIn.InstallWorkforce("ReportClasses");
             Execute(cs, "INSERT INTO Area (ID, SuperAreaId, Description, SiteId, GroupId) VALUES (@Group, NULL, 'Group', NULL, @Group), (@Site, @Group, 'Site', @Site, @Group), " +
                 "(@Kitchen, @Site, 'Kitchen', @Site, @Group), (@Bar, @Kitchen, 'Bar', @Site, @Group), (@Bakery, @Site, 'Bakery', @Site, @Group)");
             Execute(cs, "INSERT INTO Code (ID, Description) VALUES (@Group, 'Bartender'); INSERT INTO TaxScales (TaxId, Description) VALUES (@Group, 'Tax'); INSERT INTO WorkingHours (WorkingHoursId) VALUES (@Group)");
