@@ -135,12 +135,9 @@ namespace RENDALOR.Comparator.Engines.MSSQL
                 SQLFile sqlObject = fileList.File(runner);
 
                 log.InfoFormat("Importing stored procedure {0}", sqlObject.SQLObjectName);
-                // The drop runs outside the try, so a failed drop propagates out of this method,
-                // ending the loop for the remaining files without adding to the error count.
-                if (ObjectExists(sqlObject.SQLObjectName)) DropStoredProcedure(sqlObject.SQLObjectName);
-
                 try
                 {
+                    if (ObjectExists(sqlObject.SQLObjectName)) DropStoredProcedure(sqlObject.SQLObjectName);
                     ImportFromFile(BuildFileName(fileList.BaseDirectory, sqlObject.Name));
                 }
                 catch (Exception e)
@@ -162,10 +159,9 @@ namespace RENDALOR.Comparator.Engines.MSSQL
                 SQLFile sqlObject = fileList.File(runner);
 
                 log.InfoFormat("Importing trigger {0}", sqlObject.SQLObjectName);
-                if (ObjectExists(sqlObject.SQLObjectName)) DropTrigger(sqlObject.SQLObjectName);
-
                 try
                 {
+                    if (ObjectExists(sqlObject.SQLObjectName)) DropTrigger(sqlObject.SQLObjectName);
                     ImportFromFile(BuildFileName(fileList.BaseDirectory, sqlObject.Name));
                 }
                 catch (Exception e)
@@ -187,10 +183,9 @@ namespace RENDALOR.Comparator.Engines.MSSQL
                 SQLFile sqlObject = fileList.File(runner);
 
                 log.InfoFormat("Importing view {0}", sqlObject.SQLObjectName);
-                if (ObjectExists(sqlObject.SQLObjectName)) DropView(sqlObject.SQLObjectName);
-
                 try
                 {
+                    if (ObjectExists(sqlObject.SQLObjectName)) DropView(sqlObject.SQLObjectName);
                     ImportFromFile(BuildFileName(fileList.BaseDirectory, sqlObject.Name));
                 }
                 catch (Exception e)

@@ -137,12 +137,10 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
             {
                 SQLFile file = fileList.File(index);
                 log.InfoFormat("Importing stored procedure {0}", file.SQLObjectName);
-                // The drop runs outside the try, so a failed drop is not counted and leaves this
-                // method instead.
-                if(ObjectExists(file.SQLObjectName))
-                    DropStoredProcedure(file.SQLObjectName);
                 try
                 {
+                    if(ObjectExists(file.SQLObjectName))
+                        DropStoredProcedure(file.SQLObjectName);
                     ImportFromFile(BuildFileName(fileList.BaseDirectory, file.Name));
                 }
                 catch(Exception e)
@@ -165,10 +163,10 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
             {
                 SQLFile file = fileList.File(index);
                 log.InfoFormat("Importing trigger {0}", file.SQLObjectName);
-                if(ObjectExists(file.SQLObjectName))
-                    DropTrigger(file.SQLObjectName);
                 try
                 {
+                    if(ObjectExists(file.SQLObjectName))
+                        DropTrigger(file.SQLObjectName);
                     ImportFromFile(BuildFileName(fileList.BaseDirectory, file.Name));
                 }
                 catch(Exception e)
@@ -191,10 +189,10 @@ namespace RENDALOR.Database.Comparator.Engines.MSSQL
             {
                 SQLFile file = fileList.File(index);
                 log.InfoFormat("Importing view {0}", file.SQLObjectName);
-                if(ObjectExists(file.SQLObjectName))
-                    DropView(file.SQLObjectName);
                 try
                 {
+                    if(ObjectExists(file.SQLObjectName))
+                        DropView(file.SQLObjectName);
                     ImportFromFile(BuildFileName(fileList.BaseDirectory, file.Name));
                 }
                 catch(Exception e)
