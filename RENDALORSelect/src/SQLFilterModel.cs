@@ -117,11 +117,11 @@ namespace RENDALOR.Select
                     break;
                 
                 case SQLSortType.Integer:
-                    iReturn = Convert.ToInt32(xValue).CompareTo(Convert.ToInt32(yValue));
+                    iReturn = Convert.ToInt32(xValue is DBNull ? 0 : xValue).CompareTo(Convert.ToInt32(yValue is DBNull ? 0 : yValue));
                     break;
  
                 case SQLSortType.Currency:
-                    iReturn = Convert.ToDecimal(xValue).CompareTo(Convert.ToDecimal(yValue));
+                    iReturn = Convert.ToDecimal(xValue is DBNull ? 0 : xValue).CompareTo(Convert.ToDecimal(yValue is DBNull ? 0 : yValue));
                     break;
             }
 
@@ -397,11 +397,11 @@ namespace RENDALOR.Select
             {
                 if (whereCount > 0)
                 {
-                    sql.Add(string.Format("WHERE {0}>='{1}' AND {0}<={2}", fieldName, searchFrom, searchTo));
+                    sql.Add(string.Format("AND {0}>='{1}' AND {0}<={2}", fieldName, searchFrom, searchTo));
                 }
                 else
                 {
-                    sql.Add(string.Format("AND {0}>='{1}' AND {0}<={2}", fieldName, searchFrom, searchTo));
+                    sql.Add(string.Format("WHERE {0}>='{1}' AND {0}<={2}", fieldName, searchFrom, searchTo));
                 }
             }
         }
