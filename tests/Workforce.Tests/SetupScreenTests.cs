@@ -192,6 +192,44 @@ namespace Workforce.Tests
             Assert.Equal(2, Convert.ToInt32(Scalar(cs, "SELECT COUNT(DISTINCT EmployeeId) FROM EmployeePenalty")));
         }
 
+        [Fact]
+        public void RecurringAllowanceRowWithoutAPenaltyTakesAnAmountAndAFailedSaveOnCloseAsksAgain()
+        {
+            string cs = Install();
+            Scalar(cs, "INSERT INTO Employee (ID, GroupId, SalutationCodeID, FirstName, LastName, Address1, State, EmployStatusCodeID, CalendarId) " +
+                "VALUES ('" + Guid.NewGuid() + "', (SELECT GroupId FROM Area), (SELECT ID FROM Code WHERE Description = 'Ms'), 'Ann', 'Lee', '1 Road', (SELECT ID FROM Code WHERE Description = 'WA'), 2, (SELECT ID FROM Calendar))");
+            Guid type = Guid.NewGuid();
+            Scalar(cs, "INSERT INTO PenaltyType (Id, Description) VALUES ('" + type + "', 'Allowances')");
+            Scalar(cs, "INSERT INTO Penalty (Id, PenaltyTypeId, Description, F2) VALUES ('" + Guid.NewGuid() + "', '" + type + "', 'Tool allowance', 25)");
+            decimal total = -1;
+            bool keptOpen = false;
+            Run<RecurringAllowancesDeductionsView>("Recurring Allowances && Deductions", view =>
+            {
+                ComboBox penalties = Find<ComboBox>(view, "cboPenalty");
+                C1FlexGrid grid = Find<Panel>(view, "panel5").Controls.OfType<C1FlexGrid>().Single();
+                // Added under <All Penalties>, so the row has no penalty yet.
+                Find<ComboBox>(view, "cboEmployee").SelectedIndex = 1;
+                Find<Button>(view, "btnAdd").PerformClick();
+                grid.StartEditing(grid.Rows.Count - 1, 2);
+                grid.Editor.Text = "30";
+                grid.Select(grid.Rows.Count - 1, 0);
+                penalties.SelectedIndex = 1;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(penalties, new object[] { EventArgs.Empty });
+                total = view.PenaltyTypeTotal;
+                // Close, Yes to saving; the save fails on the row without a penalty.
+                Answer("Yes");
+                Answer("OK");
+                Find<Button>(view, "btnClose").PerformClick();
+                Answer("Cancel");
+                view.Close();
+                keptOpen = view.Visible;
+                Answer("No");
+                view.Close();
+            });
+            Assert.Equal(0m, total);
+            Assert.True(keptOpen);
+        }
+
         /// <summary>Runs the menu command; once its screen is shown, the steps run on it.</summary>
         private static void Run<T>(string caption, Action<T> steps) where T : Form
         {

@@ -264,7 +264,7 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
             this.cboPenalty.Name = "cboPenalty";
             this.cboPenalty.Size = new System.Drawing.Size(186, 21);
             this.cboPenalty.TabIndex = 34;
-            this.cboPenalty.SelectionChangeCommitted += new System.EventHandler(this.cboEmployee_SelectionChangeCommitted);
+            this.cboPenalty.SelectionChangeCommitted += new System.EventHandler(this.cboPenalty_SelectionChangeCommitted);
             // 
             // cboEmployee
             // 

@@ -172,14 +172,14 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
                     double currentAmount = grid.RowAsDouble(e.Row, e.Col);
                     // Deductions must be zero or negative and allowances zero or positive. A value
                     // with the wrong sign is replaced by the row's last accepted amount.
-                    if (p.Penalty.IsDeduction && currentAmount > 0) {
+                    if (p.Penalty != null && p.Penalty.IsDeduction && currentAmount > 0) {
                         MessageBox.Show("You must enter a negative value for an Employee Deduction",
                                         "Recurring Employee Allowances and Deductions", MessageBoxButtons.OK,
                                         MessageBoxIcon.Exclamation);
                         grid[e.Row, e.Col] = p.Amount;
                         return;
                     }
-                    else if (!p.Penalty.IsDeduction && currentAmount < 0) {
+                    else if (p.Penalty != null && !p.Penalty.IsDeduction && currentAmount < 0) {
                         MessageBox.Show("You must enter a positive value for an Employee Allowance",
                                         "Recurring Employee Allowances and Deductions", MessageBoxButtons.OK,
                                         MessageBoxIcon.Exclamation);
@@ -466,6 +466,8 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
                 if (res == DialogResult.Yes) {
                     if (Save()) {
                         this.Close();
+                    } else {
+                        btnClosed = false;
                     }
                 } else {
                     this.Close();
@@ -535,7 +537,7 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
         }
 
         private bool IsRowVisible(Row r) {
-            if ((r.UserData as RecurringPenalty).Penalty.Id != (cboPenalty.SelectedItem as Penalty).Id) {
+            if ((r.UserData as RecurringPenalty).Penalty == null || (r.UserData as RecurringPenalty).Penalty.Id != (cboPenalty.SelectedItem as Penalty).Id) {
                 return false;
             }
             return true;
