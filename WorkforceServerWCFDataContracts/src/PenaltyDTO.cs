@@ -78,6 +78,6 @@ namespace WorkforceServer.WCF.DataContracts
         /// Gets or sets the collection of days to apply
         /// </summary>
         [DataMemberAttribute(Name = "DaysToApply", Order = 11)]
-        private List<DayOfWeek> DaysToApply { get; set; }    
+        public List<DayOfWeek> DaysToApply { get; set; }    
     }
 }
