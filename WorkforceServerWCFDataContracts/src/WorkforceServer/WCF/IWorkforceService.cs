@@ -441,12 +441,11 @@ namespace WorkforceServer.WCF
         IEnumerable<AreaDataContract> RetrieveDepartments(string siteId);
 
         /// <summary>
-        /// The routes here and in the next operation share the grace_periods path. This one is
-        /// chosen when the referenceNumber query is supplied, and it returns a single item instead
-        /// of a list.
+        /// One grace period by its reference number, under the grace_periods path that lists them all
+        /// in the next operation.
         /// </summary>
         [OperationContract]
-        [WebGet(UriTemplate = "grace_periods?referenceNumber={referenceNumber}", ResponseFormat = WebMessageFormat.Json)]
+        [WebGet(UriTemplate = "grace_periods/{referenceNumber}", ResponseFormat = WebMessageFormat.Json)]
         GracePeriodDTO RetrieveGracePeriodByReference(string referenceNumber);
 
         [OperationContract]
