@@ -755,9 +755,9 @@ namespace WorkforceTcpServer.Events
         private List<CalendarEmployee> UpdateLeave(Guid requestId, Employee employee, JToken cloudData, IEnumerable<CalendarEmployee> currentCalendar, 
             Guid actionedById, string comments, DateTime eventTime, DayOfWeek startDayOfWeek, IConfiguration prefs, ref List<CalendarEmployee> updateList)
         {
-            // Every existing row starts out marked for deletion. Rows still wanted are taken out
-            // as each detail is matched.
-            List<CalendarEmployee> deleteList = currentCalendar.ToList();
+            // Every existing row outside a locked payroll week starts out marked for deletion. Rows
+            // still wanted are taken out as each detail is matched.
+            List<CalendarEmployee> deleteList = currentCalendar.Where(o => !IsWeekLockedOut(employee.GroupId, o.CalendarDate, startDayOfWeek)).ToList();
  
             try
             {
@@ -831,8 +831,7 @@ namespace WorkforceTcpServer.Events
                         {
                             updateList.Add(calendarEmployee);
                             // A second detail on an existing date throws here. The catch below
-                            // ends the loop, and the updates and delete list gathered up to that
-                            // point are returned and saved.
+                            // passes it on, and the event is dropped before anything is written.
                             _updateCalendarEmployees.Add(calendarEmployee.CalendarDate, calendarEmployee);
                         }
                     }
@@ -841,6 +840,7 @@ namespace WorkforceTcpServer.Events
             catch (Exception err)
             {
                 log.Warn(err.Message, err);
+                throw;
             }
             return deleteList;
         }
