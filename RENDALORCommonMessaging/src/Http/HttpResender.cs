@@ -39,6 +39,12 @@ namespace RENDALOR.Common.Messaging.Http
         {
             WebRequest request = WebRequest.Create(message.Uri);
 
+            // the queued message's own credentials, when it has them
+            if (string.IsNullOrEmpty(message.Username) == false)
+            {
+                request.Credentials = new NetworkCredential(message.Username, message.Password);
+            }
+
             // configure the content type, e.g. text/xml
             request.ContentType = message.ContentType;
 
