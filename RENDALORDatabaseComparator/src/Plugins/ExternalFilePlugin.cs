@@ -109,8 +109,8 @@ namespace RENDALOR.Database.Comparator.Plugins
                         try
                         {
                             // Old triggers are removed only when the RemoveUnusedTriggers option
-                            // is absent; adding that key turns the removal off.
-                            if (!Options.ContainsKey("RemoveUnusedTriggers"))
+                            // is given.
+                            if (Options.ContainsKey("RemoveUnusedTriggers"))
                                 RemoveUnusedTriggers(list);
                             triggersImported += m_sqlImporter.ImportTrigger(list);
                         }
