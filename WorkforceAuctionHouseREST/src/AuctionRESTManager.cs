@@ -62,7 +62,13 @@ namespace Workforce.AuctionHouse.REST
             request.Resource = "/auctions/{id}/recipients";
             request.AddUrlSegment("id", auction.Id.ToString());
 
-            api.Execute(request);
+            IRestResponse response = api.Execute(request);
+
+            if (response.ErrorException != null)
+                throw response.ErrorException;
+
+            if (response.StatusCode != System.Net.HttpStatusCode.OK)
+                throw new System.Net.WebException(string.Format("The auction house did not add {0}: {1}", recipient.RecipientName, response.StatusDescription));
         }
 
         private void CommitAuction(Auction auction)

@@ -99,6 +99,16 @@ namespace Workforce.Tests
         }
 
         [Fact]
+        public void CreateAuctionWhoseRecipientIsRefusedFailsUnpublished()
+        {
+            answers["POST /auctions"] = (200, "{\"AuctionId\": 42}");
+            answers["POST /auctions/42/recipients"] = (500, "");
+
+            Assert.ThrowsAny<Exception>(() => new AuctionRESTManager().CreateAuction(NewAuction()));
+            Assert.Equal(2, requests.Count);
+        }
+
+        [Fact]
         public void RetrieveWinnerReadsTheServersAnswer()
         {
             var employee = Guid.NewGuid();
