@@ -80,7 +80,13 @@ namespace Workforce.AuctionHouse.REST
             request.Resource = "/auctions/{id}/publish";
             request.AddUrlSegment("id", auction.Id.ToString());
 
-            api.Execute(request);
+            IRestResponse response = api.Execute(request);
+
+            if (response.ErrorException != null)
+                throw response.ErrorException;
+
+            if (response.StatusCode != System.Net.HttpStatusCode.OK)
+                throw new System.Net.WebException(string.Format("The auction house did not publish auction {0}: {1}", auction.Id, response.StatusDescription));
         }
 
         public void CloseAuction(int auctionId)
