@@ -37,63 +37,39 @@ namespace Workforce.Tests
     public class ManagementCommandTests
     {
         [Fact]
-        public void SelectFormSearchesTheTableAndReturnsTheTickedRecord()
+        public void SelectFormSearchesTheTableSortsANumberColumnAndReturnsTheTickedRecord()
         {
             string cs = SqlStandIn.ConnectionString("Select" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Execute(cs, "CREATE TABLE Fruit (Id int NOT NULL, Name nvarchar(50) NOT NULL)");
-            Execute(cs, "INSERT INTO Fruit (Id, Name) VALUES (1, 'Apple'), (2, 'Banana'), (3, 'Mango')");
+            Execute(cs, "CREATE TABLE Fruit (Id int NOT NULL, Name nvarchar(50) NOT NULL, Stock int NULL)");
+            Execute(cs, "INSERT INTO Fruit (Id, Name, Stock) VALUES (1, 'Apple', 5), (2, 'Banana', NULL), (3, 'Mango', 2)");
             Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
             RENDALORSelect model = new RENDALORSelect { Connection = new SqlConnection(cs), PrimaryTable = "Fruit", AllowMultiSelect = true };
             model.Fields.Add(new SQLFilterField { Description = "Name", DbTable = "Fruit", DbField = "Name", FixedLength = 20 });
+            model.Fields.Add(new SQLFilterField { Description = "Stock", DbTable = "Fruit", DbField = "Stock", FixedLength = 8, FieldType = DbType.Int32, SortType = SQLSortType.Integer });
             model.Fields.Add(new SQLFilterField { Name = "FruitId", DbTable = "Fruit", DbField = "Id", Visible = false, IsDefaultField = true, FieldType = DbType.Int32 });
             RENDALORSelectPresenter presenter = IoC.Resolve<RENDALORSelectPresenter>();
             presenter.AttachModel(model);
-            string[] found = null;
+            string[] found = null, sorted = null;
+            Exception error = null;
 
             Steps(() => Click<HALSelectView>("btnSearch", f => Find<TextBox>(f, "txtSearch").Text = "an"),
                 () =>
                 {
                     ListView list = Find<ListView>(Open<HALSelectView>(), "lvRecords");
                     found = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    list.Items[1].Checked = true;
+                    // A click on the Stock header sorts it, descending first; Banana's empty cell counts as 0.
+                    try { typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new ColumnClickEventArgs(1) }); }
+                    catch (TargetInvocationException e) { error = e.InnerException; }
+                    sorted = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "Mango").Checked = true;
                     return Click<HALSelectView>("btnOK");
                 });
 
             Assert.True(presenter.Display());
             Assert.Equal(new[] { "Banana", "Mango" }, found);
-            Assert.Equal(3, model.SelectedRecords.Single().FieldByName("FruitId").Value);
-        }
-
-        [Fact]
-        public void SelectFormSortsANumberColumnWithAnEmptyCell()
-        {
-            string cs = SqlStandIn.ConnectionString("Sort" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Execute(cs, "CREATE TABLE Fruit (Id int NOT NULL, Name nvarchar(50) NOT NULL, Stock int NULL)");
-            Execute(cs, "INSERT INTO Fruit (Id, Name, Stock) VALUES (1, 'Apple', 5), (2, 'Banana', NULL), (3, 'Mango', 2)");
-            Program.ConfigureContainer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WorkforceManagement.unity.config"));
-            RENDALORSelect model = new RENDALORSelect { Connection = new SqlConnection(cs), PrimaryTable = "Fruit" };
-            model.Fields.Add(new SQLFilterField { Description = "Name", DbTable = "Fruit", DbField = "Name", FixedLength = 20 });
-            model.Fields.Add(new SQLFilterField { Description = "Stock", DbTable = "Fruit", DbField = "Stock", FixedLength = 8, FieldType = DbType.Int32, SortType = SQLSortType.Integer });
-            model.Fields.Add(new SQLFilterField { Name = "FruitId", DbTable = "Fruit", DbField = "Id", Visible = false, IsDefaultField = true, FieldType = DbType.Int32 });
-            RENDALORSelectPresenter presenter = IoC.Resolve<RENDALORSelectPresenter>();
-            presenter.AttachModel(model);
-            Exception error = null;
-            string[] sorted = null;
-
-            Steps(() => Click<HALSelectView>("btnSearch"),
-                () =>
-                {
-                    ListView list = Find<ListView>(Open<HALSelectView>(), "lvRecords");
-                    if (list.Items.Count < 3) return false;
-                    try { typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new ColumnClickEventArgs(1) }); }
-                    catch (TargetInvocationException e) { error = e.InnerException; }
-                    sorted = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    return Close<HALSelectView>();
-                });
-
-            presenter.Display();
             Assert.Null(error);
-            Assert.Equal(new[] { "Apple", "Mango", "Banana" }, sorted);
+            Assert.Equal(new[] { "Mango", "Banana" }, sorted);
+            Assert.Equal(3, model.SelectedRecords.Single().FieldByName("FruitId").Value);
         }
 
         [Fact]
