@@ -179,15 +179,15 @@ namespace Workforce.Tests
                 grid.StartEditing(grid.Rows.Count - 1, 2);
                 grid.Editor.Text = "30";
                 grid.Select(grid.Rows.Count - 1, 0);
-                total = view.PenaltyTypeTotal;
-                // The first row's penalty picked in its cell.
+                // The first row's penalty picked in its cell: its amount becomes 15.5, the total moves by the change.
                 grid.StartEditing(1, 1);
                 ((ComboBox)grid.Editor).SelectedItem = penalty((ComboBox)grid.Editor, "Meal allowance");
                 grid.Select(1, 0);
+                total = view.PenaltyTypeTotal;
                 Find<Button>(view, "btnSave").PerformClick();
                 view.Close();
             });
-            Assert.Equal(55m, total);
+            Assert.Equal(45.5m, total);
             Assert.Equal(45.5m, Convert.ToDecimal(Scalar(cs, "SELECT SUM(Amount) FROM EmployeePenalty")));
             Assert.Equal(2, Convert.ToInt32(Scalar(cs, "SELECT COUNT(DISTINCT EmployeeId) FROM EmployeePenalty")));
         }

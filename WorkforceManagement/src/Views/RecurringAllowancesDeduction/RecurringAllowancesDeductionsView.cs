@@ -112,10 +112,11 @@ namespace WorkforceManagement.Views.RecurringAllowancesDeduction {
         }
 
         private void penaltyComboBox_SelectionChangeCommitted(object sender, EventArgs e) {
-            // Picking a penalty sets the row's amount (and its cell) to the penalty's Field2 and
-            // rewrites the three Yes/No columns from its flags.
+            // Picking a penalty sets the row's amount (and its cell) to the penalty's Field2, moves
+            // the total by the change and rewrites the three Yes/No columns from its flags.
             Penalty p = penaltyComboBox.SelectedItem as Penalty;
             (grid.Rows[grid.RowSel].UserData as RecurringPenalty).Penalty = p;
+            this.PenaltyTypeTotal += (decimal)(p.Field2 - (grid.Rows[grid.RowSel].UserData as RecurringPenalty).Amount);
             (grid.Rows[grid.RowSel].UserData as RecurringPenalty).Amount = p.Field2;
             grid[grid.RowSel, 2] = p.Field2.ToString("0.00");
             if (p.IsProRataTax) {
